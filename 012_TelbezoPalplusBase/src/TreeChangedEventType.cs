@@ -1,0 +1,12 @@
+namespace Telbezo.Palplus.Base
+{
+    public enum TreeChangedEventType
+    {
+        /// <summary>
+        /// ChildAdded is zero and the default.
+        /// </summary>
+        ChildAdded,
+
+        ChildRemoved
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.IO.Pipes;
+using Telbezo.Palplus.Integration.Driver.DataTransfer;
+using NLog;
+
+namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.NamedPipe
+{
+    public class PalNamedPipeStreamTransferClient : IPalDataTransferStreamClient
+    {
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private NamedPipeClientStream _client;
+        private IAsyncResult _currentWriteOperation;
+
+        public PalNamedPipeStreamTransferClient(string pipeName)
+        {
+            Name = pipeName;
+            _client = new NamedPipeClientStream(".", pipeName, PipeDirection.Out);
+        }
+
+        public void Dispose()
+        {
+            _client.Dispose();
+        }
+
+        public string Name { get; }
+
+        public bool IsConnected => _client.IsConnected;
+
+        public void Disconnect()
+        {
+            _client.WaitForPipeDrain();
+            _client.Close();
+            _client.Dispose();
+            _client = new NamedPipeClientStream(".", Name, PipeDirection.Out);
+        }
+
+        public bool Write(int timeout, byte[] buffer, int bytesToWrite)
+        {
+            try
+            {
+                _currentWriteOperation = _client.BeginWrite(buffer, 0, bytesToWrite, null, null);
+                if (_currentWriteOperation.AsyncWaitHandle.WaitOne(timeout))
+                {
+                    _client.EndWrite(_currentWriteOperation);
+                    return true;
+                }
+                return false;
+            }
+            catch (Exception e)
+            {
+                return false;
+            }
+        }
+
+        public bool Connect(int timeout)
+        {
+            try
+            {
+                _client.Connect(timeout);
+            }
+            catch (TimeoutException)
+            {
+                Logger.Info("Connecting to server reached time out.");
+                return false;
+            }
+            catch (IOException)
+            {
+                Logger.Info("Pipe is broken.");
+                return false;
+            }
+            return true;
+        }
+    }
+}

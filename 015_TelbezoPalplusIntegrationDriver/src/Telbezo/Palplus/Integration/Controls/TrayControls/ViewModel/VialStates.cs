@@ -1,0 +1,38 @@
+using System.Runtime.Serialization;
+
+namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
+{
+    /// <summary>
+    /// Any vial will have a state. These states are used by the
+    /// <see cref="Telbezo.Palplus.Integration.Controls.TrayControls.TrayViewControl"/> to provide
+    /// appropriate visual feedback.
+    /// </summary>
+    [DataContract]
+    public enum VialStates
+    {
+        /// <summary>
+        /// Just created. No decision required yet, by whom this vial will be hanlded
+        /// </summary>
+        Created,
+
+        /// <summary>
+        /// The vial is queued, will be handled
+        /// </summary>
+        Queued,
+
+        /// <summary>
+        /// A driver is currently handling this vial, i.e. it is about to be handled or it is currently under execution
+        /// </summary>
+        Running,
+
+        /// <summary>
+        /// The vial was handled without any problems
+        /// </summary>
+        Success,
+
+        /// <summary>
+        /// Something went wrong while handling the vial
+        /// </summary>
+        Failed
+    }
+}

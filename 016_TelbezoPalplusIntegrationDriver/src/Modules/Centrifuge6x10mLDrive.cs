@@ -1,0 +1,321 @@
+namespace Telbezo.Palplus.Integration.Driver.Modules
+{
+    using System;
+    using Telbezo.Palplus.Integration.Driver.Entities;
+    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
+    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
+
+    /// <summary>
+    /// Registers the 6x10mL rotor drive under "Centrifuge6x10mLDriveDescription". The string must
+    /// stay identical to TypeName.
+    /// </summary>
+    [DriverModelObject(DriverModelObjectType.Module, "Centrifuge6x10mLDriveDescription")]
+    internal class Centrifuge6x10mLDrive : DynamicModule
+    {
+        internal Centrifuge6x10mLDrive()
+        {
+        }
+
+        /// <summary>
+        /// Must equal the attribute name, since nothing checks that the two agree.
+        /// </summary>
+        public static String TypeName
+        {
+            get
+            {
+                return "Centrifuge6x10mLDriveDescription";
+            }
+        }
+
+        /// <summary>
+        /// Null means no value was reported, not "no error".
+        /// </summary>
+        public int? DeviceError
+        {
+            get
+            {
+                Int32 value;
+                if (this.TryGetValue("DeviceError", out value))
+                    return (Int32) value;
+                else
+                    return null;
+            }
+        }
+
+        public String DeviceErrorName
+        {
+            get
+            {
+                String value;
+                if (this.TryGetValue("DeviceErrorName", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// The values must stay aligned with the reported DeviceState integers.
+        /// </summary>
+        public enum DeviceStateOptions
+        {
+            Startup = 0,
+            Disabled = 1,
+            Enabled = 2,
+            Error = 3,
+        }
+
+        /// <summary>
+        /// Throws if DeviceState is missing, because Enum.Parse rejects the text of a null
+        /// nullable. Out-of-range numbers such as 9 parse into unnamed values.
+        /// </summary>
+        public Centrifuge6x10mLDrive.DeviceStateOptions DeviceState_Enum
+        {
+            get
+            {
+                return (Centrifuge6x10mLDrive.DeviceStateOptions)Enum.Parse(typeof(Centrifuge6x10mLDrive.DeviceStateOptions), this.DeviceState.ToString());
+            }
+        }
+
+        public int? DeviceState
+        {
+            get
+            {
+                Int32 value;
+                if (this.TryGetValue("DeviceState", out value))
+                    return (Int32) value;
+                else
+                    return null;
+            }
+        }
+
+        public int? DeviceWriteMapId
+        {
+            get
+            {
+                Int32 value;
+                if (this.TryGetValue("DeviceWriteMapId", out value))
+                    return (Int32) value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity DynRedFactor
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("DynRedFactor", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Null when not reported. Treat null as unknown rather than false.
+        /// </summary>
+        public Boolean? IsCalibrated
+        {
+            get
+            {
+                Boolean value;
+                if (this.TryGetValue("IsCalibrated", out value))
+                    return (Boolean) value;
+                else
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Three states: true, false, or null when not known.
+        /// </summary>
+        public Boolean? IsHomed
+        {
+            get
+            {
+                Boolean value;
+                if (this.TryGetValue("IsHomed", out value))
+                    return (Boolean) value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity ActualPosition
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("ActualPosition", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity VelocityMax
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("VelocityMax", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity AccelerationMax
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("AccelerationMax", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity DecelerationMax
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("DecelerationMax", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity JerkMax
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("JerkMax", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Unitless double, unlike the Quantity limits. Null when absent, so do not substitute 1
+        /// silently.
+        /// </summary>
+        public double? LengthConversionFactor
+        {
+            get
+            {
+                Double value;
+                if (this.TryGetValue("LengthConversionFactor", out value))
+                    return (Double) value;
+                else
+                    return null;
+            }
+        }
+
+        public double? AccelerationConversionFactor
+        {
+            get
+            {
+                Double value;
+                if (this.TryGetValue("AccelerationConversionFactor", out value))
+                    return (Double) value;
+                else
+                    return null;
+            }
+        }
+
+        public double? JerkConversionFactor
+        {
+            get
+            {
+                Double value;
+                if (this.TryGetValue("JerkConversionFactor", out value))
+                    return (Double) value;
+                else
+                    return null;
+            }
+        }
+
+        public double? VelocityConversionFactor
+        {
+            get
+            {
+                Double value;
+                if (this.TryGetValue("VelocityConversionFactor", out value))
+                    return (Double) value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity ActualSpeed
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("ActualSpeed", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity HomeSpd
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("HomeSpd", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Unitless ratio. Null when not reported.
+        /// </summary>
+        public double? GearTransmissionRatio
+        {
+            get
+            {
+                Double value;
+                if (this.TryGetValue("GearTransmissionRatio", out value))
+                    return (Double) value;
+                else
+                    return null;
+            }
+        }
+
+        public Telbezo.Palplus.Integration.Driver.Entities.Quantity ReferencePosition
+        {
+            get
+            {
+                Telbezo.Palplus.Integration.Driver.Entities.Quantity value;
+                if (this.TryGetValue("ReferencePosition", out value))
+                    return value;
+                else
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Index 0 always exists because the attribute is declared on this class.
+        /// </summary>
+        private static DriverModelObjectAttribute Metadata
+        {
+            get
+            {
+                return typeof(Centrifuge6x10mLDrive).GetCustomAttributes(typeof(DriverModelObjectAttribute), false)[0] as DriverModelObjectAttribute;
+            }
+        }
+
+    }
+}

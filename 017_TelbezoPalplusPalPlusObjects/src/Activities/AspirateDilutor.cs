@@ -1,0 +1,70 @@
+using System;
+
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.Base;
+
+namespace Telbezo.Palplus.PalPlusObjects.Activities
+{
+    /// <summary>
+    /// Typed view of an AspirateDilutor step: dilutor, volume, flow rate, overfill rate and pullup
+    /// delay.
+    /// </summary>
+    [ModelObject(ModelObjectType.Activity, "AspirateDilutor")]
+    public class AspirateDilutor : ActivityData
+    {
+        /// <summary>
+        /// Wraps existing activity data so that the accessors below read its parameters.
+        /// </summary>
+        internal AspirateDilutor(ActivityData dataObject)
+            : base(dataObject)
+        {
+        }
+
+        public AspirateDilutor()
+        {
+        }
+
+        public static string TypeName
+        {
+            get
+            {
+                return Metadata.Name;
+            }
+        }
+
+        static ModelObjectAttribute Metadata
+        {
+            get
+            {
+                // Index 0 throws if the ModelObject attribute is removed from the class.
+                return typeof(AspirateDilutor).GetCustomAttributes(typeof(ModelObjectAttribute), false)[0] as ModelObjectAttribute;
+            }
+        }
+
+        public ParameterAccessor<MachineObjectReference> Dilutor
+        {
+            // The parameter name strings must match the stored names exactly.
+            get { return new ParameterAccessor<MachineObjectReference>(this, "Dilutor"); }
+        }
+
+        public ParameterAccessor<Double> Volume
+        {
+            get { return new ParameterAccessor<Double>(this, "Volume"); }
+        }
+
+        public ParameterAccessor<Double> FlowRate
+        {
+            get { return new ParameterAccessor<Double>(this, "FlowRate"); }
+        }
+
+        public ParameterAccessor<Double> OverfillRate
+        {
+            get { return new ParameterAccessor<Double>(this, "OverfillRate"); }
+        }
+
+        public ParameterAccessor<Double> PullupDelay
+        {
+            get { return new ParameterAccessor<Double>(this, "PullupDelay"); }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+  using Telbezo.Palplus.PalPlusApi.Devices.Robot;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Identifiable object with a flag that controls whether its location is shown.
+  /// </summary>
+  public interface IIdentifiableObject : IMachineObjectData, IParameterContainer, IXmlSerializable
+  {
+    ParameterAccessor<bool> ShowLocation { get; }
+  }
+}

@@ -1,0 +1,19 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+  using Telbezo.Palplus.PalPlusApi.Devices.Robot;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Selector valve with only a port count and a switch time, a subset of the IDilutorValve
+  /// members.
+  /// </summary>
+  public interface ISelectorValve : IMachineObjectData, IParameterContainer, IXmlSerializable
+  {
+    ParameterAccessor<int> NumberOfPorts { get; }
+    ParameterAccessor<double> SwitchTime { get; }
+  }
+}

@@ -1,0 +1,18 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+  using Telbezo.Palplus.PalPlusApi.Devices.Robot;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Dilutor syringe type with volume and scale length.
+  /// </summary>
+  public interface ISyringeTypeDilutor : IMachineObjectData, IParameterContainer, IXmlSerializable
+  {
+    ParameterAccessor<double> SyringeVolume { get; }
+    ParameterAccessor<double> ScaleLength { get; }
+  }
+}

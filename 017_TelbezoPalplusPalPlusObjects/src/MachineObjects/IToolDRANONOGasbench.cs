@@ -1,0 +1,17 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+  using Telbezo.Palplus.PalPlusApi.Devices.Robot;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Gas bench tool with an integer needle mode.
+  /// </summary>
+  public interface IToolDRANONOGasbench : IMachineObjectData, IParameterContainer, IXmlSerializable, ITool
+  {
+    ParameterAccessor<int> NeedleMode { get; }
+  }
+}

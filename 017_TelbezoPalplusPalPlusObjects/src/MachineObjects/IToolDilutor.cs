@@ -1,0 +1,17 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+  using Telbezo.Palplus.PalPlusApi.Devices.Robot;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Dilutor tool that is a needle tool. Its only addition is the transfer tube volume.
+  /// </summary>
+  public interface IToolDilutor : IMachineObjectData, IParameterContainer, IXmlSerializable, IToolNeedle, ITool
+  {
+    ParameterAccessor<double> TransferTubeVolume { get; }
+  }
+}

@@ -1,0 +1,17 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+  using Telbezo.Palplus.PalPlusApi.Devices.Robot;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Needle tool with a needle length. IToolDilutor builds on it.
+  /// </summary>
+  public interface IToolNeedle : IMachineObjectData, IParameterContainer, IXmlSerializable, ITool
+  {
+    ParameterAccessor<double> NeedleLength { get; }
+  }
+}

@@ -1,0 +1,126 @@
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.Mathematics;
+using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.PalPlusApi;
+using System.Xml.Serialization;
+
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+    /// <summary>
+    /// The attribute registers this class as a machine object under TypeName, so renaming the
+    /// constant changes the name it is registered under.
+    /// </summary>
+    [ModelObject(ModelObjectType.MachineObject, TypeName)]
+    public class ToolLiquidD7_65 : MachineObjectData, ICalibratable, IMachineObjectData,
+        IParameterContainer, IXmlSerializable, IClipHolder, IComposite, IHasToolTipType,
+        IMountable, ITool, IToolFluid, IToolLiquid, IToolWithSmartInterface
+    {
+        public const string TypeName = "ToolLiquidD7_65Description";
+
+        /// <summary>
+        /// This is internal, so only this assembly creates instances, each wrapping an existing
+        /// data object. The cast selects the base constructor that takes IMachineObjectData.
+        /// </summary>
+        internal ToolLiquidD7_65(MachineObjectData dataObject) : base((IMachineObjectData)dataObject)
+        {
+        }
+
+        /// <summary>
+        /// Returns a copy for writing changes back, typed as ToolLiquidD7_65 so its parameter
+        /// accessors stay available on the result.
+        /// </summary>
+        public ToolLiquidD7_65 CreateUpdateObject()
+        {
+            // The base prefix is required: an unqualified call would bind to this method and
+            // recurse without end.
+            return PalPlusObjectsExtensions.ToModelObject<ToolLiquidD7_65>(base.CreateUpdateObject());
+        }
+        #region
+
+        /// <summary>
+        /// Reflection runs on every read. Index 0 throws if the ModelObject attribute is removed,
+        /// and inherit false ignores any attribute on a base class.
+        /// </summary>
+        private static ModelObjectAttribute Metadata { get { return (typeof(ToolLiquidD7_65).GetCustomAttributes(typeof(ModelObjectAttribute), false)[0] as ModelObjectAttribute); } }
+
+        /// <summary>
+        /// Every read builds a new accessor bound to this object. The string is the parameter key,
+        /// so keep it unchanged even if the property is renamed.
+        /// </summary>
+        public ParameterAccessor<Vector> CalibrationLeftHead { get { return new ParameterAccessor<Vector>(this, "CalibrationLeftHead"); } }
+
+        public ParameterAccessor<Vector> CalibrationRightHead { get { return new ParameterAccessor<Vector>(this, "CalibrationRightHead"); } }
+
+        public ParameterAccessor<int> ReferencePointIdLeftHead { get { return new ParameterAccessor<int>(this, "ReferencePointIdLeftHead"); } }
+
+        public ParameterAccessor<int> ReferencePointIdRightHead { get { return new ParameterAccessor<int>(this, "ReferencePointIdRightHead"); } }
+
+        public ParameterAccessor<string> Location { get { return new ParameterAccessor<string>(this, "Location"); } }
+
+        public ParameterAccessor<string> DisplayLocation { get { return new ParameterAccessor<string>(this, "DisplayLocation"); } }
+
+        public ParameterAccessor<double> Length { get { return new ParameterAccessor<double>(this, "Length"); } }
+
+        public ParameterAccessor<double> MountingPlateThickness { get { return new ParameterAccessor<double>(this, "MountingPlateThickness"); } }
+
+        public ParameterAccessor<int> ToolMapId { get { return new ParameterAccessor<int>(this, "ToolMapId"); } }
+
+        public ParameterAccessor<int> CouplingCount { get { return new ParameterAccessor<int>(this, "CouplingCount"); } }
+
+        public ParameterAccessor<string> ReservedParkSlot { get { return new ParameterAccessor<string>(this, "ReservedParkSlot"); } }
+
+        public ParameterAccessor<double> Volume { get { return new ParameterAccessor<double>(this, "Volume"); } }
+
+        public ParameterAccessor<string> Gauge { get { return new ParameterAccessor<string>(this, "Gauge"); } }
+
+        public ParameterAccessor<double> NeedleLength { get { return new ParameterAccessor<double>(this, "NeedleLength"); } }
+
+        public ParameterAccessor<string> PointStyle { get { return new ParameterAccessor<string>(this, "PointStyle"); } }
+
+        public ParameterAccessor<double> ScaleLength { get { return new ParameterAccessor<double>(this, "ScaleLength"); } }
+
+        public ParameterAccessor<int> NeedleGuideType { get { return new ParameterAccessor<int>(this, "NeedleGuideType"); } }
+
+        public ParameterAccessor<string> ProductNumber { get { return new ParameterAccessor<string>(this, "ProductNumber"); } }
+
+        public ParameterAccessor<int> SyringeStatus { get { return new ParameterAccessor<int>(this, "SyringeStatus"); } }
+
+        public ParameterAccessor<string> PlungerTip { get { return new ParameterAccessor<string>(this, "PlungerTip"); } }
+
+        public ParameterAccessor<int> BodyType { get { return new ParameterAccessor<int>(this, "BodyType"); } }
+
+        public ParameterAccessor<int> StrokesCount { get { return new ParameterAccessor<int>(this, "StrokesCount"); } }
+
+        public ParameterAccessor<int> MaximumStrokesCount { get { return new ParameterAccessor<int>(this, "MaximumStrokesCount"); } }
+
+        /// <summary>
+        /// RemainingStrokes and StrokesAboveMaximum are read as stored parameters. Nothing in this
+        /// class computes them from StrokesCount or MaximumStrokesCount.
+        /// </summary>
+        public ParameterAccessor<int> RemainingStrokes { get { return new ParameterAccessor<int>(this, "RemainingStrokes"); } }
+
+        public ParameterAccessor<int> StrokesAboveMaximum { get { return new ParameterAccessor<int>(this, "StrokesAboveMaximum"); } }
+
+        public ParameterAccessor<int> ExpiryDuration { get { return new ParameterAccessor<int>(this, "ExpiryDuration"); } }
+
+        public ParameterAccessor<int> DaysTillExpiry { get { return new ParameterAccessor<int>(this, "DaysTillExpiry"); } }
+
+        public ParameterAccessor<int> ExpiredDays { get { return new ParameterAccessor<int>(this, "ExpiredDays"); } }
+
+        public ParameterAccessor<string> FirstUsageDate { get { return new ParameterAccessor<string>(this, "FirstUsageDate"); } }
+
+        public ParameterAccessor<string> UserDescription1 { get { return new ParameterAccessor<string>(this, "UserDescription1"); } }
+
+        public ParameterAccessor<string> UserDescription2 { get { return new ParameterAccessor<string>(this, "UserDescription2"); } }
+
+        public ParameterAccessor<bool> IsNeedleExchangeable { get { return new ParameterAccessor<bool>(this, "IsNeedleExchangeable"); } }
+
+        public ParameterAccessor<double> WearLevel { get { return new ParameterAccessor<double>(this, "WearLevel"); } }
+
+        public ParameterAccessor<MachineObjectReference> SyringeType { get { return new ParameterAccessor<MachineObjectReference>(this, "SyringeType"); } }
+
+        public ParameterAccessor<double> InstrumentLength { get { return new ParameterAccessor<double>(this, "InstrumentLength"); } }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace Telbezo.Palplus.PalPlusObjects
+{
+    /// <summary>
+    /// Passed to ModelObjectAttribute; every activity wrapper here uses Activity.
+    /// </summary>
+    public enum ModelObjectType
+    {
+        Activity,
+        MachineObject
+    }
+}

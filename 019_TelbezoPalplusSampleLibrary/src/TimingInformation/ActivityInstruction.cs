@@ -1,0 +1,28 @@
+namespace Telbezo.Palplus.SampleLibrary.TimingInformation
+{
+    using Telbezo.Palplus.PalPlusApi;
+
+    internal class ActivityInstruction : SchedulingInstruction, IActivityInstruction
+    {
+        internal ActivityInstruction()
+            : base("Activity")
+        {
+        }
+
+        /// <summary>
+        /// The name is the activity name. The parameterless constructor uses "Activity".
+        /// </summary>
+        internal ActivityInstruction(string activityName)
+            : base(activityName)
+        {
+        }
+
+        public IActivityData ActivityData { get; set; }
+
+        public override ISchedulingInstruction Clone()
+        {
+            // Memberwise copy, so the clone shares the same ActivityData object.
+            return (ActivityInstruction)this.MemberwiseClone();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Telbezo.Palplus.Base.Context;
+
+namespace Telbezo.Palplus.SchedulerInterface.Sample
+{
+    /// <summary>
+    /// Interface for an object which can be validated
+    /// </summary>
+    public interface IValidatable
+        : IParsable
+    {
+        /// <summary>
+        /// Returns false when invalid; InvalidReason then holds the explanation for callers.
+        /// </summary>
+        bool Validate(IStaticContext context);
+        string InvalidReason { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Telbezo.Palplus.SchedulerInterface.Sample
+{
+    /// <summary>
+    /// Interface of a Validatable Script.
+    /// </summary>
+    public interface IValidatable
+    {
+        /// <summary>
+        /// Validates the script against the actual context.
+        /// </summary>
+        IStaticContext Context { get; set; }
+    }
+}

@@ -1,0 +1,37 @@
+using Telbezo.Palplus.Scripting.AbstractSyntaxTree.Helper;
+using Telbezo.Palplus.Scripting.Visitors;
+namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
+{
+    /// <summary>
+    /// see BNF 49
+    /// </summary>
+    public class VariableExpression : Expression
+    {
+        /// <summary>
+        /// VariableExpression constructor comment.
+        /// </summary>
+        /// <param name="variable">
+        /// <code>Variable</code> value
+        /// </param>
+        public VariableExpression(Variable variable)
+            : base("Dummy", false, variable.Bounds)
+        {
+        }
+
+        /// <summary>
+        /// Visit method comment.
+        /// </summary>
+        /// <param name="visitor">
+        /// <code>Visitor</code> value
+        /// </param>
+        /// <param name="argument">
+        /// <code>Object</code> value
+        /// </param>
+        public override object Visit(IVisitor visitor, object argument)
+        {
+            // The wrapped variable is not stored, only its bounds, and the "Dummy" data type is
+            // replaced during context analysis.
+            return visitor.VisitVariableExpression(this, argument);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution
+{
+    partial class MethodParameterScreenView
+    {
+        private System.ComponentModel.IContainer components;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+        }
+    }
+}

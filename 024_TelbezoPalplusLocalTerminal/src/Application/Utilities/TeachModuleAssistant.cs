@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.Mathematics;
+using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.Base.Vision;
+using Telbezo.Palplus.LocalTerminal.Application.Definitions;
+using Telbezo.Palplus.LocalTerminal.Application.Main;
+using Telbezo.Palplus.LocalTerminal.UIFramework;
+using Telbezo.Palplus.LocalTerminal.Views.BasicControls.Positions;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Activity;
+using Telbezo.Palplus.PalPlusApi.Task;
+using Telbezo.Palplus.PalPlusObjects;
+using Telbezo.Palplus.PalPlusObjects.Activities;
+using Telbezo.Palplus.PalPlusObjects.Activities.Vision;
+using Telbezo.Palplus.PalPlusObjects.MachineObjects;
+using Telbezo.Palplus.PalPlusObjects.Vision2D;
+using Telbezo.Palplus.Resources;
+using Telbezo.Windows.Elements2D.Regions;
+using NLog;
+using Panel = Telbezo.Palplus.LocalTerminal.UIFramework.Controls.Panel;
+
+namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
+{
+    public class TeachModuleAssistant : WorkflowAssistant
+    {
+        #region Constructor
+
+        public TeachModuleAssistant(IMachineDataService dataService, IRobotArmModel robotArmModel) : base(dataService, robotArmModel)
+        {
+
+        }
+
+        #endregion
+
+        #region Fields
+
+        private static readonly Logger logger = LogManager.GetLogger(typeof(TeachModuleAssistant).FullName);
+
+        #endregion
+
+        #region Controller methods
+
+        public void SaveTeachPoints(IMachineObjectData module, IEnumerable<Vector> teachPoints, TerminalController controller)
+        {
+            if (module == null) throw new ArgumentNullException("module");
+            if (teachPoints == null) throw new ArgumentNullException("teachPoints");
+            if (controller == null) throw new ArgumentNullException("controller");
+
+            logger.Info("Start saving teach point for module {0}", module.Name);
+
+            var teachStopwatch = new Stopwatch();
+            teachStopwatch.Start();
+            // Any arm that isn't the left one teaches as the right arm.
+            var robotResource = RobotArmModel.IsLeftArm ? RobotResources.LeftArm : RobotResources.RightArm;
+
+            var teachedPositions = DataService.Teach(robotResource, module.GetReference(), teachPoints);
+            // This must run before the SetTeachPoints calls below: it compares the new other-arm
+            // points with those still stored on the module, and afterwards both would be the same.
+            ShowInfoDialogIfObsoleteTeachPointsDeleted(controller, teachedPositions, module);
+
+            // Teach returns points for both heads; both are copied onto the module so it reflects
+            // what was stored, including the other arm's changes.
+            module.SetTeachPoints(RobotResources.LeftArm, teachedPositions.TeachPointsLeftHead);
+            module.SetTeachPoints(RobotResources.RightArm, teachedPositions.TeachPointsRightHead);
+
+            // Elapsed time covers the Teach call and the other-arm check, including showing any
+            // dialog.
+            teachStopwatch.Stop();
+            logger.Info("Teachpoint successfully stored in {0} ms", teachStopwatch.ElapsedMilliseconds);
+        }
+
+        private void ShowInfoDialogIfObsoleteTeachPointsDeleted(TerminalController controller, TeachPositionsData teachPositions, IMachineObjectData module)
+        {
+            var otherArm = RobotArmModel.IsLeftArm ? RobotResources.RightArm : RobotResources.LeftArm;
+            var previousTeachPoints = module.GetTeachPoints(otherArm);
+            var current = teachPositions[otherArm].ToList();
+
+            // An all-zero list counts as no teach points, so the operator is told only when the
+            // other arm still has real points that differ from the stored ones.
+            if (current.Any(vector => !vector.IsZero) && !current.SequenceEqual(previousTeachPoints))
+                ScreenHelper.ShowInfoDialog(controller.TerminalShell, controller.DefaultDialogTitle,
+                    ModelTranslations.FormatMessage(MessagesKeys.ObsoleteTeachPointsForOtherArmDeleted));
+        }
+
+        public void SaveStandbyPosition(IRobotArm robotArm, Vector standbyPosition)
+        {
+            if (robotArm == null) throw new ArgumentNullException("robotArm");
+
+            var updatedArm = robotArm.CreateUpdateObject().ToModelObject<IRobotArm>();
+            updatedArm.HomePosition.Value = standbyPosition;
+            updatedArm.HomePositionExplicitlySet.Value = true;
+            DataService.SaveMachineObject(updatedArm);
+        }
+
+        public void SaveEjectPosition(IRobotArm robotArm, Vector ejectPosition)
+        {
+            if (robotArm == null) throw new ArgumentNullException("robotArm");
+
+            var updatedArm = robotArm.CreateUpdateObject().ToModelObject<IRobotArm>();
+            updatedArm.EjectPosition.Value = ejectPosition;
+            DataService.SaveMachineObject(updatedArm);
+        }
+
+        public void SaveShutdownPosition(IRobotArm robotArm, Vector shutdownPosition)
+        {
+            if (robotArm == null) throw new ArgumentNullException("robotArm");
+
+            IMachineObjectData updatedArm = robotArm.CreateUpdateObject();
+            // Written by parameter name, so the string must match the stored parameter's name.
+            updatedArm.SetValue("ShutdownPosition", shutdownPosition);
+            DataService.SaveMachineObject(updatedArm);
+        }
+
+        #endregion
+    }
+}

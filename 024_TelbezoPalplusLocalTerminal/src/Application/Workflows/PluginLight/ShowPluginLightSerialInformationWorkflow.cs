@@ -1,0 +1,60 @@
+using System;
+using Telbezo.Palplus.LocalTerminal.Application.Main;
+using Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight;
+using Telbezo.Palplus.LocalTerminal.UIFramework;
+using NLog;
+using Telbezo.Palplus.PalPlusApi;
+
+namespace Telbezo.Palplus.LocalTerminal.Application.Workflows.PluginLight
+{
+  /// <summary>
+  /// Single-page workflow that shows the plug-in light's serial information.
+  /// </summary>
+  public class ShowPluginLightSerialInformationWorkflow : ApplicationWorkflowBase
+  {
+    private static readonly Logger logger = LogManager.GetLogger(typeof(ShowPluginLightSerialInformationWorkflow).FullName);
+
+    private readonly IMachineObjectData _pluginLightObject;
+
+    public ShowPluginLightSerialInformationWorkflow(TerminalController controller, IMachineObjectData pluginLightObject) : base(controller)
+    {
+      if (controller == null)
+        throw new ArgumentNullException("controller");
+      if (pluginLightObject == null)
+        throw new ArgumentNullException("");
+      _pluginLightObject = pluginLightObject;
+    }
+
+    protected override void UpdatePages()
+    {
+      // The page model gets the plug-in light object that the constructor has already checked for
+      // null.
+      AddPage(new ShowSerialInformationScreenView(), new ShowSerialInformationScreenModel(_pluginLightObject));
+    }
+
+    public override string Name
+    {
+      get { return "Plugin Light Serial Information Workflow"; }
+    }
+
+    /// <summary>
+    /// Start succeeds whenever a controller is available. No other precondition is checked here.
+    /// </summary>
+    protected override bool StartWorkflowInternal()
+    {
+      if (Controller == null)
+      {
+        return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// There is nothing to release on close, since the workflow holds only the plug-in light
+    /// reference.
+    /// </summary>
+    protected override void CloseWorkflowInternal()
+    {
+    }
+  }
+}
