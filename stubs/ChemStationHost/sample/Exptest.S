@@ -1,0 +1,3 @@
+[Sequence]
+Method=DEF_LC
+Vials=1
