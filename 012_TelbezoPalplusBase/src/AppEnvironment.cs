@@ -3,6 +3,7 @@ namespace Telbezo.Palplus.Base
     #region Using Directives
 
     using System;
+    using System.Configuration;
     using System.Diagnostics;
     using System.Globalization;
     using System.IO;

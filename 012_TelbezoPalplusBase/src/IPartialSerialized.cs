@@ -5,6 +5,6 @@ namespace Telbezo.Palplus.Base
         /// <summary>
         /// Called after deserialization to supply the objects needed to complete restoration.
         /// </summary>
-        void CompleteDeserialization(object[] initializingObjects);
+        void CompleteDeserialization(params object[] initializingObjects);
     }
 }

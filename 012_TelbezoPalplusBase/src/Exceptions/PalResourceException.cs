@@ -1,5 +1,4 @@
 using System;
-using Telbezo.Resources;
 
 namespace Telbezo.Palplus.Base.Exceptions
 {

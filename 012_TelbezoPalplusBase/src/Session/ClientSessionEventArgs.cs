@@ -2,7 +2,6 @@
 
 using System;
 
-using Telbezo.Palplus.Base.ProductivityHost;
 
 #endregion
 

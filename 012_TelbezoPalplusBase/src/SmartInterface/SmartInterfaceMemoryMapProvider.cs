@@ -1,4 +1,4 @@
-using System;using Telbezo.Palplus.Base.SmartInterface;using Telbezo.Palplus.Base.SmartInterface.Serialization.MemoryBlock;using System.Collections.Generic;using NLog;using Telbezo.Palplus.Base.Exceptions;
+using System;using Telbezo.Palplus.Base.SmartInterface;using System.Collections.Generic;using NLog;using Telbezo.Palplus.Base.Exceptions;
 
 namespace Telbezo.Palplus.Base.SmartInterface{
     public class SmartInterfaceMemoryMapProvider : ISmartInterfaceMemoryMapProvider

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Xml.Serialization;
 using System.Linq;
 using Telbezo.Palplus.Base.Exceptions;
-using Telbezo.Palplus.Base.Utility.DataSerialization;
 namespace Telbezo.Palplus.Base.SmartInterface
 {
     /// <summary>
