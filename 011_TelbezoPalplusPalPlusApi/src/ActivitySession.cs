@@ -172,7 +172,7 @@ namespace Telbezo.Palplus.PalPlusApi
             if(machineObjectReference == null)
                 throw new ArgumentNullException("machineObjectReference");
 
-            return _dataService.GetVolatileObject(machineObjectReference, Palplus.Base.ParameterFramework.ParameterFragment.Runtime, this.ScopeId);
+            return _dataService.GetVolatileObject(machineObjectReference, Palplus.Base.ParameterFramework.ParameterFragment.HardwareRead, this.ScopeId);
         }
 
         

@@ -30,7 +30,7 @@ namespace Telbezo.Palplus.PalPlusApi
 
         private readonly List<string> inheritedCapabilities = new List<string>();
 
-        private VisibilityLevels visibility = VisibilityLevels.Basic;
+        private VisibilityLevels visibility = VisibilityLevels.Public;
 
         /// <summary>
         /// for XmlSerializuation
@@ -44,7 +44,7 @@ namespace Telbezo.Palplus.PalPlusApi
         /// </summary>
         [Obsolete("Dev:For Testing only!")]
         public CapabilityDescriptionData(string name, IEnumerable<string> basedOn, IEnumerable<IParameterDescription> parameters)
-            : this(name, basedOn, parameters, VisibilityLevels.Expert, string.Empty)
+            : this(name, basedOn, parameters, VisibilityLevels.Internal, string.Empty)
         {
         }
 

@@ -37,7 +37,7 @@ namespace Telbezo.Palplus.PalPlusApi
         /// </summary>
         public DataLogMachineObjectEventArgs(MachineObjectReference modifiedObjectReference, SubscriptionTopics topic,
             string parameterName)
-            : this(MachineObjectChangedType.Subscription, modifiedObjectReference, topic, parameterName)
+            : this(MachineObjectChangedType.MachineObjectModified, modifiedObjectReference, topic, parameterName)
         { }
 
         public DataLogMachineObjectEventArgs(MachineObjectChangedType type, MachineObjectReference modifiedObjectReference, 

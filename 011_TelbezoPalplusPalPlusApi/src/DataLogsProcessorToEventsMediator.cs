@@ -76,8 +76,8 @@ namespace Telbezo.Palplus.PalPlusApi
 
              // Configure we request from the server having machine state data events..
             var dseStateData = new StatusSubscriptionData(
-                DataLoggerEndpoint.CreateLocal(o => this.HandleSubscriptionDataUpdate(o, SubscriptionTopics.MachineStates), false),
-                SubscriptionTopics.MachineStates);
+                DataLoggerEndpoint.CreateLocal(o => this.HandleSubscriptionDataUpdate(o, SubscriptionTopics.States), false),
+                SubscriptionTopics.States);
             this._subscriptionIds[1] = this._statusService.AddDataLoggingSubscription(this.ClientId, dseStateData);
             if (this._subscriptionIds[1] < 1)
             {
@@ -96,8 +96,8 @@ namespace Telbezo.Palplus.PalPlusApi
 
             // Configure we request from the server having Counter data subscription ..
             dseStateData = new StatusSubscriptionData(
-                DataLoggerEndpoint.CreateLocal(o => this.HandleSubscriptionDataUpdate(o, SubscriptionTopics.Counters), false),
-                SubscriptionTopics.Counters);
+                DataLoggerEndpoint.CreateLocal(o => this.HandleSubscriptionDataUpdate(o, SubscriptionTopics.UsageData), false),
+                SubscriptionTopics.UsageData);
             this._subscriptionIds[3] = this._statusService.AddDataLoggingSubscription(this.ClientId, dseStateData);
             if (this._subscriptionIds[3] < 1)
             {
@@ -141,7 +141,7 @@ namespace Telbezo.Palplus.PalPlusApi
                             // In tool mode, integer state values except ToolMountingState become a
                             // bool: 2 becomes true, and any other value, such as 0 or 1, becomes
                             // false.
-                            if (packet.DataType == DataLoggingType.valueInt && packet.Topic == SubscriptionTopics.MachineStates 
+                            if (packet.DataType == DataLoggingType.valueInt && packet.Topic == SubscriptionTopics.States 
                                 && packet.ParameterName != ParametersNames.ToolMountingState)
                             {
                                 if ((int)vvalue == 2)
@@ -189,12 +189,12 @@ namespace Telbezo.Palplus.PalPlusApi
 
             // Each packet runs on its own task, so packets can be handled concurrently and out of
             // order.
-            Task.Factory.StartNew(
+            System.Threading.Tasks.Task.Factory.StartNew(
                 () =>
                     {
                         logger.Debug("Start HandleSubscriptionDataUpdate [" + topic + "] packed:" + packet);
                         IMachineObjectData mobject = null;
-                        if (topic == SubscriptionTopics.MachineStates)
+                        if (topic == SubscriptionTopics.States)
                         {
                             // The lock makes tool handling one packet at a time, because Process
                             // reads every entry to choose between arrival and removal.
@@ -204,7 +204,7 @@ namespace Telbezo.Palplus.PalPlusApi
 
                                 if (toolEntry != null)
                                 {
-                                    logger.Debug("Got ToolEntry " + toolEntry + " type:" + SubscriptionTopics.MachineStates);
+                                    logger.Debug("Got ToolEntry " + toolEntry + " type:" + SubscriptionTopics.States);
 
                                     var eventArgs = this._toolSystemManager.Process(toolEntry, packet);
 
@@ -232,7 +232,7 @@ namespace Telbezo.Palplus.PalPlusApi
                         if (!this._updateableObject.TryGetValue(packet.ObjectId, out mobject))
                         {
                             // Load all the State and Tool parameters
-                            mobject = this._dataService.GetMachineObject(packet.ObjectId, ParameterFragment.State);
+                            mobject = this._dataService.GetMachineObject(packet.ObjectId, ParameterFragment.HardwareRead);
 
                             if (this._updateableObject.ContainsKey(packet.ObjectId))
                             {

@@ -3,7 +3,8 @@ using System.ServiceModel;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Telbezo.Palplus.Base.XmlSerialization;
+using Telbezo.Palplus.Base;
+using static Telbezo.Palplus.Base.XmlSerialization;
 
 namespace Telbezo.Palplus.PalPlusApi
 {

@@ -47,9 +47,9 @@ namespace Telbezo.Palplus.PalPlusApi
             {
                 switch (robotResource)
                 {
-                    case RobotResources.SchubertLeft:
+                    case RobotResources.LeftHead:
                         return TeachPointsLeftHead;
-                    case RobotResources.SchubertRight:
+                    case RobotResources.RightHead:
                         return TeachPointsRightHead;
                     default:
                         // Only the two head resources have teach positions; any other value throws

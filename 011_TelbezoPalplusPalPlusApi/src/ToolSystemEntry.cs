@@ -73,7 +73,7 @@ namespace Telbezo.Palplus.PalPlusApi
             if (this.CurrentTool != null)
             {
                 var refCurrentToolData = (MachineObjectData)this._dataService.GetMachineObject(
-                        this.CurrentTool.ObjectId, ParameterFragment.Meta);
+                        this.CurrentTool.ObjectId, ParameterFragment.MemoryRead);
                 if (refCurrentToolData != null)
                 {
                     this.CurrentTool = refCurrentToolData;
@@ -83,7 +83,7 @@ namespace Telbezo.Palplus.PalPlusApi
             if (this.PreviousTool != null)
             {
                 var refPreViousToolData = this._dataService.GetMachineObject(
-                        this.PreviousTool.ObjectId, ParameterFragment.Meta);
+                        this.PreviousTool.ObjectId, ParameterFragment.MemoryRead);
                 if (refPreViousToolData != null)
                 {
                     this.PreviousTool = refPreViousToolData;
@@ -100,7 +100,7 @@ namespace Telbezo.Palplus.PalPlusApi
         internal bool Update(bool toolPresent)
         {
             // Update the Current Controller Data
-            var currentController = this._dataService.GetMachineObject(this.ControllerOrSlot.ObjectId, ParameterFragment.Meta);
+            var currentController = this._dataService.GetMachineObject(this.ControllerOrSlot.ObjectId, ParameterFragment.MemoryRead);
             if (currentController == null)
             {
                 throw new System.IO.InvalidDataException("The Controller shall not be Null!");
@@ -176,7 +176,7 @@ namespace Telbezo.Palplus.PalPlusApi
                 // Loaded when nothing was held, and always for the RSI tool control description.
                 if (this.CurrentTool == null || isrsi)
                 {
-                    this.CurrentTool = this._dataService.GetMachineObject(curTool.ObjectId, ParameterFragment.Meta);
+                    this.CurrentTool = this._dataService.GetMachineObject(curTool.ObjectId, ParameterFragment.MemoryRead);
                 }
             }
             else
@@ -267,7 +267,7 @@ namespace Telbezo.Palplus.PalPlusApi
         private void AddToolEntry(MachineObjectReference controler)
         {
             // Load all the State and Tool parameters
-            var machineObject = this._dataService.GetMachineObject(controler.ObjectId, ParameterFragment.State);
+            var machineObject = this._dataService.GetMachineObject(controler.ObjectId, ParameterFragment.HardwareRead);
             this.AddToolEntry(machineObject);
         }
 
@@ -283,7 +283,7 @@ namespace Telbezo.Palplus.PalPlusApi
             if (refCurrentTool != null)
             {
                 // Load all the State and Tool parameters
-                var curTool = this._dataService.GetMachineObject(refCurrentTool.ObjectId, ParameterFragment.State);
+                var curTool = this._dataService.GetMachineObject(refCurrentTool.ObjectId, ParameterFragment.HardwareRead);
                 newEntry.CurrentTool = curTool;
             }
         }
@@ -308,7 +308,7 @@ namespace Telbezo.Palplus.PalPlusApi
             // Robot Tool Systems
             var robots = this._dataService.GetMachineObjects(
                 MachineObjectReference.FromCapability(ParametersNames.IRobotArm),
-                ParameterFragment.State,
+                ParameterFragment.HardwareRead,
                 true);
             foreach (var robot in robots)
             {
@@ -335,7 +335,7 @@ namespace Telbezo.Palplus.PalPlusApi
             // Park Slot Subsystems
             var parkSlots = this._dataService.GetMachineObjects(
                 MachineObjectReference.FromCapability(ParametersNames.IParkSlot),
-                ParameterFragment.State,
+                ParameterFragment.HardwareRead,
                 true);
             foreach (var toolsys in parkSlots)
             {
@@ -405,7 +405,7 @@ namespace Telbezo.Palplus.PalPlusApi
 
                     tool = toolEntry.CurrentTool;
                     evargs = new DataLogToolHandlingMachineObjectEventArgs(
-                        MachineObjectChangedType.ModuleArrival,
+                        MachineObjectChangedType.MachineObjectCreated,
                         toolEntry.ControllerOrSlot.GetReference(),
                         packet.Topic,
                         packet.ParameterName)
@@ -420,7 +420,7 @@ namespace Telbezo.Palplus.PalPlusApi
                     // entry of the opposite kind (controller versus park slot) holds the previous
                     // tool. Example: a tool leaving a slot while a gripper already holds it stays
                     // ModuleArrival, because the gripper's tool-on was handled first.
-                    var evtype = MachineObjectChangedType.ModuleArrival;
+                    var evtype = MachineObjectChangedType.MachineObjectCreated;
 
                     tool = toolEntry.PreviousTool;
                     if (tool != null)
@@ -435,7 +435,7 @@ namespace Telbezo.Palplus.PalPlusApi
                             .Where(e => e.ToolHandling == toolHandingQuery)
                             .Any(e => e.CurrentTool != null && Equals(e.CurrentTool.ObjectId, tool.ObjectId)))
                         {
-                            evtype = MachineObjectChangedType.ModuleRemoval;
+                            evtype = MachineObjectChangedType.MachineObjectDeleted;
                         }
                     }
 
@@ -465,7 +465,7 @@ namespace Telbezo.Palplus.PalPlusApi
                 // ToolHandling is set to ToolMountingState instead of the entry's type, so
                 // receivers can tell this event from ToolPresent events.
                 evargs = new DataLogToolHandlingMachineObjectEventArgs(
-                    MachineObjectChangedType.ModuleArrival,
+                    MachineObjectChangedType.MachineObjectCreated,
                     toolEntry.ControllerOrSlot.GetReference(),
                     packet.Topic,
                     packet.ParameterName)

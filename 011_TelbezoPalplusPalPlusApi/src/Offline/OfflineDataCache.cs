@@ -139,7 +139,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
 
             try
             {
-                var machineObjectData = remotePalPlusMachineService.GetMachineObject(args.ObjectReference, ParameterFragment.Left);
+                var machineObjectData = remotePalPlusMachineService.GetMachineObject(args.ObjectReference, ParameterFragment.All);
 
                 var value = args.ParameterValue;
                 var pName = args.ParameterName;
@@ -156,17 +156,17 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 {
                     switch (args.ChangedType)
                     {
-                        case MachineObjectChangedType.Added:
-                        case MachineObjectChangedType.Changed:
+                        case MachineObjectChangedType.MachineObjectCreated:
+                        case MachineObjectChangedType.MachineObjectModified:
                             if (toolArgs.ToolReference != null)
                             {
                                 var tool = remotePalPlusMachineService.GetMachineObject(toolArgs.ToolReference,
-                                                                                        ParameterFragment.Left, true);
+                                                                                        ParameterFragment.All, true);
                                 TryCompleteMachineObjectParameters(tool);
                                 UpdateMachineObjects(new[] { tool }, true);
                             }
                             break;
-                        case MachineObjectChangedType.Removed:
+                        case MachineObjectChangedType.MachineObjectDeleted:
                             DeleteMachineObject(toolArgs.ToolReference.ObjectId);
                             break;
                         default:
@@ -218,7 +218,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 var machineObjectDataReference = argsModdified.GetReference();
                 switch (args.ChangedType)
                 {
-                    case MachineObjectChangedType.Added:
+                    case MachineObjectChangedType.MachineObjectCreated:
                         using (_machineDataObjectsLock.WriteLock())
                         {
                             machineObjectDataObjects[argsModdified.ObjectId] = argsModdified;
@@ -253,7 +253,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                         // here.
                         LoadChildObjects(remotePalPlusMachineService, argsModdified, argsModdified.Children);
                         break;
-                    case MachineObjectChangedType.Changed:
+                    case MachineObjectChangedType.MachineObjectModified:
                         // Alte Version in Cache laden.
                         var currentObj = (MachineObjectData)GetMachineObject(argsModdified.ObjectId);
 
@@ -301,7 +301,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                         // been handled.
                         UpdateMachineObjects(new[] { argsModdified });
                         break;
-                    case MachineObjectChangedType.Removed:
+                    case MachineObjectChangedType.MachineObjectDeleted:
                         DeleteMachineObject(argsModdified);
                         break;
                 }
@@ -436,8 +436,8 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                                                        machineObjectData.Name,
                                                        new IParameter[0],
                                                        machineObjectData.Children,
-                                                       machineObjectData.GetTeachPoints(RobotResources.Left),
-                                                       machineObjectData.GetTeachPoints(RobotResources.Right),
+                                                       machineObjectData.GetTeachPoints(RobotResources.LeftHead),
+                                                       machineObjectData.GetTeachPoints(RobotResources.RightHead),
                                                        machineObjectData.Parent
                                                        );
                 }

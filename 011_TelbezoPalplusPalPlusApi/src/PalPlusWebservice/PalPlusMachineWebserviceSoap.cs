@@ -1,4 +1,7 @@
 namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
+    using Telbezo.Palplus.Base;
+    using Telbezo.Palplus.Base.Messaging;
+    using Telbezo.Palplus.Base.ParameterFramework;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://api.example/pal3/api/v1/", ConfigurationName="PalPlusWebservice.PalPlusMachineWebserviceSoap")]

@@ -1,4 +1,7 @@
 namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
+    using Telbezo.Palplus.Base;
+    using Telbezo.Palplus.Base.Messaging;
+    using Telbezo.Palplus.Base.ParameterFramework;
     internal partial class PalPlusMachineWebserviceSoapClient : System.ServiceModel.ClientBase<PalPlusMachineWebserviceSoap>, PalPlusMachineWebserviceSoap {
         
         /// <summary>

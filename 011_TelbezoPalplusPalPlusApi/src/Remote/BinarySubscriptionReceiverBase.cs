@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Constants;
 using Telbezo.Palplus.Base.Exceptions;
 using NLog;
 

@@ -33,3 +33,42 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		Offline
 	}
 }
+
+namespace Telbezo.Palplus.PalPlusApi.Remote
+{
+	/// <summary>
+	/// Carries a change of the connection state of the remote machine service.
+	/// </summary>
+	public class ConnectionStateEventArgs : System.EventArgs
+	{
+		public ConnectionStateEventArgs(ConnectionState previousState, ConnectionState state)
+		{
+			PreviousState = previousState;
+			State = state;
+		}
+
+		public ConnectionState PreviousState { get; private set; }
+
+		public ConnectionState State { get; private set; }
+	}
+
+	/// <summary>
+	/// Reports the progress of a connection attempt: a status text and how many of the total
+	/// steps are completed.
+	/// </summary>
+	public class ConnectionProgressEventArgs : System.EventArgs
+	{
+		public ConnectionProgressEventArgs(string statusText, int completed, int totalTasks)
+		{
+			StatusText = statusText;
+			Completed = completed;
+			TotalTasks = totalTasks;
+		}
+
+		public string StatusText { get; private set; }
+
+		public int Completed { get; private set; }
+
+		public int TotalTasks { get; private set; }
+	}
+}

@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Text;
-using Telbezo.Palplus.PalPlusResources;
 
 namespace Telbezo.Palplus.PalPlusApi.Remote
 {

@@ -3,7 +3,6 @@ using System.Threading;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
-using Telbezo.Palplus.PalPlusResources;
 using NLog;
 
 namespace Telbezo.Palplus.PalPlusApi.Remote
@@ -151,7 +150,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                                     }
                                 } else {
                                     if(this.State != ChannelState.Closing && this.State != ChannelState.Closed) {
-                                        this.machineService.OnNotificationReceived(new NotificationEventArgs(Notification.LostUnderlyingConnection));
+                                        this.machineService.OnNotificationReceived(new NotificationEventArgs(Notification.DisconnectRequested));
                                     }
                                 }
 

@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using Telbezo.Palplus.PalPlusResources;
 
 namespace Telbezo.Palplus.PalPlusApi.Remote
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
-using Telbezo.Palplus.PalPlusResources;
 
 namespace Telbezo.Palplus.PalPlusApi.Remote {
     /// <summary>

@@ -18,7 +18,7 @@ using Telbezo.Palplus.Base.Units;
 using NLog;
 using NotificationEventArgsType = Telbezo.Palplus.PalPlusApi.PalPlusWebservice.NotificationEventArgsType;
 using ReferenceType = Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType;
-using SystemMessageSeverityType = Telbezo.Palplus.PalPlusApi.PalPlusWebservice.SystemMessageSeverity;
+using SystemMessageSeverityType = Telbezo.Palplus.Base.Messaging.SystemMessageSeverity;
 using Vector = Telbezo.Palplus.Base.Mathematics.Vector;
 using PalPlusMachineWebserviceSoapClient = Telbezo.Palplus.PalPlusApi.PalPlusWebservice.PalPlusMachineWebserviceSoapClient;
 using PalPlusMachineWebserviceSoap = Telbezo.Palplus.PalPlusApi.PalPlusWebservice.PalPlusMachineWebserviceSoap;
@@ -763,7 +763,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			{
 				// The mirror and its flag are set before reading, so the configuration lands in
 				// the instance that all mirrored reads use.
-				_configurationMirrorObjectCache = new OfflineMachineConfigurationDataService { SynchronizedParameterFragment = ParameterFragment.MachineObjectAndParameters };
+				_configurationMirrorObjectCache = new OfflineMachineConfigurationDataService { SynchronizedParameterFragment = ParameterFragment.MemoryRead };
 				_useConfigurationMirroring = true;
 				_configurationMirrorObjectCache.ReadConfiguration(dataProvider);
 				ConnectionState = ConnectionState.Offline;
@@ -1157,7 +1157,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 			// trigger writing local cache in background task
 			bool useDataDescriptionCache = Settings.UseObjectsDescriptionCache && _descriptionDataCache.HasValidDataCache;
-			Task.Factory.StartNew(() =>
+			System.Threading.Tasks.Task.Factory.StartNew(() =>
 			{
 				try
 				{
@@ -1205,7 +1205,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 				try
 				{
-					var offline = new OfflineMachineConfigurationDataService { SynchronizedParameterFragment = ParameterFragment.MachineObjectAndParameters };
+					var offline = new OfflineMachineConfigurationDataService { SynchronizedParameterFragment = ParameterFragment.MemoryRead };
 					try
 					{
 						// While the new mirror is being filled, GetSystemSettings must go to the
@@ -1244,9 +1244,9 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		/// it runs, not when it is scheduled. It writes nothing when the mirroring mode is Never or
 		/// no mirror exists, and write failures are only logged.
 		/// </summary>
-		private Task SaveMirrorToRecentConfigurationsAsync()
+		private System.Threading.Tasks.Task SaveMirrorToRecentConfigurationsAsync()
 		{
-			return Task.Factory.StartNew(() =>
+			return System.Threading.Tasks.Task.Factory.StartNew(() =>
 			{
 				if (Settings.UseConfigurationMirroring == ConfigurationMirroringMode.Never)
 					return;
@@ -1778,18 +1778,24 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		public bool LockResource(Guid clientId, RobotResources resource)
 		{
 			CheckConnected();
-			return Call(() => soapClient.LockResource(clientId, XmlObjectFactory.ToRobotResources(resource)));
+			return Call(() => soapClient.LockResource(clientId, resource));
 		}
 
 		public bool UnlockResource(Guid clientId, RobotResources resource)
 		{
 			CheckConnected();
-			return Call(() => soapClient.UnlockResource(clientId, XmlObjectFactory.ToRobotResources(resource)));
+			return Call(() => soapClient.UnlockResource(clientId, resource));
 		}
 
 		public bool CanLockResource(Guid clientId, RobotResources resources)
 		{
-			return Call(() => soapClient.CanLockResource(clientId, XmlObjectFactory.ToRobotResources(resources)));
+			return Call(() => soapClient.CanLockResource(clientId, resources));
+		}
+
+		public RobotResources GetLockResource(Guid clientId)
+		{
+			// The web service reports the locked resources with the state description only.
+			return GetStateDescription().LockedResources;
 		}
 
 		public void ResolveAlarm(ISystemMessage message, MessageAction alarmAction)
@@ -1873,7 +1879,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 		public AccessLevels CheckAccessLevels()
 		{
-			return Call(() => DataObjectFactory.ToAccessLevels(soapClient.CheckAccessLevels()));
+			return Call(() => soapClient.CheckAccessLevels());
 		}
 
 		private void OnOperationModeChanged(StateDescriptionEventArgs args)
@@ -1998,7 +2004,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			if (connectionState == ConnectionState.Offline)
 				return true;
 
-			if (parameterFragment.HasFlag(ParameterFragment.MachineObjectParameterProperties))
+			if (parameterFragment.HasFlag(ParameterFragment.HardwareRead))
 				return false;
 			return true;
 		}
@@ -2101,7 +2107,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 		public IMachineObjectData GetMachineObject(MachineObjectReference objectReference)
 		{
-			return GetMachineObject(objectReference, ParameterFragment.MachineObjectAndParameters);
+			return GetMachineObject(objectReference, ParameterFragment.MemoryRead);
 		}
 
 		public bool HasMachineObject(MachineObjectReference objectReference)
@@ -2121,7 +2127,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 				throw new ArgumentNullException("reference");
 			}
 			var newMO = _remoteConfigurationDataService.CreateMachineObject(reference);
-			UpdateConfigurationMirror(new[] { newMO }, ParameterFragment.MachineObjectAndParameters);
+			UpdateConfigurationMirror(new[] { newMO }, ParameterFragment.MemoryRead);
 			return newMO;
 		}
 
@@ -2141,7 +2147,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 				throw new ArgumentNullException("parent");
 			}
 			var newMO = _remoteConfigurationDataService.CreateMachineObject(child, parent, newObjectId);
-			UpdateConfigurationMirror(new[] { newMO }, ParameterFragment.MachineObjectAndParameters);
+			UpdateConfigurationMirror(new[] { newMO }, ParameterFragment.MemoryRead);
 			return newMO;
 		}
 
@@ -2156,7 +2162,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 				throw new ArgumentNullException("machineObjectTarget");
 			}
 			var newMO = _remoteConfigurationDataService.CopyMachineObject(machineObjectSource, machineObjectTarget);
-			UpdateConfigurationMirror(new[] { newMO }, ParameterFragment.MachineObjectAndParameters);
+			UpdateConfigurationMirror(new[] { newMO }, ParameterFragment.MemoryRead);
 			return newMO;
 		}
 
@@ -2199,7 +2205,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 		public IEnumerable<IMachineObjectData> GetMachineObjects()
 		{
-			return GetMachineObjects(ParameterFragment.MachineObjectAndParameters);
+			return GetMachineObjects(ParameterFragment.MemoryRead);
 		}
 
 		public IEnumerable<InaccessibleSpaceData> GetObstacles()
@@ -2380,7 +2386,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 		public IEnumerable<IMachineObjectData> GetMachineObjects(MachineObjectReference descriptionReference)
 		{
-			return GetMachineObjects(descriptionReference, ParameterFragment.MachineObjectAndParameters);
+			return GetMachineObjects(descriptionReference, ParameterFragment.MemoryRead);
 		}
 
 		public IEnumerable<IMachineObjectData> GetMachineObjects(MachineObjectReference descriptionReference, ParameterFragment parameterFragment)
@@ -2754,34 +2760,34 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 			CheckConnected();
 
-			PalPlusWebservice.RobotAxis robotAxisArgument;
-			PalPlusWebservice.RobotPart robotPartArgument;
+			RobotAxis robotAxisArgument;
+			RobotPart robotPartArgument;
 
 			switch (robotAxis)
 			{
 				case RobotAxis.X:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.X;
+						robotAxisArgument = RobotAxis.X;
 						break;
 					}
 				case RobotAxis.Y:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.Y;
+						robotAxisArgument = RobotAxis.Y;
 						break;
 					}
 				case RobotAxis.Z:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.Z;
+						robotAxisArgument = RobotAxis.Z;
 						break;
 					}
 				case RobotAxis.V:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.V;
+						robotAxisArgument = RobotAxis.V;
 						break;
 					}
 				case RobotAxis.W:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.W;
+						robotAxisArgument = RobotAxis.W;
 						break;
 					}
 				default:
@@ -2790,25 +2796,25 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 			switch (robotPart)
 			{
-				case RobotPart.All:
+				case RobotPart.None:
 					{
-						// RobotPart.All is sent as the webservice value None.
-						robotPartArgument = PalPlusWebservice.RobotPart.None;
+						// RobotPart.None is sent as the webservice value None.
+						robotPartArgument = RobotPart.None;
 						break;
 					}
 				case RobotPart.Tool:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.Tool;
+						robotPartArgument = RobotPart.Tool;
 						break;
 					}
 				case RobotPart.Head:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.Head;
+						robotPartArgument = RobotPart.Head;
 						break;
 					}
 				case RobotPart.ToolTip:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.ToolTip;
+						robotPartArgument = RobotPart.ToolTip;
 						break;
 					}
 				default:
@@ -2830,28 +2836,28 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 			var firstAxisArgument = GetWebserviceRobotAxis(firstAxis);
 			var secondAxisArgument = GetWebserviceRobotAxis(secondAxis);
-			PalPlusWebservice.RobotPart robotPartArgument;
+			RobotPart robotPartArgument;
 
 			switch (robotPart)
 			{
-				case RobotPart.All:
+				case RobotPart.None:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.None;
+						robotPartArgument = RobotPart.None;
 						break;
 					}
 				case RobotPart.Tool:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.Tool;
+						robotPartArgument = RobotPart.Tool;
 						break;
 					}
 				case RobotPart.Head:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.Head;
+						robotPartArgument = RobotPart.Head;
 						break;
 					}
 				case RobotPart.ToolTip:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.ToolTip;
+						robotPartArgument = RobotPart.ToolTip;
 						break;
 					}
 				default:
@@ -2861,20 +2867,20 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			Call(() => soapClient.MoveToPositionSynchronized(clientId, XmlObjectFactory.CreateMachineObjectReference(reference), firstAxisArgument, secondAxisArgument, robotPartArgument, position.ValueSI));
 		}
 
-		private PalPlusWebservice.RobotAxis GetWebserviceRobotAxis(RobotAxis robotAxis)
+		private RobotAxis GetWebserviceRobotAxis(RobotAxis robotAxis)
 		{
 			switch (robotAxis)
 			{
 				case RobotAxis.X:
-					return PalPlusWebservice.RobotAxis.X;
+					return RobotAxis.X;
 				case RobotAxis.Y:
-					return PalPlusWebservice.RobotAxis.Y;
+					return RobotAxis.Y;
 				case RobotAxis.Z:
-					return PalPlusWebservice.RobotAxis.Z;
+					return RobotAxis.Z;
 				case RobotAxis.V:
-					return PalPlusWebservice.RobotAxis.V;
+					return RobotAxis.V;
 				case RobotAxis.W:
-					return PalPlusWebservice.RobotAxis.W;
+					return RobotAxis.W;
 				default:
 					throw new ArgumentException("invalid robotAxis specified");
 			}
@@ -2899,34 +2905,34 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			referenceObject.descriptionName = reference.DescriptionName;
 			referenceObject.objectId = reference.ObjectId.ToString();
 
-			PalPlusWebservice.RobotAxis robotAxisArgument;
-			PalPlusWebservice.RobotPart robotPartArgument;
+			RobotAxis robotAxisArgument;
+			RobotPart robotPartArgument;
 
 			switch (robotAxis)
 			{
 				case RobotAxis.X:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.X;
+						robotAxisArgument = RobotAxis.X;
 						break;
 					}
 				case RobotAxis.Y:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.Y;
+						robotAxisArgument = RobotAxis.Y;
 						break;
 					}
 				case RobotAxis.Z:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.Z;
+						robotAxisArgument = RobotAxis.Z;
 						break;
 					}
 				case RobotAxis.V:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.V;
+						robotAxisArgument = RobotAxis.V;
 						break;
 					}
 				case RobotAxis.W:
 					{
-						robotAxisArgument = PalPlusWebservice.RobotAxis.W;
+						robotAxisArgument = RobotAxis.W;
 						break;
 					}
 				default:
@@ -2935,24 +2941,24 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 			switch (robotPart)
 			{
-				case RobotPart.All:
+				case RobotPart.None:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.None;
+						robotPartArgument = RobotPart.None;
 						break;
 					}
 				case RobotPart.Tool:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.Tool;
+						robotPartArgument = RobotPart.Tool;
 						break;
 					}
 				case RobotPart.Head:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.Head;
+						robotPartArgument = RobotPart.Head;
 						break;
 					}
 				case RobotPart.ToolTip:
 					{
-						robotPartArgument = PalPlusWebservice.RobotPart.ToolTip;
+						robotPartArgument = RobotPart.ToolTip;
 						break;
 					}
 				default:
@@ -2986,20 +2992,20 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 			CheckConnected();
 
-			PalPlusWebservice.TeachingMode xmlTeachingMode;
+			TeachingMode xmlTeachingMode;
 			// Any mode other than PenetrationDepth and Released is sent as Axes.
 			if (mode == TeachingMode.PenetrationDepth)
 			{
-				xmlTeachingMode = PalPlusWebservice.TeachingMode.PenetrationDepth;
+				xmlTeachingMode = TeachingMode.PenetrationDepth;
 			}
 			else
 				if (mode == TeachingMode.Released)
 				{
-					xmlTeachingMode = PalPlusWebservice.TeachingMode.Released;
+					xmlTeachingMode = TeachingMode.Released;
 				}
 				else
 				{
-					xmlTeachingMode = PalPlusWebservice.TeachingMode.Axes;
+					xmlTeachingMode = TeachingMode.Axes;
 				}
 
 			ReferenceType referenceObject = XmlObjectFactory.CreateMachineObjectReference(reference);
@@ -3009,7 +3015,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 		public IEnumerable<IActivityData> GetRunningActivities(RobotResources resource)
 		{
-			PalPlusWebservice.RobotResources xmlRobotResource;
+			RobotResources xmlRobotResource;
 
 			CheckConnected();
 
@@ -3018,17 +3024,17 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			{
 				case RobotResources.None:
 					{
-						xmlRobotResource = PalPlusWebservice.RobotResources.None;
+						xmlRobotResource = RobotResources.None;
 						break;
 					}
 				case RobotResources.LeftHead:
 					{
-						xmlRobotResource = PalPlusWebservice.RobotResources.LeftHead;
+						xmlRobotResource = RobotResources.LeftHead;
 						break;
 					}
 				case RobotResources.RightHead:
 					{
-						xmlRobotResource = PalPlusWebservice.RobotResources.RightHead;
+						xmlRobotResource = RobotResources.RightHead;
 						break;
 					}
 				default:
@@ -3446,6 +3452,11 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			Call(() => soapClient.AbortActivity(clientId));
 		}
 
+		public void RegisterDhBothActivitySessions(uint sessionIdLeft, uint sessionIdRight)
+		{
+			throw new NotSupportedException("The web service offers no registration of dual head sessions.");
+		}
+
 		public void AbortActivitySession(Guid clientId, uint sessionId)
 		{
 			CheckConnected();
@@ -3463,14 +3474,14 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		{
 			CheckConnected();
 
-			Call(() => soapClient.SuspendSystemFeatures(sessionId, XmlObjectFactory.ToSystemFeature(systemFeatures)));
+			Call(() => soapClient.SuspendSystemFeatures(sessionId, systemFeatures));
 		}
 
 		public void ResumeSystemFeatures(uint sessionId, SystemFeature systemFeatures)
 		{
 			CheckConnected();
 
-			Call(() => soapClient.ResumeSystemFeatures(sessionId, XmlObjectFactory.ToSystemFeature(systemFeatures)));
+			Call(() => soapClient.ResumeSystemFeatures(sessionId, systemFeatures));
 		}
 
 		public bool GetStorageDeviceState()
@@ -3649,7 +3660,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 				throw new ArgumentException("moduleIdentification");
 			}
 
-			Call(() => soapClient.ChangeRobotArmType(moduleIdentification == RobotResources.LeftHead ? Telbezo.Palplus.PalPlusApi.PalPlusWebservice.RobotResources.LeftHead : Telbezo.Palplus.PalPlusApi.PalPlusWebservice.RobotResources.RightHead));
+			Call(() => soapClient.ChangeRobotArmType(moduleIdentification == RobotResources.LeftHead ? RobotResources.LeftHead : RobotResources.RightHead));
 		}
 
 		public void RebrandModuleIdentification(RobotResources moduleIdentification)
@@ -3659,7 +3670,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 				throw new ArgumentException("moduleIdentification");
 			}
 
-			Call(() => soapClient.RebrandModuleIdentification(moduleIdentification == RobotResources.LeftHead ? Telbezo.Palplus.PalPlusApi.PalPlusWebservice.RobotResources.LeftHead : Telbezo.Palplus.PalPlusApi.PalPlusWebservice.RobotResources.RightHead));
+			Call(() => soapClient.RebrandModuleIdentification(moduleIdentification == RobotResources.LeftHead ? RobotResources.LeftHead : RobotResources.RightHead));
 		}
 
 		public bool CanRename(MachineObjectReference machineObject)
@@ -3705,7 +3716,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			}
 
 			// old behaviour
-			return RenameMode.Allowed;
+			return RenameMode.Renameable;
 		}
 
 		public bool RenameMachineObject(MachineObjectReference machineObject, string newName)
@@ -4211,7 +4222,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			try
 			{
 				// Translation between Console and webservice notification
-				var notificationValue = (PalPlusWebservice.Notification)(Enum.Parse(typeof(PalPlusWebservice.Notification), notificationEvent.ToString()));
+				var notificationValue = (Notification)(Enum.Parse(typeof(Notification), notificationEvent.ToString()));
 				Call(() => soapClient.NotifyTopic(notificationValue));
 			}
 			catch (ArgumentException)

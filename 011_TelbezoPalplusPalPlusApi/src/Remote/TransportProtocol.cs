@@ -13,6 +13,17 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         /// <summary>
         /// Net.TCP transport.
         /// </summary>
-        NetTcp
+        NetTcp,
+
+        /// <summary>
+        /// Plain SOAP over HTTP; each request carries the client id in a message header.
+        /// </summary>
+        Soap,
+
+        /// <summary>
+        /// The transport the machine service uses by default (Net.TCP, as for a
+        /// <see cref="PalRemoteAddress"/> without a scheme).
+        /// </summary>
+        ServiceProperty
     }
 }

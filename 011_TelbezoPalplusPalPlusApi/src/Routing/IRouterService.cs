@@ -1,4 +1,5 @@
 using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
+using Telbezo.Palplus.Base;
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;

@@ -21,9 +21,9 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
         /// <summary>
         /// Validates if the client is allowed to access maintenance resources. 
         /// </summary>
-        /// <param name="verifyLock"></param>
+        /// <param name="lockAccess"></param>
         /// <returns>True if maintenance resource may be acessed, otherwise false</returns>
-        bool AllowMaintenanceAccess(bool verifyLock);
+        bool AllowMaintenanceAccess(bool lockAccess);
 
         /// <summary>
         /// Returns the transport used in incoming (server) communication channel.

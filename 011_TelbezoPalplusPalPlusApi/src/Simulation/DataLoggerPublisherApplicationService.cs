@@ -65,7 +65,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 			{
 				// Set on the worker thread, so State can still read Stopped briefly after Start
 				// returns.
-				this.serviceState = Base.ServiceState.Started;
+				this.serviceState = Base.ServiceState.Running;
 				// The loop also ends when WaitNextEvent returns false.
 				while (this.dataLoggingPublisher.WaitNextEvent() == true)
 				{

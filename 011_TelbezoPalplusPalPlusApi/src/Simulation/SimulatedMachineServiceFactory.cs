@@ -1,5 +1,4 @@
 using System;
-using Telbezo.Palplus.PalPlusApi.Base;
 using Telbezo.Palplus.PalPlusApi.Remote;
 
 namespace Telbezo.Palplus.PalPlusApi.Simulation

@@ -14,7 +14,6 @@ using Telbezo.Palplus.Base.Logbook;
 using Telbezo.Palplus.Base.Messaging;
 using Telbezo.Palplus.Base.PlugInSystem;
 using Telbezo.Palplus.Base.PlugInSystem.Light;
-using Telbezo.Palplus.Base.PlugInSystem.Activity;
 using Telbezo.Palplus.PalPlusApi.Offline;
 
 using NLog;
@@ -276,7 +275,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public Base.AccessLevels CheckAccessLevels()
         {
-            return Base.AccessLevels.Maintenance | Base.AccessLevels.RemoteAccess | Base.AccessLevels.Setup;
+            return Base.AccessLevels.All;
         }
 
         public Guid ClientId
@@ -358,7 +357,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                     bool temperaturesSubscribtion = false;
                     foreach (var subscribtion in _loggerSubscriptions)
                     {
-                        if (subscribtion != null && subscribtion.Topic == SubscriptionTopics.ActualTemperature)
+                        if (subscribtion != null && subscribtion.Topic == SubscriptionTopics.Temperatures)
                         {
                             temperaturesSubscribtion = true;
                             break;
@@ -709,7 +708,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             {
                 // Opening a session also clears RequestActivityAbort, just as starting a batch
                 // does.
-                pluginOperationScope = this.BeginActivitySession(clientId, RobotResources.LiquidHandler, "PlugInSystem Sub Activity :" + plugInActivityDesc.ActivityName);
+                pluginOperationScope = this.BeginActivitySession(clientId, RobotResources.LeftHead, "PlugInSystem Sub Activity :" + plugInActivityDesc.ActivityName);
                 logger.Info("BeginCallPluginServiceFunction "+ activityData.Name);
                 IAsyncResult asyncResult = PlugInSystem.BeginCallPluginServiceFunction(pluginOperationScope, serviceName, activityData.Name, targetObjectId, parameters.ToArray());
                 object scriptResult = PlugInSystem.EndCallPluginServiceFunction(asyncResult);
@@ -721,7 +720,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             }
             catch (System.Exception ex)
             {
-                throw new Telbezo.Palplus.Base.Exceptions.PalActivityRuntimeError(ex.Message, PalError.SubActivityFailed, ex);
+                throw new Telbezo.Palplus.Base.Exceptions.PalActivityRuntimeError(ex.Message, PalError.SubActivityFailed, ex, null);
             }
             finally
             {
@@ -820,9 +819,9 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                                         var target = activity.GetParameter<MachineObjectReference>("Target");
                                         var obj = this.GetMachineObject(target.Value);
                                         // FirstOrDefault yields null when the object has no
-                                        // liquid-handler teach points, and that null is returned
+                                        // left head teach points, and that null is returned
                                         // as the result.
-                                        point = obj.GetTeachPoints(RobotResources.LiquidHandler).FirstOrDefault();
+                                        point = obj.GetTeachPoints(RobotResources.LeftHead).FirstOrDefault();
                                     }
                                     catch (Exception) { /* noop */ }
 
@@ -1038,11 +1037,11 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                 }
             }
 
-            // Reopening an existing id adds nothing but still raises Added for the existing
+            // Reopening an existing id adds nothing but still raises Active for the existing
             // client.
             if (ClientStateChanged != null)
             {
-                ClientStateChanged(this, new ClientSessionEventArgs(client, ClientSessionState.Added));
+                ClientStateChanged(this, new ClientSessionEventArgs(client, ClientSessionState.Active));
             }
         }
 
@@ -1071,11 +1070,11 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             var client = GetClientSession(clientId);
             if (client != null)
             {
-                // Removed is raised before the client leaves the list, so handlers still see it in
+                // Closed is raised before the client leaves the list, so handlers still see it in
                 // GetClients.
                 if (ClientStateChanged != null)
                 {
-                    ClientStateChanged(this, new ClientSessionEventArgs(client, ClientSessionState.Removed));
+                    ClientStateChanged(this, new ClientSessionEventArgs(client, ClientSessionState.Closed));
                 }
                 clients.Remove(client);
             }
@@ -1195,7 +1194,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             {           
                 foreach (MachineObjectReference child in parkStation.Children)
                 {
-                    IMachineObjectData slot = this.GetMachineObject(child, ParameterFragment.Full);
+                    IMachineObjectData slot = this.GetMachineObject(child, ParameterFragment.All);
                     if (slot.Children.Any())
                         continue;
 
@@ -1218,7 +1217,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             {
                 foreach (MachineObjectReference child in parkStation.Children)
                 {
-                    slot = this.GetMachineObject(child, ParameterFragment.Full);
+                    slot = this.GetMachineObject(child, ParameterFragment.All);
                     if (slot.Children.FirstOrDefault()?.ObjectId == tool?.ObjectId)
                         return true;
                 }
@@ -1228,12 +1227,12 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         private void TestChangeTool(MachineObjectReference toolRef)
         {
-            IMachineObjectData machine = this.GetMachineObjects(MachineObjectReference.FromCapability("IRobotArm"), ParameterFragment.Full, recursive: true).FirstOrDefault();
+            IMachineObjectData machine = this.GetMachineObjects(MachineObjectReference.FromCapability("IRobotArm"), ParameterFragment.All, recursive: true).FirstOrDefault();
             if (machine == null)
                 return;
 
             var toolControlRef = machine.Children.FirstOrDefault(f => f.DescriptionName.StartsWith("ToolControl"));
-            MachineObjectData toolControl = (MachineObjectData)this.GetMachineObject(toolControlRef, ParameterFragment.Full);
+            MachineObjectData toolControl = (MachineObjectData)this.GetMachineObject(toolControlRef, ParameterFragment.All);
 
             var mountedToolRef = toolControl?.Children.FirstOrDefault();
 
@@ -1248,11 +1247,11 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             // than zero.
             bool delay = (this.ScriptExecutionSimulationTime.TotalMilliseconds > 0) || (this.ActivityExecutionSimulationDelayTime.HasValue && this.ActivityExecutionSimulationDelayTime.Value.TotalMilliseconds > 0);
 
-            var parkStations = this.GetMachineObjects(MachineObjectReference.FromCapability("IParkStation"), ParameterFragment.Full).ToList();
+            var parkStations = this.GetMachineObjects(MachineObjectReference.FromCapability("IParkStation"), ParameterFragment.All).ToList();
             //Detach Mounted Tool if any
             if (mountedToolRef!= null)
             {
-                IMachineObjectData parkedTool = this.GetMachineObject(mountedToolRef, ParameterFragment.Full);
+                IMachineObjectData parkedTool = this.GetMachineObject(mountedToolRef, ParameterFragment.All);
                 // The mounted tool is first taken off the head, then placed in the first free park
                 // slot, so the head is empty before the new tool is fetched.
                 TestMountToolOnHead(parkedTool, false);
@@ -1267,7 +1266,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                     Thread.Sleep(100);
             }
 
-            IMachineObjectData tool = this.GetMachineObject(toolRef, ParameterFragment.Full);
+            IMachineObjectData tool = this.GetMachineObject(toolRef, ParameterFragment.All);
             // The new tool is mounted only if it is found parked. A tool that sits in no slot
             // leaves the head empty.
             if (GetParkedTool(parkStations, tool, out IMachineObjectData slot))
@@ -1307,12 +1306,12 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public void TestMountToolOnHead(IMachineObjectData toolToMount, bool present)
         {
-            IMachineObjectData machine = this.GetMachineObjects(MachineObjectReference.FromCapability("IRobotArm"), ParameterFragment.Full, recursive: true).FirstOrDefault();
+            IMachineObjectData machine = this.GetMachineObjects(MachineObjectReference.FromCapability("IRobotArm"), ParameterFragment.All, recursive: true).FirstOrDefault();
             if (machine == null)
                 return;
 
             var toolControlRef = machine.Children.FirstOrDefault(f => f.DescriptionName.StartsWith("ToolControl"));
-            MachineObjectData toolControl = (MachineObjectData)this.GetMachineObject(toolControlRef, ParameterFragment.Full);
+            MachineObjectData toolControl = (MachineObjectData)this.GetMachineObject(toolControlRef, ParameterFragment.All);
 
             // All tool children are removed from the tool control first, so at most one tool is
             // mounted afterwards.
@@ -1343,7 +1342,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         private readonly Dictionary<Guid, IMachineObjectData> _allTools = new Dictionary<Guid, IMachineObjectData>();
         public IEnumerable<IMachineObjectData> CollectAndReturnAllTools()
         {
-            foreach (var tool in this.GetMachineObjects(MachineObjectReference.FromCapability("ITool"), ParameterFragment.Full, recursive: true).ToList())
+            foreach (var tool in this.GetMachineObjects(MachineObjectReference.FromCapability("ITool"), ParameterFragment.All, recursive: true).ToList())
             {
                 // _allTools persists across calls and Dictionary.Add throws on a duplicate id.
                 // Each tool is detached from its parent and removed from the cache, so a second
@@ -1373,7 +1372,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             {
                 _loggerSubscriptions.Add(subscription);
 
-                if (subscription.Topic == SubscriptionTopics.ActualTemperature)
+                if (subscription.Topic == SubscriptionTopics.Temperatures)
                 {
                     // This nested lock is on the same object already held above. Monitor locks are
                     // re-entrant, so it does not block.
@@ -1565,7 +1564,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                 ObjectId = objectId,
                 ParameterName = "ToolPresent",
                 TimeStamp = DateTime.Now,
-                Topic = SubscriptionTopics.ToolPresent,
+                Topic = SubscriptionTopics.States,
                 Data = toolPrecenceState
             };
             TestEmitDataLoggingPackage(data);
@@ -1672,10 +1671,10 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                     ObjectId = objectId,
                     ParameterName = "SignalOn",
                     TimeStamp = DateTime.Now,
-                    Topic = SubscriptionTopics.Signal,
+                    Topic = SubscriptionTopics.Signals,
                     Data = signalState
                 };
-                var signalObject = this.GetMachineObject(objectId, ParameterFragment.Full);
+                var signalObject = this.GetMachineObject(objectId, ParameterFragment.All);
                 // The stored SignalOn value is updated only if the object already has it set. The
                 // packet is emitted either way.
                 if (signalObject != null && signalObject.IsSet("SignalOn"))
@@ -1699,7 +1698,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                 ObjectId = temperature.ObjectId,
                 ParameterName = "ActualTemperature",
                 TimeStamp = DateTime.Now,
-                Topic = SubscriptionTopics.ActualTemperature,
+                Topic = SubscriptionTopics.Temperatures,
                 Data = temperatureSi
             };
             TestEmitDataLoggingPackage(data);
@@ -1966,7 +1965,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             if ((object)machineObject == null)
                 throw new ArgumentNullException(nameof(machineObject));
 
-            return RenameMode.ModuleName;
+            return RenameMode.Renameable;
         }
 
         public Boolean RenameMachineObject(MachineObjectReference machineObject, String newName)
@@ -1992,7 +1991,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             target = this._objectDataCache.GetMachineObject(machineObject.ObjectId);
             if (target != null)
             {
-                this.FireMachineObjectChanged(new MachineObjectEventArgs(target, target.Parent, MachineObjectChangedType.Modified));
+                this.FireMachineObjectChanged(new MachineObjectEventArgs(target, target.Parent, MachineObjectChangedType.MachineObjectModified));
             }
 
             return result;

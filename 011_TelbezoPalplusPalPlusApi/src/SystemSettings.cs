@@ -1,0 +1,44 @@
+namespace Telbezo.Palplus.PalPlusApi
+{
+   using System.Net;
+
+   /// <summary>
+   /// The system settings of the machine.
+   /// </summary>
+   public class SystemSettings
+   {
+      public SystemSettings()
+      {
+         Network = new NetworkSettings();
+      }
+
+      public SystemSettings(NetworkSettings network)
+      {
+         Network = network ?? new NetworkSettings();
+      }
+
+      /// <summary>
+      /// Gets or sets the network settings of the machine.
+      /// </summary>
+      public NetworkSettings Network { get; set; }
+
+      /// <summary>
+      /// The network settings of the machine.
+      /// </summary>
+      public class NetworkSettings
+      {
+         public NetworkSettings()
+         {
+            IPAddress = IPAddress.None;
+            SubnetMask = IPAddress.None;
+            DefaultGateway = IPAddress.None;
+         }
+
+         public IPAddress IPAddress { get; set; }
+
+         public IPAddress SubnetMask { get; set; }
+
+         public IPAddress DefaultGateway { get; set; }
+      }
+   }
+}

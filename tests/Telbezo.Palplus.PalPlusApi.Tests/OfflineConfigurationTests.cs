@@ -1,0 +1,88 @@
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.Base.Units;
+using Telbezo.Palplus.PalPlusApi.Offline;
+using Xunit;
+
+namespace Telbezo.Palplus.PalPlusApi.Tests
+{
+    public class OfflineConfigurationTests
+    {
+        [Fact]
+        public void A3_OfflineServiceReadsChangesAndWritesTheConfiguration()
+        {
+            var factory = ShippedMachine.Load(PalPlusMachineServiceFactory.CreateOffline());
+            var offline = factory.GetService<IMachineOfflineService>();
+            var data = factory.GetService<IMachineDataService>();
+            Assert.True(offline.IsLoaded);
+
+            var wash = data.GetMachineObjectByName("Wash1").Single().CreateUpdateObject();
+            wash.SetQuantity("Volume", new Quantity(8, "mL"));
+            data.SaveMachineObject(wash);
+
+            var file = Path.GetTempFileName();
+            try
+            {
+                using (var provider = new FilePalPlusDataProvider(file))
+                {
+                    offline.WriteConfiguration(provider);
+                }
+
+                var reread = PalPlusMachineServiceFactory.CreateOffline();
+                using (var provider = new FilePalPlusDataProvider(file))
+                {
+                    reread.GetService<IMachineOfflineService>().ReadConfiguration(provider);
+                }
+                var rereadData = reread.GetService<IMachineDataService>();
+                var rereadWash = rereadData.GetMachineObjectByName("Wash1").Single();
+                Assert.Equal(8.0, rereadWash.GetQuantity("Volume").ConvertTo("mL").ValueUnit, 9);
+                Assert.Equal(new[] { "WashStation1", "Wash1" }, rereadData.GetMachineObjectPath(rereadWash.GetReference()));
+                Assert.Equal(5, rereadData.GetActivityDescriptions().Count());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ParameterDescriptionKeepsBoundsDefaultUnitAndOptionsThroughXml()
+        {
+            var factory = new ParameterFactory<int> { Name = "Mode", Unit = UnitPool.GetUnit(""), MinValue = 0, MaxValue = 2, DefaultValue = 1 };
+            factory.Enumeration = Enumeration<int>.FromPairs(new[]
+            {
+                new System.Collections.Generic.KeyValuePair<int, string>(0, "Off"),
+                new System.Collections.Generic.KeyValuePair<int, string>(1, "On"),
+                new System.Collections.Generic.KeyValuePair<int, string>(2, "Auto")
+            });
+            var length = new ParameterFactory<double> { Name = "Depth", Unit = UnitPool.GetUnit("mm"), MinValue = 0, MaxValue = 0.1, DefaultValue = 0.03 };
+
+            var document = new XmlDocument();
+            using (var writer = document.CreateNavigator().AppendChild())
+            {
+                writer.WriteStartElement("Descriptions");
+                ParameterDescriptionXmlSerializer.WriteXml(writer, factory.Create());
+                ParameterDescriptionXmlSerializer.WriteXml(writer, length.Create());
+                writer.WriteEndElement();
+            }
+
+            using (var reader = new XmlNodeReader(document.DocumentElement))
+            {
+                reader.MoveToContent();
+                reader.Read();
+                var mode = ParameterDescriptionXmlSerializer.ReadXml(reader);
+                var depth = ParameterDescriptionXmlSerializer.ReadXml(reader);
+
+                Assert.Equal(1, mode.DefaultValue);
+                Assert.Equal(2, mode.MaxValue);
+                Assert.Equal("Auto", mode.EnumValues.GetEnumOptionName(2));
+                Assert.Equal("mm", depth.Unit.UnitSymbol);
+                Assert.Equal(0.1, depth.MaxValue);
+                Assert.ThrowsAny<System.Exception>(() => depth.CheckValueObject(0.2));
+            }
+        }
+    }
+}
