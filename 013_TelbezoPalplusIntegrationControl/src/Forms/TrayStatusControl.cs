@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Telbezo.Palplus.Integration.Controls.WPF;
+using Telbezo.Palplus.Integration.Controls.Wpf;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Controls.Collectors;

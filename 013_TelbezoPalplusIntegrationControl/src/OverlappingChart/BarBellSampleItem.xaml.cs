@@ -140,15 +140,15 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
         /// </summary>
         private readonly Dictionary<JobState, string> _sampleStateDisplayText = new Dictionary<JobState, string> 
         {
-            { JobState.Aborted, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateAborted },
-            { JobState.Created, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateCreated },
-            { JobState.Deleted, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateDeleted },
-            { JobState.Done, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateDone },
-            { JobState.Error, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateError },
-            { JobState.Parsed, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateParsed },
-            { JobState.Queued, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateQueued },
-            { JobState.Refused, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateRefused },
-            { JobState.Running, Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateRunning },
+            { JobState.Aborted, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateAborted },
+            { JobState.Created, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateCreated },
+            { JobState.Deleted, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateDeleted },
+            { JobState.Done, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateDone },
+            { JobState.Error, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateError },
+            { JobState.Parsed, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateParsed },
+            { JobState.Queued, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateQueued },
+            { JobState.Refused, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateRefused },
+            { JobState.Running, Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_SampleStateRunning },
         };
 
         /// <summary>
@@ -692,11 +692,11 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 case ActionBlockType.SampleProcessing:
                 case ActionBlockType.Handover:
                 case ActionBlockType.StackerRetrieval:
-                    return Resources.ControlsResources.StatusMonitor_Overlapping_RobotBusy;
+                    return Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_RobotBusy;
                 case ActionBlockType.Incubating:
-                    return Resources.ControlsResources.StatusMonitor_Overlapping_Incubating;
+                    return Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_Incubating;
                 case ActionBlockType.Analysing:
-                    return Resources.ControlsResources.StatusMonitor_Overlapping_Analyzing;
+                    return Palplus.Resources.ControlsResources.StatusMonitor_Overlapping_Analyzing;
                 default:
                     return string.Empty;
             }

@@ -8,5 +8,6 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls
         CancelOrClose = 0,
         Next = 1,
         Previous = 2,
+        Cancel = 3,
     }
 }

@@ -1,4 +1,4 @@
-namespace Telbezo.Palplus.Integration.Controls.Wpf
+namespace Telbezo.Palplus.Integration.Controls.WPF
 {
     using Telbezo.Palplus.Integration.Controls.Base.Interface;
     using Telbezo.Palplus.Integration.Controls.ToolControls;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Telbezo.Palplus.Ap.Rose.MethodEditor.Control.Model;
 using Telbezo.Palplus.Base.ParameterFramework;
 using NLog;
 

@@ -31,7 +31,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
         /// Initializes a new instance of the <see cref="EnumerationParameterViewModel" /> class.
         /// </summary>
         /// <param name="parameterDescription">The parameter description.</param>
-        internal EnumerationParameterViewModel(Base.ParameterFramework.IParameterDescription parameterDescription)
+        internal EnumerationParameterViewModel(Palplus.Base.ParameterFramework.IParameterDescription parameterDescription)
             : base(parameterDescription)
         {
             // Values are kept as option names, so the default value is first turned into its index

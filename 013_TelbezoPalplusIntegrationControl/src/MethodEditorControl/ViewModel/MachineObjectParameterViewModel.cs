@@ -195,7 +195,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             var enums = GetEnumList(parameterDescription);
             if (parameterDescription.ValueType == typeof(MachineObjectReference))
             {
-                CreateMachineObjectEnumList(enums.ToList(), false, (parameterDescription.Attributes & ParameterFragment.IsNotNoneAllowed) != ParameterFragment.IsNotNoneAllowed);
+                CreateMachineObjectEnumList(enums.ToList(), false, (parameterDescription.Attributes & ParameterAttributes.IsNotNoneAllowed) != ParameterAttributes.IsNotNoneAllowed);
 
                 // When the list is empty the initial selection is null, and CheckInputValue then
                 // fails until a value is set. If the type is not MachineObjectReference, the list

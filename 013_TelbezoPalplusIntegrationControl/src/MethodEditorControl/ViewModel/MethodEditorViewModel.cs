@@ -4,14 +4,12 @@ using System.Windows.Media;
 using System.Windows.Input;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Logging;
 using System.Windows.Controls;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
-using Telbezo.Palplus.Base.Desktop.Localization;
 
 namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
 {
@@ -521,6 +519,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
         /// </summary>
         protected internal override void LoadModelFromControlConfiguration()
         {
+            this.MethodHead.Load(this.ControlConfiguration);
             this.OnPropertyChanged(string.Empty);
         }
 

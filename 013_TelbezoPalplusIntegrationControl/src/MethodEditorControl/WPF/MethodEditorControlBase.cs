@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 using System.Xaml;
-using Telbezo.Palplus.Integration.Controls.MethodEditorControl.Controller;
-using Telbezo.Palplus.Integration.Controls.MethodEditorControl.Enumerations;
 using Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel;
 using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
-using Telbezo.Palplus.Integration.Objects.Methods;
-using Telbezo.Palplus.Integration.UserSecurity.Objects.Security;
 using NLog;
 
 namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.WPF

@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart.ViewModel
         public static JobState ToJobState(this SampleState sampleState)
         {
             // Returned as is, with no conversion, so the state value passes straight through.
-            return sampleState;
+            return (JobState)sampleState;
         }
     }
 }

@@ -1,13 +1,10 @@
 using System.Windows.Forms;
 using Telbezo.Palplus.Base.Exceptions;
-using Telbezo.Palplus.Base.Plugin;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations;
-using Telbezo.Palplus.Integration.Utility;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.Activities;
-using Telbezo.Palplus.PalPlusObjects.MessageHandling;
 using NLog;
 using Telbezo.Palplus.Resources;
 

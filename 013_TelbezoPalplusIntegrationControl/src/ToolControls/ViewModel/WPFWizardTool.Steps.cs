@@ -6,13 +6,10 @@ using Telbezo.Palplus.Base.Exceptions;
 using System.Windows.Controls;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.Integration.Driver.Controls;
-using Telbezo.Palplus.Integration.Driver.Actions;
 using Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel;
 using Telbezo.Palplus.Integration.Controls.Wizards.ViewModel;
 using NLog;
 using Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations;
-using Telbezo.Palplus.Base.ProcessControl;
-using Telbezo.Palplus.Base.Utility;
 using System.Windows.Forms;
 using Telbezo.Palplus.Resources;
 

@@ -1,7 +1,6 @@
 using System;
 using NLog;
 using Telbezo.Palplus.Base.Exceptions;
-using Telbezo.Palplus.Integration.Controls.ToolControls.View;
 using Telbezo.Palplus.Integration.Controls.Wizards.ViewModel;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;

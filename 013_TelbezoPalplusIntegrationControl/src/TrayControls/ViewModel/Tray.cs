@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
-using Telbezo.Palplus.Resources.ResourcesGuiMapper;
 
 
 using Telbezo.Palplus.Integration.Controls.TrayControls;

@@ -1,7 +1,6 @@
 using System.Text;
 using Telbezo.Palplus.Base;
 using System.Windows.Media.Imaging;
-using Telbezo.Palplus.Driver.ObjectDescription;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -11,7 +10,7 @@ using Telbezo.Palplus.Integration.Controls.TrayControls;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Controls.TrayConfigurations;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.Resources.ResourcesWpfMapper;
+using static Telbezo.Palplus.Resources.ResourcesWpfMapper;
 
 namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
 {

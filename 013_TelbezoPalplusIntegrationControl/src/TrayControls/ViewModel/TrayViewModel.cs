@@ -30,7 +30,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         {
             var so = new ResourceDictionary();
             so.Source = new Uri(
-                "/PalPlusControls;component/Implementation/TrayControls/WPF/TrayResources.xaml",
+                "/Telbezo.Palplus.Integration.Controls;component/Implementation/TrayControls/WPF/TrayResources.xaml",
                 UriKind.RelativeOrAbsolute);
             // The sequence mode is selected at start, so SelectedSelectionMode has a value before
             // the user picks one. Each mode carries its own ordering delegate, which
@@ -811,7 +811,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <value>
         /// The machine object reference.
         /// </value>
-        public abstract Base.MachineObjectReference MachineObjectReference { get; }
+        public abstract Palplus.Base.MachineObjectReference MachineObjectReference { get; }
     }
     /// <summary>
     /// Represents a vial.
@@ -884,7 +884,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <value>
         /// The machine object reference.
         /// </value>
-        public override Base.MachineObjectReference MachineObjectReference
+        public override Palplus.Base.MachineObjectReference MachineObjectReference
         {
             get
             {
@@ -975,7 +975,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <value>
         /// The machine object reference.
         /// </value>
-        public override Base.MachineObjectReference MachineObjectReference
+        public override Palplus.Base.MachineObjectReference MachineObjectReference
         {
             get
             {
@@ -1066,7 +1066,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <value>
         /// The machine object reference.
         /// </value>
-        public override Base.MachineObjectReference MachineObjectReference
+        public override Palplus.Base.MachineObjectReference MachineObjectReference
         {
             get
             {
@@ -1149,7 +1149,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <value>
         /// The required rack.
         /// </value>
-        public Base.MachineObjectReference RequiredRack
+        public Palplus.Base.MachineObjectReference RequiredRack
         {
             get
             {
@@ -1165,7 +1165,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <value>
         /// The machine object reference.
         /// </value>
-        public override Base.MachineObjectReference MachineObjectReference
+        public override Palplus.Base.MachineObjectReference MachineObjectReference
         {
             get
             {

@@ -1,6 +1,6 @@
 using Telbezo.Palplus.Integration.Controls.ValveDriveControl.Model;
 using Telbezo.Palplus.Integration.Controls.ValveDriveControl.ViewModel;
-using Telbezo.Palplus.Resources.ResourcesWpfMapper;
+using static Telbezo.Palplus.Resources.ResourcesWpfMapper;
 using NLog;
 using System;
 using System.Collections.Generic;

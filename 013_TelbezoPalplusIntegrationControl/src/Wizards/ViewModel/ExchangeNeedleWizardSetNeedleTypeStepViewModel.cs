@@ -10,7 +10,6 @@ using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Integration.Controls.ToolControls;
 using Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusDriver.Activities;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.Activities;
 using Telbezo.Palplus.Resources;

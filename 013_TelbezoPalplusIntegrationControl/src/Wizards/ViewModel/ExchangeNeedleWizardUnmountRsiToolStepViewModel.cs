@@ -6,7 +6,6 @@ using Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.Activities;
-using Telbezo.Palplus.PalPlusObjects.MessageHandling;
 using Telbezo.Palplus.Resources;
 using NLog;
 using System.Windows.Forms;

@@ -9,7 +9,6 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
     using Telbezo.Palplus.Integration.Controls.ToolControls;
     using Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations;
     using Telbezo.Palplus.Integration.Driver.Exceptions;
-    using Telbezo.Palplus.Integration.Driver.SystemObjects;
     using Telbezo.Palplus.PalPlusApi;
     using Telbezo.Palplus.PalPlusObjects;
     using Telbezo.Palplus.PalPlusObjects.Activities;

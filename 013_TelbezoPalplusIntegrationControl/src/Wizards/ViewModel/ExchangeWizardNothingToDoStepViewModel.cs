@@ -1,5 +1,7 @@
 namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 {
+    using Telbezo.Palplus.Integration.Controls.ToolControls;
+
     /// <summary>
     /// The step for the ExchangeWizard, if there is nothing to do.
     /// </summary>

@@ -651,7 +651,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
         /// <param name="closed">
         /// The closed.
         /// </param>
-        public void ProcessClosing(Action closed)
+        public void ProcessClosing(Action closed = null)
         {
             // Deactivate(CancelOrClose) and then FinalStepCompleted both run on a thread-pool
             // thread. OnFinalStateDone is therefore raised off the UI thread in this path.

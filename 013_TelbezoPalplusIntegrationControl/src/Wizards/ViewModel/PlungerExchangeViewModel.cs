@@ -105,7 +105,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
             }
 
             RobotArm = Robot.GetArmFromControllerOrMountedTool(Tool.MachineObject.ObjectId);
-            _isPlungerChangeable = RobotArm.HeadFeatures.HasFlag(RobotArmHeadFeatureType.PlungerChange);
+            _isPlungerChangeable = RobotArm.HeadFeatures.HasFlag(HeadSpecialFetures.PlungerChange);
 
 
 
@@ -294,7 +294,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
         /// The current step is deactivated with CancelOrClose, and FinalStepCompleted follows
         /// whatever the outcome. The passed-in action is not used.
         /// </summary>
-        public void ProcessClosing(System.Action closed)
+        public void ProcessClosing(System.Action closed = null)
         {
             BeginClosing(FinalStepCompleted);
         }

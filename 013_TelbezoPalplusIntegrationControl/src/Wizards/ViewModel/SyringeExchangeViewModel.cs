@@ -9,7 +9,6 @@ using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
-using Telbezo.Palplus.PalPlus.Integration.Driver;
 using Telbezo.Palplus.Integration.Controls.ToolControls;
 using Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel;
 using Telbezo.Palplus.PalPlusApi;

@@ -2,8 +2,6 @@ using System;
 using System.Threading;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Integration.Controls.ToolControls;
-using Telbezo.Palplus.PalPlus.Integration.Driver;
-using Telbezo.Palplus.PalPlusApi.Services.ActivityService;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.Activities;
 using Telbezo.Palplus.Resources;
