@@ -23,7 +23,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             status.StatusMessageChanged += (s, e) => messages.Add(e.StatusMessage);
 
             var names = data.GetMachineObjects(ParameterFragment.All, true).Select(o => ((IParameterContainer)o).Name).ToList();
-            Assert.Contains("RobotArm1", names);
+            Assert.Contains("RobotArmLeft", names);
             Assert.Contains("LS1", names);
             Assert.Contains("Tray1", names);
             Assert.Contains("WashStation1", names);

@@ -3,9 +3,6 @@ namespace Telbezo.Palplus.PalPlusObjects.Activities
 	using System;
 	using Telbezo.Palplus.Base;
 	using Telbezo.Palplus.PalPlusApi;
-	using Telbezo.Palplus.PalPlusReference;
-	using Telbezo.Prot;
-	using Telbezo.Prot.Base;
 	
 	/// <summary>
 	/// GST Set/Release activity for high flow GST Magnet Adapter(s) with four linear stages

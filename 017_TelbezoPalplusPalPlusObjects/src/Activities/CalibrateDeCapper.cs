@@ -1,7 +1,7 @@
 using Telbezo.Palplus.Base;
 using System.Reflection;
 using Telbezo.Palplus.PalPlusApi;
-using ModelObjectAttribute = Telbezo.Palplus.PalPlusApi.ModelObjectAttribute;
+using ModelObjectAttribute = Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {

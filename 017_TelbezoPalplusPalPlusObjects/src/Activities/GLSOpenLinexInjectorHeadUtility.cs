@@ -3,7 +3,6 @@ using System.Reflection;
 using NLog;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Infra;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {

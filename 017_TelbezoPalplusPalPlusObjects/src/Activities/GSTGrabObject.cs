@@ -4,7 +4,6 @@ using NLog;
 
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Infra;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {

@@ -1,6 +1,5 @@
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.API;
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.SequenceObjectsBuildingBlocks;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities

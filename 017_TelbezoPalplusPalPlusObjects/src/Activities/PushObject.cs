@@ -2,7 +2,6 @@ using System;
 
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.SequenceObjectsBuildingBlocks;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities

@@ -1,7 +1,6 @@
 using System;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Services;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {

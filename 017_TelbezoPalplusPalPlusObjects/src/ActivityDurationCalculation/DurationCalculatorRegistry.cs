@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.ConcurrentDictionary;
+using System.Collections.Concurrent;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation.DurationCalculators;
 

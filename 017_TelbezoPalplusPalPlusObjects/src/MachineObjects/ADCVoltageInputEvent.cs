@@ -1,7 +1,5 @@
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.HostControlBusiness.DataObjects;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.MachineProperties;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

@@ -1,8 +1,5 @@
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.HostControlBusiness.DataObjects;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.MachineProperties;
-using Telbezo.Palplus.PalPlusApi.TransferBusiness.MachineProperties;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

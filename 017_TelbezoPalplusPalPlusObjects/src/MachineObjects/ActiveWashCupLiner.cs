@@ -1,5 +1,4 @@
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.TransferBusiness.MachineProperties;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

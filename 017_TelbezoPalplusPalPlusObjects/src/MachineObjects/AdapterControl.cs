@@ -1,7 +1,5 @@
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.MachineProperties;
-using Telbezo.Palplus.PalPlusApi.CommunicationBusiness.MessageProtocols;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

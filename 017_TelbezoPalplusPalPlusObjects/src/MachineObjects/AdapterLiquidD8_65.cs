@@ -1,6 +1,5 @@
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.PalPlusApi.TransferBusiness.MachineProperties;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

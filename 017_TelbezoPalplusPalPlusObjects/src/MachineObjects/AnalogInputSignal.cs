@@ -1,5 +1,4 @@
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Diagnostics;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

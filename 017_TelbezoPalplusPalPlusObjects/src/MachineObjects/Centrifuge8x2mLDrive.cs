@@ -2,7 +2,6 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.PalPlusApi;
-    using Telbezo.Palplus.Base.DataAccess;
 
     /// <summary>
     /// Registers this class as the machine object model for the type name below, so stored data of

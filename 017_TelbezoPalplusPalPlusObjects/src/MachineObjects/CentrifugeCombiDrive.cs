@@ -2,7 +2,6 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.PalPlusApi;
-    using Telbezo.Palplus.Base.DataAccess;
 
     /// <summary>
     /// Registers the combi centrifuge drive; it has the same parameter set as the 8x2 mL drive.

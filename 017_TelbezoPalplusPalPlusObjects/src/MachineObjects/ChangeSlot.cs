@@ -2,7 +2,6 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.PalPlusApi;
-    using Telbezo.Palplus.Base.DataAccess;
 
     /// <summary>
     /// Registers a change slot, a park slot within a change station.

@@ -2,7 +2,6 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.PalPlusApi;
-    using Telbezo.Palplus.Base.DataAccess;
 
     /// <summary>
     /// Gantry change station; unlike ChangeStation it is not marked as an obstacle.

@@ -2,7 +2,6 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.PalPlusApi;
-    using Telbezo.Palplus.Base.DataAccess;
 
     /// <summary>
     /// Registers the injector as a penetrable, teachable target with a minimum penetration depth.

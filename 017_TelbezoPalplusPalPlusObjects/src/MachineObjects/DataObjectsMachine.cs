@@ -5,14 +5,8 @@ using System.Xml.Serialization;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Controller;
-using Telbezo.Palplus.PalPlusApi.DataAccess;
 using Telbezo.Palplus.PalPlusObjects;
-using Telbezo.Palplus.PalPlusObjects.Labware;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.PalPlusObjects.TaughtData;
-using Telbezo.Palplus.PalPlusObjects.Units;
-using ILogger=Telbezo.Palplus.PalPlusApi.Controller.ILogger;
 // ReSharper disable PartialTypeWithSinglePart
 // ReSharper disable RedundantNameQualifier
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects

@@ -2,8 +2,6 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
     using System;
     using Telbezo.Palplus.Base.ParameterFramework;
-    using Telbezo.Palplus.PalHelpers.Api;
-    using Telbezo.Palplus.PalHelpers.Api.Graphic;
     using Telbezo.Palplus.PalPlusApi;
     using Telbezo.Palplus.PalPlusObjects;
 

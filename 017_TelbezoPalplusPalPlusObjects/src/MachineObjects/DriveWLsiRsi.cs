@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjectsExtensions;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

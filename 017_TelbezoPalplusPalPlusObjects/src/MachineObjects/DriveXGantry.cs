@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjectsExtensions;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

@@ -3,8 +3,6 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 	using System.Xml.Serialization;
 	using Telbezo.Palplus.Base;
 	using Telbezo.Palplus.Base.ParameterFramework;
-	using Telbezo.Palplus.Base.Xml;
-	using Telbezo.Palplus.Xml;
 	using Telbezo.Palplus.PalPlusApi;
 	
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.ObjectExplorers;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
 
@@ -36,7 +35,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 		{
 			// The base copy is untyped; ToModelObject rewraps it so callers keep the
 			// GSTStirredAgitator accessors, and edits to the copy do not touch this instance.
-			return this.ToModelObject<GSTStirredAgitator>(base.CreateUpdateObject());
+			return base.CreateUpdateObject().ToModelObject<GSTStirredAgitator>();
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.ObjectExplorers;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
 
@@ -34,7 +33,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 		{
 			// Rewraps the untyped base copy so the caller gets a GSTTduInjector with its typed
 			// accessors.
-			return this.ToModelObject<GSTTduInjector>(base.CreateUpdateObject());
+			return base.CreateUpdateObject().ToModelObject<GSTTduInjector>();
 		}
 
 		/// <summary>

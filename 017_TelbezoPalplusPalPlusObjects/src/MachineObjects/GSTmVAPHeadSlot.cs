@@ -5,10 +5,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
     using Telbezo.Palplus.Base;
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.Base.Mathematics;
-    using Telbezo.Palplus.Base.MathHelpers;
-    using Telbezo.Palplus.Base.ItemLists;
     using Telbezo.Palplus.PalPlusApi;
-    using Telbezo.Palplus.PalPlusBase;
     using Telbezo.Palplus.PalPlusObjects;
 
 	

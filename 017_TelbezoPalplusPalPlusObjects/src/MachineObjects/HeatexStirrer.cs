@@ -1,6 +1,5 @@
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.ObjectExplorers;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
 
@@ -33,7 +32,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 		{
 			// Rewraps the untyped base copy so the HeatexStirrer accessors stay available on the
 			// result.
-			return this.ToModelObject<HeatexStirrer>(base.CreateUpdateObject());
+			return base.CreateUpdateObject().ToModelObject<HeatexStirrer>();
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.ObjectExplorers;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
 
@@ -33,7 +32,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 		public new HeatexStirrerDrive CreateUpdateObject()
 		{
 			// Rewraps the untyped base copy so the caller keeps the HeatexStirrerDrive accessors.
-			return this.ToModelObject<HeatexStirrerDrive>(base.CreateUpdateObject());
+			return base.CreateUpdateObject().ToModelObject<HeatexStirrerDrive>();
 		}
 
 		/// <summary>

@@ -3,7 +3,6 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
   using System.Xml.Serialization;
 
   using Telbezo.Palplus.PalPlusApi;
-  using Telbezo.Palplus.PalPlusApi.Devices.Robot;
 
   using Telbezo.Palplus.Base.ParameterFramework;
 

@@ -1,6 +1,5 @@
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjects.Common;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

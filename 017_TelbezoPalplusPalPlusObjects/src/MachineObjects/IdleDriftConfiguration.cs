@@ -1,6 +1,5 @@
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.ObjectExplorers;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
 
@@ -33,7 +32,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 		{
 			// Rewraps the untyped base copy so the caller keeps the IdleDriftConfiguration
 			// accessors.
-			return this.ToModelObject<IdleDriftConfiguration>(base.CreateUpdateObject());
+			return base.CreateUpdateObject().ToModelObject<IdleDriftConfiguration>();
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.ObjectExplorers;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
 
@@ -32,7 +31,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 		public new ImmediateInputEvent CreateUpdateObject()
 		{
 			// Rewraps the untyped base copy so the caller keeps the ImmediateInputEvent accessors.
-			return this.ToModelObject<ImmediateInputEvent>(base.CreateUpdateObject());
+			return base.CreateUpdateObject().ToModelObject<ImmediateInputEvent>();
 		}
 
 		/// <summary>

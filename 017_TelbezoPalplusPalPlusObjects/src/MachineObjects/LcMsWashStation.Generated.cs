@@ -21,7 +21,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public LcMsWashStation CreateUpdateObject() {
-            return this.ToModelObject<LcMsWashStation>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<LcMsWashStation>();
         }
         
         private static ModelObjectAttribute Metadata {

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,39 +24,39 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public LightStrip CreateUpdateObject() {
-            return this.ToModelObject<LightStrip>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<LightStrip>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(LightStrip).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(LightStrip).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
         /// <summary>
         /// Error code of last failed operation 0
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> DeviceError {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> DeviceError {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "DeviceError");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "DeviceError");
             }
         }
         
         /// <summary>
         /// Description of last failed operation 0
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<string> DeviceErrorName {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<string> DeviceErrorName {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<string>(this, "DeviceErrorName");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<string>(this, "DeviceErrorName");
             }
         }
         
         /// <summary>
         /// Current device state 4
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> DeviceState {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> DeviceState {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "DeviceState");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "DeviceState");
             }
         }
         
@@ -65,36 +64,36 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// Id of the device which actually performs the assigned function. This
         /// could be 'this' or a parent device instance. 0
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> DeviceWriteMapId {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> DeviceWriteMapId {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "DeviceWriteMapId");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "DeviceWriteMapId");
             }
         }
         
         /// <summary>
         /// Current brightness of the light strip 48
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> Brightness {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Brightness {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "Brightness");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "Brightness");
             }
         }
         
         /// <summary>
         /// Currently used color 48
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<string> FirstColor {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<string> FirstColor {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<string>(this, "FirstColor");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<string>(this, "FirstColor");
             }
         }
         
         /// <summary>
         /// currently used second color 48
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<string> SecondColor {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<string> SecondColor {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<string>(this, "SecondColor");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<string>(this, "SecondColor");
             }
         }
         
@@ -105,18 +104,18 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// strip switches back and forth between red and blue with the time interval
         /// 255 milliseconds. 48
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> OperatingMode {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> OperatingMode {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "OperatingMode");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "OperatingMode");
             }
         }
         
         /// <summary>
         /// the interval between two color changes in seconds 48
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> ToggleInterval {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ToggleInterval {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "ToggleInterval");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "ToggleInterval");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public Liner CreateUpdateObject() {
-            return this.ToModelObject<Liner>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<Liner>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(Liner).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(Liner).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,9 +39,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the diameter of the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> Diameter {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Diameter {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "Diameter");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "Diameter");
             }
         }
         
@@ -52,9 +51,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the height of the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> Height {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Height {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "Height");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "Height");
             }
         }
         
@@ -64,9 +63,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns upper, maximal amount of liquid in the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> MaxUpperAdditionalHeight {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> MaxUpperAdditionalHeight {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "MaxUpperAdditionalHeight");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "MaxUpperAdditionalHeight");
             }
         }
         
@@ -76,9 +75,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the volume of the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> Volume {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Volume {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "Volume");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "Volume");
             }
         }
         
@@ -88,15 +87,15 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the maximum Index count for parent device
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> MaxIndex {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> MaxIndex {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "MaxIndex");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "MaxIndex");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> ZTolerance {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ZTolerance {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "ZTolerance");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "ZTolerance");
             }
         }
         
@@ -106,9 +105,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Maximal penetration depth of the needle in liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> MaxNdlPenetrDepth {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> MaxNdlPenetrDepth {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "MaxNdlPenetrDepth");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "MaxNdlPenetrDepth");
             }
         }
         
@@ -119,9 +118,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Default penetration depth of the needle in the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> DefNdlPenetrDepth {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> DefNdlPenetrDepth {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "DefNdlPenetrDepth");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "DefNdlPenetrDepth");
             }
         }
         
@@ -132,9 +131,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// Motion Profile which determines the penetration speed of the needle in the
         /// liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> PenetrationSpeed {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> PenetrationSpeed {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "PenetrationSpeed");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "PenetrationSpeed");
             }
         }
         
@@ -145,15 +144,15 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Determines the depenetration speed of the needle from the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> DepenetrationSpeed {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> DepenetrationSpeed {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "DepenetrationSpeed");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "DepenetrationSpeed");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> LinerType {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> LinerType {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "LinerType");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "LinerType");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public LinerType CreateUpdateObject() {
-            return this.ToModelObject<LinerType>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<LinerType>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(LinerType).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(LinerType).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,9 +39,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsImmutable {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsImmutable {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsImmutable");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsImmutable");
             }
         }
         
@@ -52,9 +51,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsEmbeddedResource {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsEmbeddedResource {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
             }
         }
         
@@ -64,9 +63,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the diameter of the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> Diameter {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Diameter {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "Diameter");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "Diameter");
             }
         }
         
@@ -76,9 +75,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the height of the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> Height {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Height {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "Height");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "Height");
             }
         }
         
@@ -88,9 +87,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns upper, maximal amount of liquid in the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> MaxUpperAdditionalHeight {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> MaxUpperAdditionalHeight {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "MaxUpperAdditionalHeight");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "MaxUpperAdditionalHeight");
             }
         }
         
@@ -100,15 +99,15 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the volume of the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> Volume {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Volume {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "Volume");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "Volume");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> ZTolerance {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ZTolerance {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "ZTolerance");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "ZTolerance");
             }
         }
         
@@ -119,33 +118,33 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> AnchorOffset {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> AnchorOffset {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "AnchorOffset");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "AnchorOffset");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> DisposeInWasteContainer {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> DisposeInWasteContainer {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "DisposeInWasteContainer");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "DisposeInWasteContainer");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> AttachmentSpecifier {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> AttachmentSpecifier {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "AttachmentSpecifier");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "AttachmentSpecifier");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> CapType {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> CapType {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "CapType");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "CapType");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> CapProperties {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> CapProperties {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "CapProperties");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "CapProperties");
             }
         }
         
@@ -156,9 +155,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Default penetration depth of the needle in the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> DefNdlPenetrDepth {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> DefNdlPenetrDepth {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "DefNdlPenetrDepth");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "DefNdlPenetrDepth");
             }
         }
         
@@ -168,9 +167,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Maximal penetration depth of the needle in liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> MaxNdlPenetrDepth {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> MaxNdlPenetrDepth {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "MaxNdlPenetrDepth");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "MaxNdlPenetrDepth");
             }
         }
         
@@ -181,9 +180,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// Motion Profile which determines the penetration speed of the needle in the
         /// liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> PenetrationSpeed {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> PenetrationSpeed {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "PenetrationSpeed");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "PenetrationSpeed");
             }
         }
         
@@ -194,9 +193,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Determines the depenetration speed of the needle from the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> DepenetrationSpeed {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> DepenetrationSpeed {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "DepenetrationSpeed");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "DepenetrationSpeed");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public LiquidClass CreateUpdateObject() {
-            return this.ToModelObject<LiquidClass>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<LiquidClass>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(LiquidClass).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(LiquidClass).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,9 +39,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsImmutable {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsImmutable {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsImmutable");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsImmutable");
             }
         }
         
@@ -52,9 +51,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsEmbeddedResource {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsEmbeddedResource {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public LiquidClassGeneralParameter CreateUpdateObject() {
-            return this.ToModelObject<LiquidClassGeneralParameter>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<LiquidClassGeneralParameter>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(LiquidClassGeneralParameter).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(LiquidClassGeneralParameter).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,9 +39,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsImmutable {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsImmutable {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsImmutable");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsImmutable");
             }
         }
         
@@ -52,33 +51,33 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsEmbeddedResource {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsEmbeddedResource {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> Classification {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> Classification {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "Classification");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "Classification");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> LiquidDetection {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> LiquidDetection {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "LiquidDetection");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "LiquidDetection");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> LiquidTracking {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> LiquidTracking {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "LiquidTracking");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "LiquidTracking");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> LiquidOffset {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> LiquidOffset {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "LiquidOffset");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "LiquidOffset");
             }
         }
     }

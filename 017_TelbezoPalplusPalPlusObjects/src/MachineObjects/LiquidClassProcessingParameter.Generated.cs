@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public LiquidClassProcessingParameter CreateUpdateObject() {
-            return this.ToModelObject<LiquidClassProcessingParameter>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<LiquidClassProcessingParameter>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(LiquidClassProcessingParameter).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(LiquidClassProcessingParameter).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,9 +39,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsImmutable {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsImmutable {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsImmutable");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsImmutable");
             }
         }
         
@@ -52,75 +51,75 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsEmbeddedResource {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsEmbeddedResource {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> Classification {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> Classification {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "Classification");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "Classification");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> AspirateFlowRate {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> AspirateFlowRate {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "AspirateFlowRate");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "AspirateFlowRate");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> AspirateDelay {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> AspirateDelay {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "AspirateDelay");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "AspirateDelay");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> DispenseFlowRate {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> DispenseFlowRate {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "DispenseFlowRate");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "DispenseFlowRate");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> DispenseDelay {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> DispenseDelay {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "DispenseDelay");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "DispenseDelay");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> RearAirgap {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> RearAirgap {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "RearAirgap");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "RearAirgap");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> FrontAirgap {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> FrontAirgap {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "FrontAirgap");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "FrontAirgap");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> RearVolume {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> RearVolume {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "RearVolume");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "RearVolume");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> FrontVolume {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> FrontVolume {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "FrontVolume");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "FrontVolume");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> VolumeOffset {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> VolumeOffset {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "VolumeOffset");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "VolumeOffset");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> CorrectionFactor {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> CorrectionFactor {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "CorrectionFactor");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "CorrectionFactor");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public LiquidClassScope CreateUpdateObject() {
-            return this.ToModelObject<LiquidClassScope>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<LiquidClassScope>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(LiquidClassScope).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(LiquidClassScope).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,9 +39,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsImmutable {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsImmutable {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsImmutable");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsImmutable");
             }
         }
         
@@ -52,9 +51,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool> IsEmbeddedResource {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsEmbeddedResource {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool>(this, "IsEmbeddedResource");
             }
         }
         
@@ -65,9 +64,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// the min volume of the class in nl, beter in nl but not possible, because float
         /// only or too big for int
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> VolumeMin {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> VolumeMin {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "VolumeMin");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "VolumeMin");
             }
         }
         
@@ -78,9 +77,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// the max volume of the class in nl, beter in nl but not possible, because float
         /// only or too big for int
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> VolumeMax {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> VolumeMax {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "VolumeMax");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "VolumeMax");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public LiquidContainer CreateUpdateObject() {
-            return this.ToModelObject<LiquidContainer>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<LiquidContainer>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(LiquidContainer).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(LiquidContainer).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,15 +39,15 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Setter + Getter
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> InteriorGeometry {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> InteriorGeometry {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "InteriorGeometry");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "InteriorGeometry");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> ActualLiquidVolume {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ActualLiquidVolume {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "ActualLiquidVolume");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "ActualLiquidVolume");
             }
         }
     }

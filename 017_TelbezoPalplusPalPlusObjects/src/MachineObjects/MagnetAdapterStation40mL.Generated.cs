@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,18 +24,18 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public MagnetAdapterStation40mL CreateUpdateObject() {
-            return this.ToModelObject<MagnetAdapterStation40mL>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<MagnetAdapterStation40mL>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(MagnetAdapterStation40mL).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(MagnetAdapterStation40mL).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> ImpactYSearchCurrent {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ImpactYSearchCurrent {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "ImpactYSearchCurrent");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "ImpactYSearchCurrent");
             }
         }
         
@@ -46,9 +45,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the maximum Index count for parent device
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> MaxIndex {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> MaxIndex {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "MaxIndex");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "MaxIndex");
             }
         }
         
@@ -58,9 +57,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Parameter to get the IndexString for an adapter on the MagnetAdapterStation40mL.
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<string> ClippableAdapter {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<string> ClippableAdapter {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<string>(this, "ClippableAdapter");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<string>(this, "ClippableAdapter");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,18 +24,18 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public MheAdapter CreateUpdateObject() {
-            return this.ToModelObject<MheAdapter>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<MheAdapter>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(MheAdapter).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(MheAdapter).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> ZTolerance {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ZTolerance {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "ZTolerance");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "ZTolerance");
             }
         }
         
@@ -46,9 +45,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the maximum Index count for parent device
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> MaxIndex {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> MaxIndex {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "MaxIndex");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "MaxIndex");
             }
         }
         
@@ -59,9 +58,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Height of the aera which expects a Tool
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> Height {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Height {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "Height");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "Height");
             }
         }
     }

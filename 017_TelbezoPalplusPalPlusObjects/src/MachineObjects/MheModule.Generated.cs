@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public MheModule CreateUpdateObject() {
-            return this.ToModelObject<MheModule>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<MheModule>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(MheModule).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(MheModule).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,9 +39,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the maximum Index count for parent device
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> MaxIndex {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> MaxIndex {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "MaxIndex");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "MaxIndex");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public Multiport9x CreateUpdateObject() {
-            return this.ToModelObject<Multiport9x>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<Multiport9x>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(Multiport9x).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(Multiport9x).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -40,9 +39,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the maximum Index count for parent device
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> MaxIndex {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> MaxIndex {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "MaxIndex");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "MaxIndex");
             }
         }
     }

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,18 +24,18 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public Multiport9xPosition CreateUpdateObject() {
-            return this.ToModelObject<Multiport9xPosition>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<Multiport9xPosition>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(Multiport9xPosition).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(Multiport9xPosition).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> Index {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> Index {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "Index");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "Index");
             }
         }
         
@@ -46,9 +45,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Maximal penetration depth of the needle in liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> MaxNdlPenetrDepth {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> MaxNdlPenetrDepth {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "MaxNdlPenetrDepth");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "MaxNdlPenetrDepth");
             }
         }
         
@@ -59,9 +58,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Default penetration depth of the needle in the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> DefNdlPenetrDepth {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> DefNdlPenetrDepth {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "DefNdlPenetrDepth");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "DefNdlPenetrDepth");
             }
         }
         
@@ -72,9 +71,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// Motion Profile which determines the penetration speed of the needle in the
         /// liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> PenetrationSpeed {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> PenetrationSpeed {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "PenetrationSpeed");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "PenetrationSpeed");
             }
         }
         
@@ -85,9 +84,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Determines the depenetration speed of the needle from the liner
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> DepenetrationSpeed {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> DepenetrationSpeed {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "DepenetrationSpeed");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "DepenetrationSpeed");
             }
         }
         
@@ -97,15 +96,15 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Returns the maximum Index count for parent device
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> MaxIndex {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> MaxIndex {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "MaxIndex");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "MaxIndex");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> ZTolerance {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ZTolerance {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "ZTolerance");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "ZTolerance");
             }
         }
         
@@ -116,9 +115,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Depth of the position Tolerance Zone
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> PositionToleranceAbove {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> PositionToleranceAbove {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "PositionToleranceAbove");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "PositionToleranceAbove");
             }
         }
         
@@ -129,9 +128,9 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Depth of the position Tolerance Zone
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double> PositionToleranceBelow {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> PositionToleranceBelow {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<double>(this, "PositionToleranceBelow");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double>(this, "PositionToleranceBelow");
             }
         }
     }

@@ -1,11 +1,7 @@
 using System.Xml.Serialization;
-using Telbezo.Palplus.Base.Application;
-using Telbezo.Palplus.Base.Equipment;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusTypes.Foundation;
-using Telbezo.Palplus.PalPlusCalibrationKit.DataObject;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

@@ -3,7 +3,6 @@
 //     Der Code wurde von einem Tool generiert.
 // </auto-generated>
 //------------------------------------------------------------------------------
-using Telbezo.Palplus.PalPlusObjects.Services;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 
@@ -25,12 +24,12 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         }
         
         public NeedleGuideTypeCOC CreateUpdateObject() {
-            return this.ToModelObject<NeedleGuideTypeCOC>(base.CreateUpdateObject());
+            return base.CreateUpdateObject().ToModelObject<NeedleGuideTypeCOC>();
         }
         
         private static ModelObjectAttribute Metadata {
             get {
-                return ((Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute)(typeof(NeedleGuideTypeCOC).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.MachineObjects.ModelObjectAttribute), false)[0]));
+                return ((Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute)(typeof(NeedleGuideTypeCOC).GetCustomAttributes(typeof(Telbezo.Palplus.PalPlusObjects.ModelObjectAttribute), false)[0]));
             }
         }
         
@@ -42,15 +41,15 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
         /// <summary>
         /// Id is used to identify tools with this type
         /// </summary>
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int> Id {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> Id {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<int>(this, "Id");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int>(this, "Id");
             }
         }
         
-        public Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> Offset {
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> Offset {
             get {
-                return new Telbezo.Palplus.PalPlusObjects.MachineObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector>(this, "Offset");
+                return new Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector>(this, "Offset");
             }
         }
     }

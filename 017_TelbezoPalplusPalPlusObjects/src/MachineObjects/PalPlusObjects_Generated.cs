@@ -4,17 +4,8 @@ using System.Windows;
 using NLog;
 using LogManager = NLog.LogManager;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.L2Api;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.PalPlusBase;
-using Telbezo.Palplus.Labware;
-using Telbezo.Palplus.TypeDescriptor.Enums;
-using Telbezo.Palplus.Base.FormatData;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Messages;
-using Telbezo.Palplus.Language;
-using Telbezo.Palplus.WB.Base;
-using Telbezo.Palplus.WB.Dynamic;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

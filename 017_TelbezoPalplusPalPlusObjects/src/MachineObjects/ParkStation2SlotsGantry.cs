@@ -4,9 +4,6 @@ using System.Reflection;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.PalPlusObjects.MachineObjectComponents;
-using Telbezo.Palplus.PalPlusObjects.SharedComponents;
-using Telbezo.Palplus.PalPlusBase;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

@@ -4,11 +4,6 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Diagnostic;
-using Telbezo.Palplus.Base.State;
-using Telbezo.Palplus.Base.Security;
-using Telbezo.Palplus.Base.Grid;
-using Telbezo.Palplus.Base.CancelException;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

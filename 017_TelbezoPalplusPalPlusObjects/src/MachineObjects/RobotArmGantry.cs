@@ -4,13 +4,9 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using Telbezo.Palplus;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Mathematics.Derived;
-using Telbezo.Palplus.Base.Mathematics.Derived.FlowParameter;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.PalPlusObjects.MachineFunctions;
-using Telbezo.Palplus.Base.Collections;
 using Telbezo.Palplus.PalPlusObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
@@ -57,7 +53,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Touchdown current to determine if an object is on a robot arm
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> TouchdownCurrent
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> TouchdownCurrent
         {
             // Each accessor is created anew on every read and holds only this object and the key,
             // so the key string must match the stored parameter name exactly; a misspelt key is
@@ -68,7 +64,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Container Touchdown current to determine if an object is on a robot arm
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> ContainerTouchdownCurrent
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ContainerTouchdownCurrent
         {
             get { return (new ParameterAccessor<double>(this, "ContainerTouchdownCurrent")); }
         }
@@ -76,7 +72,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor that controls the count of fail attempts to touch down an object
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> UnmountFailedCount
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> UnmountFailedCount
         {
             // Integer counter; together with RetryUnmountCount it bounds how unmount failures are
             // retried.
@@ -86,7 +82,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor that controls the count of orgaize that have to be done before retry the failed unmount operation
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> RetryUnmountCount
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> RetryUnmountCount
         {
             // Read together with UnmountFailedCount; the pair describes the retry of an unmount
             // that has failed.
@@ -96,7 +92,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor that controls the count of fail attempts to take over an object
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> MountFailedCount
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> MountFailedCount
         {
             // Integer counter; together with RetryMountCount it bounds how mount failures are
             // retried.
@@ -106,7 +102,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor that controls the count of orgaize that have to be done before retry the failed mount operation
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> RetryMountCount
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> RetryMountCount
         {
             get { return (new ParameterAccessor<int>(this, "RetryMountCount")); }
         }
@@ -114,7 +110,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the acceleration factor
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> AccelerationFactor
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> AccelerationFactor
         {
             get { return (new ParameterAccessor<double>(this, "AccelerationFactor")); }
         }
@@ -122,7 +118,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the default move strategy
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> DefaultStrategy
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> DefaultStrategy
         {
             // Stored as a plain int, so any integer can be written; the key alone gives no range
             // check here.
@@ -132,7 +128,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Home Position, indicating the absolute position the assigned machine returns with the Machine.Home command
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> HomePosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> HomePosition
         {
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector>(this, "HomePosition")); }
         }
@@ -140,7 +136,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor indicating if the HomePosition is explicitly set in a script
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<bool> HomePositionExplicitlySet
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> HomePositionExplicitlySet
         {
             // Flag that goes with HomePosition; writing one does not change the other in this
             // view.
@@ -150,7 +146,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Width of an object that can always be moved safely (used by Magfit machines)
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> MinRetrHeight
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> MinRetrHeight
         {
             // The key is MinRetrHeight even though the summary speaks of a width; code reading it
             // goes by the key.
@@ -161,7 +157,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// ParameterAccessor for the safe height position the robot first moves to before using another position
         /// </summary>
         [System.Obsolete("This parameter should not be used anymore", true)]
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> SafeRetrHeight
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> SafeRetrHeight
         {
             // Marked obsolete with error set to true, so any code that uses this property fails to
             // compile; the key still stays in place.
@@ -171,7 +167,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Eject Position of a grabber. The eject position specifies the absolute position of the ejection movement the arm performs if the machine is shut down
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> EjectPosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> EjectPosition
         {
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector>(this, "EjectPosition")); }
         }
@@ -179,7 +175,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Shutdown Position of a grabber. The eject position specifies the absolute position of the ejection movement the arm performs if the machine is shut down.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> ShutdownPosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> ShutdownPosition
         {
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector>(this, "ShutdownPosition")); }
         }
@@ -188,7 +184,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// ParameterAccessor for the "Default waste" position to which the robot will move an object to when service.unload
         /// is called with waste = _ (or waste = 5,000,000)
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> DefaultWaste
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> DefaultWaste
         {
             // Holds a reference to another machine object, not a position vector, unlike the eject
             // and shutdown positions.
@@ -198,7 +194,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the PausePosition
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> PausePosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> PausePosition
         {
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "PausePosition")); }
         }
@@ -206,7 +202,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Homing Strategy
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> HomingStrategy
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> HomingStrategy
         {
             get { return (new ParameterAccessor<int>(this, "HomingStrategy")); }
         }
@@ -214,7 +210,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Touchdown Mode
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> TouchdownMode
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> TouchdownMode
         {
             get { return (new ParameterAccessor<int>(this, "TouchdownMode")); }
         }
@@ -222,7 +218,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Identification
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> Identification
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> Identification
         {
             // Stored as a plain int with no range given in this view.
             get { return (new ParameterAccessor<int>(this, "Identification")); }

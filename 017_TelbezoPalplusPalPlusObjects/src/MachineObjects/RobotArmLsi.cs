@@ -4,13 +4,9 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using Telbezo.Palplus;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Mathematics.Derived;
-using Telbezo.Palplus.Base.Mathematics.Derived.FlowParameter;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.PalPlusObjects.MachineFunctions;
-using Telbezo.Palplus.Base.Collections;
 using Telbezo.Palplus.PalPlusObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
@@ -57,7 +53,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Touchdown current to determine if an object is on a robot arm
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> TouchdownCurrent
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> TouchdownCurrent
         {
             // A new accessor is built on every read from this object and the key, so the key must
             // match the stored name exactly.
@@ -67,7 +63,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Container Touchdown current to determine if an object is on a robot arm
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> ContainerTouchdownCurrent
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ContainerTouchdownCurrent
         {
             get { return (new ParameterAccessor<double>(this, "ContainerTouchdownCurrent")); }
         }
@@ -75,7 +71,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the acceleration factor
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> AccelerationFactor
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> AccelerationFactor
         {
             get { return (new ParameterAccessor<double>(this, "AccelerationFactor")); }
         }
@@ -83,7 +79,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the default move strategy
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> DefaultStrategy
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> DefaultStrategy
         {
             // Stored as a plain int with no range check in this view.
             get { return (new ParameterAccessor<int>(this, "DefaultStrategy")); }
@@ -92,7 +88,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Home Position, indicating the absolute position the assigned machine returns with the Machine.Home command
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> HomePosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> HomePosition
         {
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector>(this, "HomePosition")); }
         }
@@ -100,7 +96,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor indicating if the HomePosition is explicitly set in a script
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<bool> HomePositionExplicitlySet
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> HomePositionExplicitlySet
         {
             // Flag kept apart from HomePosition; setting the position does not set this flag here.
             get { return (new ParameterAccessor<bool>(this, "HomePositionExplicitlySet")); }
@@ -109,7 +105,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Width of an object that can always be moved safely (used by Magfit machines)
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> MinRetrHeight
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> MinRetrHeight
         {
             // Key is MinRetrHeight although the summary speaks of a width; code goes by the key.
             get { return (new ParameterAccessor<double>(this, "MinRetrHeight")); }
@@ -119,7 +115,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// ParameterAccessor for the safe height position the robot first moves to before using another position
         /// </summary>
         [System.Obsolete("This parameter should not be used anymore", true)]
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> SafeRetrHeight
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> SafeRetrHeight
         {
             // Obsolete with error set to true, so any use fails to compile while the key is kept.
             get { return (new ParameterAccessor<double>(this, "SafeRetrHeight")); }
@@ -128,7 +124,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Eject Position of a grabber. The eject position specifies the absolute position of the ejection movement the arm performs if the machine is shut down
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> EjectPosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> EjectPosition
         {
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector>(this, "EjectPosition")); }
         }
@@ -136,7 +132,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Shutdown Position of a grabber. The eject position specifies the absolute position of the ejection movement the arm performs if the machine is shut down.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> ShutdownPosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector> ShutdownPosition
         {
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.Mathematics.Vector>(this, "ShutdownPosition")); }
         }
@@ -145,7 +141,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// ParameterAccessor for the "Default waste" position to which the robot will move an object to when service.unload
         /// is called with waste = _ (or waste = 5,000,000)
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> DefaultWaste
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> DefaultWaste
         {
             // A reference to another machine object, not a vector position.
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "DefaultWaste")); }
@@ -154,7 +150,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the PausePosition
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> PausePosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> PausePosition
         {
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "PausePosition")); }
         }
@@ -162,7 +158,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Homing Strategy
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> HomingStrategy
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> HomingStrategy
         {
             get { return (new ParameterAccessor<int>(this, "HomingStrategy")); }
         }
@@ -170,7 +166,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Touchdown Mode
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> TouchdownMode
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> TouchdownMode
         {
             get { return (new ParameterAccessor<int>(this, "TouchdownMode")); }
         }
@@ -178,7 +174,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Identification
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> Identification
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> Identification
         {
             get { return (new ParameterAccessor<int>(this, "Identification")); }
         }

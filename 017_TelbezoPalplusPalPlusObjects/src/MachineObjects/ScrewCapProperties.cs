@@ -2,13 +2,9 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using Telbezo.Palplus;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Mathematics.Derived;
-using Telbezo.Palplus.Base.Mathematics.Derived.FlowParameter;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.PalPlusObjects.MachineFunctions;
-using Telbezo.Palplus.Base.Collections;
 using Telbezo.Palplus.PalPlusObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
@@ -55,7 +51,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Apply immutable properties check
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<bool> IsImmutable
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsImmutable
         {
             // When this is set, Diameter, Height, Offset and Closure are mandatory, and so is
             // ThreadHeight for screwed caps; this view itself does not enforce any of them.
@@ -65,7 +61,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Cap is an embedded resource (screw in co2, etc.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<bool> IsEmbeddedResource
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsEmbeddedResource
         {
             get { return (new ParameterAccessor<bool>(this, "IsEmbeddedResource")); }
         }
@@ -76,7 +72,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// This parameter is mandatory if the parameter 'Apply immutable
         /// properties check' is set.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> Diameter
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Diameter
         {
             // A new accessor is built on every read, so the key must match the stored parameter
             // name exactly.
@@ -90,7 +86,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// properties check' is set. Set the 'Thread Height' parameter only
         /// for caps having a thread.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> Height
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Height
         {
             get { return (new ParameterAccessor<double>(this, "Height")); }
         }
@@ -101,7 +97,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// This parameter is mandatory if the parameter 'Apply immutable
         /// properties check' is set.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> Offset
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> Offset
         {
             get { return (new ParameterAccessor<double>(this, "Offset")); }
         }
@@ -114,7 +110,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// This parameter is mandatory if the parameter 'Apply immutable
         /// properties check' is set.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> Closure
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> Closure
         {
             // Closure is stored as an int; ThreadHeight only becomes mandatory when this holds the
             // screwed value.
@@ -128,7 +124,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// properties check' is set and the closure of the cap is set to
         /// 'screwed'.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> ThreadHeight
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ThreadHeight
         {
             // Needed only for screwed caps under the immutable check; a snap-on cap leaves it
             // unset.
@@ -138,7 +134,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the handedness of cap threads.
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> ThreadHandedness
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> ThreadHandedness
         {
             // Stored as a plain int with no range check in this view.
             get { return (new ParameterAccessor<int>(this, "ThreadHandedness")); }
@@ -147,7 +143,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Screwing Speed Factor indicating a factor the capper should screw on a cap if no explicit value is given (strategy.high|low)
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> ScrewingSpeedFactor
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ScrewingSpeedFactor
         {
             get { return (new ParameterAccessor<double>(this, "ScrewingSpeedFactor")); }
         }
@@ -155,7 +151,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Screwing Force Factor for the selected instance
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> ScrewingForceFactor
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ScrewingForceFactor
         {
             get { return (new ParameterAccessor<double>(this, "ScrewingForceFactor")); }
         }
@@ -163,7 +159,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Unscrewing Speed Factor indicating a factor the capper should unscrew a cap if no explicit value is given (strategy.high|low)
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> UnscrewingSpeedFactor
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> UnscrewingSpeedFactor
         {
             get { return (new ParameterAccessor<double>(this, "UnscrewingSpeedFactor")); }
         }
@@ -171,7 +167,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Jaw Chuck Force Factor for the selected instance
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> JawChuckForceFactor
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> JawChuckForceFactor
         {
             get { return (new ParameterAccessor<double>(this, "JawChuckForceFactor")); }
         }

@@ -2,13 +2,9 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using Telbezo.Palplus;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Mathematics.Derived;
-using Telbezo.Palplus.Base.Mathematics.Derived.FlowParameter;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.PalPlusObjects.MachineFunctions;
-using Telbezo.Palplus.Base.Collections;
 using Telbezo.Palplus.PalPlusObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
@@ -55,7 +51,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Number of ports
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> NumberOfPorts
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> NumberOfPorts
         {
             // The same key exists on SelectorValveType; the two views read separate objects, so a
             // value written here does not change the type.
@@ -65,7 +61,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Home Position Port
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> HomePositionPort
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> HomePositionPort
         {
             get { return (new ParameterAccessor<int>(this, "HomePositionPort")); }
         }
@@ -73,7 +69,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Offset of the first port
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> OffsetPort1
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> OffsetPort1
         {
             get { return (new ParameterAccessor<double>(this, "OffsetPort1")); }
         }
@@ -81,7 +77,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Port Count Direction
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> PortCountDirection
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> PortCountDirection
         {
             get { return (new ParameterAccessor<int>(this, "PortCountDirection")); }
         }
@@ -89,7 +85,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Switch Time
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> SwitchTime
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> SwitchTime
         {
             get { return (new ParameterAccessor<double>(this, "SwitchTime")); }
         }
@@ -97,7 +93,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Port currently connected
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> Port
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> Port
         {
             // The connected port and the drive position below are separate keys; writing one does
             // not update the other in this view.
@@ -107,7 +103,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Position of the valve drive
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> ValveDrivePosition
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> ValveDrivePosition
         {
             get { return (new ParameterAccessor<double>(this, "ValveDrivePosition")); }
         }

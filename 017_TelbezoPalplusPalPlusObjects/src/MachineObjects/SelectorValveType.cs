@@ -2,13 +2,9 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using Telbezo.Palplus;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Mathematics.Derived;
-using Telbezo.Palplus.Base.Mathematics.Derived.FlowParameter;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.PalPlusObjects.MachineFunctions;
-using Telbezo.Palplus.Base.Collections;
 using Telbezo.Palplus.PalPlusObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
@@ -55,7 +51,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Apply immutable properties check
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<bool> IsImmutable
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsImmutable
         {
             // When this is enabled, NumberOfPorts and SwitchTime are mandatory; this view itself
             // does not check them.
@@ -65,7 +61,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the This selector valve type may be created as an embedded resource on a system
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<bool> IsEmbeddedResource
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> IsEmbeddedResource
         {
             get { return (new ParameterAccessor<bool>(this, "IsEmbeddedResource")); }
         }
@@ -73,7 +69,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Number of ports. This parameter is mandatory if the parameter 'Apply immutable properties check' is enabled
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> NumberOfPorts
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> NumberOfPorts
         {
             get { return (new ParameterAccessor<int>(this, "NumberOfPorts")); }
         }
@@ -81,7 +77,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Home Position Port
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> HomePositionPort
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> HomePositionPort
         {
             get { return (new ParameterAccessor<int>(this, "HomePositionPort")); }
         }
@@ -89,7 +85,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Offset of the first port
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> OffsetPort1
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> OffsetPort1
         {
             get { return (new ParameterAccessor<double>(this, "OffsetPort1")); }
         }
@@ -97,7 +93,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Port Count Direction
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<int> PortCountDirection
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<int> PortCountDirection
         {
             get { return (new ParameterAccessor<int>(this, "PortCountDirection")); }
         }
@@ -105,7 +101,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Switch Time. This parameter is mandatory if the parameter 'Apply immutable properties check' is enabled
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> SwitchTime
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> SwitchTime
         {
             get { return (new ParameterAccessor<double>(this, "SwitchTime")); }
         }

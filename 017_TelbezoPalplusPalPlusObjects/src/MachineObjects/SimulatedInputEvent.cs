@@ -2,13 +2,9 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using Telbezo.Palplus;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Mathematics.Derived;
-using Telbezo.Palplus.Base.Mathematics.Derived.FlowParameter;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.PalPlusObjects.MachineFunctions;
-using Telbezo.Palplus.Base.Collections;
 using Telbezo.Palplus.PalPlusObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
@@ -55,7 +51,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Waiting time before triggering
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<double> WaitingTime
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<double> WaitingTime
         {
             get { return (new ParameterAccessor<double>(this, "WaitingTime")); }
         }
@@ -63,7 +59,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Event to trigger after the delay
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> TriggerEvent
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> TriggerEvent
         {
             // Refers to another machine object by reference rather than holding the event itself.
             get { return (new ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "TriggerEvent")); }
@@ -72,7 +68,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
         /// <summary>
         /// ParameterAccessor for the Digital signal state
         /// </summary>
-        public Telbezo.Palplus.Base.ParameterFramework.ParameterAccessor<bool> SignalOn
+        public Telbezo.Palplus.PalPlusObjects.ParameterAccessor<bool> SignalOn
         {
             get { return (new ParameterAccessor<bool>(this, "SignalOn")); }
         }

@@ -1,6 +1,5 @@
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base.Mathematics;
-using Telbezo.Palplus.Base.Format;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
 

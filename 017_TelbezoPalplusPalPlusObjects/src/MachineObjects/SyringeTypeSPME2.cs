@@ -2,9 +2,6 @@ using System.Reflection;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.Base.MessageSystem;
-using Telbezo.Palplus.PalPlusApi.MessageApi;
-using Telbezo.Palplus.PalPlusApi.MachineApi;
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
 	/// <summary>

@@ -1,14 +1,10 @@
 using System.CodeDom.Compiler;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Base;
-using Base.Mathematics;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjects.ConcreteObjects;
-using Telbezo.Palplus.PalPlusObjects.DataObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects

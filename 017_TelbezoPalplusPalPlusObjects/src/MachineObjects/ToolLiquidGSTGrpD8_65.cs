@@ -2,13 +2,8 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
 	using System;
 	using Telbezo.Palplus.Base;
-	using Telbezo.Palplus.Base.Folder;
-	using Telbezo.Palplus.Base.GuiParameters;
 	using Telbezo.Palplus.Base.Mathematics;
 	using Telbezo.Palplus.Base.ParameterFramework;
-	using Telbezo.Palplus.Base.ParameterFramework.ParameterConstraints;
-	using Telbezo.Palplus.Base.ParameterFramework.ParameterSets;
-	using Telbezo.Palplus.Base.ParameterFramework.ParameterTypes;
 	using Telbezo.Palplus.PalPlusApi;
 
 	/// <summary>

@@ -1,19 +1,9 @@
-using System.Device.Location;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Config;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.ReferenceMgmt;
-using Telbezo.Palplus.Base.IO;
-using Telbezo.Palplus.Base.JDBC;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Security;
-using Telbezo.Palplus.PalPlusApi.Middleware;
-using Telbezo.Palplus.PalPlusObjects.utils;
-using Telbezo.Palplus.PalPlusObjects.IOObjects;
-using Telbezo.Palplus.PalPlusObjects.Processes;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects {
      /// <summary>

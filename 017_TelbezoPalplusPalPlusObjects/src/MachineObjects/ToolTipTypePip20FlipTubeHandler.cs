@@ -1,7 +1,6 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.TypeConverters;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.PalPlusApi;
 using System.Reflection;

@@ -1,7 +1,6 @@
 using System;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Properties;
 using Telbezo.Palplus.PalPlusApi;
 
 

@@ -2,7 +2,6 @@ using System;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Properties;
 using Telbezo.Palplus.PalPlusApi;
 
 

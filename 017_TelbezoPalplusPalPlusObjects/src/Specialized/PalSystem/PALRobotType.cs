@@ -24,6 +24,13 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
         /// <summary>
         /// It's invalid as a special value.
         /// </summary>
-        Invalid
+        Invalid,
+
+        Fully_Modular,
+        Combi,
+        Xyz,
+        PetriTalk,
+        LeftSyringe,
+        RightSyringe
     };
 }

@@ -165,7 +165,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
             foreach (IMachineObjectData machineData in
                 this.machineDataService.GetMachineObjects(
                     MachineObjectReference.FromCapability("IRobotArm"),
-                    ParameterFragment.Info, // We require more than just values, but ParameterFramework.Fragment.All takes about 600ms, ParameterFramework.Fragment.Info about 40ms.
+                    ParameterFragment.MemoryRead, // We require more than just values, but ParameterFramework.Fragment.All takes about 600ms, ParameterFragment.MemoryRead about 40ms.
                     true))
             {
                 // The side comes from the object name, compared case-insensitively through
@@ -176,12 +176,12 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
                 if (normalizedName.Contains("LEFT"))
                 {
                     // Left
-                    this.LeftArm = new RobotArm(this.machineDataService, machineData, RobotResources.LeftArm);
+                    this.LeftArm = new RobotArm(this.machineDataService, machineData, RobotResources.LeftHead);
                 }
                 else if (normalizedName.Contains("RIGHT"))
                 {
                     // Right
-                    this.RightArm = new RobotArm(this.machineDataService, machineData, RobotResources.RightArm);
+                    this.RightArm = new RobotArm(this.machineDataService, machineData, RobotResources.RightHead);
                 }
             }
 
@@ -199,7 +199,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
             // This uses the dataService argument, not the service given to the constructor.
             return dataService.GetMachineObjects(
                 MachineObjectReference.FromCapability("IParkStation"),
-                ParameterFragment.Info,
+                ParameterFragment.MemoryRead,
                 true);
         }
 
@@ -211,7 +211,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
         public IMachineObjectData GetMachineObject(MachineObjectReference machineObjectReference)
         {
             // This asks for the All fragment, which the note in LoadRobotArms measures as far
-            // slower than Info.
+            // slower than MemoryRead.
             return this.machineDataService.GetMachineObject(machineObjectReference, ParameterFragment.All, true);
         }
 
@@ -228,7 +228,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
                 // Values required: DescName, Name, MountStatus (Core 4.4), ControllerObjects (ControlHandle, ProtocolHandle - Core 4.4)
                 // (Fragment.None) was used in core version < 4.4
                 // ControllerObjects (ControlHandle, ProtocolHandle) were added in core version 4.4
-                ParameterFragment.Info,
+                ParameterFragment.MemoryRead,
                 true);
         }
 
@@ -346,9 +346,8 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
             {
                 foreach (var machineReference in this.machineDataService.GetMatchingObjects(objectReference, parameterDescription))
                 {
-                    // Each match is fetched with the Values fragment only, so the results carry
-                    // values without the Info fragment's data.
-                    foreach (var machineObject in this.machineDataService.GetMachineObjects(machineReference, ParameterFragment.Values))
+                    // Each match is fetched with the MemoryRead fragment only.
+                    foreach (var machineObject in this.machineDataService.GetMachineObjects(machineReference, ParameterFragment.MemoryRead))
                     {
                         yield return machineObject;
                     }

@@ -23,6 +23,20 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
         /// <summary>
         /// The tool is not installed.
         /// </summary>
-        NotInstalled = 3
+        NotInstalled = 3,
+
+        None,
+        CheckTool,
+        DontHandle,
+        ToolInPark,
+        OperatorToRSI,
+        RSIToRSI,
+        LSI,
+        ParkInPlace,
+        RsiTool1,
+        RsiTool2,
+        Rack,
+        RsiMounted,
+        RsiAndRack
     }
 }

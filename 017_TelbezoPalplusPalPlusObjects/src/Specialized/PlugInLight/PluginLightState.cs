@@ -35,6 +35,15 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PlugInLight
         /// <summary>
         /// The tool light is disabled for certain reason.
         /// </summary>
-        Disabled
+        Disabled,
+
+        Undefined,
+        Unknown,
+        Connected,
+        NotLicensed,
+        InProgress,
+        NotInstalled,
+        Ok,
+        ToRemove
     }
 }

@@ -1,0 +1,16 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Capability ICustomTrayContainer of a machine object (see <see cref="Capabilities"/>).
+  /// </summary>
+  public interface ICustomTrayContainer : IMachineObjectData, IParameterContainer, IXmlSerializable
+  {
+    ParameterAccessor<int> SlotCount { get; }
+  }
+}

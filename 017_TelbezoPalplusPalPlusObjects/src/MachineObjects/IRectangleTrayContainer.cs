@@ -1,0 +1,15 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Capability IRectangleTrayContainer of a machine object (see <see cref="Capabilities"/>).
+  /// </summary>
+  public interface IRectangleTrayContainer : IMachineObjectData, IParameterContainer, IXmlSerializable
+  {
+  }
+}

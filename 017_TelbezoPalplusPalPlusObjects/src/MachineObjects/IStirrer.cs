@@ -1,0 +1,15 @@
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+  using System.Xml.Serialization;
+
+  using Telbezo.Palplus.PalPlusApi;
+
+  using Telbezo.Palplus.Base.ParameterFramework;
+
+  /// <summary>
+  /// Capability IStirrer of a machine object (see <see cref="Capabilities"/>).
+  /// </summary>
+  public interface IStirrer : IMachineObjectData, IParameterContainer, IXmlSerializable
+  {
+  }
+}
