@@ -258,10 +258,10 @@ namespace Telbezo.Palplus.Scripting
             // readable name.
             switch (error)
             {
-                case ParserErrorCode.LexicalErrorFound:
+                case ParserErrorCode.LexicalError:
                     sb.AppendFormat(CultureInfo.InvariantCulture, " at line {0}", parser.TokenLineNumber);
                     break;
-                case ParserErrorCode.TokenExpected:
+                case ParserErrorCode.SyntaxError:
                 case ParserErrorCode.TokenExpectedExtended:
                     sb.AppendFormat(CultureInfo.InvariantCulture, ": Invalid token '{0}'", parser.TokenText);
                     // The extended code shares the invalid-token text and then appends the list of

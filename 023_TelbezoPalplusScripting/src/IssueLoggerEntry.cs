@@ -203,9 +203,9 @@ namespace Telbezo.Palplus.Scripting
             {
                 EntryType = IssueType.Error;
             }
-            else if (entryType == IssueType.Info.ToString())
+            else if (entryType == IssueType.Warning.ToString())
             {
-                EntryType = IssueType.Info;
+                EntryType = IssueType.Warning;
             }
             else
             {

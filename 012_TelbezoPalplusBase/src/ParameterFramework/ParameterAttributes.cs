@@ -36,6 +36,10 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// <summary>
         /// For parameters not allowed to modify if robot is moveing 
         /// </summary>
-        AllowChangesOnlyIfRobotIsIdle = 65536
+        AllowChangesOnlyIfRobotIsIdle = 65536,
+        /// <summary>
+        /// A machine object parameter whose value is fixed to the objects of its declared type
+        /// </summary>
+        Constant = 131072
     }
 }

@@ -121,6 +121,45 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             SetValueInternal(descriptions, parameters, parameterName, value.ValueSI);
         }
 
+        public static IEnumerable<IParameter> GetParameters(IDictionary<string, IParameter> parameters)
+        {
+            return parameters.Values;
+        }
+
+        /// <summary>
+        /// Returns the stored parameter, or null when none is stored under the name.
+        /// </summary>
+        public static IParameter GetParameter(IDictionary<string, IParameter> parameters, string parameterName)
+        {
+            var key = FindKey(parameters, parameterName);
+            return key != null ? parameters[key] : null;
+        }
+
+        /// <exception cref="PalResourceNotAvailableException">No parameter is stored under the name.</exception>
+        public static Parameter<T> GetParameter<T>(IDictionary<string, IParameter> parameters, string parameterName)
+            where T : IComparable<T>, IEquatable<T>
+        {
+            var parameter = GetParameter(parameters, parameterName);
+            if (parameter == null)
+            {
+                throw new PalResourceNotAvailableException(parameterName);
+            }
+            return (Parameter<T>)parameter;
+        }
+
+        /// <summary>
+        /// Stores the parameter under its name, in place of one stored under the same name.
+        /// </summary>
+        public static void SetParameter(IDictionary<string, IParameter> parameters, IParameter parameter)
+        {
+            var key = FindKey(parameters, parameter.Name);
+            if (key != null)
+            {
+                parameters.Remove(key);
+            }
+            parameters[parameter.Name] = parameter;
+        }
+
         private static void CheckParameter(IParameterDescriptionContainer descriptions, string parameterName)
         {
             if (string.IsNullOrEmpty(parameterName))

@@ -31,6 +31,11 @@ namespace Telbezo.Palplus.SchedulerInterface.Enums
         /// MSG_SyntaxError
         /// </summary>
         SyntaxError,
+
+        /// <summary>
+        /// A syntax error reported with the tokens that were expected.
+        /// </summary>
+        TokenExpectedExtended,
     }
 
     #endregion

@@ -125,7 +125,7 @@ namespace Telbezo.Palplus.SchedulerInterface.Sample
 
         void AddRangeBoundsOfDifferentTypesError(ISourceBounds bounds, object leftBoundType, object rightBoundType);
 
-        void AddWrongTypeError(ISourceBounds bounds, string currentType, string[] expectedTypes);
+        void AddWrongTypeError(ISourceBounds bounds, string currentType, params string[] expectedTypes);
 
         void AddWrongTypeError(ISourceBounds bounds, string currentType, string expectedType);
 

@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Base.Context;
 
 namespace Telbezo.Palplus.SchedulerInterface.Sample
 {

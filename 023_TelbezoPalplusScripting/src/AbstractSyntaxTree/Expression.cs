@@ -5,7 +5,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
   using Telbezo.Palplus.SchedulerInterface.Sample;
 
   /// <inheritdoc cref="INodeWithPredefinedDataType"/>
-  public abstract class Expression : Node, INodeWithPredefinedDataType
+  public abstract class Expression : Node, INodeWithPredefinedDataType, INodeWithValue
   {
     /// <inheritdoc/>
     public string DataType { get; protected set; }

@@ -15,8 +15,8 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
         {
             // A text value is read as an option name and mapped through the parameter's enum
             // values, so options like named modes can stand in for numbers.
-            return argument.ArgumentExpression.Value is string
-                ? (int)parameterDescription.EnumValues.GetValueByOptionName((string)argument.ArgumentExpression.Value)
+            return argument.ArgumentExpression.ConstantValue is string
+                ? (int)parameterDescription.EnumValues.GetValueByOptionName((string)argument.ArgumentExpression.ConstantValue)
                 : GetIntValue(argument);
         }
 
@@ -24,13 +24,13 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
         {
             // This is an unboxing cast, so the value must be a boxed int exactly; a boxed long or
             // double throws InvalidCastException rather than converting.
-            return (int)argument.ArgumentExpression.Value;
+            return (int)argument.ArgumentExpression.ConstantValue;
         }
 
         [UsedImplicitly]
         public static double GetDoubleValue(this Argument argument, IParameterDescription parameterDescription)
         {
-            var stringValue = argument.ArgumentExpression.Value as string;
+            var stringValue = argument.ArgumentExpression.ConstantValue as string;
             if (stringValue != null)
             {
                 return (double)parameterDescription.EnumValues.GetValueByOptionName(stringValue);
@@ -38,15 +38,15 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
 
             // Unlike the int path, this widens the value first, so an integer literal is accepted
             // for a decimal parameter.
-            return (double)ContextAnalysis.OperationTypeChecker.ToSuperSetValue(typeof(double), argument.ArgumentExpression.Value);
+            return (double)ContextAnalysis.OperationTypeChecker.ToSuperSetValue(typeof(double), argument.ArgumentExpression.ConstantValue);
         }
         [UsedImplicitly]
         public static bool GetBooleanValue(this Argument argument, IParameterDescription parameterDescription)
         {
             // Non-text values are unboxed directly and must already be bool.
-            return argument.ArgumentExpression.Value is string
-                ? (bool)parameterDescription.EnumValues.GetValueByOptionName((string)argument.ArgumentExpression.Value)
-                : (bool)argument.ArgumentExpression.Value;
+            return argument.ArgumentExpression.ConstantValue is string
+                ? (bool)parameterDescription.EnumValues.GetValueByOptionName((string)argument.ArgumentExpression.ConstantValue)
+                : (bool)argument.ArgumentExpression.ConstantValue;
         }
 
         [UsedImplicitly]

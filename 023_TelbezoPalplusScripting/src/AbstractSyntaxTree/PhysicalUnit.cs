@@ -1,6 +1,5 @@
 using System;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree.Helper;
-using Telbezo.Palplus.Scripting.Compiler;
 using Telbezo.Palplus.Scripting.Visitors;
 
 namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree

@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Scripting.Tokenization;
 
 namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
 {

@@ -111,31 +111,31 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                         {
                             // Every error case logs one parser error and returns null, so callers
                             // must check for null before using the tree.
-                            _errorLogger.AddParserError(ParserErrorCode.GrammarNotLoaded, parserToken);
+                            _errorLogger.AddParserError(ParserErrorCode.GrammarTableNotLoaded, parserToken);
                             return null;
                         }
 
                     case ParseMessage.LexicalError:
                         {
-                            _errorLogger.AddParserError(ParserErrorCode.GrammarLexicalError, parserToken);
+                            _errorLogger.AddParserError(ParserErrorCode.LexicalError, parserToken);
                             return null;
                         }
 
                     case ParseMessage.SyntaxError:
                         {
-                           _errorLogger.AddParserError(ParserErrorCode.ScriptSyntaxError, parserToken);
+                           _errorLogger.AddParserError(ParserErrorCode.SyntaxError, parserToken);
                              return null;
                         }
 
                     case ParseMessage.CommentError:
                         {
-                            _errorLogger.AddParserError(ParserErrorCode.GrammarCommentError, parserToken);
+                            _errorLogger.AddParserError(ParserErrorCode.BlockCommentDelimiterMissing, parserToken);
                             return null;
                         }
 
                     case ParseMessage.InternalError:
                         {
-                            _errorLogger.AddParserError(ParserErrorCode.InternalError, parserToken);
+                            _errorLogger.AddParserError(ParserErrorCode.InternalParserError, parserToken);
                              return null;
                         }
 

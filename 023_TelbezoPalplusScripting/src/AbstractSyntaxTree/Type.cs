@@ -794,7 +794,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
         public static Vector GetVectorDefaultValue()
         {
             // Vector variables start at zero.
-            return Vector.Zero;
+            return Base.Mathematics.Vector.Zero;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
         /// goes to the base.
         /// </summary>
         internal ScriptParameterDescription(string name, string contract, string qualifiedName, string baseType, string displayName, AccessLevels accessLevel, VisibilityLevels visibility, T minValue, T maxValue, T defaultValue, T incrementValue, ParameterAttributes attributes, Unit unit, string unitFamily, Enumeration<T> enumeration, bool hasBounds, bool hasDefault, int sort, Object internalData)
-            : base(name, contract, ParameterDirection.ParameterDirection_In, displayName, accessLevel, visibility, minValue, maxValue, defaultValue, incrementValue, attributes, unit, enumeration, hasBounds, hasDefault, sort, internalData)
+            : base(name, contract, ParameterDirection.Input, displayName, accessLevel, visibility, minValue, maxValue, defaultValue, incrementValue, attributes, unit, enumeration, hasBounds, hasDefault, sort, internalData)
         {
             _qualifiedName = qualifiedName;
             _unitFamily = unitFamily;

@@ -1,13 +1,8 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.SystemData;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.NodeAttributes;
-using Telbezo.Palplus.ParameterInformation;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
-using Telbezo.Palplus.Scripting.Core;
-using Telbezo.Palplus.Scripting.Interpreter;
 using Telbezo.Palplus.Scripting.Visitors;
 using Telbezo.Palplus.SchedulerInterface.Interface;
 using Telbezo.Palplus.SchedulerInterface.Sample;

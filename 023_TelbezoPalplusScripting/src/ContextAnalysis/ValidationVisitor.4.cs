@@ -3,20 +3,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.MachineObjects;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree.Helper;
-using Telbezo.Palplus.Scripting.CellFramework;
 using Telbezo.Palplus.Scripting.ContextAnalysis.NodeDataRegistries;
-using Telbezo.Palplus.Scripting.ErrorAndWarning;
-using Telbezo.Palplus.Scripting.ErrorAndWarning.Code;
 using Telbezo.Palplus.SchedulerInterface.Interface;
 using Telbezo.Palplus.SchedulerInterface.Sample;
-using Telbezo.Palplus.Scripting.Exceptions;
-using Telbezo.Palplus.Scripting.Lexer;
 using Telbezo.Palplus.Scripting.Visitors;
 using Type = Telbezo.Palplus.Scripting.AbstractSyntaxTree.Type;
 
@@ -99,7 +93,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
                 var paramDesc = desc.GetParameterDescription(argument.ParameterName.Token.String);
                 // Only In parameters can be passed. An argument that names an out or result
                 // parameter is reported as if the parameter did not exist.
-                if (paramDesc.Direction != ParameterDirection.In)
+                if (paramDesc.Direction != ParameterDirection.Input)
                 {
                     _environment.ErrorLogger.AddNoSuchParameterError(argument.ParameterName.Bounds, call.Identifier.Token.String, argument.ParameterName.Token.String);
                 }
@@ -416,7 +410,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
                 string lowerFirst = p.Name.ToLowerFirstLetter();
                 // Only In parameters that are mandatory and were given no argument are reported.
                 // The error points at the call name, because there is no argument to point at.
-                if ((p.Direction == ParameterDirection.In) && (p.IsMandatory) && !checkedNames.Contains(lowerFirst))
+                if ((p.Direction == ParameterDirection.Input) && (p.IsMandatory) && !checkedNames.Contains(lowerFirst))
                 {
                     _environment.ErrorLogger.AddNoArgumentForMandatoryParameterError(call.Identifier.Bounds, call.Identifier.Token.String, lowerFirst);
                 }
@@ -517,7 +511,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 
                                 if (dataType == "Enumeration" && formalParameter.OptionalSet != null)
                                 {
-                                    if (formalParameter.OptionalSet.Elements.List.Find(e => e.Identifier.Token.String == argument.ParameterName.String) == null)
+                                    if (formalParameter.OptionalSet.Elements.List.Find(e => e.Type.Token.String == argument.ParameterName.String) == null)
                                     {
                                         // Error
                                         _environment.ErrorLogger.AddIncompatibleTypesError(argument.ArgumentExpression.Bounds, parameterDataType, dataType);
@@ -547,7 +541,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
                                 _environment.ErrorLogger.AddValueNoneNotAllowed(argument.Bounds, argument.ParameterName.String);
                             }
                             else if ((dataType == "None") && argument.ArgumentExpression.IsConstantValue && (formalParameter.OptionalSet != null)
-                                     && (formalParameter.OptionalSet.Elements.List.Count(o => o.Element.String == "None") == 0))
+                                     && (formalParameter.OptionalSet.Elements.List.Count(o => o.Expression.String == "None") == 0))
                             {
                                 // Error if value none is used as a parameter value if the set does not contain none
                                 _environment.ErrorLogger.AddValueNoneNotAllowed(argument.Bounds, argument.ParameterName.String);
@@ -567,7 +561,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 
                                 // Check if scheduler variable should be updated
                                 IEnumerable<ISchedulerDeclaration> toUpdate = from d in _environment.SchedulerDeclarations
-                                                                              where argument.ArgumentExpression.UsesVariable(d.Id)
+                                                                              where argument.ArgumentExpression.UsesVariable(d.Name)
                                                                               select d;
 
                                 foreach (ISchedulerDeclaration schedulerDeclaration in toUpdate)

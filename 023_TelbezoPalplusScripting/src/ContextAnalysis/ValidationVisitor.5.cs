@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Language;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.PalPlusApi;

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Text;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Palette;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.Planar.Actions;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree.Helper;
 using Telbezo.Palplus.Scripting.ContextAnalysis.NodeDataRegistries;
@@ -15,8 +13,6 @@ using Telbezo.Palplus.SchedulerInterface.Interface;
 using Telbezo.Palplus.SchedulerInterface.Sample;
 using Identifier = Telbezo.Palplus.Scripting.AbstractSyntaxTree.Identifier;
 using IParameterDescription = Telbezo.Palplus.Base.ParameterFramework.IParameterDescription;
-using Number = Telbezo.Palplus.Scripting.AbstractSyntaxTree.Number;
-using LiteralType = Telbezo.Palplus.Scripting.AbstractSyntaxTree.LiteralType;
 using Type = Telbezo.Palplus.Scripting.AbstractSyntaxTree.Type;
 
 namespace Telbezo.Palplus.Scripting.ContextAnalysis

@@ -7,7 +7,6 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree.Helper;
 using Telbezo.Palplus.Scripting.ContextAnalysis.NodeDataRegistries;
-using Telbezo.Palplus.Scripting.General;
 using Telbezo.Palplus.Scripting.Visitors;
 using Telbezo.Palplus.SchedulerInterface.Interface;
 using Telbezo.Palplus.SchedulerInterface.Sample;
@@ -50,14 +49,14 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis {
         /// Finds the named argument and returns true only when it is present, typed without error
         /// and has a constant value, so a caller may go on to check its content.
         /// </summary>
-        private bool DetermineStringParameterValue(Call call, string argumentName, bool parameterIsMandatory, out Argument argumentToDetermine) {
-            argumentToDetermine = null;
+        private bool DetermineStringParameterValue(Call call, string argumentName, bool argumentMandatory, out Argument resultArgument) {
+            resultArgument = null;
 
             Argument argument = call.Arguments.List.FirstOrDefault(p => p.ParameterName.Token.String == argumentName);
 
             // A missing optional argument returns false silently; only a mandatory one is logged.
             if (argument == null) {
-                if(parameterIsMandatory)
+                if(argumentMandatory)
                     _environment.ErrorLogger.AddNoArgumentForMandatoryParameterError(call.Bounds, call.Identifier.Token.String, argumentName);
                 return false;             
             }
@@ -80,7 +79,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis {
                 return false;
             }
 
-            argumentToDetermine = argument;
+            resultArgument = argument;
             return true;
         }
 

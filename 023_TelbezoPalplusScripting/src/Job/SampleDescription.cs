@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.SchedulerInterface;
-using Telbezo.Palplus.SchedulerInterface.Job;
 using Telbezo.Palplus.SchedulerInterface.Sample;
+using Telbezo.Palplus.Scripting.Script;
 using Telbezo.Palplus.Scripting.ScriptDefinition;
 
 namespace Telbezo.Palplus.Scripting.Job
@@ -117,9 +117,9 @@ namespace Telbezo.Palplus.Scripting.Job
       IScriptReturnValueType returnValueType =scriptDefinition.ReturnValue == null ? ScriptReturnValueType.None : ScriptReturnValueType.Create(scriptDefinition.ReturnValue.BaseType);
       // ProcessingInstruction is a flag set; each wait option is true only if its own bit is set,
       // regardless of the other bits.
-      var waitForChromatograph = (scriptDefinition.ProcessingInstruction & ProcessingInstruction.WaitForChromatograph) == ProcessingInstruction.WaitForChromatograph;
+      var waitForChromatograph = (scriptDefinition.ProcessingInstruction & JobProcessingInstruction.HasToWaitForChromatographBeforeStart) == JobProcessingInstruction.HasToWaitForChromatographBeforeStart;
 
-      var waitForCds = (scriptDefinition.ProcessingInstruction & ProcessingInstruction.WaitForCds) == ProcessingInstruction.WaitForCds;
+      var waitForCds = (scriptDefinition.ProcessingInstruction & JobProcessingInstruction.HasToWaitForCdsBeforeStart) == JobProcessingInstruction.HasToWaitForCdsBeforeStart;
 
       return new SampleDescription(
         displayName,

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Resources.Rue;
-using Telbezo.Palplus.SchedulerInterface.Resources;
 using Telbezo.Palplus.SchedulerInterface.Sample;
 using Telbezo.Palplus.Scripting.ContextAnalysis;
 

@@ -7,6 +7,7 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
     using Telbezo.Palplus.Base.Exceptions;
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.Scripting.Job;
+    using Telbezo.Palplus.Scripting.Script;
     using Telbezo.Palplus.SchedulerInterface;
     using Telbezo.Palplus.SchedulerInterface.Sample;
 
@@ -99,20 +100,20 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
             // values go to the left head and the right definition's values to the right head.
             if (((IParameterContainer)this.MethodDefinitionRight).Parameters.Count() == 0)
             {
-                methodParamsApproachFinishedRight = ParameterConverters.ConvertToScriptParameters(methodParams, HeadAssignment.Default);
+                methodParamsApproachFinishedRight = ParameterConverters.ConvertToScriptParameters(methodParams, HeadAssignment.Shared);
                 methodScriptParams = Enumerable.Empty<IScriptParameter>();
             }
             else
             {
-                methodParamsApproachFinishedRight = ParameterConverters.ConvertToScriptParameters(methodParams, HeadAssignment.Left);
-                methodScriptParams = ParameterConverters.ConvertToScriptParameters(convertToDict((ParameterBase)(object)this.MethodDefinitionRight), HeadAssignment.Right);
+                methodParamsApproachFinishedRight = ParameterConverters.ConvertToScriptParameters(methodParams, HeadAssignment.LeftOnly);
+                methodScriptParams = ParameterConverters.ConvertToScriptParameters(convertToDict((ParameterBase)(object)this.MethodDefinitionRight), HeadAssignment.RightOnly);
             }
 
 
            
             // Sample parameters are always converted with the default head assignment, whether or
             // not the job is split between heads.
-            IEnumerable<IScriptParameter> sampleParams = ParameterConverters.ConvertToScriptParameters(convertToDict((ParameterBase)(object)this.SampleDefinition), HeadAssignment.Default);
+            IEnumerable<IScriptParameter> sampleParams = ParameterConverters.ConvertToScriptParameters(convertToDict((ParameterBase)(object)this.SampleDefinition), HeadAssignment.Shared);
 
             // Signature hash: script source + method parameter values (sample parameters excluded)
             signatureHashSource = HashValueCalculation.ComputeHash(methodParams, this.ScriptDefinition.ScriptSource.GetHashableData());
@@ -128,8 +129,8 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
                 methodParamsApproachFinishedRight.Concat(methodScriptParams),
                 sampleParams,
                 this.ScriptDefinition.ReturnValue == null ? ScriptReturnValueType.None : ScriptReturnValueType.Create(this.ScriptDefinition.ReturnValue.BaseType),
-                this.ScriptDefinition.ProcessingInstruction.HasFlag(JobProcessingInstruction.ContainsLongRunningUpdate),
-                this.ScriptDefinition.ProcessingInstruction.HasFlag(JobProcessingInstruction.ContainsPlannedUpdate));
+                this.ScriptDefinition.ProcessingInstruction.HasFlag(JobProcessingInstruction.HasToWaitForChromatographBeforeStart),
+                this.ScriptDefinition.ProcessingInstruction.HasFlag(JobProcessingInstruction.HasToWaitForCdsBeforeStart));
         }
     }
 }

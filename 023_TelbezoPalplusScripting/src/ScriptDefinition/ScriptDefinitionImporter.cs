@@ -7,10 +7,8 @@ using System.Xml;
 using System.Xml.Linq;
 
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Logging;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base.Units;
-using Telbezo.Palplus.Scripting.ScriptDefinitions;
 using Telbezo.Palplus.SchedulerInterface.Sample;
 using Telbezo.Palplus.SchedulerInterface.Script;
 
@@ -191,13 +189,13 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
                     case "WaitForChromatographBeforeStart":
                         if ((bool)metaData.Attribute(XName.Get("value")))
                         {
-                            builder.ScriptDefinition.ProcessingInstruction |= JobProcessingInstruction.WaitForChromatographBeforeStart;
+                            builder.ScriptDefinition.ProcessingInstruction |= JobProcessingInstruction.HasToWaitForChromatographBeforeStart;
                         }
                         break;
                     case "WaitForCdsBeforeStart":
                         if ((bool)metaData.Attribute(XName.Get("value")))
                         {
-                            builder.ScriptDefinition.ProcessingInstruction |= JobProcessingInstruction.WaitForCdsBeforeStart;
+                            builder.ScriptDefinition.ProcessingInstruction |= JobProcessingInstruction.HasToWaitForCdsBeforeStart;
                         }
                         break;
                     case "Overlappable":
@@ -347,7 +345,7 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
                     // leaves Attributes unchanged.
                     if (mandatory != null && (bool)mandatory)
                     {
-                        parameterFactory.Attributes |= ParameterFramework.ParameterAttributes.Mandatory;
+                        parameterFactory.Attributes |= ParameterAttributes.Mandatory;
                     }
                     // ... and DisplayUnit
                     string displayUnit = (string)element.Attribute("displayUnit");

@@ -537,7 +537,11 @@ namespace Telbezo.Palplus.Scripting.Visitors
       ++_indentationLevel;
       WriteNewLine();
       
-      ifStatement.ThenStatements.Visit(this, null);
+      for (int i = 0, count = ifStatement.ThenStatements.List.Count; i < count; ++i)
+      {
+        ifStatement.ThenStatements.List[i].Visit(this, null);
+        if (i < count - 1) { WriteNewLine(); }
+      }
       // The level drops before "else" and "end" so that both line up with the "if".
       --_indentationLevel;
 
@@ -546,7 +550,11 @@ namespace Telbezo.Palplus.Scripting.Visitors
         WriteOnNewLine("else");
         ++_indentationLevel;
         WriteNewLine();
-        ifStatement.OptionalElseStatements.Visit(this, null);
+        for (int i = 0, count = ifStatement.OptionalElseStatements.List.Count; i < count; ++i)
+        {
+          ifStatement.OptionalElseStatements.List[i].Visit(this, null);
+          if (i < count - 1) { WriteNewLine(); }
+        }
         --_indentationLevel;
       }
 

@@ -9,10 +9,8 @@ using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree.Helper;
-using Telbezo.Palplus.Scripting.AbstractSyntaxTree.Node;
 using Telbezo.Palplus.Scripting.ContextAnalysis;
 using Telbezo.Palplus.Scripting.ContextAnalysis.NodeDataRegistries.Interfaces;
-using Telbezo.Palplus.SchedulerInterface.Compilation;
 using Telbezo.Palplus.SchedulerInterface.Interface;
 using Telbezo.Palplus.SchedulerInterface.Sample;
 

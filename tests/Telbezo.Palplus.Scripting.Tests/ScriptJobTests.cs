@@ -1,0 +1,87 @@
+using System.Linq;
+using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
+using Xunit;
+
+namespace Telbezo.Palplus.Scripting.Tests
+{
+    public class ScriptJobTests
+    {
+        [Fact]
+        public void S1_Parse_BuildsTheSyntaxTree()
+        {
+            var run = new ScriptRun(ScriptRun.S1);
+
+            Assert.True(run.Parsed, run.Logger.ToString());
+            var program = run.Root;
+            Assert.Equal("Demo", program.Heading.Identifier.Token.String);
+            var declarations = program.OptionalDeclarationSection;
+            Assert.Single(declarations.OptionalConstantSection.ConstantDeclarations.List);
+            Assert.Equal(5, declarations.OptionalVariableSection.VariableDeclarations.List.Count);
+            var procedure = declarations.OptionalProcedureSection.ProcedureDeclarationList.List.Single();
+            Assert.Equal(2, procedure.Heading.FormalParameterSection.FormalParameters.List.Count);
+
+            var statements = program.StatementBody.Statements.List;
+            Assert.Equal(8, statements.Count);
+            Assert.Equal("(1 mm, 2 mm, 3 mm)", Assert.IsType<VectorLiteralExpression>(((Assignment)statements[3]).Expression).String);
+            Assert.Equal("pal.Tray1", Assert.IsType<ObjectLiteralExpression>(((Assignment)statements[4]).Expression).String);
+            Assert.NotNull(Assert.IsType<ForStatement>(statements[5]).OptionalStepExpression);
+            Assert.NotNull(Assert.IsType<IfStatement>(statements[6]).OptionalElseStatements);
+            var block = Assert.IsType<BlockStatement>(statements[7]);
+            Assert.Single(block.ExceptionHandlers.List);
+            Assert.NotNull(block.CommonExceptionHandler);
+            var sum = (BinaryExpression)((Assignment)block.Statements.List[0]).Expression;
+            Assert.Equal("30 s", Assert.IsType<QuantityLiteralExpression>(sum.RightOperand).String);
+            Assert.IsType<RaiseRethrowStatement>(block.CommonExceptionHandler.Statements.List.Single());
+        }
+
+        [Fact]
+        public void S1_Parse_ReportsASyntaxErrorWithLineAndColumn()
+        {
+            var run = new ScriptRun("program Broken()\nbegin\n  x = 1 +\nend");
+
+            Assert.False(run.Parsed);
+            var error = Assert.Single(run.Errors);
+            Assert.Contains("Syntax error", error.ErrorText);
+            Assert.Contains("'end'", error.ErrorText);
+            Assert.Equal(4, error.SelectionStartScriptLine);
+            Assert.Equal(1, error.SelectionStartScriptColumn);
+        }
+
+        [Fact]
+        public void S1_Validate_AcceptsTheScriptAndReportsAVolumeAddedToATime()
+        {
+            var run = new ScriptRun(ScriptRun.S1);
+            Assert.True(run.Script.Validate(run.Context), run.Logger.ToString());
+
+            run = new ScriptRun(ScriptRun.S1.Replace("t = t + 30 s", "t = t + 30 uL"));
+            Assert.True(run.Parsed);
+            Assert.False(run.Script.Validate(run.Context));
+            var error = Assert.Single(run.Errors);
+            Assert.Equal("Cannot apply operator '+' to operands of type 'Time' and 'Volume'", error.ErrorText);
+            Assert.Equal(31, error.SelectionStartScriptLine);
+            Assert.Equal(9, error.SelectionStartScriptColumn);
+        }
+
+        [Fact]
+        public void FunctionProcedureWithoutReturnStatementIsRejected()
+        {
+            var run = new ScriptRun(ScriptRun.S1.Replace("return volume * 2", ";"));
+
+            Assert.False(run.Script.Validate(run.Context));
+            var error = Assert.Single(run.Errors);
+            Assert.Equal("Return statement is missing; return type declared", error.ErrorText);
+            Assert.Equal(11, error.SelectionStartScriptLine);
+        }
+
+        [Fact]
+        public void S1_Print_PrintedTextParsesAgainToTheSameTree()
+        {
+            var printed = new ScriptRun(ScriptRun.S1).Script.Print();
+
+            var reparsed = new ScriptRun(printed);
+            Assert.True(reparsed.Parsed, reparsed.Logger.ToString());
+            Assert.Equal(printed, reparsed.Script.Print());
+            Assert.Contains("raise OverflowException with \"too slow\"", printed);
+        }
+    }
+}
