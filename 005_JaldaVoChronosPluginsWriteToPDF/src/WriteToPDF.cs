@@ -6,11 +6,11 @@ using System.Drawing.Design;
 using System.IO;
 using System.Text;
 using System.Windows.Media; // needs a reference to PresentationCore.dll for Fonts
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
-using PdfSharp.Pdf.Security;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.IO;
+using PdfSharpCore.Pdf.Security;
 using JaldaVo.Chronos.Plugin;
 
 namespace JaldaVo.Chronos.Plugins.WriteToPDF
@@ -83,12 +83,14 @@ namespace JaldaVo.Chronos.Plugins.WriteToPDF
         {
         }
 
+        public void PostValidate()
+        {
+        }
+
         public event Action<string> WriteToRunlog;
 
         /// <summary>
-        /// The same GUID string is both the owner password set on every saved PDF and the password
-        /// used to reopen that PDF for appending; changing it makes files written earlier
-        /// unreadable for Append.
+        /// The GUID string is the owner password set on every saved PDF.
         /// </summary>
         private static Guid mOpenSesame = new Guid("1E53814F-ADBE-4D2B-AB43-439C480B0215");
 
@@ -142,8 +144,9 @@ namespace JaldaVo.Chronos.Plugins.WriteToPDF
             if (Append && System.IO.File.Exists(filename)) // add existing PDF pages to output
             {
                 // Import mode lets pages be copied into a new document; the existing file is
-                // encrypted by an earlier run, so it must be opened with the owner password.
-                PdfDocument existing_doc = PdfReader.Open(filename, mOpenSesame.ToString(), PdfDocumentOpenMode.Import);
+                // encrypted by an earlier run with an owner password only, so it opens without a
+                // password (PdfSharpCore 1.3.67 decrypts its streams wrongly when given the owner password).
+                PdfDocument existing_doc = PdfReader.Open(filename, PdfDocumentOpenMode.Import);
                 foreach (PdfPage page in existing_doc.Pages)
                 {
                     pdf_doc.AddPage(page);

@@ -1,5 +1,5 @@
 using JaldaVo.Chronos.Plugin;
-using JaldaVo.Chronos.Plugin.Helpers;
+using static JaldaVo.Chronos.Plugin.Helpers;
 using ChronosCSVImport.Resources;
 using System;
 using System.Collections.Generic;

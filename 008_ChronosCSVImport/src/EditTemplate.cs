@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using JaldaVo.Chronos.Plugin;
-using JaldaVo.Chronos.Plugin.Helpers;
+using static JaldaVo.Chronos.Plugin.Helpers;
 using ChronosCSVImport.Resources;
 using LumenWorks.Framework.IO.Csv;
 

@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
     using System.Xml.Schema;
     using System.Xml.Serialization;
 
-    using Telbezo.Palplus.SampleLibrary.Resources;
+    using Telbezo.Palplus.SchedulerInterface.Sample;
 
     using NLog;
 

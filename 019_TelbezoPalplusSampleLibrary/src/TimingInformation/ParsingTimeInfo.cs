@@ -1,5 +1,7 @@
 namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 {
+    using Telbezo.Palplus.SchedulerInterface.Sample;
+
     internal sealed class ParsingTimeInfo : SchedulingInstruction
     {
         internal ParsingTimeInfo()

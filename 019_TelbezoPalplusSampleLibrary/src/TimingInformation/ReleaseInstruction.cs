@@ -1,6 +1,7 @@
 namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 {
     using Telbezo.Palplus.PalPlusApi;
+    using Telbezo.Palplus.SchedulerInterface.Sample;
 
     internal sealed class ReleaseInstruction : SchedulingInstruction
     {

@@ -3,7 +3,8 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
-    using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree;
+    using Telbezo.Palplus.SchedulerInterface.Sample;
+    using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 
     /// <summary>
     /// A block instruction that also carries its directive expression. Clones share the same
@@ -39,8 +40,8 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
             var timeInfo = new TimingInfo();
             var list = new List<ISchedulingInstruction>();
             // First() throws on a block with no children, so Clone needs at least one child.
-            timeInfo.StartTime = this.Children.First().TimingInfo.StartTime;
-            foreach(var instruction in this.Children)
+            timeInfo.StartTime = ((SchedulingInstruction)this.Children.First()).TimingInfo.StartTime;
+            foreach(SchedulingInstruction instruction in this.Children)
             {
                 list.Add(instruction.Clone());
                 // The duration is the plain sum of child durations, and gaps between children are
@@ -99,8 +100,8 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
         {
             var timeInfo = new TimingInfo();
             var list = new List<ISchedulingInstruction>();
-            timeInfo.StartTime = this.Children.First().TimingInfo.StartTime;
-            foreach(var instruction in this.Children)
+            timeInfo.StartTime = ((SchedulingInstruction)this.Children.First()).TimingInfo.StartTime;
+            foreach(SchedulingInstruction instruction in this.Children)
             {
                 list.Add(instruction.Clone());
                 timeInfo.Duration += instruction.TimingInfo.Duration;

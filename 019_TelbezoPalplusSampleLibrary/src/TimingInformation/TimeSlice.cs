@@ -3,8 +3,6 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
     using System;
     using System.ComponentModel;
 
-    using Telbezo.Palplus.SampleLibrary.Resources;
-
     /// <summary>
     /// Interval starting at StartTime and lasting Duration. Ordering uses the start only, while
     /// equality uses start and duration.

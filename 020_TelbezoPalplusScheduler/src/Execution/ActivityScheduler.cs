@@ -6,6 +6,7 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SampleLibrary;
+using Telbezo.Palplus.SchedulerInterface.Sample;
 using Telbezo.Palplus.Scheduler.Implementation;
 
 namespace Telbezo.Palplus.Scheduler.Execution

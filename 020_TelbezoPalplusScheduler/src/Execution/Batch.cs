@@ -5,6 +5,7 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.SampleLibrary;
 using Telbezo.Palplus.SampleLibrary.Implementation;
 using Telbezo.Palplus.SampleLibrary.TimingInformation;
+using Telbezo.Palplus.SchedulerInterface.Sample;
 
 namespace Telbezo.Palplus.Scheduler.Execution
 {
@@ -172,10 +173,10 @@ namespace Telbezo.Palplus.Scheduler.Execution
     {
       get
       {
-        // Final states alone are not enough; samples that finished, timed out or are on target
-        // must also be terminated. An empty batch counts as finished.
+        // Final states alone are not enough; samples that are done must also be terminated. An
+        // empty batch counts as finished.
         return samples.All(sample => sample.State.IsFinal()) &&
-          samples.Where(sample => sample.State == SampleState.Finished || sample.State == SampleState.Timeout || sample.State == SampleState.SampleOnTarget).All(sample => sample.IsTerminated);
+          samples.Where(sample => sample.State == SampleState.Done).All(sample => sample.IsTerminated);
       }
     }
 
@@ -266,7 +267,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
               sample.Dispose();
             }
 
-            this.samples.Dispose();
+            this.samples.Clear();
           }
 
           if (Jobs != null)
@@ -276,7 +277,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
 
           if (ScriptCache != null)
           {
-            ScriptCache.Dispose();
+            ((IDisposable)ScriptCache).Dispose();
           }
 
           this.Executor = null;

@@ -9,11 +9,11 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
     using Telbezo.Palplus.Base;
     using Telbezo.Palplus.Base.Exceptions;
-    using Telbezo.Palplus.Base.I18n;
     using Telbezo.Palplus.Base.Session;
 
     using Telbezo.Palplus.PalPlusApi;
     using Telbezo.Palplus.SampleLibrary;
+    using Telbezo.Palplus.SchedulerInterface.Sample;
 
     /// <summary>
     /// Manages provision and retrieval of locks for exclusive access
@@ -146,7 +146,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
             // The scheduler must be able to lock its own resource; when it cannot, even an
             // existing holder gets false.
-            var schedulerLocked = machineControlService.CanLockResource(MachineAccessHelper.SchedulerClientId, RobotResources.Scheduler);
+            var schedulerLocked = machineControlService.CanLockResource(MachineAccessHelper.SchedulerClientId, RobotResources.LeftHead | RobotResources.RightHead);
 
             // An existing holder is reported as locked without being added again, so a client id
             // appears at most once in the list.
@@ -330,7 +330,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
 
             // Clients that initialize without a role are not registered, so they can never lock.
-            if (newState == ClientSessionState.Initialized && changedClient.Role != null)
+            if (newState == ClientSessionState.Active && changedClient.Role != null)
             {
                 lock(syncObject)
                 {

@@ -1,4 +1,5 @@
 using Telbezo.Palplus.SampleLibrary;
+using Telbezo.Palplus.SchedulerInterface.Sample;
 using System;
 
 namespace Telbezo.Palplus.Scheduler.Implementation
@@ -83,6 +84,10 @@ namespace Telbezo.Palplus.Scheduler.Implementation
         /// gets or sets wheather the terminal stop shall be disabled
         /// </summary>
         public Boolean DisableTerminalStopDuringRun { get; set; }
+        public Int32 MaximalSubBatchSize { get; set; }
+        public TimeSpan FittingResolution { get; set; }
+        public Int32 FurtherSamplesDependencyFactor { get; set; }
+        public Int32 MaxHoldTimeWhenAddingFurtherSamplesUntilBatchActuallyRunning { get; set; }
 
         /// <summary>
         /// Gets a new instance holding the default scheduler settings.
@@ -101,12 +106,12 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 return new SchedulerSettings
                 {
                     BufferTime = 0,
-                    AccessMode = SchedulerAccessMode.Automatic,                    
+                    AccessMode = SchedulerAccessMode.Shared,                    
                     ResetRobotWhenGoingIdle = true,
                     TemporarySuppressResetRobot = false,
                     AutomaticResetOnAbort = true,
                     AutomaticResetOnError = true,
-                    ErrorReactionMode = ErrorReaction.Standard,
+                    ErrorReactionMode = ErrorReaction.OnErrorAbortAllSamples,
                     ScriptSyntaxVersion = "0.1",
                     MaximumScriptSize = SchedulerConfiguration.Instance.MaximumScriptSize,
                     EnableDebugInExecutionLog = false,

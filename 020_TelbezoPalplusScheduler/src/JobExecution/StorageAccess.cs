@@ -9,6 +9,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
     using NLog;
 
     using Telbezo.Palplus.Base.Exceptions;
+    using Telbezo.Palplus.SchedulerInterface;
 
 
     internal class StorageAccess : IScriptStore

@@ -47,13 +47,13 @@ namespace Telbezo.Palplus.Scheduler.Remote
         internal DefaultOfflineSchedulerSettings()
         {
             this.BufferTime = 0;
-            this.AccessMode = SchedulerAccessMode.Disabled;
+            this.AccessMode = SchedulerAccessMode.Shared;
             this.ResetRobotWhenGoingIdle = true;
             this.AutomaticResetOnAbort = true;
             this.TemporarySuppressResetRobot = false;
             this.AutomaticResetOnError = true;
             this.MaximumSamplesToPlanInAdvance = 0;
-            this.ErrorReactionMode = ErrorReaction.Interactive;
+            this.ErrorReactionMode = ErrorReaction.OnErrorAbortAllSamples;
             this.ScriptSyntaxVersion = "0.1";
             // The size limit comes from OfflineSchedulerService.MaximumScriptSizeOffline and has
             // no public setter.

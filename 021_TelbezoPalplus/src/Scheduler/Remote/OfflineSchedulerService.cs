@@ -189,7 +189,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 
         public SchedulerAccessMode GetAccessMode()
         {
-            return SchedulerAccessMode.UnrestrictedEnabled;
+            return SchedulerAccessMode.Shared;
         }
 
         public ISequenceStatus GetSequenceStatus(string clientId)
@@ -318,7 +318,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                             _currentSamples[sample.JobId] = log;
                             log.AppendLog("Sample " + sample.JobId + " Created");
                             logger.Trace("Sample " + sample.JobId + " Created");
-                            SampleStateChanged?.Invoke(this, new SampleStateChangedEventArgs(currentClientId, sample.JobId, SampleState.Scheduled));
+                            SampleStateChanged?.Invoke(this, new SampleStateChangedEventArgs(currentClientId, sample.JobId, SampleState.Created));
                             // Abort is only checked between samples; a running sample always
                             // finishes its steps first.
                             if (abort)
@@ -340,14 +340,14 @@ namespace Telbezo.Palplus.Scheduler.Remote
 
                             SampleStateChanged?.Invoke(this, new SampleStateChangedEventArgs(currentClientId, sample.JobId, SampleState.Queued));
                             log.AppendLog("Sample " + sample.JobId + " Queued");
-                            this._currentSequenceStatus.CurrentSample = new SampleStateInfo(this.ClientId, sample.JobId, SampleState.Executing) { StartTime = DateTime.Now, EndTime = DateTime.Now.AddMilliseconds(this.SampleRunTimeInMilliseconds) };
+                            this._currentSequenceStatus.CurrentSample = new SampleStateInfo(this.ClientId, sample.JobId, SampleState.Running) { StartTime = DateTime.Now, EndTime = DateTime.Now.AddMilliseconds(this.SampleRunTimeInMilliseconds) };
                             ISampleDescription nextSample = null;
                             // The next sample is only known when the list already holds it;
                             // samples added during this run are not shown as next.
                             if (current.Count > 1)
                             {
                                 nextSample = current[1];
-                                this._currentSequenceStatus.NextSample = new SampleStateInfo(this.ClientId, nextSample.JobId, SampleState.Scheduled)
+                                this._currentSequenceStatus.NextSample = new SampleStateInfo(this.ClientId, nextSample.JobId, SampleState.Created)
                                 {
                                     StartTime = DateTime.Now.AddMilliseconds(this.SampleRunTimeInMilliseconds),
                                     EndTime = DateTime.Now.AddMilliseconds(this.SampleRunTimeInMilliseconds * 2)
@@ -396,14 +396,14 @@ namespace Telbezo.Palplus.Scheduler.Remote
         {
             logger.Debug(string.Format("Run Sample {0} sampleRunTime:{1} ms", sample.JobId, this.ScriptExecutionTime.TotalMilliseconds / numberOfSamplesInRunningBatch));
             log.AppendLog("Sample " + sample.JobId + " Running");
-            // With no handler subscribed, the sample is neither waited on nor marked Processed,
+            // With no handler subscribed, the sample is neither waited on nor marked Done,
             // and its log keeps no final state.
             if (SampleStateChanged == null)
             {
                 logger.Error("No SampleStateChanged handler!");
                 return;
             }
-            SampleStateChanged?.Invoke(this, new SampleStateChangedEventArgs(clientIdInt, sample.JobId,  SampleState.Executing));
+            SampleStateChanged?.Invoke(this, new SampleStateChangedEventArgs(clientIdInt, sample.JobId,  SampleState.Running));
             // Without simulated notifications, the sample's whole share of time is waited in one
             // call.
             if (_simulationService?.EnableSimulatedNotificationUpdates ?? false)
@@ -413,31 +413,31 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     logger.Debug("Run Sample in Simulation, Script execution time : " + ScriptExecutionTime.TotalSeconds + " s");
                     // The step comments give the rounded share of TimeWaitSteps for each step.
                     WaitStep(0); //before start of PreWash ~15% of time
-                    statusService.EmitStatusMessage(0, new StatusMessage("PreWashStart"));
+                    statusService.EmitStatusMessage(0, new StatusMessage("PreWashStart", null));
                     log.AppendLog("PreWashStart");
                     WaitStep(1); //before Injection: ~25% of time
-                    statusService.EmitStatusMessage(0, new StatusMessage("Injection"));
+                    statusService.EmitStatusMessage(0, new StatusMessage("Injection", null));
                     log.AppendLog("Injection");
                     WaitStep(2); // before end of Injection: ~5% of time
                     if (_simulationService.EnableReadySignalSimulation)
                     {
-                        statusService.EmitStatusMessage(0, new StatusMessage("WaitForSync"));
+                        statusService.EmitStatusMessage(0, new StatusMessage("WaitForSync", null));
                         // Blocks until the simulation service signals ready; no timeout is applied
                         // here.
                         _simulationService.WaitForReadySignal();
                         this._waiter.Wait(ReadySignalDelayMilliseconds);
                     }
                     _simulationService.TestEmitInjectSignal();
-                    statusService.EmitStatusMessage(0, new StatusMessage("Injected"));
+                    statusService.EmitStatusMessage(0, new StatusMessage("Injected", null));
                     log.AppendLog("Injected");
                     WaitStep(3); // ~10% of time
-                    statusService.EmitStatusMessage(0, new StatusMessage("PostWashStart"));
+                    statusService.EmitStatusMessage(0, new StatusMessage("PostWashStart", null));
                     log.AppendLog("PostWashStart");
                     WaitStep(4); // ~25% of time
-                    statusService.EmitStatusMessage(0, new StatusMessage("MoveToHome"));
+                    statusService.EmitStatusMessage(0, new StatusMessage("MoveToHome", null));
                     log.AppendLog("MoveToHome");
                     WaitStep(5);
-                    statusService.EmitStatusMessage(0, new StatusMessage("None"));
+                    statusService.EmitStatusMessage(0, new StatusMessage("None", null));
                 }
                 catch (Exception e)
                 {
@@ -449,10 +449,10 @@ namespace Telbezo.Palplus.Scheduler.Remote
                 this._waiter.Wait((int)this.SampleRunTimeInMilliseconds);
             }
             log.AppendLog("Sample " + sample.JobId + " Done");
-            log.FinalState = SampleState.Processed;
+            log.FinalState = SampleState.Done;
             // The return value is built from the JobId, so it is predictable for tests.
             log.ReturnValue = "$$Barcode_" + sample.JobId + "$$";
-            SampleStateChanged?.Invoke(this, new SampleStateChangedEventArgs(clientIdInt, sample.JobId, SampleState.Processed));
+            SampleStateChanged?.Invoke(this, new SampleStateChangedEventArgs(clientIdInt, sample.JobId, SampleState.Done));
         }
 
         public void ExecuteSamples(IEnumerable<ISampleDescription> samples, bool useOverlappingScheduler)

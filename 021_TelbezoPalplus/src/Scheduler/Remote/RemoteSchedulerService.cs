@@ -18,7 +18,6 @@ using System.Runtime.CompilerServices;
 using System.ServiceModel.Channels;
 using System.Threading;
 using Telbezo.Palplus.SchedulerInterface.Interface.DtoImplementation;
-using Telbezo.Palplus.SchedulerInterface.Sample.Exceptions;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 using NLog;
 using Telbezo.Palplus.Scheduler;
@@ -99,13 +98,13 @@ namespace Telbezo.Palplus.Scheduler.Remote
 
         private void HandleConnectionStateChanged(object sender, ConnectionStateEventArgs e)
         {
-            // Connection is set up only on the Ready to Connected transition; a return to Ready
-            // marks this service disconnected so the next connect registers again.
-            if (e.State == ConnectionState.Connected && e.PreviousState == ConnectionState.Ready)
+            // Connection is set up only on the Disconnected to Connected transition; a return to
+            // Disconnected marks this service disconnected so the next connect registers again.
+            if (e.State == ConnectionState.Connected && e.PreviousState == ConnectionState.Disconnected)
             {
                 this.ConnectSchedulerService(this.palPlusRemoteService.ConnectedEndpoint);
             }
-            else if (e.State == ConnectionState.Ready)
+            else if (e.State == ConnectionState.Disconnected)
             {
                 this.connected = false;
             }
@@ -211,10 +210,10 @@ namespace Telbezo.Palplus.Scheduler.Remote
         public void TriggerScheduleForecastCalculation(SchedulerForecastType schedulerForecastType,
             long fittingResolutionInTicks)
         {
-            // Every forecast type other than CalenderDays maps to BusinessDays.
-            WebserviceForecastType forecastType = schedulerForecastType == SchedulerForecastType.CalenderDays
-                ? WebserviceForecastType.CalenderDays
-                : WebserviceForecastType.BusinessDays;
+            // Every forecast type other than OnlyForecast maps to All.
+            WebserviceForecastType forecastType = schedulerForecastType == SchedulerForecastType.OnlyForecast
+                ? WebserviceForecastType.OnlyForecast
+                : WebserviceForecastType.All;
             this.Call(() => ClientProxy.TriggerScheduleForecastCalculation(forecastType, fittingResolutionInTicks));
         }
 
@@ -331,10 +330,10 @@ namespace Telbezo.Palplus.Scheduler.Remote
         {
             CheckConnected();
             var guid = GetClientId();
-            // Every mode other than Exclusive is sent as Normal.
+            // Every mode other than Exclusive is sent as Shared.
             var webserviceMode = newMode == SchedulerAccessMode.Exclusive
                 ? WebserviceAccessMode.Exclusive
-                : WebserviceAccessMode.Normal;
+                : WebserviceAccessMode.Shared;
             this.Call
                 (() => this.ClientProxy.SetAccessMode(guid.ToString(), webserviceMode));
         }
@@ -344,10 +343,10 @@ namespace Telbezo.Palplus.Scheduler.Remote
         {
             this.CheckConnected();
 
-            // Any reply other than Exclusive is reported as Normal.
+            // Any reply other than Exclusive is reported as Shared.
             return Call(() => this.ClientProxy.GetAccessMode()) == WebserviceAccessMode.Exclusive
                 ? SchedulerAccessMode.Exclusive
-                : SchedulerAccessMode.Normal;
+                : SchedulerAccessMode.Shared;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -607,7 +606,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 
             // Whether the lightweight script form is used depends on the protocol feature the
             // connected server reports.
-            var scriptEntries = XmlObjectFactory.CreateScriptArray(samples, palPlusRemoteService.Features.IsActive(ProtocolFeatures.Protocol1_11_Lightweight_Script_RPCs));
+            var scriptEntries = XmlObjectFactory.CreateScriptArray(samples, palPlusRemoteService.Features.IsActive(ProtocolFeatures.V41PayloadOptimization));
             
             return Call(() => ClientProxy.ExecuteSampleBatch2(cdsId, scriptEntries));
         }
@@ -792,7 +791,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                 sampleList.Add(sampleDesc);
             }
 
-            var scripts = XmlObjectFactory.CreateScriptArray(description, palPlusRemoteService.Features.IsActive(ProtocolFeatures.Protocol1_11_Lightweight_Script_RPCs));
+            var scripts = XmlObjectFactory.CreateScriptArray(description, palPlusRemoteService.Features.IsActive(ProtocolFeatures.V41PayloadOptimization));
 
             Call(() => ClientProxy.CalculateSchedule2(guid.ToString(), scripts, fittingResolutionInTicks));
         }
@@ -1260,14 +1259,14 @@ namespace Telbezo.Palplus.Scheduler.Remote
             if (arguments != null)
             {
                 SampleState sampleState;
-                // States this client does not know map to Unknown instead of throwing.
+                // States this client does not know map to NotAssigned instead of throwing.
                 if (Enum.IsDefined(typeof(SampleState), arguments.newState))
                 {
                     sampleState = (SampleState)Enum.Parse(typeof(SampleState), arguments.newState);
                 }
                 else
                 {
-                    sampleState = SampleState.Unknown;
+                    sampleState = SampleState.NotAssigned;
                 }
 
                 var newEvent = new SampleStateChangedEventArgs(arguments.clientId, arguments.sampleId, sampleState,
@@ -1394,10 +1393,9 @@ namespace Telbezo.Palplus.Scheduler.Remote
         {
             get
             {
-                // Treated as legacy unless the server reports both the robot type and the resource
-                // type features.
-                return !this.palPlusRemoteService.Features.IsAvailable(ProtocolFeatures.RobotType) ||
-                       !this.palPlusRemoteService.Features.IsAvailable(ProtocolFeatures.ResourceType);
+                // Treated as legacy unless the server reports the dual head scheduler, which brought
+                // the typed resources.
+                return !this.palPlusRemoteService.Features.IsAvailable(ProtocolFeatures.V41DualHeadScheduler);
             }
         }
 
@@ -1420,8 +1418,8 @@ namespace Telbezo.Palplus.Scheduler.Remote
             }
             catch (ArgumentException)
             {
-                // the scheduler might not have the access mode setting, default to normal
-                accessMode = SchedulerAccessMode.Normal;
+                // the scheduler might not have the access mode setting, default to shared
+                accessMode = SchedulerAccessMode.Shared;
             }
 
             // These three values are fixed here and do not come from the scheduler.

@@ -58,7 +58,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
             newScript.scriptName = sample.JobId;
             // Only a null DisplayName falls back to the job id; an empty string is kept as it is.
             newScript.displayName = sample.DisplayName ?? sample.JobId;
-            newScript.scriptType = Telbezo.Palplus.Scheduler.DtoImplementation.ScriptKind.CustomerDefined.ToString();
+            newScript.scriptType = Telbezo.Palplus.Scheduler.DtoImplementation.ScriptKind.Sample.ToString();
             newScript.methodName = sample.MethodName;
             // The method version is always sent empty; the method is identified by name and hash.
             newScript.methodVersion = string.Empty;

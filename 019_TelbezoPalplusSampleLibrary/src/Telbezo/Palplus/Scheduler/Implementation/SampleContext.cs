@@ -3,6 +3,8 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SampleLibrary;
 using Telbezo.Palplus.SampleLibrary.Implementation;
 using Telbezo.Palplus.SampleLibrary.Implementation.ErrorReactionStrategies;
+using Telbezo.Palplus.SchedulerInterface.Sample;
+using Telbezo.Palplus.Scripting;
 
 namespace Telbezo.Palplus.Scheduler.Implementation
 {
@@ -62,7 +64,8 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 return; 
             }
 
-            // Only the parser and both loggers are disposed here, each skipped if never assigned;
+            // Only the parser and the error logger are disposed and the execution log is closed
+            // here, each skipped if never assigned;
             // batch, machine access, cache and session are not.
             if (disposing)
             {
@@ -79,7 +82,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
                 if (ExecutionLogger != null)
                 {
-                    ExecutionLogger.Dispose();
+                    ExecutionLogger.CloseLog();
                 }
             }
             

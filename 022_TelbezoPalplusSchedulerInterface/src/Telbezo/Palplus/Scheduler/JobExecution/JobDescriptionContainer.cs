@@ -44,7 +44,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
                 endIndexFactory.MinValue = 1;
                 endIndexFactory.MaxValue = 384;
                 endIndexFactory.DefaultValue = 1;
-                endIndexFactory.Attributes = ParameterAttributes.Optional;
+                endIndexFactory.Attributes = ParameterAttributes.None;
                 endIndexFactory.DisplayName = TerminalResources.ParameterDescription_EndIndex;
                 _jobParameterDescriptions.Add(endIndexFactory.Create("endIndex"));
             }

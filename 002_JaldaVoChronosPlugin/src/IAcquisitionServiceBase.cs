@@ -1,0 +1,9 @@
+namespace JaldaVo.Chronos.Plugin
+{
+    /// <summary>
+    /// Base of the acquisition services.
+    /// </summary>
+    public interface IAcquisitionServiceBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace JaldaVo.Chronos.Plugin
+{
+    /// <summary>
+    /// A column of a method (see <see cref="IMethodInfo.Columns"/>).
+    /// </summary>
+    public interface IColumnInfo
+    {
+    }
+}

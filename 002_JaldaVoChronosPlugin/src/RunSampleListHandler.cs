@@ -1,0 +1,4 @@
+namespace JaldaVo.Chronos.Plugin
+{
+    public delegate void RunSampleListHandler(object sender, RunSampleListEventArgs e);
+}

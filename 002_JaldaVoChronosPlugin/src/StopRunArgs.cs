@@ -1,0 +1,9 @@
+namespace JaldaVo.Chronos.Plugin
+{
+    /// <summary>
+    /// Arguments of <see cref="IStopRuns.StopRun"/>.
+    /// </summary>
+    public class StopRunArgs
+    {
+    }
+}

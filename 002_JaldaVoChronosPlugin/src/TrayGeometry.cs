@@ -1,0 +1,9 @@
+namespace JaldaVo.Chronos.Plugin
+{
+    /// <summary>
+    /// The geometry of a tray (see <see cref="IProvideTrayGeometry"/>).
+    /// </summary>
+    public class TrayGeometry
+    {
+    }
+}
