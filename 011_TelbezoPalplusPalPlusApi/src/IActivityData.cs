@@ -22,5 +22,10 @@ namespace Telbezo.Palplus.PalPlusApi
       /// Creates the result object of this activity.
       /// </summary>
       IActivityResultData CreateResultObject(PalActivityRuntimeError runtimeError);
+
+      /// <summary>
+      /// True if the parameter has a value of its own.
+      /// </summary>
+      bool IsSet(string parameterName);
    }
 }

@@ -33,6 +33,11 @@ namespace Telbezo.Palplus.Base
         /// <summary>
         /// Post-initialization tasks have been executed
         /// </summary>
-        InitializationCompleted
+        InitializationCompleted,
+
+        /// <summary>
+        /// The machine started an idle drift
+        /// </summary>
+        MachineIdleDriftStarted
     }
 }

@@ -91,6 +91,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 			// IMachineMaintenanceService is registered a second time with the same instance.
 			this.RegisterService(typeof(IMachineMaintenanceService), simulatedMachineServices);
             this.RegisterService(typeof(ILogbookDataService), simulatedMachineServices);
+            this.RegisterService(typeof(IServiceLockService), simulatedMachineServices);
 
 			return this;
 		}

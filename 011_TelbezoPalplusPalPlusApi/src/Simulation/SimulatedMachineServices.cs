@@ -20,11 +20,11 @@ using NLog;
 
 namespace Telbezo.Palplus.PalPlusApi.Simulation
 {
-    class SimulatedMachineServices : OfflineMachineConfigurationDataService,
+    partial class SimulatedMachineServices : OfflineMachineConfigurationDataService,
         IDataLogsToEventsMediator, IService,
         IMachineControlService, IMachineExecutionService, IIdleDriftService, IMachineOfflineService,
         IMachineStatusService, IMachineLocalService, ILogbookDataService,
-        ISimulationService, IMachineMaintenanceService
+        ISimulationService, IMachineMaintenanceService, IServiceLockService
     {
         /// <summary>
         /// This hides the base class logger, so log entries here are named after this class.

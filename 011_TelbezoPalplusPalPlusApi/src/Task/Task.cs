@@ -48,6 +48,11 @@ namespace Telbezo.Palplus.PalPlusApi.Task
         {
         }
 
+        public Task(Action action, object state, TaskCreationOptions creationOptions)
+            : this(action, state, CancellationToken.None, creationOptions, null)
+        {
+        }
+
         public Task(Action action, object state, CancellationToken cancellationToken, TaskCreationOptions creationOptions)
             : this(action, state, cancellationToken, creationOptions, null)
         {

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Telbezo.Palplus.LocalTerminal.Application.Configuration;
 
 namespace Telbezo.Palplus.LocalTerminal.CustomControls
 {

@@ -9,6 +9,7 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls {
   using System.Windows.Forms;
 
   using Telbezo.Palplus.Base.Exceptions;
+  using Telbezo.Palplus.LocalTerminal.Application.Configuration;
 
   using NLog;
   #endregion

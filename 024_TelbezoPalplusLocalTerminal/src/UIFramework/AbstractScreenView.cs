@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
+using Telbezo.Palplus.LocalTerminal.Application.Configuration;
 
 namespace Telbezo.Palplus.LocalTerminal.UIFramework
 {

@@ -521,11 +521,11 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
                 currentAccessLevel = value;
                 // AccessLevels is used as flags. Supervisor takes priority over Extended when both
                 // are set, and neither flag means no icon is shown.
-                if ((value & AccessLevels.Supervisor) > 0)
+                if ((value & AccessLevels.ServiceTechnician) > 0)
                 {
                     terminalControl.StatusBar.AccessLevelIcon = TerminalImages.ServiceUserLevel;
                 }
-                else if ((value & AccessLevels.Extended) > 0)
+                else if ((value & AccessLevels.LaboratorySupervisor) > 0)
                 {
                     terminalControl.StatusBar.AccessLevelIcon = TerminalImages.ExtendedUserLevel;
                 }

@@ -5,7 +5,6 @@ using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.LocalTerminal.UIFramework.ExtensionFramework;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.PalPlusObjects.Parameters;
 using NLog;
 using System;
 using System.Collections.Generic;

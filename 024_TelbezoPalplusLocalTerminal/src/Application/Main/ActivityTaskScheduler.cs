@@ -11,7 +11,6 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Task;
 using Telbezo.Palplus.PalPlusApi.Task.Channels;
 
-using Telbezo.Palplus.PalPlusDriver;
 
 using CancellationToken = Telbezo.Palplus.PalPlusApi.Task.CancellationToken;
 

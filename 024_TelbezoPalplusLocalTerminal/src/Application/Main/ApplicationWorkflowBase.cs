@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.LocalTerminal;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Driver;
-using Telbezo.Palplus.PalPlusApi.Job.Activity;
 using Telbezo.Palplus.PalPlusApi.Task;
 using Telbezo.Palplus.PalPlusApi.Task.Collections;
 using Telbezo.Palplus.PalPlusApi.Task.Executable;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.PalPlusResources.Resources.ZR51PlatingMachine;
-using Telbezo.Palplus.PalPlusUI;
-using Telbezo.Palplus.PalPlusUI.Framework;
-using Telbezo.Palplus.PalPlusUI.Framework.ScreenFramework;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
@@ -86,8 +80,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                     //add second teach position if any
                     teachPointCount += (mainModule
                         .GetTeachPoints(isLeftArm
-                            ? RobotResources.ArmOne
-                            : RobotResources.ArmTwo).Count() - 1);
+                            ? RobotResources.LeftHead
+                            : RobotResources.RightHead).Count() - 1);
                 }
             }
             return list;

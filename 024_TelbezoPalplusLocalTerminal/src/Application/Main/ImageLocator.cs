@@ -303,7 +303,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                         string childName = string.Empty;
                         foreach (var children in tree.Children)
                         {
-                            MachineObjectTree child = (MachineObjectTree)children;
+                            ITree<MachineObjectReference> child = children;
 
                             counter++;
                             // counter is 1-based and counts every direct child, so the suffix
@@ -342,7 +342,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
         /// <param name="childPos">The child pos in the tree.</param>
         /// <param name="name">The name of the picture with parent names.</param>
         /// <returns>Returns true if object found; otherwise false</returns>
-        private bool FindMachineObjectChild(MachineObjectTree tree, Guid objectId, int childPos, out string name)
+        private bool FindMachineObjectChild(ITree<MachineObjectReference> tree, Guid objectId, int childPos, out string name)
         {
             // Each level prefixes its own position, so the path is assembled on the way back out
             // of the recursion.
@@ -358,7 +358,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                 {
                     foreach (var children in tree.Children)
                     {
-                        MachineObjectTree child = (MachineObjectTree)children;
+                        ITree<MachineObjectReference> child = children;
 
                         counter++;
                         string childName = string.Empty;

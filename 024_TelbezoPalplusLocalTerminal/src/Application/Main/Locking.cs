@@ -53,7 +53,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
         internal bool CheckMaintenanceAccess()
         {
-            return CheckResourcesInternal(RobotResources.MaintenanceAccess);
+            return CheckResourcesInternal(RobotResources.Maintenance);
         }
 
         internal bool CheckResources(RobotResources resources)
@@ -87,7 +87,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             // with them.
             lock (syncHandle)
             {
-                bool result = controlService.LockResource(clientId, RobotResources.MaintenanceAccess);
+                bool result = controlService.LockResource(clientId, RobotResources.Maintenance);
                 logger.Trace("Lock Maintenace Mode : {0}", result);
                 return result;
             }
@@ -117,7 +117,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
         {
             lock (syncHandle)
             {
-                bool result = controlService.UnlockResource(clientId, RobotResources.MaintenanceAccess);
+                bool result = controlService.UnlockResource(clientId, RobotResources.Maintenance);
                 logger.Trace("Unlock Maintenace Mode : {0}", result);
                 return result;
             }
@@ -134,14 +134,14 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
             // look at bug 5774 for more information
             // only check if we do not have the lock, to provide good performance
-            if(((int)CurrentLocks & (int)RobotResources.MaintenanceAccess) == 0)
+            if(((int)CurrentLocks & (int)RobotResources.Maintenance) == 0)
                 result &= CheckMaintenanceAccess();
             // The &= operator does not short-circuit, so every unheld resource is still queried
             // after an earlier check has failed.
-            if(((int)CurrentLocks & (int)RobotResources.Robot1) == 0)
-                result &= CheckResourcesInternal(RobotResources.Robot1);
-            if(((int)CurrentLocks & (int)RobotResources.Robot2) == 0)
-                result &= CheckResourcesInternal(RobotResources.Robot2);
+            if(((int)CurrentLocks & (int)RobotResources.LeftHead) == 0)
+                result &= CheckResourcesInternal(RobotResources.LeftHead);
+            if(((int)CurrentLocks & (int)RobotResources.RightHead) == 0)
+                result &= CheckResourcesInternal(RobotResources.RightHead);
 
             return result;
         }

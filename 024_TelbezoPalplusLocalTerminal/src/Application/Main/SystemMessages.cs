@@ -132,7 +132,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
                 // DisplayMode picks the list to remove from, matching how Update sorted the
                 // message, so a message whose mode changed since then stays where it was.
-                if (pendingSystemMessage.DisplayMode == SystemMessageDisplayMode.Direct)
+                if (pendingSystemMessage.DisplayMode == SystemMessageDisplayMode.Immediate)
                 {
                     immediateMessages.Remove(pendingSystemMessage);
                 }
@@ -160,7 +160,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                     var messages = controller.MachineServices.ControlService.GetSystemMessages();
                     foreach (var message in messages)
                     {
-                        if (message.DisplayMode == SystemMessageDisplayMode.Direct)
+                        if (message.DisplayMode == SystemMessageDisplayMode.Immediate)
                         {
                             immediateMessages.Add(message);
                         }
@@ -189,7 +189,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             }
 
             // Like Resolve, this looks only in the list chosen by DisplayMode.
-            if (pendingSystemMessage.DisplayMode == SystemMessageDisplayMode.Direct)
+            if (pendingSystemMessage.DisplayMode == SystemMessageDisplayMode.Immediate)
             {
                 return immediateMessages.Contains(pendingSystemMessage);
             }

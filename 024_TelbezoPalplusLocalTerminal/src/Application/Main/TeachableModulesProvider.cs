@@ -37,8 +37,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                             foreach (var iTeachTarget in iTeachTargets)
                             {
                                 // only show teachable retractable PALModules that have teach positions for input or output side teach
-                                if (iTeachTarget.GetTeachPoints(RobotResources.InputStripTeach).Any() ||
-                                    iTeachTarget.GetTeachPoints(RobotResources.OutputStripTeach).Any())
+                                if (iTeachTarget.GetTeachPoints(RobotResources.LeftHead).Any() ||
+                                    iTeachTarget.GetTeachPoints(RobotResources.RightHead).Any())
                                 {
                                     teachTargets.Add(iTeachTarget);
                                 }

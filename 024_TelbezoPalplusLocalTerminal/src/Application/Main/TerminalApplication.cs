@@ -351,7 +351,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
                 // The state changes only after every step succeeds. If any step throws, the state
                 // stays Stopped and a later Start builds a new controller.
-                state = ServiceState.Started;
+                state = ServiceState.Running;
             }
 		}
 
@@ -366,13 +366,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             {
                 switch (AppEnvironment.RequestedTermination)
                 {
-                    case TerminateState.ShuttingDownAndRebooting:
+                    case TerminateState.Reboot:
                         splashScreen.Show();
                         splashScreen.Clear();
                         splashScreen.Write(3, ModelTranslations.FormatMessage(MessagesKeys.MessageShutdownCompletedSystemReboot));
                         break;
 
-                    case TerminateState.ShuttingDownForDowngrade:
+                    case TerminateState.PrepareForDowngradeToSeries1:
                         // On Windows CE no downgrade message is shown, but the state is still set
                         // to Stopped and the controller is still deactivated.
                         if (!AppEnvironment.IsWindowsCE)

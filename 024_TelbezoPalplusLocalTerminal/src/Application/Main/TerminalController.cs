@@ -310,7 +310,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                 // replaced on every rebind.
                 if (!activityExecutors.ContainsKey(robotArmModel.GetRobotArm().GetReference()))
                 {
-                    var robotResource = robotArmModel.IsLeftArm ? RobotResourceIdentifier.Left : RobotResourceIdentifier.Right;
+                    var robotResource = robotArmModel.IsLeftArm ? RobotResourceIdentifier.LeftHead : RobotResourceIdentifier.RightHead;
                     activityExecutors.Add(robotArmModel.GetRobotArm().GetReference(), new ActivityTaskScheduler(machineServices, robotResource));
                 }
 
@@ -762,16 +762,16 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
         /// <summary>
         /// Locks the Roboter Resources, using locking service for natural robotic operation concurrency access.
         /// </summary>
-        public bool LockRoboterResources(IRobotArmModel[] robotResources)
+        public bool LockRoboterResources(params IRobotArmModel[] robotResources)
         {
             RobotResourceIdentifier robotResourcesResource;
-            robotResourcesResource = robotResources[0].IsLeftArm ? RobotResourceIdentifier.Left : RobotResourceIdentifier.Right;
+            robotResourcesResource = robotResources[0].IsLeftArm ? RobotResourceIdentifier.LeftHead : RobotResourceIdentifier.RightHead;
             // GetUpperBound(0) > 0 means the array holds at least two elements. Only the first two
             // are used, and element 0 must exist. Two left arms give just Left, while one left and
             // one right give Left | Right.
             if (robotResources.GetUpperBound(0) > 0)
             {
-                robotResourcesResource |= robotResources[1].IsLeftArm ? RobotResourceIdentifier.Left : RobotResourceIdentifier.Right;
+                robotResourcesResource |= robotResources[1].IsLeftArm ? RobotResourceIdentifier.LeftHead : RobotResourceIdentifier.RightHead;
             }
 
             return locking.LockRoboterResource(robotResourcesResource);
@@ -783,12 +783,12 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
         public void UnlockRoboterResources(IRobotArmModel[] robotResources)
         {
             RobotResourceIdentifier robotResourcesResource;
-            robotResourcesResource = robotResources[0].IsLeftArm ? RobotResourceIdentifier.Left : RobotResourceIdentifier.Right;
+            robotResourcesResource = robotResources[0].IsLeftArm ? RobotResourceIdentifier.LeftHead : RobotResourceIdentifier.RightHead;
             // Uses the same mapping as LockRoboterResources, so a matching call unlocks exactly
             // the set that was locked.
             if (robotResources.GetUpperBound(0) > 0)
             {
-                robotResourcesResource |= robotResources[1].IsLeftArm ? RobotResourceIdentifier.Left : RobotResourceIdentifier.Right;
+                robotResourcesResource |= robotResources[1].IsLeftArm ? RobotResourceIdentifier.LeftHead : RobotResourceIdentifier.RightHead;
             }
 
             try
@@ -817,7 +817,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             RobotResourceIdentifier robotResourcesResource;
             // Releases both arm resources at once, regardless of which ones this client holds.
             // Lock-service failures are logged and swallowed.
-            robotResourcesResource = RobotResourceIdentifier.Left | RobotResourceIdentifier.Right;
+            robotResourcesResource = RobotResourceIdentifier.LeftHead | RobotResourceIdentifier.RightHead;
             try
             {
                 locking.UnlockRoboterResource(robotResourcesResource);
@@ -976,6 +976,14 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
         /// Gets flag whether USB device has been mounted.
         /// </summary>
         public bool IsUsbDeviceMounted { get; private set; }
+
+        /// <summary>
+        /// Gets the path of the mounted USB device (null when there is none or no hardware access).
+        /// </summary>
+        public string UsbDiskPath
+        {
+            get { return IsUsbDeviceMounted && hardwareAccessService != null ? hardwareAccessService.UsbDiskPath : null; }
+        }
 
         /// <summary>
         /// Gets or sets the flag indicating wether system alarm messages are processed.
@@ -1272,7 +1280,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             AddNewStatusSubscription(HandleTemperaturesChanged, SubscriptionTopic.Temperatures);
             AddNewStatusSubscription(HandleStatesChanged, SubscriptionTopic.States);
             AddNewStatusSubscription(HandleSignalsChanged, SubscriptionTopic.Signals);
-            AddNewStatusSubscription(HandleCountersChanged, SubscriptionTopic.Counters);
+            AddNewStatusSubscription(HandleCountersChanged, SubscriptionTopic.UsageData);
         }
 
         private void AddNewStatusSubscription(Action<object> changeHandler, SubscriptionTopic topic)
@@ -1346,7 +1354,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
         private void HandleNotificationReceived(object sender, NotificationEventArgs e)
         {
-            if (e.NotificationEvent == Notification.MachineReset)
+            if (e.NotificationEvent == Notification.InitializationCompleted)
             {
                 // After a machine reset the access level and the storage device state are read
                 // again.
@@ -1371,10 +1379,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                 return;
             }
 
-            if (e.NewState == SampleState.RejectedForExecution || e.NewState == SampleState.ErrorTerminated)
+            if (e.NewState == SampleState.Refused || e.NewState == SampleState.Error)
             {
                 string errorMessage = TerminalResources.DialogText_JobRefused;
-                if (e.NewState == SampleState.RejectedForExecution)
+                if (e.NewState == SampleState.Refused)
                 {
                     // For a rejected job, the first logged error's text replaces the generic
                     // refusal text when it is non-empty.
@@ -1495,7 +1503,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                                         title = DefaultDialogTitle;
                                         icon = MessageBoxIcon.Error;
                                         break;
-                                    case SystemMessageSeverity.Information:
+                                    case SystemMessageSeverity.Info:
                                         title = DefaultDialogTitle;
                                         icon = MessageBoxIcon.Information;
                                         break;
@@ -1503,7 +1511,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                                         title = DefaultDialogTitle;
                                         icon = MessageBoxIcon.Warning;                                        
                                         break;
-                                    case SystemMessageSeverity.Question:                                        
+                                    case SystemMessageSeverity.ActivityConfirmation:                                        
                                         title = DefaultDialogTitle;
                                         icon = MessageBoxIcon.Information;                                        
                                         break;
@@ -1601,23 +1609,23 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                     // Service is checked before Advanced, so a key granting both results in
                     // Service. A key granting neither leaves the role and
                     // isAccessLevelSetByUsbDevice untouched.
-                    if ((accessLevel & AccessLevels.Service) == AccessLevels.Service)
+                    if ((accessLevel & AccessLevels.ServiceTechnician) == AccessLevels.ServiceTechnician)
                     {
                         // "<= 0" means the current role lacks the bit. The role is changed only
                         // when needed, so screens are not restarted needlessly.
-                        if ((this.UserRole & AccessLevels.Service) <= 0)
+                        if ((this.UserRole & AccessLevels.ServiceTechnician) <= 0)
                         {
-                            ChangeAccessLevel(AccessLevels.Service);
+                            ChangeAccessLevel(AccessLevels.ServiceTechnician);
                             logger.Info(string.Format(CultureInfo.InvariantCulture, "USB device attached. Access level has been changed to {0}.", UserRole));
                         }
 
                         isAccessLevelSetByUsbDevice = true;
                     }
-                    else if ((accessLevel & AccessLevels.Advanced) == AccessLevels.Advanced)
+                    else if ((accessLevel & AccessLevels.LaboratorySupervisor) == AccessLevels.LaboratorySupervisor)
                     {
-                        if ((this.UserRole & AccessLevels.Advanced) <= 0)
+                        if ((this.UserRole & AccessLevels.LaboratorySupervisor) <= 0)
                         {
-                            ChangeAccessLevel(AccessLevels.Advanced);
+                            ChangeAccessLevel(AccessLevels.LaboratorySupervisor);
                             logger.Info(string.Format(CultureInfo.InvariantCulture, "USB device attached. Access level has been changed to {0}.", UserRole));
                         }
 
@@ -1813,7 +1821,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
         private void HandleCountersChanged(object data)
         {
             var packet = (DataLoggingPacket)data;
-            NotifyDataLoggerObserver(packet, SubscriptionTopic.Counters);
+            NotifyDataLoggerObserver(packet, SubscriptionTopic.UsageData);
         }
 
         /// <summary>
@@ -1914,17 +1922,17 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
                 try
                 {
-                    foreach (var robotArmReference in dataService.GetMachineObjects(MachineObjectReference.FromCapability("IRobotArm"), ParameterFragment.Minimal))
+                    foreach (var robotArmReference in dataService.GetMachineObjects(MachineObjectReference.FromCapability("IRobotArm"), ParameterFragment.MemoryRead))
                     {
                         // The Identification parameter is cast directly to the resource enum.
                         // Values other than Left and Right are ignored. If two arms report the
                         // same side, the last one listed wins.
                         var identification = (RobotResourceIdentifier)robotArmReference.GetParameter<int>("Identification").Value;
-                        if (identification == RobotResourceIdentifier.Left)
+                        if (identification == RobotResourceIdentifier.LeftHead)
                         {
                             LeftRobotArm = robotArmReference.GetReference();
                         }
-                        else if (identification == RobotResourceIdentifier.Right)
+                        else if (identification == RobotResourceIdentifier.RightHead)
                         {
                             RightRobotArm = robotArmReference.GetReference();
                         }
@@ -1989,7 +1997,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
                 // A missing arm model maps to None. Otherwise the arm's side decides between Left
                 // and Right.
-                robotResource = robotArmModel == null ? RobotResourceIdentifier.None : robotArmModel.IsLeftArm ? RobotResourceIdentifier.Left : RobotResourceIdentifier.Right;
+                robotResource = robotArmModel == null ? RobotResourceIdentifier.None : robotArmModel.IsLeftArm ? RobotResourceIdentifier.LeftHead : RobotResourceIdentifier.RightHead;
                 this.controller = controller;
                 this.worker = new ActivityTaskScheduler(this.controller.MachineServices, robotResource);
             }

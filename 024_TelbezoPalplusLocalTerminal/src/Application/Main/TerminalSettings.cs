@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Configuration;
 using System.Xml;
 using Telbezo.Palplus.Base;
 using System.Xml.Serialization;

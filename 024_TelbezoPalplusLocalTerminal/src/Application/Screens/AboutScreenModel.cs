@@ -60,7 +60,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "Next",
                 Text = TerminalResources.MenuItem_NextStep,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.BasicUserLevel),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratoryAssistant),
                 IsExecutableMethod = () => true,
                 ActionMethod = () => this.ExcuteNextPage(),
             };

@@ -435,7 +435,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
                 // While remote-control commands are blocked, stop only shows an information dialog
                 // and nothing is reset or aborted.
-                if ((stateDescription.LockedResources & LockedResources.BlockRemoteControlCommands) == LockedResources.BlockRemoteControlCommands)
+                if ((stateDescription.LockedResources & RobotResources.TerminalStop) == RobotResources.TerminalStop)
                 {
                     ScreenHelper.ShowInfoDialog(controller.TerminalShell, TerminalResources.DialogTitle_RemoteControl, ModelTranslations.FormatMessage(MessagesKeys.MessageStopDeactivated));
                     return;

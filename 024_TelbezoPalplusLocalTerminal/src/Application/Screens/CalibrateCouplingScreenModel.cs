@@ -180,7 +180,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                                 // not activated.
                                 calibrationAssistant.SaveCouplingValues(task.Result);
                                 calibrationAssistant.SetCalibrationFlags
-                                    (new List<RobotAxis> { RobotAxis.Coupling }, true
+                                    (new List<RobotAxis> { RobotAxis.V }, true
                                     );
 
                                 // set and execute the next screen
@@ -213,7 +213,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                             // Only a failure clears the coupling flag; a refusal leaves it as it
                             // was.
                             calibrationAssistant.SetCalibrationFlags
-                                (new List<RobotAxis> { RobotAxis.Coupling }, false
+                                (new List<RobotAxis> { RobotAxis.V }, false
                                 );
 
                             // display the error message from the controller.

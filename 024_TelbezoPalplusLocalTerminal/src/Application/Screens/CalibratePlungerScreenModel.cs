@@ -13,7 +13,6 @@ using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using NLog;
 using System.Globalization;
-using Telbezo.Palplus.Base.ModelHelper;
 using Telbezo.Palplus.Base.Exceptions;
 
     /// <summary>

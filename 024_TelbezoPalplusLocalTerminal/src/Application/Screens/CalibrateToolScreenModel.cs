@@ -250,7 +250,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 DefaultUserAction = SaveTeachPointUserAction;
                 // Teaching can fail to start when the machine is busy; the workflow is then
                 // aborted rather than left half-entered.
-                if (!EnterTeachingMode(TeachingMode.Fine, RobotArmModel.GetRobotArm().GetReference()))
+                if (!EnterTeachingMode(TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference()))
                 {
                     string infoText = ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy);
                     ScreenHelper.ShowWarningDialog(controller.TerminalShell, controller.DefaultDialogTitle, infoText);
@@ -275,7 +275,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         {
             get
             {
-                return RobotPart.Hand;
+                return RobotPart.Head;
             }
         }
 
@@ -291,7 +291,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     // in case of an out of tolerance calibration, start again with StartTeaching(TeachingMode.Fine);
                     if (!SaveChangedTeachPoint())
                     {
-                        EnterTeachingMode(TeachingMode.Fine, RobotArmModel.GetRobotArm().GetReference());
+                        EnterTeachingMode(TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference());
                         StartPositionTimer();
                         return;
                     }
@@ -342,7 +342,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 WaitForTermination = true;
                 if (save)
                 {
-                    Vector currentPosition = GetCurrentPosition(RobotPart.Hand);
+                    Vector currentPosition = GetCurrentPosition(RobotPart.Head);
                     // The arm is moved only when the edited point differs from the current
                     // position beyond the epsilon, avoiding a needless move.
                     if (currentPosition.EpsilonEquals(TeachPoint) == false)

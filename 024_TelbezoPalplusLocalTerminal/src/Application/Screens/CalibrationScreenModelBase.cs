@@ -110,7 +110,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 		{
 			// While calibration has not run to completion, Cancel only signals cancellation; once
 			// it has finished, it moves the arm home instead.
-			if (this.CalibrationTask != null && this.CalibrationTask.Status != TaskStatus.RanToCompletion)
+			if (this.CalibrationTask != null && !(this.CalibrationTask.IsCompleted && !this.CalibrationTask.Failed && !this.CalibrationTask.Cancelled && !this.CalibrationTask.Refused))
 				this.CancellationToken.Source.Cancel();
 			else
 				this.RunMoveToHomeAndShowHomeScreenAsync();

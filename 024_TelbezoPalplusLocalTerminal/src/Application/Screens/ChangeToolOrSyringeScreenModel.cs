@@ -188,7 +188,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
 			// Marking the tool loaded before homing keeps the view from switching states while the
 			// plunger moves.
-			this.UpdateMountingState(ToolMountingState.Loaded /* To avoid GUI flickering */);
+			this.UpdateMountingState(ToolMountingState.MountingSucceeded /* To avoid GUI flickering */);
 			// The plunger is always homed before leaving, whether by Back, Home or Next.
 			this.HomePlungerDriveAsync(() => this.CleanupAndCloseWorkflowAsync(true));
 		}
@@ -306,7 +306,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 				// before the change.
 				var isToolMounted = this.robotArmModel.IsToolMounted;
 
-				this.UpdateMountingState(ToolMountingState.Unloaded);
+				this.UpdateMountingState(ToolMountingState.MountingInProgress);
 				this.robotArmModel.RetrieveAxesLimits();
 
 				var workflowScheduler = this.GetAppropriateExecutor(this.RobotArmModel);
@@ -327,7 +327,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 								ScreenHelper.ShowErrorDialog(controller.TerminalShell, controller.DefaultDialogTitle, errorMessage);
 						}
 
-						this.UpdateMountingState(ToolMountingState.Loaded);
+						this.UpdateMountingState(ToolMountingState.MountingSucceeded);
 					},
 					OnSucceed = task =>
 					{
@@ -338,7 +338,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 							return;
 						}
 
-						this.UpdateMountingState(ToolMountingState.Loaded);
+						this.UpdateMountingState(ToolMountingState.MountingSucceeded);
 					},
 					OnTerminate = task => { }
 				}, uiTaskScheduler);
@@ -386,7 +386,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 					OnRefuse = (task) => { /* ignore activity cancellation - activity has been cancelled by plF */ },
 					OnFail = task =>
 					{
-						this.UpdateMountingState(ToolMountingState.Loaded); /* To avoid tool remount error after a movement error */
+						this.UpdateMountingState(ToolMountingState.MountingSucceeded); /* To avoid tool remount error after a movement error */
 
 						if (!this.CancellationToken.IsCancellationRequested)
 						{
@@ -397,7 +397,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 					},
 					OnSucceed = task =>
 					{
-						this.UpdateMountingState(ToolMountingState.Mounted);
+						this.UpdateMountingState(ToolMountingState.MountingSucceeded);
 
 						// set standby temperature of mounted tool
 						if (this.robotArmModel.IsToolMounted && this.robotArmModel.MountedTool.Children.Any())
@@ -454,7 +454,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 			{
 				var uiTaskScheduler = PalPlusApi.Task.TaskScheduler.FromCurrentSynchronizationContext();
 
-				var homeDriveTask = this._workflowAssistant.CreateHomeDriveUtilityTask(this.RobotArmModel.GetAxis(RobotAxis.Plunger).GetReference());
+				var homeDriveTask = this._workflowAssistant.CreateHomeDriveUtilityTask(this.RobotArmModel.GetAxis(RobotAxis.W).GetReference());
 
 				homeDriveTask.ContinueWith(new Continuation<IActivityResultData>
 				{

@@ -112,7 +112,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
       SetTeachingImage();
       // The teach points are picked for the arm in use. SelectedTeachPoint must be a valid index
       // into that list, or the indexer throws.
-      TeachPoint = MachineObject.GetTeachPoints(robotArmModel.IsLeftArm ? RobotResources.LeftArm : RobotResources.RightArm).ToArray()[(int)SelectedTeachPoint];
+      TeachPoint = MachineObject.GetTeachPoints(robotArmModel.IsLeftArm ? RobotResources.LeftHead : RobotResources.RightHead).ToArray()[(int)SelectedTeachPoint];
 
       workflowAssistant = new WorkflowAssistant(controller.MachineServices.DataService, RobotArmModel);
       // The linked token is cancelled with the controller's token, and a fresh token is made each
@@ -225,7 +225,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
         // This is true when the selected index is the last one for the arm. Example: 3 teach
         // points and index 2 give 3 == 2 + 1, so true.
-        bool isLastTeachPoint = MachineObject.GetTeachPoints(RobotArmModel.IsLeftArm ? RobotResources.LeftArm : RobotResources.RightArm).Count() == (int)SelectedTeachPoint + 1;
+        bool isLastTeachPoint = MachineObject.GetTeachPoints(RobotArmModel.IsLeftArm ? RobotResources.LeftHead : RobotResources.RightHead).Count() == (int)SelectedTeachPoint + 1;
         // The fourth argument is false and the fifth is the computed flag; the close and home
         // variants pass true, true.
         Task<IActivityResultData> leaveTeachPositionTask = WorkflowAssistant.CreateLeaveCheckTeachPositionTask(MachineObject.GetReference(), (int)SelectedTeachPoint, (int)SelectedTeachPoint > 0, false,
@@ -270,7 +270,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
       {
         var scheduler = TaskScheduler.FromCurrentSynchronizationContext();
 
-        bool isLastTeachPoint = MachineObject.GetTeachPoints(RobotArmModel.IsLeftArm ? RobotResources.LeftArm : RobotResources.RightArm).Count() == (int)SelectedTeachPoint + 1;
+        bool isLastTeachPoint = MachineObject.GetTeachPoints(RobotArmModel.IsLeftArm ? RobotResources.LeftHead : RobotResources.RightHead).Count() == (int)SelectedTeachPoint + 1;
         Task<IActivityResultData> leaveTeachPositionTask = WorkflowAssistant.CreateLeaveCheckTeachPositionTask(MachineObject.GetReference(), (int)SelectedTeachPoint, (int)SelectedTeachPoint > 0, false,
                                                                                                                isLastTeachPoint);
 
@@ -430,7 +430,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                                                                 // position; X and Z keep their taught values.
                                                                 // Example: taught (10, 20, 30) and measured Y 21.5
                                                                 // give (10, 21.5, 30).
-                                                                TeachPoint = new Vector(TeachPoint.X, GetCurrentPosition(RobotPart.Center).Y, TeachPoint.Z);
+                                                                TeachPoint = new Vector(TeachPoint.X, GetCurrentPosition(RobotPart.Tool).Y, TeachPoint.Z);
                                                                 // This unlocks the retract-needle-guide action,
                                                                 // which stays hidden until a check has succeeded on
                                                                 // this screen.

@@ -10,9 +10,7 @@ using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Task;
-using Telbezo.Palplus.PalPlusIntegration.Device;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.PalPlusObjects.MachineObjects.Components;
 using Telbezo.Palplus.Resources;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Screens
@@ -276,7 +274,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 try
                 {
                     // run the drive back to home utility
-                    IMachineObjectData drive = RobotArmModel.GetAxis(RobotAxis.GripperDrive);
+                    IMachineObjectData drive = RobotArmModel.GetAxis(RobotAxis.V);
                     TaskScheduler taskScheduler = TaskScheduler.FromCurrentSynchronizationContext();
                     Task<IActivityResultData> driveTask = WorkflowAssistant.CreateHomeDriveUtilityTask(drive.GetReference());
                     // OnTerminate runs whether homing succeeds or fails, so the workflow is closed

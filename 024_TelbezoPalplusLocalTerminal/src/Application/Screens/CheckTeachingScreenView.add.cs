@@ -3,10 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
-using Telbezo.Palplus.Base.Mathematics.Interpolation;
-using Telbezo.Palplus.Base.Mathematics.Numerics;
 using Telbezo.Palplus.Base.Units;
-using Telbezo.Palplus.Base.Units.Relational;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
@@ -119,8 +116,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     Caption = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                         TerminalResources.FieldName_Position, "X"),
                     Tag = "xPosition",
-                    MinValue = CheckTeachingScreenModel.RobotArmModel.GetLowerAxisLimit(RobotAxis.XAxis).ValueSI,
-                    MaxValue = CheckTeachingScreenModel.RobotArmModel.GetUpperAxisLimit(RobotAxis.XAxis).ValueSI,
+                    MinValue = CheckTeachingScreenModel.RobotArmModel.GetLowerAxisLimit(RobotAxis.X).ValueSI,
+                    MaxValue = CheckTeachingScreenModel.RobotArmModel.GetUpperAxisLimit(RobotAxis.X).ValueSI,
                     IncrementValue = 0.0001,
                     Unit = CheckTeachingScreenModel.TeachPointUnit,
                     Value = CheckTeachingScreenModel.TeachPoint.X
@@ -140,8 +137,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     Caption = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                         TerminalResources.FieldName_Position, "Y"),
                     Tag = "yPosition",
-                    MinValue = CheckTeachingScreenModel.RobotArmModel.GetLowerAxisLimit(RobotAxis.YAxis).ValueSI,
-                    MaxValue = CheckTeachingScreenModel.RobotArmModel.GetUpperAxisLimit(RobotAxis.YAxis).ValueSI,
+                    MinValue = CheckTeachingScreenModel.RobotArmModel.GetLowerAxisLimit(RobotAxis.Y).ValueSI,
+                    MaxValue = CheckTeachingScreenModel.RobotArmModel.GetUpperAxisLimit(RobotAxis.Y).ValueSI,
                     IncrementValue = 0.0001,
                     Unit = CheckTeachingScreenModel.TeachPointUnit,
                     Value = CheckTeachingScreenModel.TeachPoint.Y
@@ -159,8 +156,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     Caption = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                         TerminalResources.FieldName_Position, "Z"),
                     Tag = "zPosition",
-                    MinValue = CheckTeachingScreenModel.RobotArmModel.GetLowerAxisLimit(RobotAxis.ZAxis).ValueSI,
-                    MaxValue = CheckTeachingScreenModel.RobotArmModel.GetUpperAxisLimit(RobotAxis.ZAxis).ValueSI,
+                    MinValue = CheckTeachingScreenModel.RobotArmModel.GetLowerAxisLimit(RobotAxis.Z).ValueSI,
+                    MaxValue = CheckTeachingScreenModel.RobotArmModel.GetUpperAxisLimit(RobotAxis.Z).ValueSI,
                     IncrementValue = 0.0001,
                     Unit = CheckTeachingScreenModel.TeachPointUnit,
                     Value = CheckTeachingScreenModel.TeachPoint.Z

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.Base.Mathematics;
-using Telbezo.Palplus.Base.ModelHelper;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.UIFramework;

@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.Base.Mathematics;
-using Telbezo.Palplus.Base.Mathematics.Interpolation;
-using Telbezo.Palplus.Base.Mathematics.Numerics;
 using Telbezo.Palplus.Base.Units;
-using Telbezo.Palplus.Base.Units.Relational;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Task;
-using Telbezo.Palplus.LocalTerminal.Core.TaskManagementServiceReference;
 using Telbezo.Palplus.Resources;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
@@ -94,7 +90,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             // MachineObject is replaced by a freshly read live copy, found through the reference
             // of the object assigned earlier. MachineObject must therefore be set before the
             // screen is created.
-            MachineObject = machineDataService.GetMachineObject(MachineObject.GetReference(), MachineObjectFragments.Live);
+            MachineObject = machineDataService.GetMachineObject(MachineObject.GetReference(), Base.ParameterFramework.ParameterFragment.HardwareRead);
 
             // The park slot's docking position is used whenever the object converts to a ParkSlot;
             // the change slot is used otherwise.

@@ -6,7 +6,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.LocalTerminal.Application.Graphics;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
@@ -134,7 +133,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 		private bool IsTaught(IMachineObjectData currentTarget)
 		{
 			return currentTarget.
-				GetTeachPoints(RobotArmModel.IsLeftArm ? RobotResources.LeftArmRobot : RobotResources.RightArmRobot).
+				GetTeachPoints(RobotArmModel.IsLeftArm ? RobotResources.LeftHead : RobotResources.RightHead).
 				Any(tp => tp !=
 					new Vector(Vector.Zero, tp.Unit));
 		}
@@ -160,7 +159,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 			{
 				var controller = Controller;
 				return parent.Children.Select(child => controller.MachineServices.DataService.GetMachineObject(
-							child, ParameterFragment.Definition)).ToList();
+							child, ParameterFragment.MemoryRead)).ToList();
 			}
 
 			return new IMachineObjectData[0];
@@ -178,7 +177,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 				checkTargets.AddRange(targets.Where(candidate => candidate.MachineObjectDescription.HasCapability("IWashStation") 
 					|| candidate.MachineObjectDescription.Name == "Multiport9xDescription"
 					|| candidate.MachineObjectDescription.Name == "LargeVolumeSolventStationDescription"));
-				var resource = robotArmModel.IsLeftArm ? RobotResources.LeftArmRobot : RobotResources.RightArmRobot;
+				var resource = robotArmModel.IsLeftArm ? RobotResources.LeftHead : RobotResources.RightHead;
 				foreach (var container in targets.Where(candidate =>
 					candidate.MachineObjectDescription.HasCapability("TrayContainer")
 					|| candidate.MachineObjectDescription.HasCapability("IStack")))

@@ -3,12 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.LocalTerminal.Application.Graphics;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Resources;
-using AutoSizeLabel = Telbezo.Palplus.LocalTerminal.CustomControls.AutoSizeLabel;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using Telbezo.Palplus.LocalTerminal.Application.Graphics;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.Resources;
 

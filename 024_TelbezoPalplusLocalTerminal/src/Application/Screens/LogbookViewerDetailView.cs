@@ -1,6 +1,5 @@
 using Telbezo.Palplus.Base.Logbook;
 using Telbezo.Palplus.LocalTerminal.Application.Screens.Logbook;
-using Telbezo.Palplus.LocalTerminal.Controls;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using System;
 using System.ComponentModel;
@@ -9,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
-using Telbezo.Palplus.LocalTerminal.UserControls;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 {

@@ -518,7 +518,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "SetDateTime",
                 Text = TerminalResources.MenuItem_SetDateTime,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.IsMachineIdle(),
                 MenuPath = new[] { TerminalResources.MenuItem_Setup }
             };
@@ -527,7 +527,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "SetMachineName",
                 Text = TerminalResources.MenuItem_SetMachineName,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.IsMachineIdle(),
                 MenuPath = new[] { TerminalResources.MenuItem_Setup }
             };
@@ -538,7 +538,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "Setup_Network",
                 Text = TerminalResources.MenuItem_SetupNetwork,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Operator | AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratoryAssistant | AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => AppEnvironment.IsWindowsCE && this.IsMachineIdle(),
                 MenuPath = new[] { TerminalResources.MenuItem_Setup }
             };
@@ -547,7 +547,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "CheckConfiguration",
                 Text = TerminalResources.MenuItem_CheckConfiguration,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Operator | AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratoryAssistant | AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.IsMachineIdle(),
                 ActionMethod = () => this.ExecuteCheckConfiguration(),
                 MenuPath = new[] { TerminalResources.MenuItem_Maintenance }
@@ -559,7 +559,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "ResetConfiguration",
                 Text = TerminalResources.MenuItem_ResetConfiguration,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.CanChangeConfiguration(),
                 MenuPath = new[] { TerminalResources.MenuItem_Maintenance }
             };
@@ -568,7 +568,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "ImportTemplates",
                 Text = TerminalResources.MenuItem_ImportModuleTypes,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.IsMachineIdle(),
                 MenuPath = new[] { TerminalResources.MenuItem_Maintenance }
             };
@@ -577,7 +577,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "CreateStatusSnapshot",
                 Text = TerminalResources.MenuItem_CreateStatusSnapshot,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => AppEnvironment.IsWindowsCE && this.IsMachineIdle(),
                 MenuPath = new[] { TerminalResources.MenuItem_Maintenance }
             };
@@ -604,7 +604,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "Restore",
                 Text = TerminalResources.MenuItem_RestoreBackup,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.CanChangeConfiguration(),
                 MenuPath = new[] { TerminalResources.MenuItem_Maintenance }
             };
@@ -625,7 +625,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "ResetConfiguration",
                 Text = TerminalResources.MenuItem_ResetConfiguration,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.CanChangeConfiguration(),
                 MenuPath = new[] { TerminalResources.MenuItem_Service }
             };
@@ -634,7 +634,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "CreateTraySystemWizard",
                 Text = TerminalResources.MenuItem_SetupTraysystem,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.CanChangeConfiguration(),
                 MenuPath = new[] { TerminalResources.MenuItem_Service }
             };
@@ -645,7 +645,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "DowngradeToSeries1",
                 Text = TerminalResources.MenuItem_PrepareForDowngradeToSeries1,
-                IsAvailableMethod = () => this.IsMachineIdle() && this.HasRequiredAccessLevel(AccessLevels.Service),
+                IsAvailableMethod = () => this.IsMachineIdle() && this.HasRequiredAccessLevel(AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.IsMachineIdle() && !this.IsInServiceLockMode,
                 MenuPath = new[] { TerminalResources.MenuItem_Service }
             };
@@ -656,7 +656,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 Name = "Allow_FW_Download",
                 Text = TerminalResources.MenuItem_AllowFwDownload,
-                IsAvailableMethod = () => this.IsFwDownloadAvailable && this.HasRequiredAccessLevel(AccessLevels.Administrator | AccessLevels.Service),
+                IsAvailableMethod = () => this.IsFwDownloadAvailable && this.HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.IsMachineIdle() && !this.IsInServiceLockMode,
                 ActionMethod = () => this.ExecuteAllowFwDownload(),
                 MenuPath = new[] { TerminalResources.MenuItem_Service }
@@ -1179,7 +1179,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 {
                     // This runs in finally, so termination is requested even when deactivating the
                     // module updater throws.
-                    AppEnvironment.RequestedTermination = TerminateState.ExitApplication;
+                    AppEnvironment.RequestedTermination = TerminateState.Terminate;
                     AppEnvironment.Services.StopAll();
                 }
             }

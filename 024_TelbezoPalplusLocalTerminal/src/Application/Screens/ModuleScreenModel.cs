@@ -8,7 +8,6 @@ using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.LocalTerminal.Application.Extensions;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
-using Telbezo.Palplus.LocalTerminal.Application.Screens.Parameters;
 using Telbezo.Palplus.LocalTerminal.Application.UserActions;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
@@ -84,7 +83,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             try
             {
                 matches = Controller.MachineServices.DataService.GetMatchingObjects(MachineObject.GetReference(),
-                    parameter.Description);
+                    (ParameterDescription<MachineObjectReference>)parameter.Description);
             }
             catch (PalResourceNotAvailableException e)
             {
@@ -203,8 +202,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         {
             get
             {
-                return MachineObject.GetTeachPoints(RobotResources.PalArmCassetteHead)
-                    .Concat(MachineObject.GetTeachPoints(RobotResources.PalArmGripper))
+                return MachineObject.GetTeachPoints(RobotResources.LeftHead)
+                    .Concat(MachineObject.GetTeachPoints(RobotResources.RightHead))
                     .Any(tp => tp != new Vector(Vector.Zero, tp.Unit));
             }
         }
@@ -538,7 +537,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 // The selection is cleared before the data is reloaded, because the previously
                 // selected child may no longer exist after an add, delete or unassign.
                 SelectedItem = null;
-                ReloadMachineObject(ParameterFragment.AllData, forceReloadFromService);
+                ReloadMachineObject(ParameterFragment.All, forceReloadFromService);
 
                 LoadParameter();
                 LoadChildren();
@@ -604,13 +603,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 switch (subscriptionTopics)
                 {
-                    case SubscriptionTopics.MachineObjectPublicParameterChanged:
+                    case SubscriptionTopics.Temperatures:
                         // Public-parameter updates are rounded to TemperatureSignificantDigits
                         // (1). For example, 37.04 and 37.01 both become 37.0, so no refresh is
                         // triggered.
                         UpdateParameter(objectId, parameterName, value, TemperatureSignificantDigits);
                         break;
-                    case SubscriptionTopics.MachineObjectParameterChanged:
+                    case SubscriptionTopics.States:
                         UpdateParameter(objectId, parameterName, value, 0);
                         break;
                     default:
@@ -705,7 +704,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             // On creation the cached object is used (no forced reload), and the user actions are
             // built from it. CreateUserActions may then set _selfNamingChild back to true.
-            ReloadMachineObject(ParameterFragment.AllData, false);
+            ReloadMachineObject(ParameterFragment.All, false);
             _selfNamingChild = false;
             CreateUserActions();
         }
@@ -823,7 +822,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             try
             {
-                ReloadMachineObject(ParameterFragment.AllData, true);
+                ReloadMachineObject(ParameterFragment.All, true);
                 LoadParameter();
                 OnPropertyChanged(ParametersChanged);
             }
@@ -836,7 +835,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         /// <summary>
         /// If the instance has a robot attached, the of the two robot arms are returned here.
         /// </summary>
-        protected bool TryGetRobotArmModel(out IRobotArmModel robotArmModel)
+        protected internal bool TryGetRobotArmModel(out IRobotArmModel robotArmModel)
         {
             robotArmModel = null;
             var controller = Controller;
@@ -880,7 +879,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 MachineObjectReference machineObject = MachineObject.GetReference();
                 var supportedChildren = Controller.MachineServices.DataService.GetSupportedMachineObjectChildren(MachineObject.GetReference())
-                    .Where(x => x.Visibility.HasComponent(VisibilityComponents.Presentation)).ToArray();
+                    .Where(x => x.Visibility.HasComponent(VisibilityComponents.Terminal)).ToArray();
                 // This flag later forces HandleScreenShown to reload from the service.
                 _selfNamingChild = supportedChildren.Any(c => c.HasCapability("ISelfNameProvider"));
 
@@ -929,7 +928,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 {
                     var utilityActivities =
                         Controller.MachineServices.DataService.GetUtilityActivities(MachineObject.GetReference())
-                            .Where(x => x.Visibility.HasComponent(VisibilityComponents.Presentation));
+                            .Where(x => x.Visibility.HasComponent(VisibilityComponents.Terminal));
                     foreach (var utilityActivity in utilityActivities)
                     {
                         var userAction = new ExecuteUtilityActivityUserAction(utilityActivity, this, Enumerable.Empty<string>(), UserGroupId.Technician, MachineObject);
@@ -969,7 +968,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             // Only the parameters that the current user role may see and that are marked for
             // presentation are placed in the displayed container.
             var visibleParameters = ((IParameterContainer)MachineObject).Parameters.Where(
-                x => (x.ParameterDescription.HasPermission(controller.UserRole) && x.ParameterDescription.Visibility.HasComponent(VisibilityComponents.Presentation)));
+                x => (x.ParameterDescription.HasPermission(controller.UserRole) && x.ParameterDescription.Visibility.HasComponent(VisibilityComponents.Terminal)));
             ParameterContainer = new MachineObjectData(MachineObject.MachineObjectDescription, MachineObject.ObjectId,
                                                        ((IParameterContainer)MachineObject).Name, visibleParameters,
                                                        MachineObject.Children, MachineObject.Parent);
@@ -1011,7 +1010,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     // presentation, and its access level shares at least one bit with the user
                     // role.
                     if (childMODescription != null &&
-                        childMODescription.Visibility.HasComponent(VisibilityComponents.Presentation) &&
+                        childMODescription.Visibility.HasComponent(VisibilityComponents.Terminal) &&
                         (childMODescription.AccessLevel & controller.UserRole) > 0)
                     {
                         _visibleChildren.Add(supportedChildReference);

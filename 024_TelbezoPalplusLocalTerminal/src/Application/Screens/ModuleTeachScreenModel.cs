@@ -13,12 +13,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 	using Telbezo.Palplus.Base.Mathematics;
 	using Telbezo.Palplus.Base.ParameterFramework;
 	using Telbezo.Palplus.LocalTerminal.Application.Main;
-	using Telbezo.Palplus.LocalTerminal.Application.Resources;
 	using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 	using Telbezo.Palplus.LocalTerminal.Application.Workflows;
 	using Telbezo.Palplus.LocalTerminal.UIFramework;
 	using Telbezo.Palplus.PalPlusApi;
-	using Telbezo.Palplus.PalPlusApi.Awareness;
 	using Telbezo.Palplus.PalPlusApi.Task;
 	using Telbezo.Palplus.PalPlusObjects;
 	using Telbezo.Palplus.PalPlusObjects.MachineObjects;
@@ -248,7 +246,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 		{
 			get
 			{
-				return RobotPart.Module;
+				return RobotPart.Tool;
 			}
 		}
 
@@ -274,8 +272,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 				// Teach points of both arm sides are considered. A point counts as taught when it
 				// differs from the zero vector in its own unit, so the unit never decides the
 				// result.
-				return (this.teachModule.GetTeachPoints(RobotResources.Left).Concat(
-					this.teachModule.GetTeachPoints(RobotResources.Right)))
+				return (this.teachModule.GetTeachPoints(RobotResources.LeftHead).Concat(
+					this.teachModule.GetTeachPoints(RobotResources.RightHead)))
 					.Any(tp => tp != new Vector(Vector.Zero, tp.Unit));
 			}
 		}
@@ -648,7 +646,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 					// the failure is only logged at debug level.
 					this.teachModule = terminalController.MachineServices.DataService.GetMachineObject(
 						this.teachModule.GetReference(),
-						ParameterFragment.Teach);
+						ParameterFragment.MemoryRead);
 				}
 				catch (PalException)
 				{
@@ -1004,7 +1002,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 				// The selected point is used as an index into the teach points of the active arm's
 				// side. The module must therefore hold at least that many points for this side.
 				this.TeachPoint = this.teachModule.GetTeachPoints(
-					this.robotArmModel.IsLeftArm ? RobotResources.Left : RobotResources.Right).ToArray()[(int)this.SelectedTeachPoint];
+					this.robotArmModel.IsLeftArm ? RobotResources.LeftHead : RobotResources.RightHead).ToArray()[(int)this.SelectedTeachPoint];
 
 				// The assistant exists only from here on. Every task-creating method relies on the
 				// screen having been created first.
@@ -1069,7 +1067,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 				this.WaitForTermination = true;
 				if (save)
 				{
-					var cp = this.GetCurrentPosition(RobotPart.Module);
+					var cp = this.GetCurrentPosition(RobotPart.Tool);
 					// A current position that differs only within epsilon is ignored, which avoids
 					// a move for mere measurement noise.
 					if (!cp.EpsilonEquals(this.TeachPoint))
@@ -1147,7 +1145,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 							{
 								this.NeedleGuideRetracted = false;
 
-                                if (!this.EnterTeachingMode(TeachingMode.Tool, this.RobotArmModel.GetRobotArm().GetReference()))
+                                if (!this.EnterTeachingMode(TeachingMode.Axes, this.RobotArmModel.GetRobotArm().GetReference()))
                                 {
                                     ScreenHelper.ShowWarningDialog(terminalController.TerminalShell, terminalController.DefaultDialogTitle, ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
                                     this.CancelWorkflow();
@@ -1178,7 +1176,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 					return;
 				}
 
-                if (!this.EnterTeachingMode(TeachingMode.Tool, this.RobotArmModel.GetRobotArm().GetReference()))
+                if (!this.EnterTeachingMode(TeachingMode.Axes, this.RobotArmModel.GetRobotArm().GetReference()))
                 {
                     ScreenHelper.ShowWarningDialog(terminalController.TerminalShell, terminalController.DefaultDialogTitle, ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
 					this.CancelWorkflow();
@@ -1226,7 +1224,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 							return;
 						}
 
-                        if (!this.EnterTeachingMode(TeachingMode.Tool, this.RobotArmModel.GetRobotArm().GetReference()))
+                        if (!this.EnterTeachingMode(TeachingMode.Axes, this.RobotArmModel.GetRobotArm().GetReference()))
                         {
                             ScreenHelper.ShowWarningDialog(terminalController.TerminalShell, terminalController.DefaultDialogTitle, ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
 							this.CancelWorkflow();

@@ -85,7 +85,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 try
                 {
                     // Moves the shaft along Z to 0.0 mm before the next instruction page is shown.
-                    executionService.MoveToPosition(ClientId, robotArm, RobotAxis.Z, RobotPart.Shaft, new Quantity(0.0, "mm"), true);
+                    executionService.MoveToPosition(ClientId, robotArm, RobotAxis.Z, RobotPart.Tool, new Quantity(0.0, "mm"), true);
                 }
                 finally
                 {

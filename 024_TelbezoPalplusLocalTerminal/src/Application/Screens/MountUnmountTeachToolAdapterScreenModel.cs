@@ -119,9 +119,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                         case MountUnmountAdapter.Mount:
                             // On activation the adapter was switched On (mount) or Off (unmount).
                             // Leaving the screen sends Resume for mount and Suspend for unmount.
-                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Resume); break;
+                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Installed); break;
                         case MountUnmountAdapter.Unmount:
-                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Suspend); break;
+                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Removed); break;
                         default: break;
                     }
                 }
@@ -147,9 +147,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     switch (this.action)
                     {
                         case MountUnmountAdapter.Mount:
-                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Resume); break;
+                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Installed); break;
                         case MountUnmountAdapter.Unmount:
-                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Suspend); break;
+                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Removed); break;
                         default: break;
                     }
                 }
@@ -173,9 +173,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     switch (this.action)
                     {
                         case MountUnmountAdapter.Mount:
-                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Resume); break;
+                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Installed); break;
                         case MountUnmountAdapter.Unmount:
-                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Suspend); break;
+                            this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Removed); break;
                         default: break;
                     }
                 }
@@ -220,9 +220,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 switch (this.action)
                 {
                     case MountUnmountAdapter.Mount:
-                        this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.On); break;
+                        this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.PrepareForInstallation); break;
                     case MountUnmountAdapter.Unmount:
-                        this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Off); break;
+                        this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.PrepareForRemoval); break;
                     default: break;
                 }
 
@@ -246,9 +246,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 switch (this.action)
                 {
                     case MountUnmountAdapter.Mount:
-                        this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Resume); break;
+                        this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Installed); break;
                     case MountUnmountAdapter.Unmount:
-                        this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Suspend); break;
+                        this.ExecuteToolTeachingAdapterAction(ToolTeachingAdapterAction.Removed); break;
                     default: break;
                 }
             }
@@ -330,7 +330,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                                 terminalController.MachineServices
                                     .ControlService.EnterOperationSetupMode(terminalController.ClientId);
 
-                                if (!this.EnterTeachingMode(TeachingMode.BasePointSetup,
+                                if (!this.EnterTeachingMode(TeachingMode.Axes,
                                     this.RobotArmModel.GetRobotArm().GetReference()))
                                 {
                                     ScreenHelper.ShowWarningDialog(terminalController.TerminalShell, terminalController.DefaultDialogTitle,
@@ -395,7 +395,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     .EnterOperationSetupMode(terminalController.ClientId);
 
                 // Start teach mode of the robotArm
-                if (!this.EnterTeachingMode(TeachingMode.BasePointSetup,
+                if (!this.EnterTeachingMode(TeachingMode.Axes,
                     this.RobotArmModel.GetRobotArm().GetReference()))
                 {
                     ScreenHelper.ShowWarningDialog(terminalController.TerminalShell,

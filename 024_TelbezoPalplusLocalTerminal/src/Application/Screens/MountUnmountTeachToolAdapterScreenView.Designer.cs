@@ -28,7 +28,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MountUnmountToolRsiScreenView));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MountUnmountTeachToolAdapterScreenView));
             this.infoTextLabel = new System.Windows.Forms.Label();
             this.titledLabel = new Telbezo.Palplus.LocalTerminal.CustomControls.TitledLabel();
             this.pictureBox = new System.Windows.Forms.PictureBox();

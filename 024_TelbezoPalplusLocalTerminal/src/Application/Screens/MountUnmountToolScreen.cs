@@ -8,7 +8,6 @@ using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.Resources;
 using NLog;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
-using Telbezo.Palplus.LocalTerminal.Workflows;
 using Telbezo.Palplus.PalPlusObjects.Activities;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Base.Exceptions;
@@ -16,7 +15,6 @@ using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Task;
-using Telbezo.Palplus.LocalTerminal.Extensions;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using System.Linq;
 using Telbezo.Palplus.PalPlusObjects;
@@ -463,7 +461,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             // Teaching mode is only entered if maintenance mode started. If either step fails, the
             // robot is taken as busy and the workflow is closed.
-            if (StartMaintenanceMode() && EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Inversekin, RobotArmModel.GetRobotArm().GetReference()))
+            if (StartMaintenanceMode() && EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference()))
             {
                 // a mounting activity is running
                 isMountingToolActive = true;
@@ -523,7 +521,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                                     }
                                     else
                                     {
-                                        EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Inversekin, RobotArmModel.GetRobotArm().GetReference());
+                                        EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference());
                                         isMountingToolActive = true;
                                         OnActionsChanged(ScreenEventArgs.Empty);
                                     }
@@ -547,7 +545,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                                 }
 
                                 // re-enter teaching mode --> user can press down the teaching button again...
-                                EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Inversekin, RobotArmModel.GetRobotArm().GetReference());
+                                EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference());
                                 isMountingToolActive = true;
 
                                 // trigger re-evaluation of actions (enable/disable own buttons)
@@ -629,7 +627,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                                 }
                                 else
                                 {
-                                    EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Inversekin, RobotArmModel.GetRobotArm().GetReference());
+                                    EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference());
                                     // The flag records that teaching mode is entered again, so
                                     // cancel, back and home leave it. It is set after a failed
                                     // unmount as well.
@@ -654,7 +652,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                             }
 
                             // re-enter teaching mode --> user can press down the teaching button again...
-                            EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Inversekin, RobotArmModel.GetRobotArm().GetReference());
+                            EnterTeachingMode(Telbezo.Palplus.Base.TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference());
                             isMountingToolActive = true;
 
                             // trigger re-evaluation of actions (enable/disable own buttons)
@@ -797,9 +795,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             try
             {
-                Quantity positionX = terminalController.MachineServices.ExecutionService.GetPosition(RobotArmModel.GetRobotArm().GetReference(), RobotAxis.X, RobotPart.Tcp);
-                Quantity positionY = terminalController.MachineServices.ExecutionService.GetPosition(RobotArmModel.GetRobotArm().GetReference(), RobotAxis.Y, RobotPart.Tcp);
-                Quantity positionZ = terminalController.MachineServices.ExecutionService.GetPosition(RobotArmModel.GetRobotArm().GetReference(), RobotAxis.Z, RobotPart.Tcp);
+                Quantity positionX = terminalController.MachineServices.ExecutionService.GetPosition(RobotArmModel.GetRobotArm().GetReference(), RobotAxis.X, RobotPart.ToolTip);
+                Quantity positionY = terminalController.MachineServices.ExecutionService.GetPosition(RobotArmModel.GetRobotArm().GetReference(), RobotAxis.Y, RobotPart.ToolTip);
+                Quantity positionZ = terminalController.MachineServices.ExecutionService.GetPosition(RobotArmModel.GetRobotArm().GetReference(), RobotAxis.Z, RobotPart.ToolTip);
 
                 currentPosition = new Vector(positionX, positionY, positionZ);
             }

@@ -1,14 +1,7 @@
 using System;
 using Telbezo.Palplus.Base.ParameterFramework;
 using System.Globalization;
-using System.Windows;
-using System.Windows.Controls;
-using Telbezo.Palplus.LocalTerminal.Application.Framework;
-using Telbezo.Palplus.LocalTerminal.TerminalFramework.UiState;
-using Telbezo.Palplus.Base.User;
-using Telbezo.Palplus.LocalTerminal.Application.CustomControls.ParameterTable;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
-using Telbezo.Palplus.LocalTerminal.Application.UserInterface;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 
@@ -49,8 +42,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             {
                 // Every bit of HasRelativeUnits must be set in Attributes for the relative
                 // formatter to apply.
-                var isrelative = (parameter.ParameterDescription.Attributes & ParameterAttributes.HasRelativeUnits)
-                                 == ParameterAttributes.HasRelativeUnits;
+                var isrelative = (parameter.ParameterDescription.Attributes & ParameterAttributes.RelativePrecision)
+                                 == ParameterAttributes.RelativePrecision;
                 return isrelative
                     ? (IValueFormatter) new RelativePrecisionNumberFormatter()
                     : new AbsolutePrecisionFixUnitFixPrecisionNumberFormatter();

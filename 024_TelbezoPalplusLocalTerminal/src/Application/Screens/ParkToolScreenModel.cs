@@ -1,13 +1,10 @@
 using System;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
-using Telbezo.Palplus.Base.Messages;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
-using Telbezo.Palplus.LocalTerminal.Application.Resources;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.RobotArm;
 using Telbezo.Palplus.PalPlusApi.Task;
 using Telbezo.Palplus.Resources;
 using NLog;

@@ -248,7 +248,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             
             // If manual mode cannot be entered, the arm is treated as busy and the whole workflow
             // is cancelled rather than left half started.
-            if (!this.EnterTeachingMode(TeachingMode.Manual, this.RobotArmModel.GetRobotArm().GetReference()))
+            if (!this.EnterTeachingMode(TeachingMode.Axes, this.RobotArmModel.GetRobotArm().GetReference()))
             {
                 controller.TerminalShell.ShowWarningDialog(controller.DefaultDialogTitle, ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
                 this.CancelWorkflow();
@@ -266,7 +266,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         {
             get
             {
-                return RobotPart.Gripper;
+                return RobotPart.Head;
             }
         }
         
@@ -323,7 +323,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                         return;
                     }
                     
-                    if (!this.EnterTeachingMode(TeachingMode.Manual, this.RobotArmModel.GetRobotArm().GetReference()))
+                    if (!this.EnterTeachingMode(TeachingMode.Axes, this.RobotArmModel.GetRobotArm().GetReference()))
                     {
                         controller.TerminalShell.ShowWarningDialog(controller.DefaultDialogTitle, ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
                         this.CancelWorkflow();
@@ -346,7 +346,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                         return;
                     }
                     
-                    if (!this.EnterTeachingMode(TeachingMode.Manual, this.RobotArmModel.GetRobotArm().GetReference()))
+                    if (!this.EnterTeachingMode(TeachingMode.Axes, this.RobotArmModel.GetRobotArm().GetReference()))
                     {
                         controller.TerminalShell.ShowWarningDialog(controller.DefaultDialogTitle, ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
                         this.CancelWorkflow();

@@ -10,7 +10,6 @@ using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Resources;
 using NLog;
-using Telbezo.Palplus.LocalTerminal.Presentation.Msg;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 {
@@ -127,8 +126,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             // without an icon rather than failing.
             switch (this.pendingSystemMessage.MessageSeverity)
             {
-                case SystemMessageSeverity.Hint:
-                case SystemMessageSeverity.Question:
+                case SystemMessageSeverity.Info:
+                case SystemMessageSeverity.ActivityConfirmation:
                     icon = MessageBoxIcon.Asterisk;
                     break;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.BaseType;
 using Telbezo.Palplus.PalPlusApi.Task;
 using Telbezo.Palplus.Resources;
 using NLog;
@@ -191,7 +190,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     if (!AppEnvironment.IsWindowsCE)
                     {
                         Controller.Deactivate();
-                        AppEnvironment.RequestedTermination = TerminateState.TerminateTerminal;
+                        AppEnvironment.RequestedTermination = TerminateState.Terminate;
                         AppEnvironment.Services.StopAll();
                     }
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
-using Telbezo.Palplus.LocalTerminal.Application.Resources;
 using Telbezo.Palplus.LocalTerminal.Application.UserActions;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi.Task;

@@ -7,13 +7,11 @@ using System.Linq;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.Mathematics;
-using Telbezo.Palplus.Base.Diagnostics;
 using Telbezo.Palplus.Base.Extensions;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
-using Telbezo.Palplus.Partner.Utility;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Task;
 using Telbezo.Palplus.Resources;
@@ -253,7 +251,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
                 // If the robot refuses teaching mode, the whole workflow is aborted and the teach
                 // state stays unchanged, so the compensation cleared above is not restored here.
-                if (!EnterTeachingMode(TeachingMode.Coordinates, RobotArmModel.GetRobotArm().GetReference()))
+                if (!EnterTeachingMode(TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference()))
                 {
                     ScreenHelper.ShowWarningDialog(
                         Controller.TerminalShell,
@@ -279,7 +277,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         {
             get
             {
-                return RobotPart.Wrist;
+                return RobotPart.Head;
             }
         }
 
@@ -315,7 +313,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                         // A rejected point puts the robot back into coordinate teaching so the
                         // operator can correct the position; the state stays InRobotArmTeaching
                         // and the Save action remains available.
-                        EnterTeachingMode(TeachingMode.Coordinates, RobotArmModel.GetRobotArm().GetReference());
+                        EnterTeachingMode(TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference());
                         return;
                     }
 
@@ -383,7 +381,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 {
                     // The wrist position is read again; if it differs from the edited point by
                     // more than epsilon, it replaces the teach point and the arm is moved.
-                    var pos = GetCurrentPosition(RobotPart.Wrist);
+                    var pos = GetCurrentPosition(RobotPart.Head);
                     if (!pos.EpsilonEquals(TeachPoint))
                     {
                         TeachPoint = pos;

@@ -143,8 +143,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 				var modulObjDesc = MachineServices.DataService.GetMachineObjectDescription(unavailableTool.DescriptionName);
 			    if (modulObjDesc != null)
 			    {
-					var modules = MachineServices.DataService.GetMachineObjects(modulObjDesc.GetReference(),
-						configuredOnly: true);
+					var modules = MachineServices.DataService.GetMachineObjects(modulObjDesc.GetReference());
 
 					int i = 0;
 					// The array is sized by the full count and null entries are skipped, so any

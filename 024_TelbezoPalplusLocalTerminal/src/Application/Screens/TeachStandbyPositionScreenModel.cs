@@ -105,13 +105,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
 				// X is checked before Y. The first axis out of limits shows its own message, and
 				// nothing is saved.
-				if (!CheckAxisLimit(vector.QuantityX, RobotAxis.AxisX))
+				if (!CheckAxisLimit(vector.QuantityX, RobotAxis.X))
 				{
 					Telbezo.Palplus.LocalTerminal.UIFramework.ScreenHelper.ShowErrorDialog(terminalController.TerminalShell, terminalController.DefaultDialogTitle, ModelTranslations.FormatMessage(Telbezo.Palplus.Resources.MessagesKeys.MessageStandbyPositionLimitExceededX));
 					return false;
 				}
 
-				if (!CheckAxisLimit(vector.QuantityY, RobotAxis.AxisY))
+				if (!CheckAxisLimit(vector.QuantityY, RobotAxis.Y))
 				{
 					Telbezo.Palplus.LocalTerminal.UIFramework.ScreenHelper.ShowErrorDialog(terminalController.TerminalShell, terminalController.DefaultDialogTitle, ModelTranslations.FormatMessage(Telbezo.Palplus.Resources.MessagesKeys.MessageStandbyPositionLimitExceededY));
 					return false;

@@ -5,7 +5,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Robotics;
 using NLog;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Screens
@@ -51,11 +50,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             // is true, nothing is stored, but the success message is still logged.
             if (RobotArmModel.IsLeftArm)
             {
-                controller.MachineServices.DataService.SetToolCalibration(RobotResources.Left, tool.GetReference(), compensation, referencePointId);
+                controller.MachineServices.DataService.SetToolCalibration(RobotResources.LeftHead, tool.GetReference(), compensation, referencePointId);
             }
             else if (RobotArmModel.IsRightArm)
             {
-                controller.MachineServices.DataService.SetToolCalibration(RobotResources.Right, tool.GetReference(), compensation, referencePointId);
+                controller.MachineServices.DataService.SetToolCalibration(RobotResources.RightHead, tool.GetReference(), compensation, referencePointId);
             }
             stopWatch.Stop();
             logger.Info("Tool compensation successfully stored in {0} ms", stopWatch.ElapsedMilliseconds);

@@ -77,7 +77,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
       {
         // Shown only to roles that contain Maintenance or Manufacturer. One overlapping flag is
         // enough.
-        return ((controller.UserRole & (AccessLevels.Maintenance | AccessLevels.Manufacturer)) > 0);
+        return ((controller.UserRole & (AccessLevels.ServiceTechnician)) > 0);
       }
     }
 

@@ -45,7 +45,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions {
     public override Boolean HasPermission(AccessLevels role) {
       // AccessLevels is combined bitwise. Any role that has the Installer or Manager bit
       // qualifies, even when other bits are also set.
-      return (role & (AccessLevels.Installer | AccessLevels.Manager)) > 0;
+      return (role & (AccessLevels.ServiceTechnician | AccessLevels.LaboratorySupervisor)) > 0;
     }
 
     public override Boolean IsAvailable {

@@ -102,7 +102,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
     {
       // Any role sharing a flag with Maintenance or Manufacturer is allowed. Combined roles that
       // contain one of them also pass.
-      if ((role & (AccessLevels.Maintenance | AccessLevels.Manufacturer)) > 0)
+      if ((role & (AccessLevels.ServiceTechnician)) > 0)
       {
         return true;
       }

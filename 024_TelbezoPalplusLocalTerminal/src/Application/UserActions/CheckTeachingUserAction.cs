@@ -19,7 +19,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         /// <summary>
         /// Construction fails unless the screen model and its machine object are set.
         /// </summary>
-        public CheckTeachingUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath) : base(TerminalResources.MenuItem_CheckTeaching, menuPath)
+        public CheckTeachingUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath = null) : base(TerminalResources.MenuItem_CheckTeaching, menuPath)
         {
             if (screenModel == null)
             {
@@ -31,7 +31,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
             }
             // Construction requires left-arm teach points on the machine object; otherwise the
             // action is rejected.
-            if (screenModel.MachineObject.GetTeachPoints(RobotResources.LeftRobotArm) == null)
+            if (screenModel.MachineObject.GetTeachPoints(RobotResources.LeftHead) == null)
             {
                 throw new ArgumentException("No teach points", "screenModel");
             }

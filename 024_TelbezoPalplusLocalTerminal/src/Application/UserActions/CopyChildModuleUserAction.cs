@@ -91,7 +91,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         /// </summary>
         public override bool HasPermission(AccessLevels role)
         {
-            return (role & (AccessLevels.Service| AccessLevels.Setup)) > 0;
+            return (role & (AccessLevels.ServiceTechnician)) > 0;
         }
 
         /// <summary>

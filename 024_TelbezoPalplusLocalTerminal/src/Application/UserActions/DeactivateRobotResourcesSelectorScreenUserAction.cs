@@ -25,7 +25,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         /// The menu path. <see cref="IEnumerable{T}"/>
         /// </param>
         /// <exception cref="ArgumentNullException"><paramref name="robotResourcesSelectorViewModel"/> is <see langword="null" />.</exception>
-        public DeactivateRobotResourcesSelectorScreenUserAction(RobotResourcesSelectorViewModel robotResourcesSelectorViewModel, IEnumerable<string> menuPath)
+        public DeactivateRobotResourcesSelectorScreenUserAction(RobotResourcesSelectorViewModel robotResourcesSelectorViewModel, IEnumerable<string> menuPath = null)
             : base(TerminalResources.MenuItem_RunActivity, menuPath)
         {
             if (robotResourcesSelectorViewModel == null)

@@ -42,7 +42,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         public override bool HasPermission(AccessLevels role)
         {
             // Only workers and operators should have this permission
-            return (role & (AccessLevels.Worker | AccessLevels.Operator)) > 0;
+            return (role & (AccessLevels.LaboratoryAssistant)) > 0;
         }
 
         public override bool IsAvailable

@@ -21,7 +21,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
     /// </summary>
     internal class MountUnmountTeachAdapterUserAction : AbstractUserAction
     {
-        public MountUnmountTeachAdapterUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath)
+        public MountUnmountTeachAdapterUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath = null)
             : base(TerminalResources.MenuItem_MountUnmountTeachAdapter, menuPath)
         {
             if (screenModel == null)

@@ -17,7 +17,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
     /// </summary>
     internal class PersistDeviceConfigUserAction : AbstractUserAction
     {
-        public PersistDeviceConfigUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath)
+        public PersistDeviceConfigUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath = null)
             : base(TerminalResources.MenuItem_PersistDeviceConfig, menuPath)
         {
             if (screenModel == null)
@@ -42,7 +42,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         public override bool HasPermission(AccessLevels role)
         {
             // Only workers and operators should have this permission
-            return (role & (AccessLevels.Worker | AccessLevels.Operator)) > 0;
+            return (role & (AccessLevels.LaboratoryAssistant)) > 0;
         }
 
         public override bool IsAvailable

@@ -124,7 +124,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         {
             // Any flag combination containing Administrator or Engineer grants access; a role
             // holding neither gives zero and is refused.
-            return (role & (AccessLevels.Administrator | AccessLevels.Engineer)) > 0;
+            return (role & (AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician)) > 0;
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
                 // hierarchy renames are left to the wizard action, so the two menu items never
                 // show for the same module at once.
                 return this.HasPermission(Controller.UserRole) && this.SelectedModule != null &&
-                this.Controller.MachineServices.MaintenanceService.GetRenameMode(this.SelectedModule.GetReference()) == RenameMode.SingleMachineObject;
+                this.Controller.MachineServices.MaintenanceService.GetRenameMode(this.SelectedModule.GetReference()) == RenameMode.Renameable;
             }
         }
 

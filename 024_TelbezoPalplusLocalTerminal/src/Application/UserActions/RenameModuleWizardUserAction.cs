@@ -77,7 +77,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         /// </returns>
         public override bool HasPermission(AccessLevels role)
         {
-            return (role & (AccessLevels.Administrator | AccessLevels.Engineer)) > 0;
+            return (role & (AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician)) > 0;
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         {
             // Each call asks the maintenance service, so the result reflects the current rename
             // mode of the module.
-            return this.SelectedModule != null && this.Controller.MachineServices.MaintenanceService.GetRenameMode(this.SelectedModule.GetReference()) == RenameMode.MachineObjectHierarchy;
+            return this.SelectedModule != null && this.Controller.MachineServices.MaintenanceService.GetRenameMode(this.SelectedModule.GetReference()) == RenameMode.RenameableWithChildren;
         }
 
         /// <summary>

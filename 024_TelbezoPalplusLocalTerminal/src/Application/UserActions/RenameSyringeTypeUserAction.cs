@@ -12,9 +12,7 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Resources;
-using Telbezo.Palplus.LocalTerminal.Application.Utilities.MachineServiceExtensions;
 using NLog;
-using Telbezo.Palplus.LocalTerminal.Application.Utilities.PalModelExtensions;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
 {
@@ -60,7 +58,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
 		/// </summary>
 		/// <param name="role">current <see cref="AccessLevels"/></param>
 		/// <returns>true if the role is allowed</returns>
-		public override bool HasPermission(AccessLevels role) { return (((int)role & (int)AccessLevels.ROBTECHN) > 0); }
+		public override bool HasPermission(AccessLevels role) { return (((int)role & (int)AccessLevels.ServiceTechnician) > 0); }
 
 		#endregion //Methods
 
@@ -128,8 +126,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
 				// Data and metadata fragments are both requested so that ProductNumber can be
 				// read.
 				var smartSyringe = controller.MachineServices.DataService.GetMachineObject(child,
-                                            ParameterFragment.ParameterFragmentData |
-                                            ParameterFragment.ParameterFragmentMetadata).ToModelObject<SmartSyringe>();
+                                            ParameterFragment.MemoryRead |
+                                            ParameterFragment.MemoryRead).ToModelObject<SmartSyringe>();
                         // A missing product number shows as an empty field, which keeps Rename
                         // disabled until something is typed.
                         editTextScreen.Text = smartSyringe.ProductNumber.ValueOrDefault ?? String.Empty;

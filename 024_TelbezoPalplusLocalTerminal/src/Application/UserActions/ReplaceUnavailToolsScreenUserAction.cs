@@ -57,7 +57,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         /// <returns>True if the user is Administrator or Engineer, otherwise false.</returns>
         public override bool HasPermission(AccessLevels role)
         {
-            return (role & (AccessLevels.Administrator | AccessLevels.Engineer)) > 0;
+            return (role & (AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician)) > 0;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
   {
     private static readonly Logger logger = LogManager.GetLogger(typeof(SetPenetrationDepthUserAction).FullName);
 
-    public SetPenetrationDepthUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath)
+    public SetPenetrationDepthUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath = null)
       : base(TerminalResources.MenuItem_CheckNeedlePenetration, menuPath)
     {
       if (screenModel == null)
@@ -37,7 +37,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
     public override Boolean HasPermission(AccessLevels role)
     {
       // This is a flag test, so any role value that includes the Administrator bit qualifies.
-      return (role & AccessLevels.Administrator) > AccessLevels.None;
+      return (role & AccessLevels.LaboratorySupervisor) > AccessLevels.None;
     }
 
     public override Boolean IsAvailable

@@ -50,7 +50,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
 		/// </summary>
 		/// <param name="role">current <see cref="AccessLevels"/></param>
 		/// <returns>true if the role is allowed</returns>
-		public override bool HasPermission(AccessLevels role) { return (((int)role & (int)AccessLevels.ROBTECHN) > 0); }
+		public override bool HasPermission(AccessLevels role) { return (((int)role & (int)AccessLevels.ServiceTechnician) > 0); }
 
 		#endregion methods
 

@@ -54,7 +54,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
             {
                 // The label names the side the plate will move to: anything other than Left is
                 // offered as moving right, and Left is offered as moving left.
-                if (this.stackModel.MagnetLocation != StackDrawerMagnetPlateLocation.Left)
+                if (this.stackModel.MagnetLocation != StackDrawerMagnetPlateLocation.LeftHandSide)
                 {
                     return TerminalResources.MenuItem_SetStackMagnetPlateLocationToRight;
                 }
@@ -72,7 +72,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         /// <returns>True if the user is Administrator or Engineer, otherwise false.</returns>
         public override bool HasPermission(AccessLevels role)
         {
-            return (role & (AccessLevels.Administrator | AccessLevels.Engineer)) > 0;
+            return (role & (AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician)) > 0;
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         {
             // Any value other than Left becomes Left, so a location that is neither side is first
             // set to Left.
-            this.stackModel.MagnetLocation = this.stackModel.MagnetLocation == StackDrawerMagnetPlateLocation.Left ? StackDrawerMagnetPlateLocation.Right : StackDrawerMagnetPlateLocation.Left;
+            this.stackModel.MagnetLocation = this.stackModel.MagnetLocation == StackDrawerMagnetPlateLocation.LeftHandSide ? StackDrawerMagnetPlateLocation.RightHandSide : StackDrawerMagnetPlateLocation.LeftHandSide;
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         throw new ArgumentException(TARGET);
       }
 
-      if (screenModel.MachineObject.GetTeachPoints(RobotResources.LeftArm) == null)
+      if (screenModel.MachineObject.GetTeachPoints(RobotResources.LeftHead) == null)
       {
         throw new ArgumentException("teachPoints");
       }
@@ -51,7 +51,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
     /// </summary>
     public override Boolean HasPermission(AccessLevels role)
     {
-      return (role & AccessLevels.Administrator) > AccessLevels.None;
+      return (role & AccessLevels.LaboratorySupervisor) > AccessLevels.None;
     }
 
     public override Boolean IsAvailable

@@ -21,7 +21,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
   {
     private static readonly Logger logger = LogManager.GetLogger(typeof(TeachParkstationUserAction).FullName);
 
-    public TeachParkstationUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath)
+    public TeachParkstationUserAction(ModuleScreenModel screenModel, IEnumerable<string> menuPath = null)
       : base(TerminalResources.MenuItem_TeachModule, menuPath)
     {
       if (screenModel == null)
@@ -35,7 +35,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
     public override Boolean HasPermission(AccessLevels role)
     {
       // Flag test: any role containing the Administrator bit qualifies.
-      return (role & AccessLevels.Administrator) > AccessLevels.None;
+      return (role & AccessLevels.LaboratorySupervisor) > AccessLevels.None;
     }
 
     public override Boolean IsAvailable

@@ -51,7 +51,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
     public override Boolean HasPermission(AccessLevels role)
     {
       // Flag test: any role containing the Service bit qualifies.
-      return (role & AccessLevels.Service) > AccessLevels.None;
+      return (role & AccessLevels.ServiceTechnician) > AccessLevels.None;
     }
 
     public override Boolean IsAvailable

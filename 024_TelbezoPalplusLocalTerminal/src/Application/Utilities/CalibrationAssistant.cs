@@ -78,10 +78,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
 
             // filter out all parameters of type IN
             IEnumerable<IParameter> parameters = activityResultData.Parameters.Where(
-                parameter => parameter.ParameterDescription.Direction == ParameterDirection.Out);
+                parameter => parameter.ParameterDescription.Direction == ParameterDirection.Output);
             // The coupling value goes into an update object created from the NeedleGuideDrive
             // axis, and that object is what gets saved.
-            ICalibratableCoupling couplingModel = RobotArmModel.GetAxis(RobotAxis.NeedleGuideDrive).CreateUpdateObject().ToModelObject<ICalibratableCoupling>();
+            ICalibratableCoupling couplingModel = RobotArmModel.GetAxis(RobotAxis.V).CreateUpdateObject().ToModelObject<ICalibratableCoupling>();
 
             // Count() and FirstOrDefault() each run the Where filter again over Parameters.
             if (parameters.Count() >= 1)
@@ -164,7 +164,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 // The value comes from the stored machine object for the plunger axis, read with
                 // ParameterFragment.All, not from RobotArmModel.
                 ICalibratableCoupling plungerOrigin =
-                    DataService.GetMachineObject(robotArmRsiModel.GetAxis(RobotAxis.Plunger).GetReference(), ParameterFragment.All).
+                    DataService.GetMachineObject(robotArmRsiModel.GetAxis(RobotAxis.W).GetReference(), ParameterFragment.All).
                         ToModelObject<ICalibratableCoupling>();
                 // If no stored object converts to ICalibratableCoupling, the method returns
                 // without saving and without an exception.
@@ -261,7 +261,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             if (mask == 0x7)
             {
                 ICalibratableCouplingWithHallSensor couplingHallSensor =
-                    RobotArmModel.GetAxis(RobotAxis.Plunger).CreateUpdateObject().ToModelObject<ICalibratableCouplingWithHallSensor>();
+                    RobotArmModel.GetAxis(RobotAxis.W).CreateUpdateObject().ToModelObject<ICalibratableCouplingWithHallSensor>();
                 // IsToolMounted is read again at save time. If the mount state changed since the
                 // task was created, the values land in the other slot.
                 if (RobotArmModel.IsToolMounted)

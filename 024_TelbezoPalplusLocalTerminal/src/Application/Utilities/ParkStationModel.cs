@@ -228,12 +228,12 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                                 RobotResources availableResources = 0;
                                 if (parkSlot.UsableWithLeftArm())
                                 {
-                                    availableResources |= RobotResources.LeftArm;
+                                    availableResources |= RobotResources.LeftHead;
                                     availableToolSlots++;
                                 }
                                 if (parkSlot.UsableWithRightArm())
                                 {
-                                    availableResources |= RobotResources.RightArm;
+                                    availableResources |= RobotResources.RightHead;
                                     availableToolSlots++;
                                 }
                                 // Slots with a child are occupied; only empty slots are candidates
@@ -253,7 +253,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                                 {
                                     // Only a slot usable by both arms qualifies as the free change
                                     // slot; the last such slot found wins.
-                                    if (availableResources.HasFlag(RobotResources.LeftArm) && availableResources.HasFlag(RobotResources.RightArm))
+                                    if (availableResources.HasFlag(RobotResources.LeftHead) && availableResources.HasFlag(RobotResources.RightHead))
                                     {
                                         parkSlotLHRH = parkSlot;
                                     }
@@ -296,11 +296,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             }
         }
 
-        public void SetParkStationsEnabled(bool enabled)
+        public void SetParkStationsEnabled(bool enable)
         {
             foreach (IMachineObjectData parkstation in GetAllParkStations())
             {
-                SetParkStationEnabled(parkstation, enabled);
+                SetParkStationEnabled(parkstation, enable);
             }
         }
 

@@ -129,18 +129,18 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             switch (axis)
             {
                 // The T axis is served by the V drive.
-                case RobotAxis.TAxis:
+                case RobotAxis.V:
                     returnValue = driveV;
                     break;
-                case RobotAxis.XAxis:
+                case RobotAxis.X:
                     returnValue = driveX;
                     break;
 
-                case RobotAxis.YAxis:
+                case RobotAxis.Y:
                     returnValue = driveY;
                     break;
 
-                case RobotAxis.ZAxis:
+                case RobotAxis.Z:
                     returnValue = driveZ;
                     break;
             }
@@ -156,13 +156,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             {
                 switch (axis)
                 {
-                    case RobotAxis.XAxis:
+                    case RobotAxis.X:
                         returnValue = upperAxisLimits[0];
                         break;
-                    case RobotAxis.YAxis:
+                    case RobotAxis.Y:
                         returnValue = upperAxisLimits[1];
                         break;
-                    case RobotAxis.ZAxis:
+                    case RobotAxis.Z:
                         returnValue = upperAxisLimits[2];
                         break;
                 }
@@ -177,13 +177,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             {
                 switch (axis)
                 {
-                    case RobotAxis.XAxis:
+                    case RobotAxis.X:
                         returnValue = lowerAxisLimits[0];
                         break;
-                    case RobotAxis.YAxis:
+                    case RobotAxis.Y:
                         returnValue = lowerAxisLimits[1];
                         break;
-                    case RobotAxis.ZAxis:
+                    case RobotAxis.Z:
                         returnValue = lowerAxisLimits[2];
                         break;
                 }
@@ -213,8 +213,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 {
                     // Load model data.
                     RobotArmDsiGantry robotArmGantry =
-                        dataService.GetMachineObject(robotArmReference, ParameterFragment.Limits).ToModelObject<RobotArmDsiGantry>();
-                    referencePoint = dataService.GetMachineObject(referencePointReference, ParameterFragment.Limits).ToModelObject<IReferencePoint>();
+                        dataService.GetMachineObject(robotArmReference, ParameterFragment.MemoryRead).ToModelObject<RobotArmDsiGantry>();
+                    referencePoint = dataService.GetMachineObject(referencePointReference, ParameterFragment.MemoryRead).ToModelObject<IReferencePoint>();
 
                     // This returns with IsValid still false, so limit and flag retrieval are
                     // skipped until a later reload succeeds.
@@ -238,24 +238,24 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                         {
                             // The drives are loaded with the Basic fragment. Limits and flags are
                             // fetched again later with the Limits fragment by reference.
-                            driveX = dataService.GetMachineObject(mor, ParameterFragment.Basic).ToModelObject<IPalDriveLinear>();
+                            driveX = dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (mor.DescriptionName.Equals(TypeProvider.DriveYTypeName))
                         {
-                            driveY = dataService.GetMachineObject(mor, ParameterFragment.Basic).ToModelObject<IPalDriveLinear>();
+                            driveY = dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (mor.DescriptionName.Equals(TypeProvider.DriveZTypeName))
                         {
-                            driveZ = dataService.GetMachineObject(mor, ParameterFragment.Basic).ToModelObject<IPalDriveLinear>();
+                            driveZ = dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (mor.DescriptionName.Equals(TypeProvider.DriveVTypeName))
                         {
-                            driveV = dataService.GetMachineObject(mor, ParameterFragment.Basic).ToModelObject<IPalDriveLinear>();
+                            driveV = dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (mor.DescriptionName.Equals(TypeProvider.AdapterControlTypeName))
                         {
                             adapterControl =
-                                dataService.GetMachineObject(mor, ParameterFragment.Limits).ToModelObject<AdapterControl>();
+                                dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<AdapterControl>();
                             if (adapterControl != null)
                             {
                                 // The tool is cleared again before the search so no tool from an
@@ -267,7 +267,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                                     var md = dataService.GetMachineObjectDescription(toolRef.DescriptionName);
                                     if (md != null && md.HasCapability("ITool"))
                                     {
-                                        MountedTool = dataService.GetMachineObject(toolRef, ParameterFragment.Limits);
+                                        MountedTool = dataService.GetMachineObject(toolRef, ParameterFragment.MemoryRead);
 
                                         break;
                                     }
@@ -298,7 +298,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 lowerAxisLimits.Clear();
                 upperAxisLimits.Clear();
                 IPalDriveLinear linearDrive =
-                    dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.Limits).ToModelObject<IPalDriveLinear>();
+                    dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                 if (linearDrive != null)
                 {
                     upperAxisLimits.Add(linearDrive.UpperAxisLimit.QuantityValue);
@@ -306,7 +306,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 }
 
                 linearDrive =
-                    dataService.GetMachineObject(driveY.GetReference(), ParameterFragment.Limits).ToModelObject<IPalDriveLinear>();
+                    dataService.GetMachineObject(driveY.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                 if (linearDrive != null)
                 {
                     upperAxisLimits.Add(linearDrive.UpperAxisLimit.QuantityValue);
@@ -314,7 +314,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 }
 
                 linearDrive =
-                    dataService.GetMachineObject(driveZ.GetReference(), ParameterFragment.Limits).ToModelObject<IPalDriveLinear>();
+                    dataService.GetMachineObject(driveZ.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                 if (linearDrive != null)
                 {
                     upperAxisLimits.Add(linearDrive.UpperAxisLimit.QuantityValue);
@@ -357,7 +357,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     {
                         // X-Drive
                         IPalDriveLinear linearDrive =
-                            dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.Limits).ToModelObject<IPalDriveLinear>();
+                            dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         if (linearDrive != null)
                         {
                             isCalibrated[0] = IsDriveCalibrated(linearDrive);
@@ -367,7 +367,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     {
                         // Y-Drive
                         IPalDriveLinear linearDrive =
-                            dataService.GetMachineObject(driveY.GetReference(), ParameterFragment.Limits).ToModelObject<IPalDriveLinear>();
+                            dataService.GetMachineObject(driveY.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         if (linearDrive != null)
                         {
                             isCalibrated[1] = IsDriveCalibrated(linearDrive);
@@ -377,7 +377,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     {
                         // Z-Drive
                         IPalDriveLinear linearDrive =
-                            dataService.GetMachineObject(driveZ.GetReference(), ParameterFragment.Limits).ToModelObject<IPalDriveLinear>();
+                            dataService.GetMachineObject(driveZ.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         if (linearDrive != null)
                         {
                             isCalibrated[2] = IsDriveCalibrated(linearDrive);
@@ -464,9 +464,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         public override void ClearCalibrationFlags()
         {
             // The axes are cleared in X, Y, Z order, and each change is saved on its own.
-            SetCalibrationFlag(GetAxis(RobotAxis.XAxis), false);
-            SetCalibrationFlag(GetAxis(RobotAxis.YAxis), false);
-            SetCalibrationFlag(GetAxis(RobotAxis.ZAxis), false);
+            SetCalibrationFlag(GetAxis(RobotAxis.X), false);
+            SetCalibrationFlag(GetAxis(RobotAxis.Y), false);
+            SetCalibrationFlag(GetAxis(RobotAxis.Z), false);
         }
 
         public override bool IsToolAnyhowMounted

@@ -139,16 +139,16 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             IMachineObjectData array = null;
             switch (axis)
             {
-                case RobotAxis.WAxis:
+                case RobotAxis.W:
                     array = this.driveWLsiRsi;
                     break;
-                case RobotAxis.XAxis:
+                case RobotAxis.X:
                     array = this.driveX;
                     break;
-                case RobotAxis.YAxis:
+                case RobotAxis.Y:
                     array = this.driveY;
                     break;
-                case RobotAxis.ZAxis:
+                case RobotAxis.Z:
                     array = this.driveZLsiRsi;
                     break;
             }
@@ -173,13 +173,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             {
                 switch (axis)
                 {
-                    case RobotAxis.XAxis:
+                    case RobotAxis.X:
                         upperAxisLimit = this.upperAxisLimits[0];
                         break;
-                    case RobotAxis.YAxis:
+                    case RobotAxis.Y:
                         upperAxisLimit = this.upperAxisLimits[1];
                         break;
-                    case RobotAxis.ZAxis:
+                    case RobotAxis.Z:
                         upperAxisLimit = this.upperAxisLimits[2];
                         break;
                 }
@@ -203,13 +203,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             {
                 switch (axis)
                 {
-                    case RobotAxis.XAxis:
+                    case RobotAxis.X:
                         lowerAxisLimit = this.lowerAxisLimits[0];
                         break;
-                    case RobotAxis.YAxis:
+                    case RobotAxis.Y:
                         lowerAxisLimit = this.lowerAxisLimits[1];
                         break;
-                    case RobotAxis.ZAxis:
+                    case RobotAxis.Z:
                         lowerAxisLimit = this.lowerAxisLimits[2];
                         break;
                 }
@@ -235,8 +235,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 // nothing loaded.
                 if (this.robotArmReference != null && this.referencePointReference != null)
                 {
-                    RobotArmLsi lsiRobot = this.dataService.GetMachineObject(this.robotArmReference, ParameterFragment.WritableParameterScripted).ToModelObject<RobotArmLsi>();
-                    this.referencePoint = this.dataService.GetMachineObject(this.referencePointReference, ParameterFragment.WritableParameterScripted).ToModelObject<IReferencePoint>();
+                    RobotArmLsi lsiRobot = this.dataService.GetMachineObject(this.robotArmReference, ParameterFragment.MemoryRead).ToModelObject<RobotArmLsi>();
+                    this.referencePoint = this.dataService.GetMachineObject(this.referencePointReference, ParameterFragment.MemoryRead).ToModelObject<IReferencePoint>();
 
                     // Leaves IsValid false, so limit and flag retrieval will skip this instance.
                     if (lsiRobot == null || this.referencePoint == null)
@@ -260,23 +260,23 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                      // ignored, and a later child of the same type overwrites an earlier one.
                      if (child.DescriptionName.Equals(this.TypeProvider.DriveXTypeName))
                         {
-                            this.driveX = this.dataService.GetMachineObject(child, ParameterFragment.ParameterNameType).ToModelObject<IPalDriveLinear>();
+                            this.driveX = this.dataService.GetMachineObject(child, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                      else if (child.DescriptionName.Equals(this.TypeProvider.DriveYTypeName))
                         {
-                            this.driveY = this.dataService.GetMachineObject(child, ParameterFragment.ParameterNameType).ToModelObject<IPalDriveLinear>();
+                            this.driveY = this.dataService.GetMachineObject(child, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                      else if (child.DescriptionName.Equals(this.TypeProvider.DriveZTypeName))
                         {
-                            this.driveZLsiRsi = this.dataService.GetMachineObject(child, ParameterFragment.ParameterNameType).ToModelObject<IPalDriveLinear>();
+                            this.driveZLsiRsi = this.dataService.GetMachineObject(child, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (child.DescriptionName.Equals(this.TypeProvider.DriveWTypeName))
                         {
-                            this.driveWLsiRsi = this.dataService.GetMachineObject(child, ParameterFragment.ParameterNameType).ToModelObject<IPalDriveLinear>();
+                            this.driveWLsiRsi = this.dataService.GetMachineObject(child, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (child.DescriptionName.Equals(this.TypeProvider.AdapterControlTypeName))
                         {
-                            this.adapterControl = this.dataService.GetMachineObject(child, ParameterFragment.WritableParameterScripted).ToModelObject<AdapterControl>();
+                            this.adapterControl = this.dataService.GetMachineObject(child, ParameterFragment.MemoryRead).ToModelObject<AdapterControl>();
 
                             if (this.adapterControl != null)
                             {
@@ -289,7 +289,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
 
                                     if (description != null && description.HasCapability("ITool"))
                                     {
-                                        this.MountedTool = this.dataService.GetMachineObject(child2, ParameterFragment.WritableParameterScripted);
+                                        this.MountedTool = this.dataService.GetMachineObject(child2, ParameterFragment.MemoryRead);
 
                                         break;
                                     }
@@ -331,7 +331,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
 
                 // Throws NullReferenceException, which the catch does not handle, if driveX was
                 // never loaded.
-                IPalDriveLinear lDriveXDescription = this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.WritableParameterScripted).ToModelObject<IPalDriveLinear>();
+                IPalDriveLinear lDriveXDescription = this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
 
                 if (lDriveXDescription != null)
                 {
@@ -339,7 +339,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     this.lowerAxisLimits.Add(lDriveXDescription.LowerAxisLimit.QuantityValue);
                 }
 
-                IPalDriveLinear lDriveYDescription = this.dataService.GetMachineObject(this.driveY.GetReference(), ParameterFragment.WritableParameterScripted).ToModelObject<IPalDriveLinear>();
+                IPalDriveLinear lDriveYDescription = this.dataService.GetMachineObject(this.driveY.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
 
                 if (lDriveYDescription != null)
                 {
@@ -348,7 +348,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 }
 
                 IPalDriveLinear lDriveZDescription = 
-                    this.dataService.GetMachineObject(this.driveZLsiRsi.GetReference(), ParameterFragment.WritableParameterScripted).ToModelObject<IPalDriveLinear>();
+                    this.dataService.GetMachineObject(this.driveZLsiRsi.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
 
                 if (lDriveZDescription != null)
                 {
@@ -405,7 +405,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             {
                 try
                 {
-                    IPalDriveLinear driveX = this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.WritableParameterScripted).ToModelObject<IPalDriveLinear>();
+                    IPalDriveLinear driveX = this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
 
                     // A null drive keeps that axis's previous flags instead of clearing them.
                     if (driveX != null)
@@ -414,7 +414,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                         this.isHomed[0] = this.IsDriveHomed(driveX);
                     }
 
-                    IPalDriveLinear driveY = this.dataService.GetMachineObject(this.driveY.GetReference(), ParameterFragment.WritableParameterScripted).ToModelObject<IPalDriveLinear>();
+                    IPalDriveLinear driveY = this.dataService.GetMachineObject(this.driveY.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                     
                     if (driveY != null)
                     {
@@ -422,7 +422,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                         this.isHomed[1] = this.IsDriveHomed(driveY);
                     }
 
-                    IPalDriveLinear driveZ = this.dataService.GetMachineObject(this.driveZLsiRsi.GetReference(), ParameterFragment.WritableParameterScripted).ToModelObject<IPalDriveLinear>();
+                    IPalDriveLinear driveZ = this.dataService.GetMachineObject(this.driveZLsiRsi.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
 
                     if (driveZ != null)
                     {
@@ -527,9 +527,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         {
             // GetAxis returns null for drives that were not loaded, and that null makes
             // SetCalibrationFlag throw. A failure on X stops Y and Z from being cleared.
-            this.SetCalibrationFlag(this.GetAxis(RobotAxis.XAxis), false);
-            this.SetCalibrationFlag(this.GetAxis(RobotAxis.YAxis), false);
-            this.SetCalibrationFlag(this.GetAxis(RobotAxis.ZAxis), false);
+            this.SetCalibrationFlag(this.GetAxis(RobotAxis.X), false);
+            this.SetCalibrationFlag(this.GetAxis(RobotAxis.Y), false);
+            this.SetCalibrationFlag(this.GetAxis(RobotAxis.Z), false);
         }
 
         /// <summary>

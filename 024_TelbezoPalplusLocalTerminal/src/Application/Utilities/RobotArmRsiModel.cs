@@ -233,9 +233,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     && null != this.referencePointReference)
                 {
                     var robotArmObject = this.dataService.GetMachineObject(this.robotArmReference,
-                        ParameterFragment.Full).ToModelObject<RobotArmRsi>();
+                        ParameterFragment.All).ToModelObject<RobotArmRsi>();
                     this.referencePoint = this.dataService.GetMachineObject(this.referencePointReference,
-                        ParameterFragment.Full).ToModelObject<IReferencePoint>();
+                        ParameterFragment.All).ToModelObject<IReferencePoint>();
 
                     if ((null == robotArmObject)
                         || (null == referencePoint))
@@ -263,25 +263,25 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                         {
                             this.driveX =
                                 this.dataService.GetMachineObject(driveReference,
-                                    ParameterFragment.Configured).ToModelObject<IPalDriveLinear>();
+                                    ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (driveReference.DescriptionName.Equals(this.TypeProvider.DriveYTypeName))
                         {
                             this.driveY =
                                 this.dataService.GetMachineObject(driveReference,
-                                    ParameterFragment.Configured).ToModelObject<IPalDriveLinear>();
+                                    ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (driveReference.DescriptionName.Equals(this.TypeProvider.DriveZTypeName))
                         {
                             this.driveZLsiRsi =
                                 this.dataService.GetMachineObject(driveReference,
-                                    ParameterFragment.Configured).ToModelObject<IPalDriveLinear>();
+                                    ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (driveReference.DescriptionName.Equals(this.TypeProvider.DriveWTypeName))
                         {
                             this.driveWLsiRsi =
                                 this.dataService.GetMachineObject(driveReference,
-                                    ParameterFragment.Configured).ToModelObject<IPalDriveLinear>();
+                                    ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
                         else if (driveReference.DescriptionName.Equals(this.TypeProvider.ToolControlTypeName))
                         {
@@ -289,7 +289,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                             this.MountedTool = null;
                             this.toolControl =
                                 this.dataService.GetMachineObject(driveReference,
-                                    ParameterFragment.ToolingRelevant).ToModelObject<ToolControlRsi>();
+                                    ParameterFragment.MemoryRead).ToModelObject<ToolControlRsi>();
 
                             if (null != this.toolControl)
                             {
@@ -303,7 +303,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                                     {
                                         //okay, we found a child with tool capability
                                         this.MountedTool = this.dataService.GetMachineObject(toolReference,
-                                            ParameterFragment.Full);
+                                            ParameterFragment.All);
                                         break;
                                     }
                                 }
@@ -341,7 +341,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 // The drives are read again with the full fragment because ReloadInternal loads
                 // them only with the configured fragment.
                 IPalDriveLinear tempDriveX =
-                    this.dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.Full)
+                    this.dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.All)
                     .ToModelObject<IPalDriveLinear>();
                 if (null != tempDriveX)
                 {
@@ -350,7 +350,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 }
 
                 IPalDriveLinear tempDriveY =
-                    this.dataService.GetMachineObject(driveY.GetReference(), ParameterFragment.Full)
+                    this.dataService.GetMachineObject(driveY.GetReference(), ParameterFragment.All)
                     .ToModelObject<IPalDriveLinear>();
                 if (null != tempDriveY)
                 {
@@ -359,7 +359,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 }
 
                 IPalDriveLinear tempDriveZ =
-                    this.dataService.GetMachineObject(driveZLsiRsi.GetReference(), ParameterFragment.Full)
+                    this.dataService.GetMachineObject(driveZLsiRsi.GetReference(), ParameterFragment.All)
                         .ToModelObject<IPalDriveLinear>();
                 if (null != tempDriveZ)
                 {
@@ -411,7 +411,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 try
                 {
                     var tempDriveX =
-                        this.dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.Full)
+                        this.dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.All)
                             .ToModelObject<IPalDriveLinear>();
                     // A drive that cannot be read keeps its previous flags.
                     if (null != tempDriveX)
@@ -421,7 +421,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     }
 
                     var tempDriveY =
-                        this.dataService.GetMachineObject(driveY.GetReference(), ParameterFragment.Full)
+                        this.dataService.GetMachineObject(driveY.GetReference(), ParameterFragment.All)
                             .ToModelObject<IPalDriveLinear>();
                     if (null != tempDriveY)
                     {
@@ -430,7 +430,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     }
 
                     var tempDriveZ =
-                        this.dataService.GetMachineObject(driveZLsiRsi.GetReference(), ParameterFragment.Full)
+                        this.dataService.GetMachineObject(driveZLsiRsi.GetReference(), ParameterFragment.All)
                             .ToModelObject<IPalDriveLinear>();
                     if (null != tempDriveZ)
                     {

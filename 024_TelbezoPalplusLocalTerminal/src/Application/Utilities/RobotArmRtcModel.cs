@@ -9,7 +9,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
     using Telbezo.Palplus.Base.Mathematics;
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.Base.Units;
-    using Telbezo.Palplus.LocalTerminal.Application.ViewModels.Calibration;
     using Telbezo.Palplus.PalPlusApi;
     using Telbezo.Palplus.PalPlusObjects;
     using Telbezo.Palplus.PalPlusObjects.MachineObjects;
@@ -263,9 +262,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 if (this.robotArmReference != null && this.referencePointReference != null)
                 {
                     var robotArm =
-                        this.dataService.GetMachineObject(this.robotArmReference, ParameterFragment.Parameters).ToModelObject<IRobotArm>();
+                        this.dataService.GetMachineObject(this.robotArmReference, ParameterFragment.MemoryRead).ToModelObject<IRobotArm>();
                     this.referencePoint =
-                        this.dataService.GetMachineObject(this.referencePointReference, ParameterFragment.Parameters).ToModelObject
+                        this.dataService.GetMachineObject(this.referencePointReference, ParameterFragment.MemoryRead).ToModelObject
                             <IReferencePoint>();
 
                     // Returning here keeps IsValid false; previously loaded drives stay assigned.
@@ -313,7 +312,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                             // tool.
                             this.MountedTool = null;
                             this.toolControl =
-                                this.dataService.GetMachineObject(child, ParameterFragment.ParametersAndChildren)
+                                this.dataService.GetMachineObject(child, ParameterFragment.MemoryRead)
                                     .ToModelObject<IToolControl>();
 
                             if (this.toolControl != null)
@@ -331,7 +330,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                                         continue;
                                     }
 
-                                    this.MountedTool = this.dataService.GetMachineObject(reference, ParameterFragment.Parameters);
+                                    this.MountedTool = this.dataService.GetMachineObject(reference, ParameterFragment.MemoryRead);
                                     break;
                                 }
                             }
@@ -369,7 +368,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 this.upperAxisLimits.Clear();
 
                 var driveX =
-                    this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.Parameters)
+                    this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.MemoryRead)
                         .ToModelObject<IPalDriveLinear>();
                 if (driveX != null)
                 {
@@ -378,7 +377,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 }
 
                 var driveY =
-                    this.dataService.GetMachineObject(this.driveY.GetReference(), ParameterFragment.Parameters)
+                    this.dataService.GetMachineObject(this.driveY.GetReference(), ParameterFragment.MemoryRead)
                         .ToModelObject<IPalDriveLinear>();
                 if (driveY != null)
                 {
@@ -387,7 +386,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 }
 
                 var driveZ =
-                    this.dataService.GetMachineObject(this.driveZ.GetReference(), ParameterFragment.Parameters)
+                    this.dataService.GetMachineObject(this.driveZ.GetReference(), ParameterFragment.MemoryRead)
                         .ToModelObject<IPalDriveLinear>();
                 if (driveZ != null)
                 {
@@ -437,7 +436,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 try
                 {
                     var driveX =
-                        this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.Parameters)
+                        this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.MemoryRead)
                             .ToModelObject<IPalDriveLinear>();
                     if (driveX != null)
                     {
@@ -446,7 +445,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     }
 
                     var driveY =
-                        this.dataService.GetMachineObject(this.driveY.GetReference(), ParameterFragment.Parameters)
+                        this.dataService.GetMachineObject(this.driveY.GetReference(), ParameterFragment.MemoryRead)
                             .ToModelObject<IPalDriveLinear>();
                     if (driveY != null)
                     {
@@ -455,7 +454,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     }
 
                     var driveZ =
-                        this.dataService.GetMachineObject(this.driveZ.GetReference(), ParameterFragment.Parameters)
+                        this.dataService.GetMachineObject(this.driveZ.GetReference(), ParameterFragment.MemoryRead)
                             .ToModelObject<IPalDriveLinear>();
                     if (driveZ != null)
                     {
@@ -464,7 +463,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     }
 
                     var driveV =
-                        this.dataService.GetMachineObject(this.driveV.GetReference(), ParameterFragment.Parameters)
+                        this.dataService.GetMachineObject(this.driveV.GetReference(), ParameterFragment.MemoryRead)
                             .ToModelObject<IPalDriveLinear>();
                     if (driveV != null)
                     {

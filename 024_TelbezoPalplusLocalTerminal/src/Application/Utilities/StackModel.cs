@@ -36,8 +36,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         }
 
         /// <summary>
-        /// The first drawer stands for the whole stack; any value other than Deactivated reads as
-        /// Active. No drawers reads as Deactivated.
+        /// The first drawer stands for the whole stack; any value other than RightHandSide reads as
+        /// LeftHandSide. No drawers reads as RightHandSide.
         /// </summary>
         public StackDrawerMagnetPlateLocation MagnetLocation
         {
@@ -45,13 +45,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             {
                 if (!this.drawers.Any())
                 {
-                    return StackDrawerMagnetPlateLocation.Deactivated;
+                    return StackDrawerMagnetPlateLocation.RightHandSide;
                 }
 
                 return
-                    this.drawers.First().MagnetPlateLocation.Value == (int)StackDrawerMagnetPlateLocation.Deactivated
-                        ? StackDrawerMagnetPlateLocation.Deactivated
-                        : StackDrawerMagnetPlateLocation.Active;
+                    this.drawers.First().MagnetPlateLocation.Value == (int)StackDrawerMagnetPlateLocation.RightHandSide
+                        ? StackDrawerMagnetPlateLocation.RightHandSide
+                        : StackDrawerMagnetPlateLocation.LeftHandSide;
             }
 
             // Writes the location to every drawer; silently does nothing without a data service.

@@ -2,27 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Windows;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Vision;
-using Telbezo.Palplus.LocalTerminal.Application.Definitions;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
-using Telbezo.Palplus.LocalTerminal.Views.BasicControls.Positions;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Activity;
 using Telbezo.Palplus.PalPlusApi.Task;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.Activities;
-using Telbezo.Palplus.PalPlusObjects.Activities.Vision;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.PalPlusObjects.Vision2D;
 using Telbezo.Palplus.Resources;
-using Telbezo.Windows.Elements2D.Regions;
 using NLog;
-using Panel = Telbezo.Palplus.LocalTerminal.UIFramework.Controls.Panel;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
 {
@@ -56,7 +47,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             var teachStopwatch = new Stopwatch();
             teachStopwatch.Start();
             // Any arm that isn't the left one teaches as the right arm.
-            var robotResource = RobotArmModel.IsLeftArm ? RobotResources.LeftArm : RobotResources.RightArm;
+            var robotResource = RobotArmModel.IsLeftArm ? RobotResources.LeftHead : RobotResources.RightHead;
 
             var teachedPositions = DataService.Teach(robotResource, module.GetReference(), teachPoints);
             // This must run before the SetTeachPoints calls below: it compares the new other-arm
@@ -65,8 +56,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
 
             // Teach returns points for both heads; both are copied onto the module so it reflects
             // what was stored, including the other arm's changes.
-            module.SetTeachPoints(RobotResources.LeftArm, teachedPositions.TeachPointsLeftHead);
-            module.SetTeachPoints(RobotResources.RightArm, teachedPositions.TeachPointsRightHead);
+            module.SetTeachPoints(RobotResources.LeftHead, teachedPositions.TeachPointsLeftHead);
+            module.SetTeachPoints(RobotResources.RightHead, teachedPositions.TeachPointsRightHead);
 
             // Elapsed time covers the Teach call and the other-arm check, including showing any
             // dialog.
@@ -76,7 +67,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
 
         private void ShowInfoDialogIfObsoleteTeachPointsDeleted(TerminalController controller, TeachPositionsData teachPositions, IMachineObjectData module)
         {
-            var otherArm = RobotArmModel.IsLeftArm ? RobotResources.RightArm : RobotResources.LeftArm;
+            var otherArm = RobotArmModel.IsLeftArm ? RobotResources.RightHead : RobotResources.LeftHead;
             var previousTeachPoints = module.GetTeachPoints(otherArm);
             var current = teachPositions[otherArm].ToList();
 

@@ -282,7 +282,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     lock (syncHandle)
                     {
                         currentKnobSpeed = wheelData.Increments;
-                        direction = wheelData.Direction == WheelData.WheelDirection.Left ? KnobDirection.Ccw : KnobDirection.Cw;
+                        direction = wheelData.Direction == WheelData.WheelDirection.CounterClockWise ? KnobDirection.Down : KnobDirection.Up;
 
                         // user is movin`, so user is active! :-)
                         if (currentKnobSpeed>0 && userActivityTimer != null && userActivityTimer.IsStarted)

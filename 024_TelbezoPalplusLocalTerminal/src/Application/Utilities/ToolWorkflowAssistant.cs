@@ -2,26 +2,14 @@ using System;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Sensing;
 using Telbezo.Palplus.Base.Units;
-using Telbezo.Palplus.Driver.Base;
-using Telbezo.Palplus.Driver.Base.Services.Local;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.Resources;
-using Telbezo.Palplus.Mathematics;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Movement;
 using Telbezo.Palplus.PalPlusApi.Task;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.Activities;
-using Telbezo.Palplus.PalPlusObjects.AdjustingSpeeds;
-using Telbezo.Palplus.PalPlusObjects.Definitions;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.PalPlusObjects.Procedures.Production;
-using Telbezo.Palplus.PalPlusObjects.Procedures.Teaching;
-using Telbezo.Palplus.PalPlusObjects.Sensors;
-using Telbezo.Palplus.PalPlusObjects.Vision2D;
-using Telbezo.Palplus.Profiling;
 using NLog;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
@@ -42,7 +30,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         {
             HomeAxisUtility homeActivity = ActivityFactory.Create<HomeAxisUtility>();
             // Homes the plunger of the arm this assistant was created for.
-            homeActivity.MachineObject.Value = RobotArmModel.GetAxis(Telbezo.Palplus.Base.RobotAxis.Plunger).GetReference();
+            homeActivity.MachineObject.Value = RobotArmModel.GetAxis(Telbezo.Palplus.Base.RobotAxis.W).GetReference();
 
             // No cancellation token is passed, so the homing task can't be cancelled through one.
             return Main.ActivityTaskScheduler.CreateActivityTask(homeActivity, CancellationToken.None, TaskCreationOptions.LongRunning);

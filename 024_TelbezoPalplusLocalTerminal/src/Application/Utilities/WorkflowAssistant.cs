@@ -161,6 +161,18 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             return ActivityTaskScheduler.CreateActivityTask(leaveTeachPositionActivity, CancellationToken.None, TaskCreationOptions.LongRunning);
         }
 
+        /// <summary>
+        /// Creates a task that leaves the teach position; the form with named options. The
+        /// LeaveTeachPosition activity has no parameters for returning with the servo off or for
+        /// linear movements, so these two options are not passed on.
+        /// </summary>
+        public Task<IActivityResultData> CreateLeaveTeachPositionTask(MachineObjectReference machineObjectReference, int teachPosition,
+            bool negativeDirection = false, bool moveToHome = false, bool isLastTeachPosition = true,
+            bool returnWithArmServoOff = false, bool enforceLinearMovements = false)
+        {
+            return CreateLeaveTeachPositionTask(machineObjectReference, teachPosition, negativeDirection, moveToHome, isLastTeachPosition);
+        }
+
         public Task<IActivityResultData> CreateLeaveCheckTeachPositionTask
             (MachineObjectReference machineObjectReference,
             int teachPosition, bool negativeDirection, bool moveToHome, bool isLastTeachPosition)

@@ -53,14 +53,14 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
             // numArmPositions is filled by the call but not read afterwards.
             IMachineObjectData[] modulesWithPositions=GetModulesIncludingChildrenWithOwnPosition(modules, robotArmModel.IsLeftArm, out numArmPositions).ToArray();
             foreach ( IMachineObjectData module in modulesWithPositions ) {
-                RobotResources resource=((robotArmModel.IsLeftArm) ? RobotResources.ArmLeft : RobotResources.ArmRight);
+                RobotResources resource=((robotArmModel.IsLeftArm) ? RobotResources.LeftHead : RobotResources.RightHead);
                 pageCount+=module.GetTeachPoints(resource).Count((Vector tp) => !IsDefault(tp));
             }
             // The extra page is the closing instruction page, so the total shown in each title is
             // teach pages plus one.
             pageCount++;
             foreach ( IMachineObjectData module2 in modulesWithPositions ) {
-                RobotResources resource2=((robotArmModel.IsLeftArm) ? RobotResources.ArmLeft : RobotResources.ArmRight);
+                RobotResources resource2=((robotArmModel.IsLeftArm) ? RobotResources.LeftHead : RobotResources.RightHead);
                 Vector[] teachPoints=module2.GetTeachPoints(resource2).Where((Vector tp) => !IsDefault(tp)).ToArray();
                 // The index counts only non-zero teach points, so a module whose first point is
                 // zero gets its first shown point labelled as the first TeachPoints value.
@@ -187,7 +187,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
             // current user role.
             Predicate<IMachineObjectData> filter=(IMachineObjectData module) => ((int)(module.MachineObjectDescription.AccessLevel&base.Controller.UserRole))>0;
             IEnumerable<IMachineObjectData> rawModules=_teachableModulesProvider.GetTeachablePalModules(service, filter);
-            RobotResources robotResource=(robotArmModel.IsLeftArm ? RobotResources.ArmLeft : RobotResources.ArmRight);
+            RobotResources robotResource=(robotArmModel.IsLeftArm ? RobotResources.LeftHead : RobotResources.RightHead);
             // Sorted by the X and then Y of the first teach point, in SI units, so pages follow
             // the modules' layout. FirstOrDefault gives a default Vector when a module has no
             // teach points.
@@ -207,7 +207,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
 
         private bool HasAnyTeaching(IMachineObjectData module)
         {
-            RobotResources resource=((robotArmModel.IsLeftArm) ? RobotResources.ArmLeft : RobotResources.ArmRight);
+            RobotResources resource=((robotArmModel.IsLeftArm) ? RobotResources.LeftHead : RobotResources.RightHead);
             return module.GetTeachPoints(resource).Any((Vector tp) => !IsDefault(tp));
         }
     }

@@ -160,7 +160,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows {
         teachPoints.Add(uniqueId, new Dictionary<TeachPoints, Vector>());
 
         var i = 0;
-        foreach (var p in module.GetTeachPoints(robotArmModel.IsLeftArm ? Base.RobotResources.LeftArm : Base.RobotResources.RightArm)) {
+        foreach (var p in module.GetTeachPoints(robotArmModel.IsLeftArm ? Base.RobotResources.LeftHead : Base.RobotResources.RightHead)) {
           // The cast turns the zero-based position into a TeachPoints value. For example, a
           // module's third point becomes (TeachPoints)2.
           var teachPoint = (TeachPoints)i;
@@ -182,7 +182,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows {
 
         var finishScreenView = new InstructionScreenViewBase();
         // The last teach point index is the count minus one. For example, 3 points give index 2.
-        var finishScreenModel = new ModuleTeachInstructionScreenModel(this, TerminalResources.StatusText_TeachModules, TerminalResources.TitleDescription_TeachWorkflowFinish, lastModule, lastModule.GetTeachPoints(robotArmModel.IsLeftArm ? Base.RobotResources.LeftArm : Base.RobotResources.RightArm).Count() - 1) { Title = string.Format(culture, TerminalResources.Title_WorkflowPage, PageCount + 1, totalPageCount), RobotArmModel = robotArmModel };
+        var finishScreenModel = new ModuleTeachInstructionScreenModel(this, TerminalResources.StatusText_TeachModules, TerminalResources.TitleDescription_TeachWorkflowFinish, lastModule, lastModule.GetTeachPoints(robotArmModel.IsLeftArm ? Base.RobotResources.LeftHead : Base.RobotResources.RightHead).Count() - 1) { Title = string.Format(culture, TerminalResources.Title_WorkflowPage, PageCount + 1, totalPageCount), RobotArmModel = robotArmModel };
         AddPage(finishScreenView, finishScreenModel);
       } else {
         // If no module has its own position, a plain finish page is built, so the workflow still

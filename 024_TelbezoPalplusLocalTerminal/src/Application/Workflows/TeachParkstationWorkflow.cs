@@ -11,7 +11,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
     using Telbezo.Palplus.LocalTerminal.UIFramework;
     using Telbezo.Palplus.PalPlusApi;
     using Telbezo.Palplus.Resources;
-    using Telbezo.Palplus.LocalTerminal.Application.Screens.ParkStationTeach;
 
     /// <summary>
     /// Describes the workflow which allows user to calibrate the park station(s).

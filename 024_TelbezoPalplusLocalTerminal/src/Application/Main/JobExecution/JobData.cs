@@ -135,7 +135,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
 
         public int SamplesDone
         {
-            get { return _sampleProcessingStates.Count(p => p.Value == SampleState.Finished); }
+            get { return _sampleProcessingStates.Count(p => p.Value == SampleState.Done); }
         }
 
         public int SamplesRunning
@@ -158,7 +158,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
         public int SamplesAborted
         {
             // Both Failed and Stopped count as aborted.
-            get { return _sampleProcessingStates.Count(p => p.Value == SampleState.Failed || p.Value == SampleState.Stopped); }
+            get { return _sampleProcessingStates.Count(p => p.Value == SampleState.Error || p.Value == SampleState.Aborted); }
         }
 
         public string ConnectionRole { get; }
@@ -205,7 +205,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
                     throw new PalInvalidOperationException($"Sample {sampleId} cannot be added to execution list, as there is already a sample with this ID in job {Name} " +
                                                            $"- its state is {_sampleProcessingStates[sampleId]}");
                 }
-                _sampleProcessingStates.Add(sampleId, SampleState.Unknown);
+                _sampleProcessingStates.Add(sampleId, SampleState.NotAssigned);
             }
         }
 

@@ -161,7 +161,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
                 job.UpdateSampleState(e.SampleId, e.NewState);
                 // A failed or refused sample, or a pending stop request, marks the whole job as
                 // errored.
-                if (e.NewState == SampleState.Failed || e.NewState == SampleState.Refused || IsStopRequested)
+                if (e.NewState == SampleState.Error || e.NewState == SampleState.Refused || IsStopRequested)
                 {
                     job.HasError = true;
                 }

@@ -68,7 +68,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
                                                                                  Name,
                                                                              ReturnValue = null,
                                                                              ProcessingInstruction =
-                                                                                 JobProcessingInstruction.Continue
+                                                                                 JobProcessingInstruction.None
                                                                          }
                                                                  };
                 sampleDescription.MethodDefinition.MethodName = job.MethodDescription.ScriptDescription.Name;

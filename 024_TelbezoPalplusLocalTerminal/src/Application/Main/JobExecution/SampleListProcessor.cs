@@ -57,7 +57,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
 
             // The session is keyed by clientId parsed as a Guid. CloseSession must use the same
             // instance to close it.
-            machineLocalService.OpenClientSession(new Guid(this.clientId), ClientLocation.Local, connectionRole, "Local Terminal");
+            machineLocalService.OpenClientSession(new Guid(this.clientId), ClientLocation.InProcess, connectionRole, "Local Terminal");
         }
 
         public void CloseSession(IMachineLocalService machineLocalService)
@@ -96,9 +96,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
             settings.ResetRobotWhenGoingIdle = true;
             settings.AutomaticResetOnAbort = true;
             settings.AutomaticResetOnError = true;
-            settings.ErrorReactionMode = ErrorReaction.Nothing;
+            settings.ErrorReactionMode = ErrorReaction.OnErrorContinue;
             settings.EnableDebugInExecutionLog = false;
-            settings.AccessMode = SchedulerAccessMode.Script;
+            settings.AccessMode = SchedulerAccessMode.Exclusive;
 
             schedulerAdministrationService.WriteSchedulerSettings(clientId, settings);
         }
@@ -191,9 +191,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
                 logger.Debug("SampleId: {0}  -  New Sample State: {1}", e.SampleId, e.NewState);
 
                 if (e.NewState != SampleState.Aborted
-                    && e.NewState != SampleState.Completed
+                    && e.NewState != SampleState.Done
                     && e.NewState != SampleState.Error
-                    && e.NewState != SampleState.CompletedWithCriticalError)
+                    && e.NewState != SampleState.Error)
                 {
                     sampleStates.Remove(e.SampleId);
 

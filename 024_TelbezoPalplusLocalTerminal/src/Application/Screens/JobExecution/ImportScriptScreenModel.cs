@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi.Exceptions;
-using Telbezo.Palplus.PalPlusApi.Services;
 using Telbezo.Palplus.PalPlusApi.Task;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.UIFramework;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Telbezo.Palplus.Base.Messaging;
-using Telbezo.Palplus.Base.Parameter;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.LocalTerminal.UIFramework;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.MachineManagement;
 using Telbezo.Palplus.Base.Messaging;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using Telbezo.Palplus.Base.Parameter.ParameterFramework;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.SchedulerInterface.Interface;
 using NLog;
+using IValueFormatter = Telbezo.Palplus.LocalTerminal.CustomControls.IValueFormatter;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Telbezo.Palplus.LocalTerminal.Application.Resources;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.Resources;
 

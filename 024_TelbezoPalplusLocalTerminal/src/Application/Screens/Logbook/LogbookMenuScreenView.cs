@@ -4,7 +4,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
-using Telbezo.Palplus.Objects.Driver.Messages;
 using Telbezo.Palplus.Base.Exceptions;
 using System.ComponentModel;
 using Telbezo.Palplus.Resources;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.Base.Logbook;
 using Telbezo.Palplus.Base.Messaging;
-using Telbezo.Palplus.LocalTerminal.Application.Resources;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Resources;

@@ -54,7 +54,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
             {
                 Name = "Configure",
                 Text = TerminalResources.MenuItem_PLL_ConfigAdapter,
-                IsAvailableMethod = () => HasRequiredAccessLevel(AccessLevels.KdsAdmin),
+                IsAvailableMethod = () => HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor),
                 IsExecutableMethod = () => _adapters.Count > 0 && _selectedItemHasAdapterConfigureFunctions,
                 ActionMethod = () => ConfigureAdapter()
             };
@@ -63,7 +63,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
             {
                 Name = "Use",
                 Text = TerminalResources.MenuItem_PLL_UseAdapter,
-                IsAvailableMethod = () => HasRequiredAccessLevel(AccessLevels.KdsAdmin),
+                IsAvailableMethod = () => HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor),
                 IsExecutableMethod = () => _adapters.Count > 0 && _selectedItemHasAdapterUsageFunctions,
                 ActionMethod = () => UseAdapter()
             };
@@ -72,7 +72,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
             {
                 Name = "Discover",
                 Text = TerminalResources.MenuItem_PLL_ShowAllAdapters,
-                IsAvailableMethod = () => (HasRequiredAccessLevel(AccessLevels.KdsAdmin) && (_mode == AdapterDisplayMode.Current)),
+                IsAvailableMethod = () => (HasRequiredAccessLevel(AccessLevels.LaboratorySupervisor) && (_mode == AdapterDisplayMode.Current)),
                 IsExecutableMethod = () => true,
                 ActionMethod = () => DiscoverAllAdapters()
             };

@@ -1,6 +1,5 @@
 using System.Net;
 using Telbezo.Palplus.Base.PlugInSystem.Light;
-using Telbezo.Palplus.PalPlusApi.SystemSettings;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
 {
@@ -30,6 +29,16 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
         /// <summary>
         /// The Adapter TCP port
         /// </summary>
+        /// <summary>
+        /// Gets or sets whether the adapter takes its address from DHCP.
+        /// </summary>
+        public bool UseDHCP { get; set; }
+
+        /// <summary>
+        /// Gets or sets the adapter's MAC address.
+        /// </summary>
+        public string MacAddress { get; set; }
+
         public int TCPPort
         {
             get

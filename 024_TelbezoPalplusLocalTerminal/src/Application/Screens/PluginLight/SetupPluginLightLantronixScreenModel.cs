@@ -44,7 +44,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
             {
                 Name = "Adapter",
                 Text = TerminalResources.MenuItem_PLL_SelectAdapter,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel( AccessLevels.Service ),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel( AccessLevels.ServiceTechnician ),
                 IsExecutableMethod = () => true,
                 ActionMethod = () => this.GoToChooseAdapter()
             };
@@ -55,7 +55,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
             {
                 Name = "Update",
                 Text = TerminalResources.MenuItem_PLL_UpdateAdapter,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel( AccessLevels.Service ),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel( AccessLevels.ServiceTechnician ),
                 IsExecutableMethod = () => true,
                 ActionMethod = () => this.SaveUpdateAndConnectNetworkAdapter()
             };

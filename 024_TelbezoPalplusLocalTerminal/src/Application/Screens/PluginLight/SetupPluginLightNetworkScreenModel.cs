@@ -42,7 +42,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
             {
                 Name = "Connect",
                 Text = TerminalResources.MenuItem_PLL_Connect,
-                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.Service),
+                IsAvailableMethod = () => this.HasRequiredAccessLevel(AccessLevels.ServiceTechnician),
                 IsExecutableMethod = () => this.CanBeEdited && !this.IsInEditMode,
                 ActionMethod = () => this.SaveNetworkSettingsAndConnect()
             };
@@ -199,7 +199,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
 
                 // Editing requires the Service bit in the user role. For example, a role without
                 // that bit gives 0 and editing stays off.
-                this.CanBeEdited = (terminalController.UserRole & AccessLevels.Service) > 0;
+                this.CanBeEdited = (terminalController.UserRole & AccessLevels.ServiceTechnician) > 0;
             }
             catch ( Exception ex )
             {

@@ -1,4 +1,3 @@
-using System.Windows;
 
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;

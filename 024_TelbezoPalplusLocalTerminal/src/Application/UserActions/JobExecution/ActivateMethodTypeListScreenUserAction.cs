@@ -41,7 +41,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions.JobExecution
     public override Boolean HasPermission(AccessLevels role)
     {
       // Any one of Operator, Service or Administrator is enough.
-      return (role & (AccessLevels.Operator | AccessLevels.Service | AccessLevels.Administrator)) > AccessLevels.None;
+      return (role & (AccessLevels.LaboratoryAssistant | AccessLevels.ServiceTechnician | AccessLevels.LaboratorySupervisor)) > AccessLevels.None;
     }
 
     public override Boolean IsAvailable

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using NLog;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.Exceptions;
+using Telbezo.Palplus.Base.Messaging;
+using Telbezo.Palplus.LocalTerminal.UIFramework;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.Resources;
+
+namespace Telbezo.Palplus.LocalTerminal.Application.Screens
+{
+    /// <summary>
+    /// Shows the terminal keys and what they do.
+    /// </summary>
+    public class HelpScreenModel : ListScreenModelBase
+    {
+        public override string StatusText
+        {
+            get { return TerminalResources.MenuItem_TerminalKeys; }
+        }
+
+        protected override IEnumerable<KeyValuePair<string, object>> LoadItems()
+        {
+            return new List<KeyValuePair<string, object>>
+            {
+                Item("F1 / F2: " + TerminalResources.MenuItem_Select, null),
+                Item("Esc: " + TerminalResources.MenuItem_Back, null),
+                Item("Enter: " + TerminalResources.MenuItem_Ok, null),
+                Item("F11: screenshot", null)
+            };
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Linq;
+using Telbezo.Palplus.LocalTerminal.Application.Main;
+using Telbezo.Palplus.LocalTerminal.Application.Screens;
+using Telbezo.Palplus.LocalTerminal.Application.Utilities;
+using Telbezo.Palplus.LocalTerminal.Application.Workflows;
+using Telbezo.Palplus.LocalTerminal.UIFramework;
+using Telbezo.Palplus.PalPlusObjects;
+using Telbezo.Palplus.PalPlusObjects.MachineObjects;
+using Telbezo.Palplus.Resources;
+
+namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
+{
+    /// <summary>
+    /// Sets up the module of the module screen.
+    /// </summary>
+    internal class SetupPalModuleUserAction : ModuleWorkflowUserAction
+    {
+        public SetupPalModuleUserAction(ModuleScreenModel screenModel)
+            : base(screenModel, TerminalResources.MenuItem_Setup, Enumerable.Empty<string>())
+        {
+        }
+
+        protected override IScreenWorkflow CreateWorkflow(TerminalController controller, IRobotArmModel robotArmModel)
+        {
+            return new SetupModulesWorkflow(controller, new[] { screenModel.MachineObject });
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using NLog;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.LocalTerminal.Application.Main;
+using Telbezo.Palplus.LocalTerminal.UIFramework;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Offline;
+using Telbezo.Palplus.PalPlusApi.Remote;
+using Telbezo.Palplus.PalPlusApi.Simulation;
+using Telbezo.Palplus.Scheduler.JobExecution;
+using Telbezo.Palplus.Scheduler.Remote;
+
+namespace Telbezo.Palplus.LocalTerminal
+{
+    /// <summary>
+    /// Starts the terminal: without argument on the simulated machine loaded with the shipped
+    /// configuration, with one argument (the remote host, as VirtualTerminalArguments writes it)
+    /// on that instrument.
+    /// </summary>
+    public static class Program
+    {
+        private const string ShippedConfiguration = "Telbezo.Palplus.PalPlusApi.Configuration.moduleConfig.xml";
+
+        private static readonly Logger logger = LogManager.GetLogger(typeof(Program).FullName);
+
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            System.Windows.Forms.Application.EnableVisualStyles();
+            var form = new KeyPreviewForm { Text = "PAL Terminal", ClientSize = new Size(320, 400) };
+            var host = new Panel { Dock = DockStyle.Fill };
+            form.Controls.Add(host);
+
+            var shell = new TerminalShell(form, host);
+            var splashScreen = new SplashScreen();
+            var application = args.Length == 1
+                ? new TerminalApplication(CreateRemoteServices(args[0]), shell, splashScreen)
+                : CreateSimulatedTerminal(shell, splashScreen);
+            application.UnhandledException += (sender, e) => logger.Error(e.Exception, "Unhandled terminal exception.");
+
+            application.Start();
+            form.Shown += (sender, e) =>
+            {
+                application.Show();
+                application.Activate();
+            };
+            System.Windows.Forms.Application.Run(form);
+            application.Stop();
+            application.Dispose();
+        }
+
+        /// <summary>
+        /// The terminal on the simulated machine as a local machine: its configuration, the offline
+        /// scheduler for samples and scheduler administration, and the machine's script storage
+        /// in the ScriptStorage folder beside the program (scripts are imported from its UsbDisk folder).
+        /// </summary>
+        public static TerminalApplication CreateSimulatedTerminal(ITerminalShell shell, ISplashScreen splashScreen)
+        {
+            var factory = PalPlusMachineServiceFactory.CreateSimulatedOffline();
+            using (var stream = typeof(PalPlusMachineServiceFactory).Assembly.GetManifestResourceStream(ShippedConfiguration))
+            using (var provider = new StreamPalPlusDataProvider(stream))
+            {
+                factory.GetService<IMachineOfflineService>().ReadConfiguration(provider);
+            }
+
+            var scheduler = new OfflineSchedulerService(factory.GetService<IMachineDataService>(), factory.GetService<IMachineStatusService>(), factory.GetService<ISimulationService>());
+            var storageDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScriptStorage");
+            var scriptStorage = new ScriptStorageService(storageDirectory, Path.Combine(storageDirectory, "UsbDisk"));
+            return new TerminalApplication(factory.GetService<IMachineControlService>(), factory.GetService<IMachineDataService>(),
+                factory.GetService<IMachineExecutionService>(), factory.GetService<IMachineLocalService>(), factory.GetService<IMachineMaintenanceService>(),
+                factory.GetService<IMachineStatusService>(), scriptStorage, scheduler, scheduler, shell, splashScreen,
+                factory.GetService<ILogbookDataService>(), factory.GetService<IServiceLockService>());
+        }
+
+        /// <summary>
+        /// The services of the instrument on the host, with its scheduler and script storage.
+        /// </summary>
+        private static IServiceFactory CreateRemoteServices(string remoteHost)
+        {
+            var machineFactory = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.NetTcp);
+            var factory = new RemoteSchedulerServiceFactory(machineFactory);
+            machineFactory.GetService<IMachineRemoteService>().Connect(remoteHost, 0, TerminalAppInfoRole, TerminalAppInfoRole);
+            return factory;
+        }
+
+        private static string TerminalAppInfoRole
+        {
+            get { return Telbezo.Palplus.Integration.Driver.Apps.TerminalAppInfo.Name; }
+        }
+    }
+}
