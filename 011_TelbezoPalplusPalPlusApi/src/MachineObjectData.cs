@@ -183,6 +183,7 @@ namespace Telbezo.Palplus.PalPlusApi
         public IMachineObjectDescriptionData MachineObjectDescription
         {
             get { return _description; }
+            internal set { _description = value; }
         }
 
         public IParameterDescriptionContainer DescriptionContainer

@@ -21,6 +21,11 @@ namespace Telbezo.Palplus.PalPlusApi
       /// Gets or sets the network settings of the machine.
       /// </summary>
       public NetworkSettings Network { get; set; }
+      public string DeviceName { get; set; }
+      public string TimeZone { get; set; }
+      public bool AutoDst { get; set; }
+      public string Culture { get; set; }
+      public string UICulture { get; set; }
 
       /// <summary>
       /// The network settings of the machine.
@@ -39,6 +44,11 @@ namespace Telbezo.Palplus.PalPlusApi
          public IPAddress SubnetMask { get; set; }
 
          public IPAddress DefaultGateway { get; set; }
+         public bool UseDHCP { get; set; }
+         public string MacAddress { get; set; }
+         public IPAddress NameServer1 { get; set; }
+         public IPAddress NameServer2 { get; set; }
+         public bool UseDynamicNameservers { get; set; }
       }
    }
 }

@@ -7,6 +7,7 @@ namespace Telbezo.Palplus.Base
 	    /// </summary>
 	    MachineObjectCreated,
 	    MachineObjectModified,
-	    MachineObjectDeleted
+	    MachineObjectDeleted,
+	    DataLog
     }
 }

@@ -34,6 +34,10 @@ namespace Telbezo.Palplus.Base
         /// Post-initialization tasks have been executed
         /// </summary>
         InitializationCompleted,
+        ForceNextLogin,
+        ForceNextLogout,
+        PasswordChange,
+        WorkspaceLocked,
 
         /// <summary>
         /// The machine started an idle drift

@@ -25,6 +25,7 @@ namespace Telbezo.Palplus.Base
         [Obsolete("Not used anymore")]
         Notifications = 5,
 
-        UsageData = 6
+        UsageData = 6,
+        Configuration = 7
     }
 }

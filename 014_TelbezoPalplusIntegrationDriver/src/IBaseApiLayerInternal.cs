@@ -1,6 +1,4 @@
 using System;
-using Telbezo.Palplus.Integration.Driver.Communication;
-using Telbezo.Palplus.Integration.Driver.Concurrency;
 using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.Integration.Driver

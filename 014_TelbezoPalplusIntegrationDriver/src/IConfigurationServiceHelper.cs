@@ -1,5 +1,4 @@
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.ValueResult;
 using Telbezo.Palplus.Integration.Driver.Helper;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 

@@ -1,15 +1,6 @@
-using Telbezo.Palplus.Api;
-using Telbezo.Palplus.Integration.Driver.Base;
-using Telbezo.Palplus.Integration.Driver.Concurrency;
 using Telbezo.Palplus.Integration.Driver.DataExchange;
-using Telbezo.Palplus.Integration.Driver.Diagnostics;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation;
-using Telbezo.Palplus.Integration.Driver.Statistics;
-using Telbezo.Palplus.PalPlusApi.Exceptions;
-using Telbezo.Palplus.PalPlusApi.Services;
-using Telbezo.Palplus.PalPlusApi.Tools;
-using ReplyType = Telbezo.Palplus.Integration.Driver.Communication.ReplyType;
 using ProtocolFeatures = Telbezo.Palplus.PalPlusApi.ProtocolFeatures;
 
 namespace Telbezo.Palplus.Integration.Driver

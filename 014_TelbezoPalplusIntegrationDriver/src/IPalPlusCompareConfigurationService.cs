@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
-using Telbezo.Palplus.Integration.Driver.Base;
 using Telbezo.Palplus.Integration.Driver.DataExchange;
-using Telbezo.Palplus.Integration.Driver.Diagnostics;
-using Telbezo.Palplus.Integration.Driver.Diagnostics.PalCompareTool;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using State = Telbezo.Palplus.Integration.Driver.Base.State;
 
 
 namespace Telbezo.Palplus.Integration.Driver

@@ -158,6 +158,11 @@ namespace Telbezo.Palplus.Integration.Driver
         /// Combination of DriverApiType flags giving the API type and the mode.
         /// </summary>
         DriverApiType TypeAndMode { get; }
+
+        /// <summary>
+        ///     The object that processes all incoming signals.
+        /// </summary>
+        ISignalProcessor SignalProcessor { get; }
     }
 
     #endregion

@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Client;
 using System.ServiceModel;
 
 namespace Telbezo.Palplus.Integration.Driver

@@ -1,6 +1,5 @@
 using System;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Integration.Driver.Base;
 using Telbezo.Palplus.Integration.Driver.Modules;
 
 namespace Telbezo.Palplus.Integration.Driver
@@ -35,13 +34,13 @@ namespace Telbezo.Palplus.Integration.Driver
             // so ChangeType is always one of those three values.
             switch (palPlusChangeType)
             {
-                case MachineObjectChangedType.Created:
+                case MachineObjectChangedType.MachineObjectCreated:
                     ChangeType = ModuleDataChangeType.Created;
                     break;
-                case MachineObjectChangedType.Modified:
+                case MachineObjectChangedType.MachineObjectModified:
                     ChangeType = ModuleDataChangeType.Modified;
                     break;
-                case MachineObjectChangedType.Deleted:
+                case MachineObjectChangedType.MachineObjectDeleted:
                     ChangeType = ModuleDataChangeType.Deleted;
                     break;
                 default:
@@ -148,13 +147,13 @@ namespace Telbezo.Palplus.Integration.Driver
             // recognised is reported as Modified.
             switch (palPlusChangeType)
             {
-                case MachineObjectChangedType.Created:
+                case MachineObjectChangedType.MachineObjectCreated:
                     ChangeType = ModuleDataChangeType.Created;
                     break;
-                case MachineObjectChangedType.Modified:
+                case MachineObjectChangedType.MachineObjectModified:
                     ChangeType = ModuleDataChangeType.Modified;
                     break;
-                case MachineObjectChangedType.Deleted:
+                case MachineObjectChangedType.MachineObjectDeleted:
                     ChangeType = ModuleDataChangeType.Deleted;
                     break;
                 default:
@@ -230,13 +229,13 @@ namespace Telbezo.Palplus.Integration.Driver
             // not recognised is reported as Modified.
             switch (palPlusChangeType)
             {
-                case MachineObjectChangedType.Created:
+                case MachineObjectChangedType.MachineObjectCreated:
                     ChangeType = ModuleDataChangeType.Created;
                     break;
-                case MachineObjectChangedType.Modified:
+                case MachineObjectChangedType.MachineObjectModified:
                     ChangeType = ModuleDataChangeType.Modified;
                     break;
-                case MachineObjectChangedType.Deleted:
+                case MachineObjectChangedType.MachineObjectDeleted:
                     ChangeType = ModuleDataChangeType.Deleted;
                     break;
                 default:

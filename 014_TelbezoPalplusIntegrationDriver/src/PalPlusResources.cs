@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Telbezo.Palplus.Integration.Driver.Base;
-using Telbezo.Palplus.Integration.Driver.Configuration;
 
 namespace Telbezo.Palplus.Integration.Driver
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using Telbezo.Palplus.Base.Extensions;
-using Telbezo.Palplus.Integration.Driver.Base;
 using Telbezo.Palplus.Integration.Driver.DataExchange;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 

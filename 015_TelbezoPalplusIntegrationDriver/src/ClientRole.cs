@@ -11,6 +11,8 @@ namespace Telbezo.Palplus.Integration.Driver
         GC1 = 1,
         GC2 = 2,
         LC1 = 11,
-        LC2 = 12
+        LC2 = 12,
+        Client = 100,
+        Native = 101
     }
 }

@@ -10,6 +10,7 @@ namespace Telbezo.Palplus.Integration.Driver
         /// </summary>
         Error = 0,
         Warning = 1,
-        Info = 2
+        Info = 2,
+        Information = Info
     }
 }

@@ -39,6 +39,12 @@ namespace Telbezo.Palplus.Integration.Driver
        /// <summary>
         /// System is <b>Offline</b>. It is not part of the terminal`s state model, but we can synchronize with the robot.
        /// </summary>
-        Offline = 6
+        Offline = 6,
+        Connecting = 7,
+        ChangingDriverMode = 8,
+        DirverNotReady = 9,
+        Maintenance = 10,
+        EquipmentBeingMaintained = 11,
+        Stop = 12
     }
 }

@@ -19,5 +19,8 @@ namespace Telbezo.Palplus.Integration.Driver
         /// a operation lock has been set 
         /// </summary>                               
         Operation,
+        SchedulerLock,
+        ResourceControlLock,
+        MaintainanceLock = Maintenance,
     }        
 }

@@ -19,5 +19,7 @@ namespace Telbezo.Palplus.Integration.Driver
         /// No member uses value 1.
         /// </summary>
         AbortRequested = 3,
+        Logout = 4,
+        PasswordChange = 5,
     }
 }

@@ -42,7 +42,17 @@ namespace Telbezo.Palplus.Integration.Driver
         /// <summary>
         /// all devices are locked
         /// </summary>        
-        All = 7
+        All = 7,
+
+        /// <summary>
+        /// the whole robot is locked exclusively
+        /// </summary>
+        Exclusive = All,
+
+        /// <summary>
+        /// head A, the left head
+        /// </summary>
+        HeadA = LeftHead
     	
 	}
 }

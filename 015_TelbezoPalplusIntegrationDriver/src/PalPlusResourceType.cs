@@ -13,6 +13,21 @@ namespace Telbezo.Palplus.Integration.Driver
         RightHead = 0x02,
         NoHead = 0x0,
         Body = 0x0,
-        Invalid = -1
+        Invalid = -1,
+        /// <summary>
+        /// The robot without a particular head.
+        /// </summary>
+        RobotOnly = 0x0,
+        /// <summary>
+        /// The whole robot (both heads).
+        /// </summary>
+        Robot = 0x03,
+        // Head variants: the head bit (LeftHead/RightHead) plus a variant bit.
+        LeftSyringe = 0x11,
+        RightSyringe = 0x12,
+        LeftLinearHead = 0x21,
+        RightLinearHead = 0x22,
+        LeftSyringeLeftXYZ = 0x41,
+        RightSyringeRightXYZ = 0x42
     }
 }

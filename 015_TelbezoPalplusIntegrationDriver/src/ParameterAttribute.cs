@@ -11,5 +11,8 @@ namespace Telbezo.Palplus.Integration.Driver
         Min = 0,
         Max = 1,
         Default = 2,
+        MinValue = Min,
+        MaxValue = Max,
+        DefaultValue = Default,
     }
 }

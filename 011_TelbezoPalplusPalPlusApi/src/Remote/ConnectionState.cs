@@ -30,7 +30,11 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		/// <summary>
 		/// Connection while the system is in offline and access is emulated using local dump file
 		/// </summary>
-		Offline
+		Offline,
+		Connecting,
+		ChangingDriverMode,
+		LatentConnected,
+		DeviceConnectionRestored
 	}
 }
 

@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Integration.Driver.Diagnostics;
 
 
 namespace Telbezo.Palplus.Integration.Driver.Apps

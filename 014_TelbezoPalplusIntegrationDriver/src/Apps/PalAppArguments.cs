@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using System.Reflection;
-using Telbezo.Palplus.Integration.Driver.Diagnostics;
-using Telbezo.Palplus.Integration.Driver.NamedPipe;
 
 
 namespace Telbezo.Palplus.Integration.Driver.Apps

@@ -1,5 +1,3 @@
-using Telbezo.Palplus.Integration.Driver.Communication;
-using Telbezo.Palplus.Integration.Driver.Diagnostics;
 
 
 namespace Telbezo.Palplus.Integration.Driver.Apps

@@ -1,5 +1,4 @@
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Driver.Services;
 
 namespace Telbezo.Palplus.Integration.Driver.ClientServer
 {

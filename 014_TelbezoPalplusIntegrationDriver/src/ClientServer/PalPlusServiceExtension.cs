@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
-using Telbezo.Palplus.Integration.Driver.Configuration;
 using Telbezo.Palplus.Integration.Driver.DataExchange;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using System.Runtime.Serialization;
-using Telbezo.Palplus.Integration.Driver.Services;
 
 namespace Telbezo.Palplus.Integration.Driver.ClientServer
 {
@@ -85,6 +83,7 @@ namespace Telbezo.Palplus.Integration.Driver.ClientServer
 				targetSchedulerService.LoadMethodOrScript
 					(
 						new MemoryStream(method.Value.Decompress()),
+						newMethodName: null,
 						targetConfiguration: targetConfiguration
 					);
 			}

@@ -1,6 +1,5 @@
 using System;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Hardware;
 using Telbezo.Palplus.Integration.Driver.Modules;
 
 namespace Telbezo.Palplus.Integration.Driver.Gantry

@@ -1,5 +1,4 @@
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.ObjectDescriptions;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -11,13 +11,9 @@ using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 using System.Runtime.Serialization.Json;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.Parameters;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.ValueResult;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Integration.Driver.DataExchange;
-using Telbezo.Palplus.PalPlusApi.ObjectDescriptions;
-using Telbezo.Palplus.Integration.Driver.Services;
 
 namespace Telbezo.Palplus.Integration.Driver.Helper
 {
@@ -301,9 +297,9 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
 
             var parameterDescription = parameterDescriptions.GetParameterDescription(parameterName);
 
-            // Templates count only Modifier parameters; modules and tools also count Administrator
+            // Templates count only Modifier (AccessLevels.All) parameters; modules and tools also count Administrator (LaboratorySupervisorAndAbove)
             // parameters. Read-only parameters are always ignored.
-            var hasAccessLevel = type == ModuleType.Template ? parameterDescription.AccessLevel.Equals(AccessLevels.Modifier) : (parameterDescription.AccessLevel.Equals(AccessLevels.Modifier) || parameterDescription.AccessLevel.Equals(AccessLevels.Administrator));
+            var hasAccessLevel = type == ModuleType.Template ? parameterDescription.AccessLevel.Equals(AccessLevels.All) : (parameterDescription.AccessLevel.Equals(AccessLevels.All) || parameterDescription.AccessLevel.Equals(AccessLevels.LaboratorySupervisorAndAbove));
 
             if (parameterDescription.IsReadOnly || !hasAccessLevel)
                 return false;

@@ -6,7 +6,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
-using Telbezo.Palplus.OperatorPanel;
 using Telbezo.Palplus.Resources;
 using Telbezo.Palplus.Integration.Driver.Modules;
 using Telbezo.Palplus.Integration.Driver.Scheduled;

@@ -7,7 +7,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.OperatorPanel;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem;
 using Telbezo.Palplus.Resources;
@@ -29,7 +28,7 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
         /// </summary>
         public bool ManageLocking { get; set; }
 
-        private readonly PalPlusResourceLockType _resource;
+        private readonly PalPlusResourceType _resource;
 
         internal SyringeExchangeHelper(IPalPlusDriver driver, PalPlusResourceType resource)
         {
@@ -94,7 +93,7 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
 
                 // The unlock in the finally block only runs if ManageLocking is true, and
                 // ManageLocking should not be changed during a call.
-                if (ManageLocking) service.Lock(this._resource);
+                if (ManageLocking) service.Lock((PalPlusResourceLockType)((int)this._resource & (int)PalPlusResourceLockType.Operation));
                 try
                 {
                     var activity = session.CreateActivity("MoveToEjectPositionUtility");
@@ -121,7 +120,7 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
             {
                 session.SendStatusMessageByText(ControlsResources.ToolConfiguration_MessageStateHomingAxis);
 
-                if (ManageLocking) service.Lock(this._resource);
+                if (ManageLocking) service.Lock((PalPlusResourceLockType)((int)this._resource & (int)PalPlusResourceLockType.Operation));
                 try
                 {
                     var homeActivity = session.CreateActivity("HomeAxisUtility");

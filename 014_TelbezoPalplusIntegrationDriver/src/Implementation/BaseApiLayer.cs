@@ -2,9 +2,6 @@ using System;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
-using Telbezo.Palplus.Integration.Driver.Implementation.Hosting;
-using Telbezo.Palplus.PalPlusApi.Base;
-using Telbezo.Palplus.PalPlusApi.Desktop;
 using Telbezo.Palplus.PalPlusApi.Remote;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation

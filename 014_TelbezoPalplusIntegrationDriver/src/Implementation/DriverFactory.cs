@@ -150,7 +150,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 impl.GetService<IMachineOfflineService>();
             // Must be set before LoadMachineData, so that the parameter synchronization done while
             // reading uses this fragment.
-            offlineDataMachineService.SynchronizedParameterFragment = ParameterFragment.InhibitStandardValues;
+            offlineDataMachineService.SynchronizedParameterFragment = ParameterFragment.All;
             
             LoadMachineData(offlineDataMachineService, this.Configuration);
             var info = impl.GetService<IMachineDataService>().GetSystemInformation();
@@ -270,7 +270,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             IServiceFactory impl = PalPlusMachineServiceFactory.CreateSimulatedRemoteOffline(ActivityExecutionSimulationDelayTime, EnableSimulatedNotificationUpdates);
 
             impl.GetService<IMachineOfflineService>().SynchronizedParameterFragment =
-                           ParameterFragment.InhibitStandardValues;
+                           ParameterFragment.All;
             
             var offlineService = new PalPlusOfflineConfigurationService(driver, impl);
             serviceLocator.RegisterService(typeof(IPalPlusOfflineConfigurationService), offlineService);

@@ -12,14 +12,11 @@ using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Helper;
 using Telbezo.Palplus.Integration.Driver.Implementation.Direct;
 using Telbezo.Palplus.Integration.Driver.Implementation.InformationCenter;
-using Telbezo.Palplus.Integration.Driver.Implementation.Remote;
-using Telbezo.Palplus.Integration.Driver.Implementation.Remote.Helper;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
 using Telbezo.Palplus.Integration.Driver.Settings;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using Telbezo.Palplus.PalPlusObjects;
-using Telbezo.Palplus.PalPlusObjects.Direct;
 using Telbezo.Palplus.Resources;
 using NLog;
 
@@ -316,7 +313,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     break;
                 case Notification.WorkspaceLocked:
                     break;
-                case Notification.Disconnecting:
+                case Notification.DisconnectRequested:
                     break;
                 default:
                     break;
@@ -461,6 +458,15 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         public IServiceLocator Services => this.ServiceLocator;
 
         public RobotInformationCenter RobotInformationCenter => this._robotInformationCenter;
+
+        public ISignalProcessor SignalProcessor => this.ServiceLocator.GetService<ISignalProcessor>();
+
+        public IConfigurationServiceHelper ConfigurationServiceHelper => new ConfigurationServiceHelper(this);
+
+        /// <summary>
+        /// Resets all robot modules (see IRemoteService.ResetRobot).
+        /// </summary>
+        internal void Reset() => this.Remote.ResetRobot();
 
         public bool IsConnected => this.MachineRemoteService.IsConnected;
 

@@ -453,7 +453,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             }
         }
 
-        public bool IsConnected => Driver.ConnectionState == ConnectionState.Ready || Driver.ConnectionState == ConnectionState.Connected;
+        public bool IsConnected => Driver.ConnectionState == ConnectionState.Connected || Driver.ConnectionState == ConnectionState.Connected;
 
         public bool AutoReconnect
         {
@@ -575,7 +575,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
             // When the protocol supports a sequencer reset, one ResetAll call replaces the
             // per-head sessions below.
-            if (Driver.Features.IsActive(ProtocolFeatures.AdvancedResetSequencer))
+            if (Driver.Features.IsActive(ProtocolFeatures.V25ResetAll))
             {
                 try
                 {

@@ -179,7 +179,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             
             
             RoutingHostAddress.Port = driverEndpoint.Port;
-            RoutingHostAddress.TransportProtocol = TransportProtocol.Net_Tcp;
+            RoutingHostAddress.TransportProtocol = TransportProtocol.NetTcp;
 
             _listeningEndpoint = driverEndpoint;            
 

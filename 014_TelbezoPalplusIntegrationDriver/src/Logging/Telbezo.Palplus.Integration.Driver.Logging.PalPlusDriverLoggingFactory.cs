@@ -126,11 +126,11 @@ namespace Telbezo.Palplus.Integration.Driver.Logging
             }
 
             //copy variables from current configuration then defaults in case of override
-            foreach (KeyValuePair<string, NLog.Layouts.Layout> pair in currentConfiguration.Variables)
+            foreach (var pair in currentConfiguration.Variables)
             {
                merged.Variables.Add(pair);
             }
-            foreach (KeyValuePair<string, NLog.Layouts.Layout> pair in _defaultConfiguration.Variables)
+            foreach (var pair in _defaultConfiguration.Variables)
             {
                 // Current variables take precedence; a default is added only if its key is still
                 // free.

@@ -13,6 +13,7 @@ namespace Telbezo.Palplus.Integration.Driver.Scheduled
         /// <summary>
         /// Type of the method is a built-in method.
         /// </summary>
-        Method
+        Method,
+        PalPlusMethod = Method
     }
 }

@@ -1,7 +1,7 @@
 namespace Telbezo.Palplus.Integration.Driver.DataExchange
 {
     /// <summary>
-    /// Members run 0 to 5 implicitly, with Custom fixed at 100. None is the zero default. Inserting
+    /// Members run 0 to 7 implicitly, with Custom fixed at 100. None is the zero default. Inserting
     /// a member before Post shifts the numbers after it. Flow: Request, then a RequestDone
     /// acknowledgement, then Result.
     /// </summary>
@@ -34,6 +34,14 @@ namespace Telbezo.Palplus.Integration.Driver.DataExchange
         /// DataExchange duties have been done by Sender or Reciever.
         /// </summary>
         Post,
+        /// <summary>
+        /// Receiver answers a request with the exchange data package.
+        /// </summary>
+        Response,
+        /// <summary>
+        /// The package carries raw data (e.g. exported methods).
+        /// </summary>
+        RawData,
         /// <summary>
         /// Customer dependent communication case.
         /// </summary>

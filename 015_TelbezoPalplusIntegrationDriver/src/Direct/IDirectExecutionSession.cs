@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Vials;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 

@@ -19,7 +19,7 @@ namespace Telbezo.Palplus.Integration.Driver.Entities {
 		/// deserialization this field is assigned only by the DataContractSerializableXmlValue
 		/// setter.
 		/// </summary>
-		private Telbezo.Palplus.Base.Units.Quantity _quantityObject = null;
+		private Telbezo.Palplus.Base.Units.Quantity _quantityObject;
 
         /// <summary>
         /// Gets the inner quantity object

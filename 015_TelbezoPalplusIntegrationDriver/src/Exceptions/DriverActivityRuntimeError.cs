@@ -40,7 +40,7 @@ namespace Telbezo.Palplus.Integration.Driver.Exceptions
                 // Holds the Pal reason as its raw integer. FormattedErrorCodeId renders it for
                 // display.
                 this.ErrorCodeId = (int)innerException.Reason;
-                this.ErrorCode = innerException.ErrorCategory;
+                this.ErrorCode = (ActivityRuntimeErrorCodes)innerException.ErrorCategory;
             }
         }
               

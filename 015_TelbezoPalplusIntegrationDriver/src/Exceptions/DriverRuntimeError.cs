@@ -53,7 +53,7 @@ namespace Telbezo.Palplus.Integration.Driver.Exceptions
             this.ErrorCodeId = errorCode;
             // The category is derived from the same code in the constructor. Both setters are
             // private, so ErrorCode and ErrorCodeId stay consistent.
-            this.ErrorCode = PalActivityRuntimeError.InitCategory(errorCode);
+            this.ErrorCode = (ActivityRuntimeErrorCodes)PalActivityRuntimeError.InitCategory(errorCode);
         }
 
         /// <summary>

@@ -28,6 +28,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         None,
         Timeout,
         Cancelled,
-        Signaled
+        Signaled,
+        TimeoutReached = Timeout,
+        CanceledByJobControl = Cancelled,
+        SignalReceived = Signaled,
+        Success = Signaled,
+        Completed = Signaled
     }
 }

@@ -20,6 +20,9 @@ namespace Telbezo.Palplus.Integration.Driver.Scheduled
         /// <summary>
         /// Driver runtime error.
         /// </summary>
-        RuntimeError
+        RuntimeError,
+        Processing = ProcessingError,
+        Validation = ValidationError,
+        Runtime = RuntimeError
     }
 }

@@ -11,6 +11,10 @@ namespace Telbezo.Palplus.Integration.Driver.Scheduled
         Unknown,
         Success,
         Failed,
-        FakeInjected
+        FakeInjected,
+        Unspecified = Unknown,
+        Ok = Success,
+        Error = Failed,
+        Fake = FakeInjected
     }
 }

@@ -15,7 +15,24 @@ namespace Telbezo.Palplus.Integration.Driver.Scheduled
         Running,
         Done,
         Refused,
-        Aborted
+        Aborted,
+        Unspecified,
+        None,
+        NotInQueue,
+        InQueue,
+        Waiting,
+        Executing,
+        Paused,
+        PausedByError,
+        Break,
+        Aborting,
+        HardAborting,
+        Processed,
+        PostProcessed,
+        Completed,
+        Rejected,
+        Failed,
+        Error
     }
 
 }

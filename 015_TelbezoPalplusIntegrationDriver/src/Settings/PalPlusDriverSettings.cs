@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Telbezo.Palplus.Api.Hardware.Modules.MachineModules;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 
 namespace Telbezo.Palplus.Integration.Driver.Settings
@@ -94,6 +93,8 @@ namespace Telbezo.Palplus.Integration.Driver.Settings
         Disabled,
         WithoutPopUp,
         WithPopUp,
-        WithPopUpOnErrorOnly
+        WithPopUpOnErrorOnly,
+        Unknown,
+        Visible
     }
 }

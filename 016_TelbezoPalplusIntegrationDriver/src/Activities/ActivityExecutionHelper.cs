@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Telbezo.Palplus.Integration.Driver.Common;
-using Telbezo.Palplus.Integration.Driver.Common.Diagnostics;
-using Telbezo.Palplus.Integration.Driver.Common.Messages;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;

@@ -4,12 +4,8 @@ using NLog;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Serialization;
-using Telbezo.Palplus.Integration.Driver.Implementation.Utils;
-using Telbezo.Palplus.Integration.Driver.Implementation.Services.Interfaces;
 
 using Telbezo.Palplus.Integration.Driver.Direct;
-using Telbezo.Palplus.Integration.Driver.ObjectReading;
 using Telbezo.Palplus.Integration.Driver.Entities;
 
 

@@ -2,7 +2,6 @@ using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.PnPManager.Modules.Services.Metadata;
 using Telbezo.Palplus.PalPlusApi;
 
 

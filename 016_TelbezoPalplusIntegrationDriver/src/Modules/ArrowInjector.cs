@@ -4,13 +4,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     using Telbezo.Palplus.Integration.Driver.Entities;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-    using Utilities.Probing;
 
     /// <summary>
     /// Registered under "ArrowInjectorDescription", with the same interfaces as Injector plus the
     /// ArrowCompatibility setting.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Module, TypeName)]
+    [DriverModelObject(DriverModelObjectType.Module, "ArrowInjectorDescription")]
     public class ArrowInjector : DynamicModule, IInjector, ITeachTarget, IMoveTarget, IConditioningStation, IMinPenetrationDepthTarget
     {
         /// <summary>

@@ -5,14 +5,13 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     using Telbezo.Palplus.Integration.Driver.Entities;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-    using Telbezo.Palplus.Integration.Driver.Utilities.Conversion;
 
     /// <summary>
     /// The attribute registers this class under TypeName; the private Metadata property reads it
     /// back by taking index 0, so removing the attribute makes that lookup throw instead of
     /// returning null.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Module, TypeName)]
+    [DriverModelObject(DriverModelObjectType.Module, "CartridgeDescription")]
     public class Cartridge : DynamicModule, IPenetratorVolatileObject, ICartridge
     {
         /// <summary>

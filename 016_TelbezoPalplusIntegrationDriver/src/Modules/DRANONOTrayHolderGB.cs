@@ -1,6 +1,5 @@
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.ObjectModel;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {

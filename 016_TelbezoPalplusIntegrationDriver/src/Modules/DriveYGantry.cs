@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Telbezo.Palplus.Implementation;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;

@@ -6,9 +6,7 @@ using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Variables;
 using Telbezo.Palplus.Integration.Driver.Modules;
-using Telbezo.Palplus.Integration.Driver.Variables;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {

@@ -1,7 +1,6 @@
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.ObjectModel;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {

@@ -5,14 +5,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     using Telbezo.Palplus.Integration.Driver.Entities;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-    using Telbezo.Palplus.Integration.Driver.Utilities.Conversion;
-    using Utilities.Probing;
 
     /// <summary>
     /// Registered under "FlipTubeDescription"; the private Metadata property depends on this
     /// attribute being present.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Module, TypeName)]
+    [DriverModelObject(DriverModelObjectType.Module, "FlipTubeDescription")]
     public class FlipTube : DynamicModule, IVolatileObject
     {
         /// <summary>

@@ -3,14 +3,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     using Telbezo.Palplus.Integration.Driver.Entities;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-    using Telbezo.Palplus.Integration.Driver.Utilities.Conversion;
-    using Utilities.Probing;
 
     /// <summary>
     /// Registered under "FlipTubeTypeDescription"; the private Metadata property indexes this
     /// attribute at position 0 and throws if it is missing.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Module, TypeName)]
+    [DriverModelObject(DriverModelObjectType.Module, "FlipTubeTypeDescription")]
     public class FlipTubeType : DynamicModule, IRackItemType
     {
         /// <summary>

@@ -1,13 +1,9 @@
 using System;
 
-using Telbezo.Palplus.Integration.DataAccess;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Modules;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Users;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Utility;
 using Telbezo.Palplus.Integration.Driver.Objects;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules

@@ -1,11 +1,8 @@
 using System;
 
-using Telbezo.Palplus.Integration.DataAccess;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Modules;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Utility;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {

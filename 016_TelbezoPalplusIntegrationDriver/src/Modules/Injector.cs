@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// Registered under "InjectorDescription"; this class backs several target interfaces, so the
     /// setting names read below are shared with those contracts.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Module, TypeName)]
+    [DriverModelObject(DriverModelObjectType.Module, "InjectorDescription")]
     public class Injector : DynamicModule, IInjector, ITeachTarget, IMoveTarget, IConditioningStation, IMinPenetrationDepthTarget
     {
         /// <summary>

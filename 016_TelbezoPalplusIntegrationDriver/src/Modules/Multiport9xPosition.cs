@@ -2,7 +2,6 @@ using System;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.PnPManager.Modules.Services.Metadata;
 
 
 namespace Telbezo.Palplus.Integration.Driver.Modules

@@ -1,17 +1,10 @@
 using System;
 using System.Reflection;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Editing;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Validation;
-using Telbezo.Palplus.Integration.Driver.Implementation.Validation.Rules;
 using Telbezo.Palplus.Integration.Driver.Properties;
-using Telbezo.Palplus.Integration.Driver.Runtime;
-using Telbezo.Palplus.Integration.Driver.Utilities;
-using Telbezo.Palplus.Integration.Driver.Enums;
-using Telbezo.Palplus.Core.Objects;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {

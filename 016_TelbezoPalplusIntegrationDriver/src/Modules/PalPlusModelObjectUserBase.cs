@@ -1,8 +1,4 @@
 using System;
-using Telbezo.Palplus.Integration.Driver.Common.Objects;
-using Telbezo.Palplus.Integration.Driver.Definitions.Common.Objects;
-using Telbezo.Palplus.Integration.Driver.Definitions.Modules;
-using Telbezo.Palplus.Integration.Driver.Definitions.Modules.ModuleObjects.Containers;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {
@@ -132,7 +128,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// [RMC] TrayAdapterCustomDescription.
    /// </summary>
    [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "TrayAdapterCustomDescription")]
-   public class TrayAdapterCustom : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Definitions.Modules.ModuleObjects.Containers.TrayContainer
+   public class TrayAdapterCustom : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, TrayContainer
    {
       /// <summary>
       /// Internal, so instances come only from code in this assembly.
@@ -165,12 +161,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Reference to TrayAdapterTypeDescriptionBase.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference TrayAdapterType
+      public IModuleReference TrayAdapterType
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("TrayAdapterType", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("TrayAdapterType", out val))
                return val;
             return null;
          }
@@ -722,12 +718,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Item type of this container.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference ItemType
+      public IModuleReference ItemType
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("ItemType", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("ItemType", out val))
                return val;
             return null;
          }
@@ -752,7 +748,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// BRUNMRRack : Provides details of a ELVORIA NMR Rack.
    /// </summary>
    [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "BRUNMRRackDescription")]
-   public class BRUNMRRack : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Definitions.Common.Objects.IRack, Telbezo.Palplus.Integration.Driver.Definitions.Common.Objects.ITray, Telbezo.Palplus.Integration.Driver.Common.Objects.ITeachTarget, Telbezo.Palplus.Integration.Driver.Common.Objects.IMoveTarget, IVolatileObjectFactory, IObjectContainer, IWasteContainer, IVialContainer
+   public class BRUNMRRack : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IRack, ITray, ITeachTarget, IMoveTarget, IVolatileObjectFactory, IObjectContainer, IWasteContainer, IVialContainer
    {
       /// <summary>
       /// Internal, so instances come only from code in this assembly.
@@ -837,12 +833,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Reference of item container.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference TrayContainerReference
+      public IModuleReference TrayContainerReference
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("TrayContainerReference", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("TrayContainerReference", out val))
                return val;
             return null;
          }
@@ -850,12 +846,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Reference of the vial type.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference TrayVialTypeReference
+      public IModuleReference TrayVialTypeReference
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("TrayVialTypeReference", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("TrayVialTypeReference", out val))
                return val;
             return null;
          }
@@ -943,12 +939,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Type describing the racks tray position grid and, optionally, its calibration.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference RackType
+      public IModuleReference RackType
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("RackType", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("RackType", out val))
                return val;
             return null;
          }
@@ -956,12 +952,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Item Type of Container.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference RackItemType
+      public IModuleReference RackItemType
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("RackItemType", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("RackItemType", out val))
                return val;
             return null;
          }
@@ -1039,7 +1035,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// ELVORIAFourier80ReferenceRack : An IItemContainer describes the positions in a (virtual) rack where the movable objects can be stored. The rack data of the PalPlus9 client stores information about the "contents" of racks, i.e., the vessels, containers, tubes, devices, etc. stored in the rack. The ITray module of the rack describes the type of tray on the vector of tray positions. Racks that are not instances of ITray cannot be handled by the Java client. Typically, the IItemContainer of a rack attaches to the virtual rack to hold the movable objects in their current rack position.
    /// </summary>
    [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "ELVORIAFourier80ReferenceRackDescription")]
-   public class ELVORIAFourier80ReferenceRack : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Definitions.Common.Objects.IRack, Telbezo.Palplus.Integration.Driver.Definitions.Common.Objects.ITray, Telbezo.Palplus.Integration.Driver.Common.Objects.ITeachTarget, Telbezo.Palplus.Integration.Driver.Common.Objects.IMoveTarget, IVolatileObjectFactory, IObjectContainer
+   public class ELVORIAFourier80ReferenceRack : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IRack, ITray, ITeachTarget, IMoveTarget, IVolatileObjectFactory, IObjectContainer
    {
       /// <summary>
       /// Internal, so instances come only from code in this assembly.
@@ -1124,12 +1120,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Reference of item container.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference TrayContainerReference
+      public IModuleReference TrayContainerReference
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("TrayContainerReference", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("TrayContainerReference", out val))
                return val;
             return null;
          }
@@ -1137,12 +1133,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Reference of the vial type.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference TrayVialTypeReference
+      public IModuleReference TrayVialTypeReference
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("TrayVialTypeReference", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("TrayVialTypeReference", out val))
                return val;
             return null;
          }
@@ -1230,12 +1226,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Type of the item container attached to this location.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference RackItemType
+      public IModuleReference RackItemType
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("RackItemType", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("RackItemType", out val))
                return val;
             return null;
          }
@@ -1259,7 +1255,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// ELVORIAFourier80ReferenceRackRecovery : An IItemContainer describes the positions in a (virtual) rack where the movable objects can be stored. The rack data of the PalPlus9 client stores information about the "contents" of racks, i.e., the vessels, containers, tubes, devices, etc. stored in the rack. The ITray module of the rack describes the type of tray on the vector of tray positions. Racks that are not instances of ITray cannot be handled by the Java client. Typically, the IItemContainer of a rack attaches to the virtual rack to hold the movable objects in their current rack position.
    /// </summary>
    [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "ELVORIAFourier80ReferenceRackRecoveryDescription")]
-   public class ELVORIAFourier80ReferenceRackRecovery : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IVolatileObjectFactory, IObjectContainer, Telbezo.Palplus.Integration.Driver.Common.Objects.IMoveTarget
+   public class ELVORIAFourier80ReferenceRackRecovery : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IVolatileObjectFactory, IObjectContainer, IMoveTarget
    {
       /// <summary>
       /// Internal, so instances come only from code in this assembly.
@@ -1308,7 +1304,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// ELVORIAFourier80ReferenceRackBumper : An IItemContainer describes the positions in a (virtual) rack where the movable objects can be stored. The rack data of the PalPlus9 client stores information about the "contents" of racks, i.e., the vessels, containers, tubes, devices, etc. stored in the rack. The ITray module of the rack describes the type of tray on the vector of tray positions. Racks that are not instances of ITray cannot be handled by the Java client. Typically, the IItemContainer of a rack attaches to the virtual rack to hold the movable objects in their current rack position.
    /// </summary>
    [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "ELVORIAFourier80ReferenceRackBumperDescription")]
-   public class ELVORIAFourier80ReferenceRackBumper : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Common.Objects.IMoveTarget
+   public class ELVORIAFourier80ReferenceRackBumper : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IMoveTarget
    {
       /// <summary>
       /// Internal, so instances come only from code in this assembly.
@@ -1357,7 +1353,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// BRUmicroESRPosition : micro ESR position provides a container for a ELVORIA ESR tube stand.
    /// </summary>
    [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "BRUmicroESRPositionDescription")]
-   public class BRUmicroESRPosition : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Common.Objects.ITeachTarget, IVolatileObjectFactory, IObjectContainer, IMoveTarget
+   public class BRUmicroESRPosition : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, ITeachTarget, IVolatileObjectFactory, IObjectContainer, IMoveTarget
    {
       /// <summary>
       /// Internal, so instances come only from code in this assembly.
@@ -1404,12 +1400,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
       /// Reference to TubeType.
       /// </summary>
-      public Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference TubeType
+      public IModuleReference TubeType
       {
          get
          {
-            Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference val;
-            if(base.TryGetValue<Telbezo.Palplus.Integration.Driver.Definitions.Modules.IModuleReference>("TubeType", out val))
+            IModuleReference val;
+            if(base.TryGetValue<IModuleReference>("TubeType", out val))
                return val;
             return null;
          }

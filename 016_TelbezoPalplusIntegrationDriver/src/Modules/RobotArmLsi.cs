@@ -2,7 +2,6 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 {
   using System;
 
-  using Telbezo.Palplus.Common.NLogWrapper;
   using Telbezo.Palplus.Integration.Driver.Entities;
   using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
   using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;

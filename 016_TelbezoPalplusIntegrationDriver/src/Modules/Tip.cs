@@ -3,12 +3,11 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     using Telbezo.Palplus.Integration.Driver.Entities;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-    using Utilities.Probing;
 
     /// <summary>
     /// Registered under "TipDescription"; the private Metadata property depends on this attribute.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Module, TypeName)]
+    [DriverModelObject(DriverModelObjectType.Module, "TipDescription")]
     public class Tip : DynamicModule, IVolatileObject
     {
         /// <summary>

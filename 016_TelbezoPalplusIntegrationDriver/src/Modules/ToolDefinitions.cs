@@ -2,14 +2,8 @@ using System;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Editing;
-using Telbezo.Palplus.Integration.Driver.Implementation.Validation;
 using System.Reflection;
-using Telbezo.Palplus.Integration.Driver.Runtime;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Enums;
-using Telbezo.Palplus.Core.Objects;
-using Telbezo.Palplus.Integration.Driver.Implementation.Validation.Rules;
 using Telbezo.Palplus.Integration.Driver.Properties;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules

@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// Registered under "WellDescription"; unlike the other modules here, this class implements no
     /// further interfaces.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Module, TypeName)]
+    [DriverModelObject(DriverModelObjectType.Module, "WellDescription")]
     public class Well : DynamicModule
     {
         /// <summary>

@@ -69,5 +69,6 @@ namespace Telbezo.Palplus.SchedulerInterface.Sample
         /// Other activites we don't plan specifically.
         /// </summary>
         InvokedActivities = 0x0080,
+        ConfigCheck = 0x0100,
     }
 }

@@ -4,7 +4,6 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
 
     using Telbezo.Palplus.PalPlusApi;
 
-    using Utilities;
 
     internal class LogbookControlCollector : ControlDataCollector
     {

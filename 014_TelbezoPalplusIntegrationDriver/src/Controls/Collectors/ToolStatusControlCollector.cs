@@ -8,7 +8,6 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
     using Telbezo.Palplus.PalPlusApi;
 
-    using Driver.Utilities;
 
     /// <summary>
     /// Collector for conrols that want to receive smart syringe information.

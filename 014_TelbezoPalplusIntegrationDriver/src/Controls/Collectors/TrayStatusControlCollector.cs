@@ -1,6 +1,4 @@
 using System;
-using Telbezo.Palplus.Integration.Driver.Controls.Outputs;
-using Telbezo.Palplus.Integration.Driver.Diagnostics;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation;

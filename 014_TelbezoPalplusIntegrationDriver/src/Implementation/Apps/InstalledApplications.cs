@@ -20,9 +20,22 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Apps
   {
     public IEnumerable<DriverAppsVersioning.IDesktopApplicationInstallation> GetInstalledDesktopApps()
     {
+      return ReadInstallations( DriverRegistry.GetInstalledAppsRegistryKey() );
+    }
+
+    /// <summary>
+    /// The installations registered under the version unspecific key (InstalledApps\VersionUnspecific),
+    /// in the same form as the installed apps.
+    /// </summary>
+    public IEnumerable<DriverAppsVersioning.IDesktopApplicationInstallation> GetVersionUnspecificApps()
+    {
+      return ReadInstallations( DriverRegistry.GetVersionUnspecificAppsRegistryKey() );
+    }
+
+    private static IEnumerable<DriverAppsVersioning.IDesktopApplicationInstallation> ReadInstallations( Microsoft.Win32.RegistryKey baseKey )
+    {
       // Each registry value is expected to be an installation directory path. Entries that are
       // empty, missing, contain no exe or lack a driver DLL are skipped without error.
-      var baseKey = DriverRegistry.GetInstalledAppsRegistryKey();
       if ( baseKey == null )
         yield break;
 

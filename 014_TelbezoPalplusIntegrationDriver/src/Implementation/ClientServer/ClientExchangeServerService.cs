@@ -12,10 +12,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
   using PalPlusApi.Offline;
   using Driver.ClientServer;
   using DataExchange;
-  using Controls.Collectors;
+  using Driver.Controls.Collectors;
   using NLog;
   using Base;
-  using Controls.Base;
   using Driver;
   using System.Runtime.Serialization;
 
@@ -113,6 +112,19 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
       // package.
       MachineObjectData moData = (MachineObjectData)machineObjectData;
       moData.MachineObjectDescription = ((IMachineObjectDescriptionDataService)_machineDataService).GetMachineObjectDescription(moData.DescriptionName);
+    }
+
+    /// <summary>
+    /// Applies the result packet of a client's control (e.g. a tray set-up) on the server.
+    /// </summary>
+    public void UpdateServerFormClient(ExchangeDataPackage clientUpdatePackage)
+    {
+      var controlDataPacket = clientUpdatePackage as Driver.Controls.UserControlDataPacket;
+      if (controlDataPacket == null)
+      {
+        throw new ArgumentException("Not a UserControlDataPacket!", "clientUpdatePackage");
+      }
+      this._configurationService.SaveUserControlData(controlDataPacket);
     }
 
     /// <summary>
@@ -394,15 +406,15 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
 
     internal void SendMachineObjectUpdate(IMachineObjectData machineObjectData)
     {
-      Add(MachineObjectChangedType.Modified, new ClientUpdateInfo(machineObjectData));
+      Add(MachineObjectChangedType.MachineObjectModified, new ClientUpdateInfo(machineObjectData));
     }
 
     private void machineDataService_MachineObjectChanged(object sender, MachineObjectEventArgs machineObjArgs)
     {
       switch (machineObjArgs.ChangedType)
       {
-        case MachineObjectChangedType.Added:
-        case MachineObjectChangedType.Modified:
+        case MachineObjectChangedType.MachineObjectCreated:
+        case MachineObjectChangedType.MachineObjectModified:
           Add(machineObjArgs.ChangedType, new ClientUpdateInfo(machineObjArgs.ModifiedMachineObject));
           return;
         case MachineObjectChangedType.DataLog:
@@ -421,8 +433,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
     {
       switch (dataObjArgs.ChangedType)
       {
-        case MachineObjectChangedType.Added:
-        case MachineObjectChangedType.Modified:
+        case MachineObjectChangedType.MachineObjectCreated:
+        case MachineObjectChangedType.MachineObjectModified:
           // With tool handling, the changed object, the tool and the tool's smart syringe or SPME
           // child are each sent whole as Modified. The parameter row is added last, so the client
           // has those objects when it applies the parameter.
@@ -430,9 +442,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
           if (toolHandlingArgs != null)
           {
             IMachineObjectData changedObject = _machineDataService.GetMachineObject(dataObjArgs.ObjectReference);
-            Add(MachineObjectChangedType.Modified, new ClientUpdateInfo(changedObject));
+            Add(MachineObjectChangedType.MachineObjectModified, new ClientUpdateInfo(changedObject));
             IMachineObjectData toolObject = _machineDataService.GetMachineObject(toolHandlingArgs.ToolReference);
-            Add(MachineObjectChangedType.Modified, new ClientUpdateInfo(toolObject));
+            Add(MachineObjectChangedType.MachineObjectModified, new ClientUpdateInfo(toolObject));
             if (toolObject.Children != null)
             {
               MachineObjectReference smartChild = toolObject.Children.FirstOrDefault(
@@ -440,7 +452,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
               if (smartChild != null)
               {
                 IMachineObjectData smartChildObject = _machineDataService.GetMachineObject(smartChild);
-                Add(MachineObjectChangedType.Modified, new ClientUpdateInfo(smartChildObject));
+                Add(MachineObjectChangedType.MachineObjectModified, new ClientUpdateInfo(smartChildObject));
               }
             }
             Add(dataObjArgs.ChangedType, new ClientUpdateInfo(dataObjArgs.ObjectReference, dataObjArgs.ParameterName,

@@ -20,6 +20,18 @@ using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
 using Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem;
 using NLog;
+using ITool = Telbezo.Palplus.Integration.Driver.Modules.ITool;
+using IParkSlot = Telbezo.Palplus.Integration.Driver.Modules.IParkSlot;
+using RobotArm = Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem.RobotArm;
+using SyringeHeater = Telbezo.Palplus.Integration.Driver.Modules.SyringeHeater;
+using OcInjector = Telbezo.Palplus.Integration.Driver.Modules.OcInjector;
+using LcInjector = Telbezo.Palplus.Integration.Driver.Modules.LcInjector;
+using ArrowInjector = Telbezo.Palplus.Integration.Driver.Modules.ArrowInjector;
+using LargeVolumeWashStation = Telbezo.Palplus.Integration.Driver.Modules.LargeVolumeWashStation;
+using TraySlotCustom = Telbezo.Palplus.Integration.Driver.Modules.TraySlotCustom;
+using ToolControl = Telbezo.Palplus.Integration.Driver.Modules.ToolControl;
+using ParkSlot = Telbezo.Palplus.Integration.Driver.Modules.ParkSlot;
+using Rack = Telbezo.Palplus.Integration.Driver.Modules.Rack;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 {
@@ -256,7 +268,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             robotArm.DriverToolModule = robotArm.ToolData != null ? this.UpdateModule(robotArm.ToolData) : null;
         }
 
-        internal void UpdateToolOrController(Module toolOrController)
+        internal void UpdateToolOrController(IModule toolOrController)
         {
             RobotArm arm = GetArmFromControllerOrMountedTool(toolOrController);
             if (arm == null)
@@ -294,7 +306,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             sw.Start();
             foreach (IMachineObjectData parkStation in this.machineDataService.GetMachineObjects(
                 MachineObjectReference.FromCapability("IParkStation"),
-                ParameterFragment.Self | ParameterFragment.Children, true))
+                ParameterFragment.All | ParameterFragment.All, true))
             {
                 var parkSlotsInStation=new List<IParkSlot>();
                 // Keyed by station name, so a later station with the same name replaces the
@@ -304,7 +316,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 // Every park slot is fetched again for each station and kept only if it is a child
                 // of that station. The cost is stations times slots queries.
                 foreach (IMachineObjectData parkSlot in this.machineDataService.GetMachineObjects(MachineObjectReference.FromCapability("IParkSlot"),
-                ParameterFragment.Self | ParameterFragment.Children, true))
+                ParameterFragment.All | ParameterFragment.All, true))
                 {
                     MachineObjectReference childRef = parkStation.Children.FirstOrDefault((f) => { return f.ObjectId == parkSlot.ObjectId; });
                     if (childRef != null)
@@ -330,7 +342,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             if (_collisionAvoidanceSystem == null)
             {
                 _collisionAvoidanceSystem = this.machineDataService
-                    .GetMachineObjects(MachineObjectReference.FromDescription(Modules.CollisionAvoidanceSystem.TypeName), ParameterFragment.Self)
+                    .GetMachineObjects(MachineObjectReference.FromDescription(Modules.CollisionAvoidanceSystem.TypeName), ParameterFragment.All)
                     .FirstOrDefault()
                     .ToModelObject<PalPlusObjects.MachineObjects.CollisionAvoidanceSystem>();
             }
@@ -351,7 +363,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         {
             if (!this.UseSharedSpace)
                 return false;
-            var location = module.DataObject.GetTeachPoints(RobotResources.RobotArm).FirstOrDefault();
+            var location = module.DataObject.GetTeachPoints(RobotResources.LeftHead).FirstOrDefault();
             double leftBoundary = _collisionAvoidanceSystem.LeftBoundary.Value;
             double rightBoundary = _collisionAvoidanceSystem.RightBoundary.Value;
             // Both boundaries are exclusive: a teach point exactly on a boundary is outside the
@@ -379,7 +391,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// <param name="machineObjectHasParameterLoaded">if set to <c>true</c> [machine object has parameter loaded].</param>
         /// <param name="applyClientFilter">The client filter.</param>
         /// <returns>Module module.</returns>
-        internal Module ToModule(IMachineObjectData machineObject, bool machineObjectHasParameterLoaded, ModuleFilter applyClientFilter)
+        internal Module ToModule(IMachineObjectData machineObject, bool machineObjectHasParameterLoaded = false, ModuleFilter applyClientFilter = ModuleFilter.Client)
         {
             return this.ToModule(machineObject, machineObjectHasParameterLoaded, applyClientFilter, false);
         }
@@ -504,9 +516,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// <param name="applyClientFilter">The client filter.</param>
         /// <param name="recursive"></param>
         /// <returns></returns>
-        internal IEnumerable<IModule> QueryModulesInternal(MachineObjectReference reference,bool prefetchModuleParameters, ModuleFilter applyClientFilter, bool recursive)
+        internal IEnumerable<IModule> QueryModulesInternal(MachineObjectReference reference,bool prefetchModuleParameters, ModuleFilter applyClientFilter, bool recursive = false)
         {
-            var fragment = prefetchModuleParameters ? ParameterFragment.Self : ParameterFragment.None;
+            var fragment = prefetchModuleParameters ? ParameterFragment.All : ParameterFragment.None;
             IEnumerable<IMachineObjectData> machineObjects = reference != null
                 ? this.machineDataService.GetMachineObjects(reference, fragment, recursive)
                 : this.machineDataService.GetMachineObjects(fragment, recursive);
@@ -550,7 +562,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// <param name="applyClientFilter">The client filter.</param>
         /// <param name="recursive">if set to <c>true</c> [recursive].</param>
         /// <returns></returns>
-        internal IEnumerable<T> QueryModulesInternal<T>(bool prefetchParameters, ModuleFilter applyClientFilter, bool recursive) where T:IModule
+        internal IEnumerable<T> QueryModulesInternal<T>(bool prefetchParameters, ModuleFilter applyClientFilter, bool recursive = false) where T:IModule
         {
             // if the passed type is an exact value of IModule (e.g. when called by QueryModules()), we want to find all modules.
             // else we must filter
@@ -653,7 +665,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         public IModule GetParentInternal(IModule childModule, bool prefetchChildernParameter, ModuleFilter applyClientFilter)
         {
             var module = (Module)childModule;
-            var fragment = prefetchChildernParameter == false ? ParameterFragment.None : ParameterFragment.Self;
+            var fragment = prefetchChildernParameter == false ? ParameterFragment.None : ParameterFragment.All;
             IMachineObjectData machineObjectData = this.machineDataService.GetMachineObjectParent(module.DataObject, fragment);
             if (machineObjectData == null)
             {
@@ -678,7 +690,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 ModuleReference m = (ModuleReference) childReference;
                 // Children are fetched one at a time. Children missing from the controller are
                 // skipped, and the parameters are always reapplied to cached children.
-                var moduleData = this.machineDataService.GetMachineObject(m.ReferenceObject, prefetchChildernParameter ? ParameterFragment.Self : ParameterFragment.None);
+                var moduleData = this.machineDataService.GetMachineObject(m.ReferenceObject, prefetchChildernParameter ? ParameterFragment.All : ParameterFragment.None);
                 if (moduleData == null)
                 {
                     // skip modules that don't exist in the controller
@@ -699,7 +711,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// <param name="module">The module.</param>
         public void ReloadModule(Module module)
         {
-            this.ReloadModule(module, ParameterFragment.Self);
+            this.ReloadModule(module, ParameterFragment.All);
         }
 
 
@@ -733,7 +745,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                         System.Threading.Tasks.Task.Factory.StartNew(() =>
                         {
                             logger.Trace("ReloadModule notify observers:");
-                            NotifyMachineObjectReloaded(this, new MachineObjectEventArgs(updatedObject, updatedObject.Parent, MachineObjectChangedType.Updated));
+                            NotifyMachineObjectReloaded(this, new MachineObjectEventArgs(updatedObject, updatedObject.Parent, MachineObjectChangedType.MachineObjectModified));
                         });
                 }
                 
@@ -749,7 +761,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         {
             if (module is Module)
             {
-                return this.ReloadModule((Module)module, ParameterFragment.Self | ParameterFragment.ParentLink);
+                return this.ReloadModule((Module)module, ParameterFragment.All | ParameterFragment.All);
             }
 
             throw new ArgumentException(string.Format("Must be an instance of {0}", typeof(Module).FullName), "module");
@@ -763,7 +775,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// <param name="applyClientFilter">The client filter.</param>
         /// <param name="avoidCache"></param>
         /// <returns>Module</returns>
-        internal Module GetModule(IModuleReference moduleReference, bool prefetchModuleParameters, ModuleFilter applyClientFilter, bool avoidCache)
+        internal Module GetModule(IModuleReference moduleReference, bool prefetchModuleParameters, ModuleFilter applyClientFilter = ModuleFilter.Client, bool avoidCache = false)
         {
             ModuleReference modRef = (ModuleReference)moduleReference;
             // With prefetch, the All fragment is requested here, not only Self.
@@ -778,7 +790,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// <param name="machineObjectReference">The module reference.</param>
         /// <param name="avoidCache"></param>
         /// <returns>Module</returns>
-        internal Module GetModule(MachineObjectReference machineObjectReference,bool avoidCache)
+        internal Module GetModule(MachineObjectReference machineObjectReference,bool avoidCache = false)
         {
             var machineObject = this.machineDataService.GetMachineObject(machineObjectReference,ParameterFragment.All, avoidCache);
 
@@ -838,7 +850,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// <param name="prefetchModuleParameters">if set to <c>true</c> [prefetch module parameters].</param>
         /// <param name="applyClientFilter">The client filter.</param>
         /// <returns>Module</returns>
-        internal IModule GetModuleByName(string nameOrPathName, bool prefetchModuleParameters, ModuleFilter applyClientFilter)
+        internal IModule GetModuleByName(string nameOrPathName, bool prefetchModuleParameters = false, ModuleFilter applyClientFilter = ModuleFilter.Client)
         {
             if (string.IsNullOrEmpty(nameOrPathName))
             {

@@ -22,9 +22,7 @@ using Telbezo.Palplus.Integration.Driver.Controls.ValveDriveConfigurations;
 using Telbezo.Palplus.Integration.Driver.DataExchange;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Driver.Extensions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
-using Telbezo.Palplus.Integration.Driver.Implementation.Extensions;
 using Telbezo.Palplus.Integration.Driver.Implementation.LogBook;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
@@ -33,16 +31,25 @@ using Telbezo.Palplus.Integration.Driver.LogBook;
 using Telbezo.Palplus.Integration.Driver.Modules;
 using Telbezo.Palplus.Integration.Driver.Modules.Updateable;
 using Telbezo.Palplus.Integration.Driver.Objects.Definitions;
-using Telbezo.Palplus.Integration.SchedulerInterface.Sample;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
-using Telbezo.Palplus.PalPlusApi.ResponseObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.PalPlusObjects.Specialized;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
 using NLog;
 using MethodConfiguration = Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations.MethodConfiguration;
+using ITool = Telbezo.Palplus.Integration.Driver.Modules.ITool;
+using IParkSlot = Telbezo.Palplus.Integration.Driver.Modules.IParkSlot;
+using ITray = Telbezo.Palplus.Integration.Driver.Modules.ITray;
+using ITrayType = Telbezo.Palplus.Integration.Driver.Modules.ITrayType;
+using IRackItemType = Telbezo.Palplus.Integration.Driver.Modules.IRackItemType;
+using Telbezo.Palplus.PalPlusObjects;
+using Module = Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.Module;
+using Quantity = Telbezo.Palplus.Base.Units.Quantity;
+using SmartSyringe = Telbezo.Palplus.PalPlusObjects.MachineObjects.SmartSyringe;
+using PALRobotType = Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem.PALRobotType;
+using HeadAssignment = Telbezo.Palplus.SchedulerInterface.Sample.HeadAssignment;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 {
@@ -162,7 +169,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     var dataService = serviceFactory.GetService<IMachineOfflineService>();
                     // Only Content parameters are synchronised into the copy, so other fragments
                     // are fetched from the live service only when caching is off.
-                    dataService.SynchronizedParameterFragment = ParameterFragment.Content;
+                    dataService.SynchronizedParameterFragment = ParameterFragment.All;
                     dataService.ReadConfiguration(MachineDataService, MachineMaintenanceService);
                     _userControlDataService = serviceFactory.GetService<IMachineDataService>();
                 }
@@ -184,7 +191,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 
             var offlineService = 
                 PalPlusMachineServiceFactory.CreateOffline().GetService<IMachineOfflineService>();
-            offlineService.SynchronizedParameterFragment = ParameterFragment.Content;
+            offlineService.SynchronizedParameterFragment = ParameterFragment.All;
 
             GetSpecificUserControlDataFor(offlineService, configuration);
 
@@ -309,9 +316,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             // The flag is set in every case, so clients can tell a disabled logbook apart from an
             // empty one. Entries are only filled when the feature is active.
             logbookConfiguration.IsLogbookAvailableInFirmware =
-                Driver.Features.IsActive(ProtocolFeatures.Logbook);
+                Driver.Features.IsActive(ProtocolFeatures.V41LogBook);
 
-            if (Driver.Features.IsActive(ProtocolFeatures.Logbook))
+            if (Driver.Features.IsActive(ProtocolFeatures.V41LogBook))
             {
                 var logBookDataService = Driver.Services.GetService<IPalPlusLogbookDataService>();
                 logbookConfiguration.LogbookEntries = logBookDataService.GetAllEntries();
@@ -369,10 +376,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             var toolReference = 
                 MachineObjectReference.FromAddress(needleTypeExchangeConfiguration.Tool);
             var toolData = 
-                UserControlsDataService.GetMachineObject(toolReference, ParameterFragment.Valid);
+                UserControlsDataService.GetMachineObject(toolReference, ParameterFragment.All);
 
             needleTypeExchangeConfiguration.IsNeedleTypeChangeAvailableInFirmware =
-                Driver.Features.IsActive(ProtocolFeatures.NeedleExchange);
+                Driver.Features.IsActive(ProtocolFeatures.V41ChangeNeedleTypeAvailable);
             // Without firmware support no candidates are loaded. The configuration only carries
             // the flag that is set above.
             if (!needleTypeExchangeConfiguration.IsNeedleTypeChangeAvailableInFirmware)
@@ -407,7 +414,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 
                         foreach (var child in toolData.Children)
                         {
-                            var syringe = this.UserControlsDataService.GetMachineObject(child, ParameterFragment.Basic).ToModelObject<SmartSyringe>();
+                            var syringe = this.UserControlsDataService.GetMachineObject(child, ParameterFragment.All).ToModelObject<SmartSyringe>();
                             if(syringe != null)
                             {
                                 var productNumber = syringe.ProductNumber.Value;
@@ -451,7 +458,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             if (!dataList.Any(m => m.ObjectId == toolref.ObjectId))
             {
                 logger.Debug("GetToolUpdateDataBase - Try Loading missing active Tool", toolref);
-                var toolData = UserControlsDataService.GetMachineObject(toolref, ParameterFragment.Valid);
+                var toolData = UserControlsDataService.GetMachineObject(toolref, ParameterFragment.All);
                 if (toolData == null)
                     throw new DriverResourceException("The Tool " + toolref.ObjectName + " cannot be found!");
                 dataList.Add(toolData);
@@ -485,7 +492,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             if (!dataList.Any(m => m.ObjectId == toolref.ObjectId))
             {
                 logger.Debug("GetToolUpdateDataBase - Try Loading missing active Tool", toolref);
-                var toolData = UserControlsDataService.GetMachineObject(toolref, ParameterFragment.Valid);
+                var toolData = UserControlsDataService.GetMachineObject(toolref, ParameterFragment.All);
                 if (toolData == null)
                     throw new DriverResourceException("The Tool " + toolref.ObjectName + " cannot be found!");
                 dataList.Add(toolData);
@@ -614,14 +621,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             if (!dataList.Any(m => m.ObjectId == toolref.ObjectId))
             {
                 logger.Debug("GetToolUpdateDataBase - Try Loading missing active Tool", toolref);
-                var toolData = UserControlsDataService.GetMachineObject(toolref, ParameterFragment.Valid);
+                var toolData = UserControlsDataService.GetMachineObject(toolref, ParameterFragment.All);
                 if (toolData == null)
                     throw new DriverResourceException("The Tool " + toolref.ObjectName + " cannot be found!");
                 dataList.Add(toolData);
             }
             
             // Load current tool data from the pal
-            var toolData2 = UserControlsDataService.GetMachineObject(toolref, ParameterFragment.Valid);
+            var toolData2 = UserControlsDataService.GetMachineObject(toolref, ParameterFragment.All);
             if (toolData2 == null)
                 throw new DriverResourceException("The Tool " + toolref.ObjectName + " cannot be found!");
 
@@ -635,11 +642,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     // fragments. All other children are loaded with Valid.
                     if (childTools.DescriptionName.Equals("SmartSyringeDescription") || childTools.DescriptionName.Equals("SmartSpmeDescription"))
                     {
-                        dataList.Add(UserControlsDataService.GetMachineObject(childTools, ParameterFragment.Basic | ParameterFragment.Operation));
+                        dataList.Add(UserControlsDataService.GetMachineObject(childTools, ParameterFragment.All | ParameterFragment.All));
                     }
                     else
                     {
-                        dataList.Add(UserControlsDataService.GetMachineObject(childTools, ParameterFragment.Valid));
+                        dataList.Add(UserControlsDataService.GetMachineObject(childTools, ParameterFragment.All));
                     }
 
                     if (!toolUpdateConfiguration.HasTemperatureControl)
@@ -693,8 +700,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             // If it's not in head determine where it is
             if (!toolUpdateConfiguration.IsToolInHead)
             {
-                var parent = UserControlsDataService.GetMachineObject(toolData2.Parent.ObjectId, ParameterFragment.Valid);
-                var parentParent = UserControlsDataService.GetMachineObject(parent.Parent.ObjectId, ParameterFragment.Valid);
+                var parent = UserControlsDataService.GetMachineObject(toolData2.Parent.ObjectId, ParameterFragment.All);
+                var parentParent = UserControlsDataService.GetMachineObject(parent.Parent.ObjectId, ParameterFragment.All);
                 toolUpdateConfiguration.ParentLocationName = parentParent.Name;
                 toolUpdateConfiguration.LocationName = parent.Name;
             }
@@ -756,7 +763,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 valveDriveConfiguration.MachineData =
                     OfflineControlConfiguration.SaveMachineDataToArray(offlineService);
 
-                if (Driver.Features.IsActive(ProtocolFeatures.ValveDriveConfiguration))
+                if (Driver.Features.IsActive(ProtocolFeatures.V31ValveDriveConfigurationAvailable))
                 {
                     // File contents are loaded only when the client sent no connection
                     // configurations. Files are read as ASCII, and each one is added once under
@@ -894,7 +901,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             // if the rightHead parameters have not been set yet, write default parameters to RightHead
             if (isRightHead && config.ParametersRightHead.Count == 0)
             {
-                config.RestoreDefaultConfiguration(HeadAssignment.RightHead);
+                config.RestoreDefaultConfiguration(HeadAssignment.RightOnly);
             }
 
             // Convert IList<Parameter> to IDictionary<string, object>
@@ -904,7 +911,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             // Get All ParameterDescription 
             methodHead.MethodParameters =
                 config.Definition.MethodParameters.Select(
-                    d => ((ParameterDefinition)d).ParameterDescription).ToList();
+                    d => (IParameterDescription)((ParameterDefinition)d).ParameterDescription).ToList();
 
             if(isRightHead)
             {
@@ -1016,7 +1023,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 
         private void SaveValveDriveData(ValveDriveConfiguration valveDriveConfiguration)
         {
-            if (Driver.Features.IsActive(ProtocolFeatures.ValveDriveConfiguration))
+            if (Driver.Features.IsActive(ProtocolFeatures.V31ValveDriveConfigurationAvailable))
             {
                 foreach (var removedConfiguration in valveDriveConfiguration.RemovedConfigurationFilenames)
                 {
@@ -1237,8 +1244,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 var eventArgs = new HeadToolChangeEventArgs
                 {
                     ObjectId = affectedTool.ObjectId,
-                    Head = arm.Orientation,
-                    Tool = arm.DriverToolModule
+                    Head = (PalPlusResourceType)arm.Orientation,
+                    Tool = (ITool)arm.DriverToolModule
                 };
                 FireToolOnHeadChanged(eventArgs);
             }
@@ -1308,8 +1315,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 var eventArgs = new HeadToolChangeEventArgs
                 {
                     ObjectId = affectedTool.ObjectId,
-                    Head = arm.Orientation,
-                    Tool = arm.DriverToolModule
+                    Head = (PalPlusResourceType)arm.Orientation,
+                    Tool = (ITool)arm.DriverToolModule
                 };
                 FireToolOnHeadChanged(eventArgs);
             }
@@ -1320,7 +1327,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             // Create the tray system object from the stream
             var offlineServiceFactory = PalPlusMachineServiceFactory.CreateSimulatedOffline();
             var offlineService = offlineServiceFactory.GetService<IMachineOfflineService>();
-            offlineService.SynchronizedParameterFragment = ParameterFragment.Content;
+            offlineService.SynchronizedParameterFragment = ParameterFragment.All;
 
             // The tray data sent by the client is loaded into a separate simulated offline
             // service. The tray system is built from that copy and then stored to the real
@@ -1399,7 +1406,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 
         public bool SupportsSmartUsageData
         {
-            get { return Driver.Features.IsActive(ProtocolFeatures.UsageData); }
+            get { return Driver.Features.IsActive(ProtocolFeatures.V31SerialNumberAvailable); }
         }
 
         protected bool CanFireModuleDataUpdated
@@ -1749,7 +1756,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                             _systemInformation.AutosamplerEdition = ireport.Edition;
                             _systemInformation.AutosamplerEncryption = ireport.Encryption;
                             _systemInformation.ChangeSet = ireport.ChangeSet;
-                            if(Driver.Features.IsActive(ProtocolFeatures.UsageData))
+                            if(Driver.Features.IsActive(ProtocolFeatures.V31SerialNumberAvailable))
                             {
                                 _systemInformation.AutoSamplerSerialNumber = ireport.SerialNumber;
                             }
@@ -1817,7 +1824,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                                     _systemInformation.TimeZone =
                                         systemSettings.TimeZone;
 
-                                    if (!Driver.Features.IsActive(ProtocolFeatures.UsageData))
+                                    if (!Driver.Features.IsActive(ProtocolFeatures.V31SerialNumberAvailable))
                                         _systemInformation.AutoSamplerSerialNumber =
                                             systemSettings.Network.MacAddress;
                                 }
@@ -3004,14 +3011,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             if (m == null)
                 throw new ArgumentNullException("module");
 
-            RobotResources ra = RobotResources.Robot1;
+            RobotResources ra = RobotResources.LeftHead;
             switch (arm)
             {
                 case PalPlusResourceType.LeftHead:
-                    ra = RobotResources.Robot1;
+                    ra = RobotResources.LeftHead;
                     break;
                 case PalPlusResourceType.RightHead:
-                    ra = RobotResources.Robot2;
+                    ra = RobotResources.RightHead;
                     break;
                 default:
                     throw new ArgumentException("Invalid Robot Arm!", "arm");
@@ -3032,7 +3039,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             var serviceFactory =
                 PalPlusMachineServiceFactory.CreateSimulatedRemoteOffline(null);
             var machineDataService = serviceFactory.GetService<IMachineOfflineService>();
-            machineDataService.SynchronizedParameterFragment = ParameterFragment.Mixed;
+            machineDataService.SynchronizedParameterFragment = ParameterFragment.All;
             machineDataService.ReadConfiguration(MachineDataService, MachineMaintenanceService);
             using(var provider = new GZipOfflineDataProvider(stream))
                 machineDataService.WriteConfiguration(provider);

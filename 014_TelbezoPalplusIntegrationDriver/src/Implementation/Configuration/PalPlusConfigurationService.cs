@@ -137,7 +137,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 }
                 else
                 {
-                    if (changedType == MachineObjectChangedType.Removed)
+                    if (changedType == MachineObjectChangedType.MachineObjectDeleted)
                     {
                         // A removal takes the object out of the cache, and the removed instance is
                         // still reported in the event. If nothing was cached, the module stays
@@ -230,7 +230,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 if (toolHandlingChildReference != null)
                 {
                     logger.Debug("MachineObjectChangedDataLogReceive : Update Tool" + toolHandlingChildReference);
-                    if (changeType == MachineObjectChangedType.Removed)
+                    if (changeType == MachineObjectChangedType.MachineObjectDeleted)
                     {
                         Module module1;
                         this.ModuleManager.RemoveModuleFromCache(toolHandlingChildReference.ObjectId, out module1); // remove child
@@ -296,7 +296,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     // ModuleDataUpdated event at the end.
                     case SubscriptionTopics.Configuration:
                         return;
-                    case SubscriptionTopics.Status:
+                    case SubscriptionTopics.UsageData:
                         // Smart usage events are raised only for smart syringe and SPME modules.
                         // The module's parent is cast to ITool, so a parent of any other type
                         // throws inside the task, not here.
@@ -319,13 +319,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                         }
 
                         break;
-                    case SubscriptionTopics.Event:
+                    case SubscriptionTopics.States:
                         {
                             // Tool handling branches apply only when both the child reference and
                             // the handling type are present. Otherwise the valve checks below run.
                             if (toolHandlingChildReference != null && toolHandling.HasValue)
                             {
-                                if (toolHandling == ToolHandlingTypes.Parked)
+                                if (toolHandling == ToolHandlingTypes.ParkSlot)
                                 {
                                     if (this.CanFireToolOnParkStationChanged)
                                     {
@@ -357,8 +357,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                                     break;
                                 }
 
-                                if ((toolHandling == ToolHandlingTypes.MountedToRobot)
-                                || (toolHandling == ToolHandlingTypes.MountedToSelfHeal))
+                                if ((toolHandling == ToolHandlingTypes.Controller)
+                                || (toolHandling == ToolHandlingTypes.ToolMountingState))
                                 {
                                     // For MountedToSelfHeal the update goes on only when the
                                     // parameter value is 3. Any other value returns before the
@@ -366,7 +366,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                                     // at the end is raised. The cast assumes the value is a boxed
                                     // int; any other type throws InvalidCastException while the
                                     // lock is held.
-                                    if ((toolHandling == ToolHandlingTypes.MountedToSelfHeal) && ((int)parameterValue != 3))
+                                    if ((toolHandling == ToolHandlingTypes.ToolMountingState) && ((int)parameterValue != 3))
                                     {
                                         return;
                                     }
@@ -394,7 +394,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                                                     var changedData = new HeadToolChangeEventArgs
                                                         {
                                                             ObjectId = controller.ObjectId,
-                                                            Head = head.Orientation,
+                                                            Head = (PalPlusResourceType)head.Orientation,
                                                             Tool = (ITool)head.DriverToolModule
                                                         };
                                                     this.FireToolOnHeadChanged(changedData);
@@ -522,7 +522,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 var messages = this._machineControlService.GetSystemMessages();
                 foreach (var type in messages)
                 {
-                    var item = new ValidationMessage(null, null, type.GetLocalizedMessage(), type.MessageSeverity);
+                    var item = new ValidationMessage(null, null, type.GetLocalizedMessage(), (MessageSeverity)type.MessageSeverity);
 
                     result.Add(item);
                 }
@@ -650,7 +650,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             var b = false;
             try
             {
-                b = this._machineControlService.LockResource(this.Driver.ClientId, RobotResources.UserFunctions);
+                b = this._machineControlService.LockResource(this.Driver.ClientId, RobotResources.Maintenance);
                 if (b)
                 {
                     // Make sure we have exclusive access
@@ -707,7 +707,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 }
                 finally
                 {
-                    b = this._machineControlService.UnlockResource(this.Driver.ClientId, RobotResources.UserFunctions);
+                    b = this._machineControlService.UnlockResource(this.Driver.ClientId, RobotResources.Maintenance);
                 }
             }
             catch (PalAccessDeniedException pex)

@@ -5,13 +5,10 @@ using System.Net.Sockets;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Plugin;
-using Telbezo.Palplus.Integration.Plugin.Modules;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
-using Telbezo.Palplus.PalPlusObjects.Tools;
 
 using NLog;
 
@@ -103,7 +100,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 
 			// if the service is not fully synchronized, load it completely
 
-            if (this._machineOfflineService.SynchronizedParameterFragment != ParameterFragment.Standard)
+            if (this._machineOfflineService.SynchronizedParameterFragment != ParameterFragment.All)
 			{
 				var configService = (PalPlusConfigurationService) Driver.Services.GetConfigurationService();
 				this._machineOfflineService.UpdateConfiguration(configService.ModuleManager.GetActiveMachineDataObjects());

@@ -5,10 +5,8 @@ using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Modules;
-using Telbezo.Palplus.Integration.Plugin;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
-using Telbezo.Palplus.PalPlusObjects.Tools;
 
 using NLog;
 
@@ -173,7 +171,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 				if (description.HasCapability("ITray"))
 				{
 					// we do not care about Trays created
-					if (changeType == MachineObjectChangedType.Created)
+					if (changeType == MachineObjectChangedType.MachineObjectCreated)
 					{
 						return false;
 					}
@@ -203,7 +201,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 				{
 					// Containers only raise events when created or deleted; other changes to them
 					// raise none.
-					if (changeType == MachineObjectChangedType.Created || changeType == MachineObjectChangedType.Deleted)
+					if (changeType == MachineObjectChangedType.MachineObjectCreated || changeType == MachineObjectChangedType.MachineObjectDeleted)
 					{
 						args = new TraySystemChangeEventArgs(changeType, TraySystemAffectedPart.Container);
 						args.ContainerName = obj.Name;

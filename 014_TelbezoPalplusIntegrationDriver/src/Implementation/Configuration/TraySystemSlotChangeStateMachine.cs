@@ -124,14 +124,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 				if (description.HasCapability("ITray"))
 				{
 					// we do not care about Trays created
-					if (changeType == MachineObjectChangedType.Created)
+					if (changeType == MachineObjectChangedType.MachineObjectCreated)
 					{
 						logger.Trace("skipped : newly created object");
 						return;
 					}
 					// When a new tray type is set, deleting the old tray is only part of the
 					// change and does not count as confirmation.
-					if (changeType == MachineObjectChangedType.Deleted &&_targetChangedRackType!=null)
+					if (changeType == MachineObjectChangedType.MachineObjectDeleted &&_targetChangedRackType!=null)
 					{
 						logger.Trace("skipped : delete obj "+obj.Name);
 						return;

@@ -12,7 +12,6 @@ using Telbezo.Palplus.Integration.Driver.Modules;
 using Telbezo.Palplus.Integration.Driver.Signals;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base.Exceptions;
-using Telbezo.Palplus.PalPlusApi.Work.Traces;
 using NLog;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
@@ -178,19 +177,20 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
 
 
         /// <summary>
-        /// Relies on the implicit conversion defined by RobotResources. No mapping is done here.
+        /// The head bits (LeftHead 1, RightHead 2) of a resource type are the robot resources; the
+        /// variants (syringe, linear head, XYZ) differ only in higher bits.
         /// </summary>
         static internal RobotResources ToRobotResources(PalPlusResourceType resources)
         {
             // Direct translation
-            RobotResources rsc = resources;
+            RobotResources rsc = (RobotResources)((int)resources & (int)(RobotResources.LeftHead | RobotResources.RightHead));
             return rsc;
         }
 
         static internal RobotResources ToRobotResources(PalPlusResourceLockType lockResources)
         {
             // Direct translation
-            RobotResources res = lockResources;
+            RobotResources res = (RobotResources)lockResources;
             return res;
         }
 
@@ -382,7 +382,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
         /// </summary>
         internal bool LockAgainWithCurrentResources()
         {
-            return Lock(_currentLockedResources);
+            return Lock((PalPlusResourceLockType)_currentLockedResources);
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
         internal bool HasLock(PalPlusResourceLockType lockType)
         {
             lock (lockingSync)
-                return ((_currentLockedResources & lockType) == lockType);
+                return ((_currentLockedResources & (RobotResources)lockType) == (RobotResources)lockType);
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Text;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Configuration;
 using NLog;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct

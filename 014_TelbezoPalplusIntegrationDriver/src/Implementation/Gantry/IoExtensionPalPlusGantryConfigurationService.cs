@@ -4,18 +4,13 @@ using System.Linq;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Semantics;
-using Telbezo.Palplus.Integration.Driver.Constants;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Gantry;
 using Telbezo.Palplus.Integration.Driver.Helpers;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Logging;
-using Telbezo.Palplus.Integration.Driver.Semantics;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.PalPlusObjects.MachineObjects.PalPlusGantryConfiguration;
 using System.Drawing;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Gantry
@@ -446,7 +441,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Gantry
 
         #region PAL Event Handling
         private void _CheckAndFireStateChanged(DataLogMachineObjectEventArgs e) {
-            if (e.Topic == SubscriptionTopics.Input) {
+            if (e.Topic == SubscriptionTopics.Signals) {
                 // Matching is case-insensitive and works on substrings of the object name.
                 var name = e.ObjectReference.ObjectName.ToUpper();
                 if (name.Contains("FAN")) {
@@ -484,7 +479,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Gantry
 
             // No change filtering is applied here. Every matching sensor update with a double
             // value raises the event.
-            if (TemperatureInsideChanged != null && e.Topic == SubscriptionTopics.Sensor && e.ObjectReference.ObjectName == TEMPERATURE_INSIDE_READ && e.ParameterValue is Double) {
+            if (TemperatureInsideChanged != null && e.Topic == SubscriptionTopics.Temperatures && e.ObjectReference.ObjectName == TEMPERATURE_INSIDE_READ && e.ParameterValue is Double) {
                 // The raw double is assumed to be in degrees Celsius.
                 TemperatureInsideChanged(this, new TemperatureChangedEventArgs(new Quantity((Double)e.ParameterValue, "°C")));
             }

@@ -6,10 +6,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
     using System.Text;
 
     using Telbezo.Palplus.Base;
-    using Telbezo.Palplus.Base.ModelPath;
     using Telbezo.Palplus.Base.Units;
     using Telbezo.Palplus.Integration.Driver.Exceptions;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Parameters;
     using Telbezo.Palplus.Integration.Driver.Scheduled;
     using Telbezo.Palplus.Resources;
     using Telbezo.Palplus.SchedulerInterface.Sample;

@@ -111,7 +111,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler {
 
 					// Only reached when neither lock is held here. The driver service decides, and
 					// it must be attached.
-					return machineControlService.CanLockResource(ClientId, RobotResources.Driver);
+					return machineControlService.CanLockResource(ClientId, RobotResources.Maintenance);
 
 				case PalPlusLockType.SchedulerLock:
 					if(maintenanceLock)
@@ -246,7 +246,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler {
 			    // Needs Attach first, since the service is not null-checked here. Only a
 			    // PalException becomes false.
 			    schedulerAdministrationService.SetAccessMode(ClientId.ToString(),
-									  newLimit <= 1 ? SchedulerAccessMode.SingleCd : SchedulerAccessMode.ParallelCds);
+									  newLimit <= 1 ? SchedulerAccessMode.Exclusive : SchedulerAccessMode.Shared);
 
 				return true;
 			}
@@ -293,7 +293,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler {
 				return false;
 
 			try {
-				return machineControlService.UnlockResource(ClientId, RobotResources.Driver);
+				return machineControlService.UnlockResource(ClientId, RobotResources.Maintenance);
 			}
 			catch(PalException) {
 				return false;
@@ -374,7 +374,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler {
 		private bool LockMaintenance() {
 			try {
 				// Every listed error is swallowed and gives false.
-				return machineControlService.LockResource(ClientId, RobotResources.Driver);
+				return machineControlService.LockResource(ClientId, RobotResources.Maintenance);
 			}
 			catch(TimeoutException) { }
 			catch(CommunicationException) { }

@@ -91,9 +91,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 
         public void RestoreDefaultConfiguration(HeadAssignment head)
         {
-            if(head != HeadAssignment.RightHead)
+            if(head != HeadAssignment.RightOnly)
                 Parameters = DefaultValues;
-            if (head != HeadAssignment.LeftHead)
+            if (head != HeadAssignment.LeftOnly)
                 ParametersRightHead = DefaultValues;
         }
     }

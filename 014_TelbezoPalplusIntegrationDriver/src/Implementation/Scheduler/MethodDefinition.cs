@@ -62,8 +62,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 			JobProcessingInstruction instruction = builder.ScriptDefinition.ProcessingInstruction;
 			// Each flag is true only when its bit is set in the instruction, so combined values
 			// such as WaitForCds with Overlappable set both entries.
-			metadata.SetValue("WaitForCdsBeforeStart", (instruction & JobProcessingInstruction.WaitForCds) == JobProcessingInstruction.WaitForCds);
-			metadata.SetValue("WaitForChromatographBeforeStart", (instruction & JobProcessingInstruction.WaitForGc) == JobProcessingInstruction.WaitForGc);
+			metadata.SetValue("WaitForCdsBeforeStart", (instruction & JobProcessingInstruction.HasToWaitForCdsBeforeStart) == JobProcessingInstruction.HasToWaitForCdsBeforeStart);
+			metadata.SetValue("WaitForChromatographBeforeStart", (instruction & JobProcessingInstruction.HasToWaitForChromatographBeforeStart) == JobProcessingInstruction.HasToWaitForChromatographBeforeStart);
 			metadata.SetValue("Overlappable", (instruction & JobProcessingInstruction.Overlappable) == JobProcessingInstruction.Overlappable);
 			metadata.SetValue("UsingBothHeads", (instruction & JobProcessingInstruction.UsingBothHeads) == JobProcessingInstruction.UsingBothHeads);
 			// Sample and method parameters are converted before the document checks below, so a
@@ -160,6 +160,16 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 		internal static MethodDefinition From(ISampleDescriptionBuilder builder, bool builtIn)
 		{
 			return CreateDefinitionInternal(builder, builtIn, new Dictionary<string, string>(), null);
+		}
+
+		/// <summary>
+		/// The definition of a method given as its script definition document (cycle source), with
+		/// the document's text resources.
+		/// </summary>
+		internal static MethodDefinition From(string cycleDefinitionSource, bool builtIn)
+		{
+			var import = Telbezo.Palplus.Scripting.ScriptDefinition.SampleDescriptionBuilder.From(cycleDefinitionSource, true);
+			return CreateDefinitionInternal(import.JobBuilder, builtIn, import.Resources ?? new Dictionary<string, string>(), import.Document);
 		}
 		private static MethodDefinition CreateDefinitionInternal(ISampleDescriptionBuilder builder, bool builtIn, IDictionary<string, string> resources, XDocument document)
 		{
@@ -280,7 +290,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 			get { return methodGroups.Cast<IMethodCategoryGroup>(); }
 		}
 
-		string ITranslationContext.ResolveText(string element, string attribute)
+		public string ResolveText(string element, string attribute)
 		{
 			// The resource table is keyed by the cycle name without spaces; when it has no entry
 			// the lookup falls back to the built-in texts under the unchanged cycle name.

@@ -58,7 +58,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 			if (!methods.TryGetValue(key, out methodConfiguration))
 			{
 				methods.Add(key, methodConfiguration = new MethodConfiguration(methodDefinition));
-				methodConfiguration.RestoreDefaultConfiguration(HeadAssignment.Default);
+				methodConfiguration.RestoreDefaultConfiguration(HeadAssignment.Shared);
 			}
 			return methodConfiguration;
 		}

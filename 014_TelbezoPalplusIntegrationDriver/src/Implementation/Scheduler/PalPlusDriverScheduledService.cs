@@ -11,7 +11,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base.Units;
-using Telbezo.Palplus.Integration.Driver.Configuration;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Configuration;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
@@ -26,6 +25,7 @@ using Telbezo.Palplus.SchedulerInterface.Interface;
 using Telbezo.Palplus.SchedulerInterface.Sample;
 using NLog;
 using ISampleExecutionService = Telbezo.Palplus.SchedulerInterface.Interface.ISampleExecutionService;
+using IMethodDefinition = Telbezo.Palplus.Integration.Driver.Scheduled.IMethodDefinition;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 {
@@ -175,7 +175,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
             // the other settings are still returned.
             try
             {
-                builder.ErrorReactionMode = schedulerSettings.ErrorReactionMode;
+                builder.ErrorReactionMode = (ErrorReactionMode)schedulerSettings.ErrorReactionMode;
             }
             catch (Exception e)
             {
@@ -203,7 +203,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
             schedulerSettings.BufferTime = theConfiguration.BufferTime;
             try
             {
-                schedulerSettings.ErrorReactionMode = theConfiguration.ErrorReactionMode;
+                schedulerSettings.ErrorReactionMode = (ErrorReaction)theConfiguration.ErrorReactionMode;
             }
             catch (Exception e)
             {
@@ -280,7 +280,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                 var config = methodStore.GetMethodConfiguration(methodName);
 
                 if (resetAllParameterToItsDefaults)
-                    config.RestoreDefaultConfiguration(HeadAssignment.Left);
+                    config.RestoreDefaultConfiguration(HeadAssignment.LeftOnly);
 
                 config.UpdateParameters(methodParameters);
             }
@@ -1051,7 +1051,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 
             // Without the ReplaceQueue protocol feature the call fails before touching the queue,
             // so queued samples remain for a later CreateBatch or StartRun.
-            const ProtocolFeatures requiredFeature = ProtocolFeatures.ReplaceQueue;
+            const ProtocolFeatures requiredFeature = ProtocolFeatures.V41AddSamplesToRunningBatch;
             if (!Driver.Features.IsActive(requiredFeature))
                 throw new DriverOperationFailedException("Cannot add samples to running batch. Please wait until the current batch is finished and start a new one. The current queue will NOT be cleared.");
 

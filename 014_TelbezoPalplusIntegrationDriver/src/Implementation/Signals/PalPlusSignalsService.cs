@@ -87,7 +87,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
 		{
 			try
 			{
-				MachineObjectReference sourceRef = _machineDataService.GetMachineObject(signalReference, ParameterFragment.Values).GetValue<MachineObjectReference>("Source");
+				MachineObjectReference sourceRef = _machineDataService.GetMachineObject(signalReference, ParameterFragment.All).GetValue<MachineObjectReference>("Source");
 				// A missing source never matches, so a signal without one is excluded from
 				// software-only listings.
 				if (sourceRef == null || sourceRef.DescriptionName != typeName)

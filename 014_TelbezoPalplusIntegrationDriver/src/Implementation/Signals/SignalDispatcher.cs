@@ -9,6 +9,7 @@ using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.SchedulerInterface.Interface;
 using NLog;
+using GC = Telbezo.Palplus.PalPlusObjects.MachineObjects.GC;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
 {
@@ -95,7 +96,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
             _machineDataService.MachineObjectChanged += MachineDataService_MachineObjectChanged;
             // The callback receives both status data and inject signal packets through one
             // subscription.
-            var data = new StatusSubscriptionData(DataLoggerEndpoint.CreateLocal(HandleSignalDispatch), Base.SubscriptionTopics.StatusData | (Base.SubscriptionTopics.InjectSignals));
+            var data = new StatusSubscriptionData(DataLoggerEndpoint.CreateLocal(HandleSignalDispatch), Base.SubscriptionTopics.States | (Base.SubscriptionTopics.Signals));
             // A negative id means the subscription failed. Detach then skips the removal because
             // the id is not above -1.
             if ((_subscriptionId = _machineStatusService.AddDataLoggingSubscription(_driver.ClientId, data)) < 0)
@@ -104,7 +105,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
             }
             // This condition must match the one in Detach exactly, or the handler is left attached
             // or removed without having been added.
-            if(_driver.Features.IsActive(ProtocolFeatures.ExperimentalInjectSignalBehavior) && _driver.TypeAndMode.HasFlag(DriverApiType.ScriptApi))
+            if(_driver.Features.IsActive(ProtocolFeatures.V41InjectedSignal) && _driver.TypeAndMode.HasFlag(DriverApiType.ScriptApi))
             {
                 _sampleExecutionService.InjectedSignalEvent += SampleExecutionService_InjectedSignalEvent;
             }
@@ -208,7 +209,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                     logger.ErrorException("Unable to remove subscription.", e);
                 }
             }
-            if (_driver.Features.IsActive(ProtocolFeatures.ExperimentalInjectSignalBehavior) && _driver.TypeAndMode.HasFlag(DriverApiType.ScriptApi))
+            if (_driver.Features.IsActive(ProtocolFeatures.V41InjectedSignal) && _driver.TypeAndMode.HasFlag(DriverApiType.ScriptApi))
             {
                 _sampleExecutionService.InjectedSignalEvent -= SampleExecutionService_InjectedSignalEvent;
             }
@@ -253,7 +254,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                 MachineObjectReference machineObjRef;
                 if (!_signals.TryGetValue(packet.ObjectId, out machineObjRef))
                 {
-                    var machineObject = _machineDataService.GetMachineObject(packet.ObjectId, Base.ParameterFramework.ParameterFragment.AllParameters);
+                    var machineObject = _machineDataService.GetMachineObject(packet.ObjectId, Base.ParameterFramework.ParameterFragment.All);
                     if (machineObject == null)
                     {
                         logger.Warn("HandleSignalDispatch: Object with ID {0} not found. Signal NOT dispatched!", packet.ObjectId);
@@ -270,7 +271,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                 // With the experimental behaviour active online in script mode, injections come
                 // only from InjectedSignalEvent. Packets then always report not injected, which
                 // avoids a duplicate report.
-                if (!_driver.IsOffline && _driver.Features.IsActive(ProtocolFeatures.ExperimentalInjectSignalBehavior) && _driver.TypeAndMode.HasFlag(DriverApiType.ScriptApi))
+                if (!_driver.IsOffline && _driver.Features.IsActive(ProtocolFeatures.V41InjectedSignal) && _driver.TypeAndMode.HasFlag(DriverApiType.ScriptApi))
                 {
                     isInjected = false;
                 }
@@ -338,7 +339,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                     }
                     if (onlyApiEnabled || scriptRoleGcName.StartsWith("GC"))
                     {
-                        IMachineObjectData[] gcSystems = _machineDataService.GetMachineObjects(MachineObjectReference.FromDescription("GCDescription"), Base.ParameterFramework.ParameterFragment.AllParameters);
+                        IMachineObjectData[] gcSystems = _machineDataService.GetMachineObjects(MachineObjectReference.FromDescription("GCDescription"), Base.ParameterFramework.ParameterFragment.All).ToArray();
                         var foundSystems = 0;
                         foreach (var gcSys in gcSystems)
                         {
@@ -349,7 +350,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                                 {
                                     // The object is read again with the config parameter fragment
                                     // so the Injected parameter is filled in.
-                                    gc = _machineDataService.GetMachineObject(gc.GetReference(), Base.ParameterFramework.ParameterFragment.GenerateConfigParams).ToModelObject<GC>();
+                                    gc = _machineDataService.GetMachineObject(gc.GetReference(), Base.ParameterFramework.ParameterFragment.All).ToModelObject<GC>();
                                     MachineObjectReference injSignal = gc.Injected.Value;
                                     if (injSignal != null)
                                     {
@@ -370,7 +371,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                     }
                     if (onlyApiEnabled || scriptRoleGcName.StartsWith("LC"))
                     {
-                        IMachineObjectData[] lcSystems = _machineDataService.GetMachineObjects(MachineObjectReference.FromDescription("LCDescription"), Base.ParameterFramework.ParameterFragment.AllParameters);
+                        IMachineObjectData[] lcSystems = _machineDataService.GetMachineObjects(MachineObjectReference.FromDescription("LCDescription"), Base.ParameterFramework.ParameterFragment.All).ToArray();
                         // Counts signals rather than systems. For example, one LC with three
                         // Injected signals set gives 3.
                         var foundSystems = 0;
@@ -382,7 +383,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                                 var lc = lcSys.ToModelObject<LC>();
                                 if (lc != null)
                                 {
-                                    lc = _machineDataService.GetMachineObject(lc.GetReference(), Base.ParameterFramework.ParameterFragment.GenerateConfigParams).ToModelObject<LC>();
+                                    lc = _machineDataService.GetMachineObject(lc.GetReference(), Base.ParameterFramework.ParameterFragment.All).ToModelObject<LC>();
                                     if (lc.Injected1.Value != null)
                                     {
                                         foundSystems++;

@@ -52,7 +52,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
 
         public void TestPulseSignal(Guid signalID)
         {
-            HandleSignalUpdate(new Base.DataLoggingPacket(signalID, DateTime.Now, "SignalTest", Base.SubscriptionTopics.StatusData | Base.SubscriptionTopics.InjectSignals, true));
+            HandleSignalUpdate(new Base.DataLoggingPacket(signalID, DateTime.Now, "SignalTest", Base.SubscriptionTopics.States | Base.SubscriptionTopics.Signals, true));
         }
 
         public event EventHandler SignalWaitingChanged;
@@ -148,7 +148,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
 
         private void SubscribeForSignals()
         {
-            var data = new StatusSubscriptionData(DataLoggerEndpoint.CreateLocal(HandleSignalUpdate), Base.SubscriptionTopics.StatusData | (Base.SubscriptionTopics.InjectSignals));
+            var data = new StatusSubscriptionData(DataLoggerEndpoint.CreateLocal(HandleSignalUpdate), Base.SubscriptionTopics.States | (Base.SubscriptionTopics.Signals));
             if ((_subscriptionId = _machineStatusService.AddDataLoggingSubscription(_driver.ClientId, data)) < 0)
             {
                 logger.Error("Unable to enable subscription.");

@@ -1,5 +1,4 @@
 using System;
-using Telbezo.Palplus.Integration.Driver.Implementation.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 
 

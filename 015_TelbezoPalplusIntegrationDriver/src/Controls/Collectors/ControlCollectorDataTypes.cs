@@ -15,6 +15,12 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
         /// <summary>
         /// Undefined is last, so the default value zero is SchedulerStatusCollector, not Undefined.
         /// </summary>
-        Undefined
+        Undefined,
+        None = Undefined,
+        TrayStatus = TrayStatusCollector,
+        TemperatureChart = TemperatureChartControlCollector,
+        ValveDrives = ValveDrivesControlCollector,
+        ToolStatus = ToolStatusControlCollector,
+        Logbook = LogbookEntryCollector
     }
 }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
-using Telbezo.Palplus.Integration.Driver.PalPlusServices;
 using Telbezo.Palplus.Integration.Driver.LogBook;
-using Telbezo.Palplus.Base.Logging;
 
 namespace Telbezo.Palplus.Integration.Driver.Controls.LogbookConfiguration
 {

@@ -14,6 +14,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations
     using Telbezo.Palplus.PalPlusObjects.MachineObjects;
     using Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem;
     using NotImplementedException = System.NotImplementedException;
+    using RobotArm = Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem.RobotArm;
 
     #region XML Serialization Support
     /* If you want to create a Instance of a ControlConfiguration that is serializable than create a default constructor  *

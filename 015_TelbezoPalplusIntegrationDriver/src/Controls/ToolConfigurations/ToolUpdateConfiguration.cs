@@ -203,6 +203,11 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations
             return Robot.GetMatchingTypes(MachineObjectReference.FromAddress(Tool), GenericToolTypeParameter);
         }
 
+        /// <summary>
+        /// The view model of the control showing this configuration (set by the control).
+        /// </summary>
+        internal object ViewModel { get; set; }
+
         #region OfflineData set
 
         /// <summary>

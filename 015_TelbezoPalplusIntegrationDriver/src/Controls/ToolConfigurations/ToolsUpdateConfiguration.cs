@@ -104,7 +104,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations
         {
             // Asks for every object with the ITool capability, with all parameters; the result
             // depends on the data service, not on the Tools list.
-            return this.DataService.GetMachineObjects(MachineObjectReference.FromCapability("ITool"), ParameterFragment.AllParameters, false);
+            return this.DataService.GetMachineObjects(MachineObjectReference.FromCapability("ITool"), ParameterFragment.All, false);
         }
 
 

@@ -1,31 +1,13 @@
 using System;
 using System.Diagnostics;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Integration.Contract.Hardware;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Direct.ExceptionHandling;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities.Entities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities.Services;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Classes;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Entities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Extensions.Modules;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Side_Effects.Activities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Side_Effects.Modules.BarcodeDeviceReceiver;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Side_Effects.Modules.FailureInspector;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Side_Effects.Modules.FluidicController;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Side_Effects.Modules.PumpDevice;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Side_Effects.Task;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Vials;
-using Telbezo.Palplus.Integration.Driver.Messages.GUI;
-using Telbezo.Palplus.PalPlusObjects.Base;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
 using Telbezo.Palplus.Integration.Driver.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Objects;
-using Telbezo.Palplus.Integration.Driver.ActivityExecution.Series;
-using Telbezo.Palplus.Integration.Driver.Objects.Parameter;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
 {

@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Integration.Driver.Diagnostics;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 using System;
@@ -33,7 +32,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors.Scheduler
 
             // Drivers with the V8 protocol feature get the V4 collector; all others get the V3
             // collector.
-            if (driver.Features.IsActive(ProtocolFeatures.ProtocolV8))
+            if (driver.Features.IsActive(ProtocolFeatures.V46NewSchedulerWithProperlyDefinedBatchEvents))
             {
                 SchedulerStatusControlCollectorV4 collector = new SchedulerStatusControlCollectorV4(driver);
                 // When activate is false, the caller must call Activate itself before any status

@@ -2,7 +2,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.Integration.Driver.Scheduler.Collector;
-using Telbezo.Palplus.PalPlusApi.Pacscan.Scheduler;
 using NLog;
 
 namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors.Scheduler

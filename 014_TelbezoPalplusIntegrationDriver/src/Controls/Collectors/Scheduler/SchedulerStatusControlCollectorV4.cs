@@ -4,7 +4,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.Integration.Driver.Scheduler.Collector;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Pacscan.Scheduler;
 using NLog;
 
 namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors.Scheduler
@@ -61,7 +60,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors.Scheduler
         { 
             // Checked before base.Activate, so an unsupported robot throws with no events
             // registered and nothing started.
-            if (!this.Driver.Features.IsActive(ProtocolFeatures.SchedulerForecast))
+            if (!this.Driver.Features.IsActive(ProtocolFeatures.V41SchedulerForecast))
             {
                 throw new DriverException($"Must be connected to a Robot with SchedulerForecast feature. FW > 4.0");
             }

@@ -9,7 +9,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SchedulerInterface.Interface;
-using Telbezo.Palplus.SchedulerInterface.Sample.Factory;
 using System.Linq;
 
 

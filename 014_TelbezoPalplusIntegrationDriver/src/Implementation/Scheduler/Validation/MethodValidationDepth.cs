@@ -16,6 +16,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
         /// <summary>
         /// Validates any local applicable cycles in the sample hierarchy
         /// </summary>
-        Full
+        Full,
+        Simple
     }
 }

@@ -6,7 +6,6 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
 
     using Telbezo.Palplus.Base;
     using Telbezo.Palplus.Base.Exceptions;
-    using Telbezo.Palplus.Base.ModelPath;
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.Base.Units;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
@@ -538,7 +537,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
                     {
                         // Only PalException is turned into a finding. Any other exception from the
                         // data service propagates out of Validate.
-                        machineObject = this.dataService.GetMachineObject(MachineObjectReference.FromAddress(moduleReferenceUri), ParameterFragment.MachineObjectDescription);
+                        machineObject = this.dataService.GetMachineObject(MachineObjectReference.FromAddress(moduleReferenceUri), ParameterFragment.All);
                         if (machineObject == null)
                         {
                             result.Report(new ValidationFinding(ValidationFindingSeverity.Error, parameterDefinition, ControlsResources.ScriptValidation_ValidateModules_NotAvailable));

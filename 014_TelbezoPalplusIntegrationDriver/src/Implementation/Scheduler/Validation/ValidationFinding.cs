@@ -3,7 +3,6 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
     using System;
     using System.Text;
 
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Parameters;
 
     /// <summary>
     /// Describes a single issue from a validation of certain scripting related objects.

@@ -16,6 +16,30 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
         /// <summary>
         /// a capability model
         /// </summary>
-        Capability
+        Capability,
+        /// <summary>
+        /// a module description model
+        /// </summary>
+        ModuleDescription,
+        /// <summary>
+        /// a reference model
+        /// </summary>
+        ReferenceModel,
+        /// <summary>
+        /// a tool model
+        /// </summary>
+        Tool,
+        /// <summary>
+        /// a type model
+        /// </summary>
+        Type,
+        /// <summary>
+        /// a physical object model
+        /// </summary>
+        Physical,
+        /// <summary>
+        /// a device model
+        /// </summary>
+        Device
     }
 }

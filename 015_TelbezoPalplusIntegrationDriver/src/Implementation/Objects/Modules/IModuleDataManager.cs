@@ -9,7 +9,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
     internal enum ModuleFilter
     {
         Client,
-        None
+        None,
+        Officially = Client,
+        MachineObjectReference
     }
 
     internal interface IModuleDataManager

@@ -35,7 +35,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
 
             // This is the only branch that uses RunningJobsStrategyV413, which reads running state
             // from sequence events. Every other branch counts sample states instead.
-            if (features.IsActive(ProtocolFeatures.SampleRunningAccuracyImprovements))
+            if (features.IsActive(ProtocolFeatures.V413ImprovedSchedulerWithProperSampleRunningDeterminationHandling))
             {
                 // Running state is derived from sequence started and finished events.
                 return new BatchStrategyV413ProperSampleRunningCount(
@@ -43,7 +43,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
                     new RunningJobsStrategyV413(processor));
             }
 
-            if (features.IsActive(ProtocolFeatures.ExtendedSchedulerExecutionService))
+            if (features.IsActive(ProtocolFeatures.V46NewSchedulerWithProperlyDefinedBatchEvents))
             {
                 // "new" Fw4.6 Events. Running count is based on sample state events.
                 return new BatchStrategyV46NewSchedulerClean(
@@ -52,7 +52,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
             }
 
             // Strategy > Fw 4.2 or HUB >= 3.1 (Forecast) handling.
-            if (features.IsActive(ProtocolFeatures.SchedulerForecastEvents))
+            if (features.IsActive(ProtocolFeatures.V41SchedulerForecast))
             {
                 // The forecast strategy derives from the batch sequence strategy, so it also
                 // subscribes to SequenceStarted and SequenceFinished.
@@ -63,7 +63,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
 
             // Strategy for Fw >= 3.2 based on SequenceStarted AND SequenceFinished events.
             // This requires that the scheduler sends this events as well.
-            if (features.IsActive(ProtocolFeatures.SchedulerBatchSequenceEvents))
+            if (features.IsActive(ProtocolFeatures.V24SchedulerBatchSequence))
             {
                 return new BatchStrategyV24SchedulerBatchSequence(
                     processor,

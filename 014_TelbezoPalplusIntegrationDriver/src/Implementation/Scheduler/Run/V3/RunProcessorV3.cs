@@ -72,7 +72,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3
 
             // Only a warning: the batch still starts, but UpdateSchedule and
             // EmitSequenceTimingUpdate return early while the feature is inactive.
-            if (!Processor.Features.IsActive(ProtocolFeatures.SequenceTimingStatusUpdate))
+            if (!Processor.Features.IsActive(ProtocolFeatures.V22SequenceTimingStatusUpdateEvent))
             {
                 var msg = string.Format("The FirmWare V{0} of Robot '{1}' doesn't support SequenceTimingStatusUpdate.", SystemInformation?.AutosamplerProductVersion, SystemInformation?.SystemName);
                 logger.Warn(msg);
@@ -179,7 +179,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3
                 return false;
             }
 
-            if (!Processor.Features.IsActive(ProtocolFeatures.SequenceTimingStatusUpdate))
+            if (!Processor.Features.IsActive(ProtocolFeatures.V22SequenceTimingStatusUpdateEvent))
             {
                 return false;
             }
@@ -392,7 +392,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3
                 return;
             }
 
-            if (!Processor.Features.IsActive(ProtocolFeatures.SequenceTimingStatusUpdate))
+            if (!Processor.Features.IsActive(ProtocolFeatures.V22SequenceTimingStatusUpdateEvent))
             {
                 return;
             }
@@ -414,7 +414,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3
                     {
                         // An ArgumentException permanently disables the feature, so later calls
                         // return early; other failures just skip this round.
-                        Processor.Features.Disable(ProtocolFeatures.SequenceTimingStatusUpdate);
+                        Processor.Features.Disable(ProtocolFeatures.V22SequenceTimingStatusUpdateEvent);
                         logger.Trace(argumentException,
                             "SequenceTimingStatusUpdate function failed. " + argumentException.Message);
                         return;

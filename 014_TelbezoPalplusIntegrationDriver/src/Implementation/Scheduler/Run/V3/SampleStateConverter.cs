@@ -10,31 +10,26 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3
     /// <summary>
     /// Error, TerminatedWithError and Terminated all map to Failed, Aborted maps to PausedByError,
     /// and any state not listed maps to None.
+    /// The scheduler's SampleState names these states Running (InProcess), Error (TerminatedWithError,
+    /// Terminated), Done (Completed) and Queued (Waiting); it has no Paused state.
     /// </summary>
     public static PalPlusSampleState ToJobState(SampleState newState)
     {
       switch (newState)
       {
-        case SampleState.InProcess:
+        case SampleState.Running:
           return PalPlusSampleState.Running;
         case SampleState.Error:
           return PalPlusSampleState.Failed;
-        case SampleState.TerminatedWithError:
-          return PalPlusSampleState.Failed;
 
-        case SampleState.Completed:
+        case SampleState.Done:
           return PalPlusSampleState.Completed;
-        case SampleState.Paused:
-          return PalPlusSampleState.Paused;
 
         case SampleState.Aborted:
           return PalPlusSampleState.PausedByError;
 
-        case SampleState.Waiting:
+        case SampleState.Queued:
           return PalPlusSampleState.Waiting;
-
-        case SampleState.Terminated:
-          return PalPlusSampleState.Failed;
 
         default:
           return PalPlusSampleState.None;

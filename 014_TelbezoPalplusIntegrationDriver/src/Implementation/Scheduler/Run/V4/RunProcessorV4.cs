@@ -35,7 +35,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
     private const int CheckForStallingInitialWaitInSeconds = 180; // 3min
     private const int CheckForCalculationStallingIntervalInSeconds = 120; // 2min
 
-    private const SchedulerForecastType SchedulerForecastType = SchedulerForecastType.JitterCorrectedRealtimeCalculation;
+    private const SchedulerForecastType SchedulerForecastType = SchedulerForecastType.All; // JitterCorrectedRealtimeCalculation: full (realtime) calculation incl. client tasks; the remote scheduler maps every non-OnlyForecast type to All
 
     private static readonly NLog.Logger logger = LogManager.GetCurrentClassLogger();
 
@@ -231,24 +231,24 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
 
         switch (runtimeEvent)
         {
-          case ScheduleRuntimeEvent.BatchPause:
+          case ScheduleRuntimeEvent.ExecutionPaused:
             Processor.OnJobBatchIsPaused();
             break;
 
-          case ScheduleRuntimeEvent.BatchStart:
+          case ScheduleRuntimeEvent.ExecutionStarted:
             {
               var correctedTime = ToCorrectedTime(e.TimeStamp);
               StartBatch(correctedTime);
             }
             break;
 
-          case ScheduleRuntimeEvent.BatchStop:
+          case ScheduleRuntimeEvent.ExecutionStopped:
             Stop();
             break;
 
           // first process 
-          case ScheduleRuntimeEvent.ActionBlockStart:
-          case ScheduleRuntimeEvent.ActionBlockEnd:
+          case ScheduleRuntimeEvent.ActionBlockStarted:
+          case ScheduleRuntimeEvent.ActionBlockFinished:
             lock (SyncSequenceTimingObject)
             {
               if (IsIdle)
@@ -281,7 +281,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
 
             break;
 
-          case ScheduleRuntimeEvent.Forecast:
+          case ScheduleRuntimeEvent.ForecastUpdated:
             // special SchedulerEventProcessing
             if (!IsIdle)
             {
@@ -343,7 +343,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
     private void HandleSchedulerExecutionEventForCalculationOnly(ScheduleEventArgs e)
     {
       var runtimeEvent = e.Event;
-      if (runtimeEvent == ScheduleRuntimeEvent.Forecast)
+      if (runtimeEvent == ScheduleRuntimeEvent.ForecastUpdated)
       {
         if (!IsForecastRunning)
         {

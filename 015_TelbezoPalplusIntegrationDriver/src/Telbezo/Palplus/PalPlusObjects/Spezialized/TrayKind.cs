@@ -13,6 +13,11 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
         Rack,
         Wellplate,
         RackCustom,
-        WellplateCustom
+        WellplateCustom,
+        MicroWellPlate12,
+        MicroWellPlate9,
+        MicroColumnTrayHolder,
+        Vial,
+        Centrifuge
     }
 }

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Concurrent;
 using Telbezo.Palplus.Integration.Driver;
-using Telbezo.Palplus.Integration.Driver.Domain;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strategies.Legacy;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.SchedulerInterface.Sample;
-using Telbezo.Palplus.SchedulerInterface.Sample.Queue;
 using NLog;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strategies.Legacy
@@ -17,7 +15,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
     /// Which triggers an OnBatchStarted for the BatchStart and an OnBatchFinished for the BatchFinished.
     /// This samples and batches are not transfered by LimsMessager anymore.
     /// </summary>
-    internal class BatchStrategyV21NoStartStopEvents : BatchStrategy
+    internal class BatchStrategyV21NoStartStopEvents : BatchStrategy, IBatchStrategy
     {
         #region Attributes
 

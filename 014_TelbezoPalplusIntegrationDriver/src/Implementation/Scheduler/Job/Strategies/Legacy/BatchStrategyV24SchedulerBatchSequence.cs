@@ -28,9 +28,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
         {
             Information = "Batch Strategy for FW 2.4 and above which uses Sequence Start and Finish events.";
 
-            if (!Features.IsActive(ProtocolFeatures.SchedulerBatchSequenceEvents))
+            if (!Features.IsActive(ProtocolFeatures.V24SchedulerBatchSequence))
             {
-                throw new DriverProtocolFeatureMissingException(ProtocolFeatures.SchedulerBatchSequenceEvents.ToString());
+                throw new DriverProtocolFeatureMissingException(ProtocolFeatures.V24SchedulerBatchSequence.ToString());
             }
 
             // These are wired up in addition to the ones in BatchStrategyV21NoStartStopEvents.

@@ -1,7 +1,6 @@
 using System;
 
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Sequences;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SchedulerInterface.Interface;
@@ -42,9 +41,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
             // first.
             Information = "Batch Strategy for FW 4.1 and above which improved ExecuteSampleBatch and supports DualHead.";
 
-            if (!Features.IsActive(ProtocolFeatures.SchedulerForecastEvents))
+            if (!Features.IsActive(ProtocolFeatures.V41SchedulerForecast))
             {
-                throw new DriverProtocolFeatureMissingException(ProtocolFeatures.SchedulerForecastEvents.ToString());
+                throw new DriverProtocolFeatureMissingException(ProtocolFeatures.V41SchedulerForecast.ToString());
             }
         }
         

@@ -1,7 +1,6 @@
 using System;
 
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Sequences;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.SchedulerInterface.Sample;
 

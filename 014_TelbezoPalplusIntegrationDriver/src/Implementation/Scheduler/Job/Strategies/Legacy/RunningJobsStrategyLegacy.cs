@@ -69,11 +69,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
                     IncrementRunningSamples();
                     break;
 
-                case SampleState.Skipped:
+                case SampleState.Refused:   // Skipped
                 case SampleState.Aborted:
-                case SampleState.Terminated:
-                case SampleState.Cancelled:
-                case SampleState.Idle:
+                case SampleState.Error:     // Terminated
+                case SampleState.Deleted:   // Cancelled
+                case SampleState.Done:      // Idle
                     DecrementRunningSamples();
                     break;
                 default:

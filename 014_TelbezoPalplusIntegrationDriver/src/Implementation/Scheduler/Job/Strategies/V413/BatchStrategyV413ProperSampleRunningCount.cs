@@ -29,9 +29,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
             // The base constructor has already checked ExtendedSchedulerExecutionService and
             // subscribed to the sequence events. This adds the stricter feature requirement on top
             // of that.
-            if (!Features.IsActive(ProtocolFeatures.SampleRunningAccuracyImprovements))
+            if (!Features.IsActive(ProtocolFeatures.V413ImprovedSchedulerWithProperSampleRunningDeterminationHandling))
             {
-                throw new DriverProtocolFeatureMissingException(ProtocolFeatures.SampleRunningAccuracyImprovements.ToString());
+                throw new DriverProtocolFeatureMissingException(ProtocolFeatures.V413ImprovedSchedulerWithProperSampleRunningDeterminationHandling.ToString());
             }
         }
     }

@@ -43,9 +43,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Job.Strate
         {
             Information = "Batch Strategy for FW 4.6 and above which implements the new clean events Scheme solely.";
 
-            if (!Features.IsActive(ProtocolFeatures.ExtendedSchedulerExecutionService))
+            if (!Features.IsActive(ProtocolFeatures.V46NewSchedulerWithProperlyDefinedBatchEvents))
             {
-                throw new DriverProtocolFeatureMissingException(ProtocolFeatures.ExtendedSchedulerExecutionService.ToString());
+                throw new DriverProtocolFeatureMissingException(ProtocolFeatures.V46NewSchedulerWithProperlyDefinedBatchEvents.ToString());
             }
 
             // These handlers come in addition to the ones RunningJobsStrategyV413 may have

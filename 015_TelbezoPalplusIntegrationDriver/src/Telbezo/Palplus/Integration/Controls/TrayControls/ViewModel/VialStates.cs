@@ -33,6 +33,36 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <summary>
         /// Something went wrong while handling the vial
         /// </summary>
-        Failed
+        Failed,
+
+        /// <summary>
+        /// The job of the vial waits in the queue
+        /// </summary>
+        Pending,
+
+        /// <summary>
+        /// The job of the vial is being executed
+        /// </summary>
+        InAction,
+
+        /// <summary>
+        /// The job of the vial is paused
+        /// </summary>
+        Paused,
+
+        /// <summary>
+        /// The job of the vial has been processed
+        /// </summary>
+        Processed,
+
+        /// <summary>
+        /// The job of the vial has been processed with a result other than Ok
+        /// </summary>
+        Target,
+
+        /// <summary>
+        /// Clears the state shown for the vial
+        /// </summary>
+        Reset
     }
 }

@@ -1,0 +1,36 @@
+using Xunit;
+
+namespace Telbezo.Palplus.Integration.Driver.Tests
+{
+    /// <summary>
+    /// D1: a simulation driver on the machine configuration that ships with the driver.
+    /// </summary>
+    public class SimulationDriverTests
+    {
+        private const string ShippedConfiguration = "Telbezo.Palplus.Integration.Driver.Resources.moduleConfig.xml";
+
+        private static IPalPlusDriver CreateDriver()
+        {
+            using (var configuration = typeof(ScriptingFactory).Assembly.GetManifestResourceStream(ShippedConfiguration))
+            {
+                return ScriptingFactory.CreateSimpleSimulationDriver(configuration, false);
+            }
+        }
+
+        [Fact]
+        public void SimulationDriver_ConnectsReportsReadyAndDisconnects()
+        {
+            using (var driver = CreateDriver())
+            {
+                Assert.True(driver.IsSimulation);
+                Assert.True(driver.Remote.IsConnected);
+                Assert.Equal(PalPlusDriverState.Ready, driver.DriverStatus);
+
+                driver.Remote.Disconnect();
+
+                Assert.False(driver.Remote.IsConnected);
+                Assert.NotEqual(PalPlusDriverState.Ready, driver.DriverStatus);
+            }
+        }
+    }
+}
