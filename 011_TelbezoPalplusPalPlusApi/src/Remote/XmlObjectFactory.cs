@@ -40,9 +40,9 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         {
             return new PalPlusWebservice.Vector
             {
-                x = vector.X,
-                y = vector.Y,
-                z = vector.Z,
+                x = vector.Unit.ConvertFromSI(vector.X),
+                y = vector.Unit.ConvertFromSI(vector.Y),
+                z = vector.Unit.ConvertFromSI(vector.Z),
                 unit = vector.Unit == null ? string.Empty : vector.Unit.UnitSymbol ?? string.Empty
             };
         }

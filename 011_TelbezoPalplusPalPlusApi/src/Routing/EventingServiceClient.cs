@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
     /// A duplex client: the InstanceContext carries the callback object that receives server
     /// events.
     /// </summary>
-    internal class EventingServiceClient : ClientBase<IEventingService>, IEventingService
+    internal class EventingServiceClient : DuplexClientBase<IEventingService>, IEventingService
     {
         public EventingServiceClient(InstanceContext instanceContext, Binding binding, EndpointAddress endpoint) :
             base(instanceContext, binding, endpoint)

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using InstrumentHost;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.PalPlusApi.Remote;
+using Xunit;
+
+namespace Telbezo.Palplus.PalPlusApi.Tests
+{
+    public class RemoteTests
+    {
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static string[] Names(IMachineDataService data)
+        {
+            return data.GetMachineObjects(ParameterFragment.All, true).Select(o => ((IParameterContainer)o).Name).ToArray();
+        }
+
+        [Fact]
+        public void A2_RemoteClientConnectsListsExecutesAndReceivesStatusEvents()
+        {
+            var port = FreePort();
+            using (var instrument = new InstrumentServer())
+            {
+                instrument.Start("127.0.0.1", port, FreePort());
+                var factory = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.Http);
+                var remote = factory.GetService<IMachineRemoteService>();
+                var data = factory.GetService<IMachineDataService>();
+                var messages = new BlockingCollection<StatusMessage>();
+                factory.GetService<IMachineStatusService>().StatusMessageChanged += (s, e) => messages.Add(e.StatusMessage);
+
+                remote.Connect("127.0.0.1", port, "A2", "remote test");
+                try
+                {
+                    Assert.Equal(ConnectionState.Connected, remote.ConnectionState);
+                    Assert.Equal(Names(instrument.Machine.GetService<IMachineDataService>()), Names(data));
+
+                    var tray = data.GetMachineObjectByName("Tray1").Single();
+                    var execution = factory.GetService<IMachineExecutionService>();
+                    using (var session = execution.BeginActivitySession(factory.GetService<IMachineControlService>().ClientId, RobotResources.LeftHead, "A2"))
+                    {
+                        var activity = new ActivityData(data.GetActivityDescription("GetObjectPosition"));
+                        activity.SetValue("Target", tray.GetReference());
+                        Assert.False(session.ExecuteActivity(activity).HasFailed);
+                        session.EmitStatusMessage(new StatusMessage("A2.Done", "position read"));
+                    }
+
+                    StatusMessage message;
+                    Assert.True(messages.TryTake(out message, TimeSpan.FromSeconds(10)));
+                    Assert.Equal("position read", message.Message);
+                }
+                finally
+                {
+                    remote.Disconnect();
+                }
+            }
+        }
+
+        [Fact]
+        public void ConnectingWhereNoInstrumentServesFailsWithTheClientsConnectionError()
+        {
+            var remote = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.Http).GetService<IMachineRemoteService>();
+
+            var error = Assert.Throws<CommunicationException>(() => remote.Connect("127.0.0.1", FreePort(), "A2", "remote test"));
+
+            Assert.Contains("not responding", error.Message);
+            Assert.False(remote.IsConnected);
+        }
+    }
+}
