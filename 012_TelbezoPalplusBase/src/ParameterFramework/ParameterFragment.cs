@@ -12,6 +12,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// <summary>
         /// All is 3 (MemoryRead | HardwareRead) and does not include AvoidCache (4).
         /// </summary>
-        All = 3
+        All = 3,
+        Attributes = 8
     }
 }

@@ -325,7 +325,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             // them get adjusted times.
             if (!_isNewScheduler)
             {
-                foreach (ActionBlockViewModel actionBlock in actionBlocks.Where(ab => ab.Type.IsRobotActionBlock() || ab.Type == ActionBlockType.Gap))
+                foreach (ActionBlockViewModel actionBlock in actionBlocks.Where(ab => ab.Type.IsRobotActionBlock() || ab.Type == ActionBlockType.InvokedActivities))
                 {
                     CalculateActionBlockSize(actionBlock, ref minCanvasWidth, ref minCanvasHeight, false);
                 }
@@ -333,7 +333,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 bool onlyOneAction = actionBlocks.Count(ab => ab.Type == ActionBlockType.SampleProcessing) == 1;
 
                 var nonRobotActionBlocks =
-                    actionBlocks.FindAll(ab => !(ab.Type.IsRobotActionBlock()) && ab.Type != ActionBlockType.Gap);
+                    actionBlocks.FindAll(ab => !(ab.Type.IsRobotActionBlock()) && ab.Type != ActionBlockType.InvokedActivities);
                 
                 // Non-robot blocks are handled in reverse list order. This is the order in which
                 // they are added to the non-robot render list, and so the order in which they are
@@ -380,7 +380,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                         var second = _sample.ActionBlocks.Find(ab => ab.Type == ActionBlockType.B);
                         // Blocks are compared by reference, so the search stops at this exact
                         // block even if an equal block sits elsewhere in the list.
-                        var alarm = _sample.ActionBlocks.TakeWhile(ab => !(ReferenceEquals(ab, actionBlock))).LastOrDefault(ab => ab.Type == ActionBlockType.Gap);
+                        var alarm = _sample.ActionBlocks.TakeWhile(ab => !(ReferenceEquals(ab, actionBlock))).LastOrDefault(ab => ab.Type == ActionBlockType.InvokedActivities);
 
                         if (first != null && second != null)
                         {
@@ -407,7 +407,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
 
             foreach (ActionBlockViewModel actionBlock in actionBlocks)
             {
-                if (!actionBlock.Type.IsRobotActionBlock() || actionBlock.Type == ActionBlockType.Gap)
+                if (!actionBlock.Type.IsRobotActionBlock() || actionBlock.Type == ActionBlockType.InvokedActivities)
                 {
                     CalculateActionBlockSize(actionBlock, ref minCanvasWidth, ref minCanvasHeight, true);
                 }
@@ -479,7 +479,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             // When both heads are in use, a gap caused by waiting for a resource goes in the
             // second row for the left head, or in the 43 row for the right head. When only one
             // head is in use, it keeps the default row.
-            if (actionBlock.IsJitterGapBlock && actionBlock.Type == ActionBlockType.Gap)
+            if (actionBlock.IsJitterGapBlock && actionBlock.Type == ActionBlockType.InvokedActivities)
             {
                 if (_usingBothHeads)
                 {
@@ -582,7 +582,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 {
                     builder.Append("Type: ").Append("Waiting for resource").Append(Environment.NewLine);
                 }
-                else if (actionBlock.Type == ActionBlockType.Gap)
+                else if (actionBlock.Type == ActionBlockType.InvokedActivities)
                 {
                     builder.Append("Type: ").Append("Invoke").Append(Environment.NewLine);
                 }
@@ -627,7 +627,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             }
 
             var opacity = this.opacityDone;
-            if (state != ActionBlockState.Done && state != ActionBlockState.InProgress)
+            if (state != ActionBlockState.Done && state != ActionBlockState.Running)
             {
                 opacity = this.opacityNotRunning;
             }
@@ -653,7 +653,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
 
             Brush brush;
             SolidColorBrush stroke;
-            if (type == ActionBlockType.Gap)
+            if (type == ActionBlockType.InvokedActivities)
             {
                 // This relies on a LinePatternBrush resource being in scope; FindResource throws
                 // if it is not found.

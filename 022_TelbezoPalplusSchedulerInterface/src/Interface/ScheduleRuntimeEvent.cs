@@ -61,6 +61,12 @@ namespace Telbezo.Palplus.SchedulerInterface.Interface
         /// ExecutionPaused has no explicit value, so it follows Injected and equals 8.
         /// </summary>
         [EnumMember]
-        ExecutionPaused
+        ExecutionPaused,
+
+        /// <summary>
+        /// Follows ExecutionPaused and equals 9.
+        /// </summary>
+        [EnumMember]
+        ActionBlockFailed
     }
 }

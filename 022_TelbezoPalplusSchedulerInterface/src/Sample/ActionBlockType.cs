@@ -70,5 +70,27 @@ namespace Telbezo.Palplus.SchedulerInterface.Sample
         /// </summary>
         InvokedActivities = 0x0080,
         ConfigCheck = 0x0100,
+
+        /// <summary>
+        ///  Action blocks shown by the scheduler charts. The robot's blocks carry the robotic action bit,
+        ///  the waits the wait bit (see ActionBlockSuperordinate).
+        /// </summary>
+        A = 0x0017,
+        B = 0x0018,
+        ManualDelay = 0x0019,
+        SampleProcessing = 0x001A,
+        Handover = 0x001B,
+        StackerRetrieval = 0x001C,
+        Incubating = 0x0021,
+        WaitBeforeNextAction = 0x0022,
+        WaitBetweenHeads = 0x0023,
+        Analysing = 0x0200,
+        Load = 0x0201,
+        Separate = 0x0202,
+        Homogenise = 0x0203,
+        Aliquot = 0x0204,
+        Archive = 0x0205,
+        Clean = 0x0206,
+        Unload = 0x0207,
     }
 }

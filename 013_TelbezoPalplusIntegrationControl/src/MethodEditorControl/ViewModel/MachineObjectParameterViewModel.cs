@@ -81,6 +81,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 // value through the property while the event args carry the new one.
                 OnParameterValueChanged(new ParameterValueChangedEventArgs(DisplayName, _paramValue, value));
                 _paramValue = value;
+                OnPropertyChanged("Value");
             }
         }
 
@@ -95,6 +96,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             {
                 OnParameterValueChanged(new ParameterValueChangedEventArgs(DisplayName, _paramRightValue, value));
                 _paramRightValue = value;
+                OnPropertyChanged("RightValue");
             }
         }
 
@@ -195,7 +197,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             var enums = GetEnumList(parameterDescription);
             if (parameterDescription.ValueType == typeof(MachineObjectReference))
             {
-                CreateMachineObjectEnumList(enums.ToList(), false, (parameterDescription.Attributes & ParameterAttributes.IsNotNoneAllowed) != ParameterAttributes.IsNotNoneAllowed);
+                CreateMachineObjectEnumList(enums.ToList(), false, (parameterDescription.Attributes & ParameterAttributes.Mandatory) != ParameterAttributes.Mandatory);
 
                 // When the list is empty the initial selection is null, and CheckInputValue then
                 // fails until a value is set. If the type is not MachineObjectReference, the list
@@ -228,7 +230,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             foreach (var enumValue in enumList)
             {
                 // A plain string or a reference with no ObjectName is the "none" entry; it is kept
-                // only when the description lacks IsNotNoneAllowed, otherwise it is dropped from
+                // only when the description is not Mandatory, otherwise it is dropped from
                 // the list.
                 if (enumValue is string || ((MachineObjectReference)enumValue).ObjectName == null)
                 {
@@ -386,7 +388,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 if (moRef == null)
                 {
                     // Selecting "none" is valid only while the list still holds a "none" entry, so
-                    // it fails once IsNotNoneAllowed has removed it.
+                    // it fails once Mandatory has removed it.
                     var nullRef = _enumValues.FirstOrDefault(p => p.MachineObjectReference == null);
                     if (nullRef != null) return true;
                 }

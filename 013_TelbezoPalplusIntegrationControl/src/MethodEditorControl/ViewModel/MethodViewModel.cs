@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows.Media;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
@@ -127,23 +126,27 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
 
         public string EmptyDescription { get; set; }
 
-        public Brush AlternationBrushEven { get; set; }
+        /// <summary>
+        /// The view's brushes (System.Windows.Media.Brush) are held as objects, so this view model
+        /// carries no WPF type.
+        /// </summary>
+        public object AlternationBrushEven { get; set; }
 
-        public Brush AlternationBrushOdd { get; set; }
+        public object AlternationBrushOdd { get; set; }
 
         public string ParameterFontFamily { get; set; }
 
         public double ParameterFontSize { get; set; }
 
-        public Brush ParameterFontBrushEven { get; set; }
+        public object ParameterFontBrushEven { get; set; }
 
-        public Brush ParameterFontBrushOdd { get; set; }
+        public object ParameterFontBrushOdd { get; set; }
 
         public string GroupingFontFamily { get; set; }
 
         public double GroupingFontSize { get; set; }
 
-        public Brush GroupingFontBrush { get; set; }
+        public object GroupingFontBrush { get; set; }
 
         public double ParameterNameColumnWidth { get; set; }
 
@@ -155,7 +158,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
 
         public double GroupHeaderFontSizeV2 { get; set; }
 
-        public Brush GroupHeaderBrushV2 { get; set; }
+        public object GroupHeaderBrushV2 { get; set; }
 
         /// <summary>
         /// Builds the groups and parameter editors of the configuration's method.
@@ -165,6 +168,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             foreach (var parameter in parameters)
             {
                 parameter.ParameterValueChanged -= OnParameterViewModelValueChanged;
+                parameter.PropertyChanged -= OnParameterViewModelPropertyChanged;
             }
             groups.Clear();
             parameters.Clear();
@@ -240,7 +244,8 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
 
             var translation = (method.ParameterTranslations ?? new List<ParameterTranslation>()).FirstOrDefault(t => t.ParameterScriptName == description.Name);
-            if (translation != null)
+            // Without a text of the method the description's display name stays.
+            if (translation != null && translation.ParameterDisplayName != null)
             {
                 viewModel.DisplayName = translation.ParameterDisplayName;
                 viewModel.ParameterToolTip = translation.ParameterDescription;
@@ -259,6 +264,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             viewModel.ReadOnly = readOnly || IsReadOnlyInGroup(viewModel);
             viewModel.ParameterValueChanged += OnParameterViewModelValueChanged;
+            viewModel.PropertyChanged += OnParameterViewModelPropertyChanged;
             return viewModel;
         }
 
@@ -272,8 +278,26 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             return parameter.CheckInputValue() && (!parameter.IsUsingRightValue || parameter.CheckInputRightValue());
         }
 
+        /// <summary>
+        /// The editors raise ParameterValueChanged before they store the new value; it is reported
+        /// on. The value is written back once stored, when the editor announces it (Value,
+        /// RightValue).
+        /// </summary>
         private void OnParameterViewModelValueChanged(object sender, ParameterValueChangedEventArgs e)
         {
+            var onParameterValueChanged = OnParameterValueChanged;
+            if (onParameterValueChanged != null)
+            {
+                onParameterValueChanged(e.ParameterName, e.OldValue, e.NewValue);
+            }
+        }
+
+        private void OnParameterViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != "Value" && e.PropertyName != "RightValue")
+            {
+                return;
+            }
             var parameter = (ParameterViewModelBase)sender;
             if (method != null && IsValid(parameter))
             {
@@ -289,11 +313,6 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             OnPropertyChanged("IsDirty");
             OnPropertyChanged("CanCloseMethodEditor");
-            var onParameterValueChanged = OnParameterValueChanged;
-            if (onParameterValueChanged != null)
-            {
-                onParameterValueChanged(e.ParameterName, e.OldValue, e.NewValue);
-            }
         }
     }
 }

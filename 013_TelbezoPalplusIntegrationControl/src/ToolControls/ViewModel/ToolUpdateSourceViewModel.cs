@@ -156,20 +156,33 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         /// </summary>
         public bool CanSave
         {
-            get { return toolParameters.Where(p => !p.IsReadOnly).All(p => p.CheckInputValue()); }
+            get { return EditableParameters.All(p => p.CheckInputValue()); }
         }
 
         public string CanSaveErrorMessage
         {
             get
             {
-                var wrong = toolParameters.Where(p => !p.IsReadOnly).FirstOrDefault(p => !p.CheckInputValue());
+                var wrong = EditableParameters.FirstOrDefault(p => !p.CheckInputValue());
                 if (wrong == null)
                 {
                     return string.Empty;
                 }
                 var error = wrong["ParameterValue"];
                 return string.Format("{0}: {1}", wrong.DisplayName, error);
+            }
+        }
+
+        /// <summary>
+        /// The parameters the user can change: on Details those not read-only, on General (the
+        /// tool's own parameters) those not read-only there.
+        /// </summary>
+        private IEnumerable<IToolParameter> EditableParameters
+        {
+            get
+            {
+                return toolParameters.Where(p => ((p.Group & ToolParameterGroupEnumeration.Details) != 0 && !p.IsReadOnly)
+                    || ((p.Group & ToolParameterGroupEnumeration.General) != 0 && !p.IsReadOnlyOnGeneral));
             }
         }
 
@@ -279,8 +292,12 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
 
         private void LoadTypes(ToolUpdateConfiguration configuration, IMachineObjectData toolData)
         {
-            MachineObjectReference currentSyringe;
-            toolData.TryGetValue(ToolUpdateConfiguration.SyringeType, out currentSyringe);
+            // A tool whose description has no such parameter has no current syringe or needle.
+            MachineObjectReference currentSyringe = null;
+            if (toolData.MachineObjectDescription.HasParameter(ToolUpdateConfiguration.SyringeType))
+            {
+                toolData.TryGetValue(ToolUpdateConfiguration.SyringeType, out currentSyringe);
+            }
             foreach (var syringe in configuration.GetSyringes())
             {
                 var item = new Syringe(syringe);
@@ -291,8 +308,11 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
                 }
             }
 
-            MachineObjectReference currentNeedle;
-            toolData.TryGetValue(ToolUpdateConfiguration.NeedleType, out currentNeedle);
+            MachineObjectReference currentNeedle = null;
+            if (toolData.MachineObjectDescription.HasParameter(ToolUpdateConfiguration.NeedleType))
+            {
+                toolData.TryGetValue(ToolUpdateConfiguration.NeedleType, out currentNeedle);
+            }
             foreach (var needle in configuration.GetNeedles())
             {
                 var item = new Needle(needle) { IsCurrent = currentNeedle != null && needle.ObjectId.Equals(currentNeedle.ObjectId) };

@@ -16,6 +16,11 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
         /// <summary>
         /// The head is a smart syringe.
         /// </summary>
-        SmartSyringe = 0x02
+        SmartSyringe = 0x02,
+
+        /// <summary>
+        /// The head's plunger can be changed.
+        /// </summary>
+        PlungerChange = 0x04
     }
 }

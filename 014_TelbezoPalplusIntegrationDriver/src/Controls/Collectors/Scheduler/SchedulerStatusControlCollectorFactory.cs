@@ -30,9 +30,9 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors.Scheduler
                 throw new DriverException(string.Format("The Driver must be connected for the use of a {0}!", "SchedulerStatusControlCollector"));
             }
 
-            // Drivers with the V8 protocol feature get the V4 collector; all others get the V3
-            // collector.
-            if (driver.Features.IsActive(ProtocolFeatures.V46NewSchedulerWithProperlyDefinedBatchEvents))
+            // Drivers whose run processor is the V4 one (TimeBasedCollector, as RunProcessor.Create
+            // decides) get the V4 collector; all others get the V3 collector.
+            if (driver.Features.IsActive(ProtocolFeatures.TimeBasedCollector))
             {
                 SchedulerStatusControlCollectorV4 collector = new SchedulerStatusControlCollectorV4(driver);
                 // When activate is false, the caller must call Activate itself before any status
