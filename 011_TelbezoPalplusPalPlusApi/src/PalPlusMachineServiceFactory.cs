@@ -36,10 +36,10 @@ namespace Telbezo.Palplus.PalPlusApi
             {
                 case TransportProtocol.Http:
                 case TransportProtocol.Soap:
+                case TransportProtocol.ServiceProperty:
                     transportFactory = new HttpTransportFactory();
                     break;
                 case TransportProtocol.NetTcp:
-                case TransportProtocol.ServiceProperty:
                     transportFactory = new NetTcpTransportFactory();
                     break;
                 default:

@@ -19,8 +19,10 @@ namespace Telbezo.Palplus.Integration.Driver
         /// a operation lock has been set 
         /// </summary>                               
         Operation,
-        SchedulerLock,
-        ResourceControlLock,
-        MaintainanceLock = Maintenance,
+        // The lock manager's names: the scheduler lock is the operation lock, the resource
+        // control lock the maintenance lock.
+        SchedulerLock = Operation,
+        ResourceControlLock = Maintenance,
+        MaintainanceLock = 3,
     }        
 }

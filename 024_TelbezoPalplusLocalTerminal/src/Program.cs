@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using NLog;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
+using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
@@ -40,6 +41,8 @@ namespace Telbezo.Palplus.LocalTerminal
                 ? new TerminalApplication(CreateRemoteServices(args[0]), shell, splashScreen)
                 : CreateSimulatedTerminal(shell, splashScreen);
             application.UnhandledException += (sender, e) => logger.Error(e.Exception, "Unhandled terminal exception.");
+            AppEnvironment.Services.RegisterService(new MessageLoop(form));
+            AppEnvironment.Services.RegisterService(application);
 
             application.Start();
             form.Shown += (sender, e) =>
@@ -66,8 +69,15 @@ namespace Telbezo.Palplus.LocalTerminal
                 factory.GetService<IMachineOfflineService>().ReadConfiguration(provider);
             }
 
+            // The terminal is the machine's in-process client: its session (the control service's
+            // ClientId) is what locks and maintenance access are checked against.
+            factory.GetService<IMachineLocalService>().OpenClientSession(factory.GetService<IMachineControlService>().ClientId,
+                Base.Session.ClientLocation.InProcess, null, "Local Terminal");
+
             var scheduler = new OfflineSchedulerService(factory.GetService<IMachineDataService>(), factory.GetService<IMachineStatusService>(), factory.GetService<ISimulationService>());
             var storageDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScriptStorage");
+            factory.GetService<ISimulationService>().UsbDiskPath = Path.Combine(storageDirectory, "UsbDisk");
+            TerminalHelper.HardwareAccess = factory.GetService<IHardwareAccessService>();
             var scriptStorage = new ScriptStorageService(storageDirectory, Path.Combine(storageDirectory, "UsbDisk"));
             return new TerminalApplication(factory.GetService<IMachineControlService>(), factory.GetService<IMachineDataService>(),
                 factory.GetService<IMachineExecutionService>(), factory.GetService<IMachineLocalService>(), factory.GetService<IMachineMaintenanceService>(),
@@ -76,14 +86,52 @@ namespace Telbezo.Palplus.LocalTerminal
         }
 
         /// <summary>
-        /// The services of the instrument on the host, with its scheduler and script storage.
+        /// The services of the instrument on the host (on the transport's own port), with its
+        /// scheduler and script storage. The connection does not reconnect by itself: a remote
+        /// terminal ends when it loses its instrument (TerminalController.HandleConnectionFailed).
         /// </summary>
         private static IServiceFactory CreateRemoteServices(string remoteHost)
         {
             var machineFactory = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.NetTcp);
             var factory = new RemoteSchedulerServiceFactory(machineFactory);
-            machineFactory.GetService<IMachineRemoteService>().Connect(remoteHost, 0, TerminalAppInfoRole, TerminalAppInfoRole);
+            machineFactory.GetService<IMachineRemoteService>().AutoReconnect = false;
+            machineFactory.GetService<IMachineRemoteService>().Connect(remoteHost, -1, TerminalAppInfoRole, TerminalAppInfoRole);
             return factory;
+        }
+
+        /// <summary>
+        /// Stopped after the terminal (services stop in reverse order): ends the program when the
+        /// terminal was stopped to exit or for the downgrade.
+        /// </summary>
+        private sealed class MessageLoop : IApplicationService
+        {
+            private readonly Form form;
+
+            public MessageLoop(Form form)
+            {
+                this.form = form;
+            }
+
+            public string Name
+            {
+                get { return "MessageLoop"; }
+            }
+
+            public ServiceState State { get; private set; }
+
+            public void Start()
+            {
+                State = ServiceState.Running;
+            }
+
+            public void Stop()
+            {
+                State = ServiceState.Stopped;
+                if (AppEnvironment.RequestedTermination == TerminateState.Terminate || AppEnvironment.RequestedTermination == TerminateState.PrepareForDowngradeToSeries1)
+                {
+                    form.BeginInvoke(new Action(form.Close));
+                }
+            }
         }
 
         private static string TerminalAppInfoRole

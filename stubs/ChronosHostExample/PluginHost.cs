@@ -93,13 +93,19 @@ namespace ChronosHostExample
             {
                 throw new ArgumentException(string.Format("{0} has no parameter {1}", task.GetType().Name, name));
             }
-            property.SetValue(task, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromString(null, CultureInfo.InvariantCulture, value));
+            // A quantity is entered as a number in the property's default unit.
+            TypeConverter converter = TypeDescriptor.GetConverter(property.PropertyType);
+            DefaultUnitAttribute unit = property.GetCustomAttribute<DefaultUnitAttribute>();
+            property.SetValue(task, unit != null && !converter.CanConvertFrom(typeof(string))
+                ? Activator.CreateInstance(property.PropertyType, double.Parse(value, CultureInfo.InvariantCulture), unit.UnitSymbol)
+                : converter.ConvertFromString(null, CultureInfo.InvariantCulture, value));
         }
 
         /// <summary>
         /// Runs a task as a schedule does: JIT checker and run log, device (the first of
-        /// <see cref="Devices"/> its DevicesLimited attribute allows, or null when there is none),
-        /// validation, execution. Returns the task's action text.
+        /// <see cref="Devices"/> its DevicesLimited attribute allows, or null when there is none;
+        /// what the device reports goes to the run log too), validation, execution. Returns the
+        /// task's action text.
         /// </summary>
         public string Run(ITask task, Action<string> runlog)
         {
@@ -111,13 +117,20 @@ namespace ChronosHostExample
             {
                 output.WriteToRunlog += runlog;
             }
+            IHaveRunlogOutput deviceOutput = null;
             try
             {
                 if (task is ITaskForDevice forDevice)
                 {
                     MethodInfo setDevice = task.GetType().GetInterfaceMap(typeof(ITaskForDevice)).TargetMethods[0];
                     Type allowed = setDevice.GetCustomAttribute<DevicesLimitedAttribute>()?.DeviceType ?? typeof(IDevice);
-                    forDevice.SetDevice(Devices.FirstOrDefault(allowed.IsInstanceOfType));
+                    IDevice device = Devices.FirstOrDefault(allowed.IsInstanceOfType);
+                    deviceOutput = device as IHaveRunlogOutput;
+                    if (deviceOutput != null)
+                    {
+                        deviceOutput.WriteToRunlog += runlog;
+                    }
+                    forDevice.SetDevice(device);
                 }
                 task.PreValidate();
                 task.PostValidate();
@@ -129,6 +142,10 @@ namespace ChronosHostExample
                 if (task is IHaveRunlogOutput subscribed)
                 {
                     subscribed.WriteToRunlog -= runlog;
+                }
+                if (deviceOutput != null)
+                {
+                    deviceOutput.WriteToRunlog -= runlog;
                 }
             }
         }

@@ -1,6 +1,7 @@
 // Host example (stand-in for the sample-scheduling host): the command line.
 //   ChronosHostExample <plug-in.dll>                               lists the plug-in's classes
-//   ChronosHostExample <plug-in.dll> <Task> [Name=Value ...]       runs a task
+//   ChronosHostExample <plug-in.dll> <Task> [Name=Value ...]       runs a task (a task for a device
+//                                                                  on the simulated PAL3 machine)
 //   ChronosHostExample <plug-in.dll> <SampleListPlugin> [folder]   starts a sample-list plug-in
 //                                                                  (default method/list folder)
 using System;
@@ -44,8 +45,16 @@ namespace ChronosHostExample
                     int eq = parameter.IndexOf('=');
                     host.SetParameter(task, parameter.Substring(0, eq), parameter.Substring(eq + 1));
                 }
-                string action = host.Run(task, line => Console.WriteLine("runlog: " + line));
-                Console.WriteLine("done: " + action);
+                // A task for a device gets the PAL3 device on the simulated machine.
+                using (Pal3Device device = task is ITaskForDevice ? Pal3Device.CreateSimulated() : null)
+                {
+                    if (device != null)
+                    {
+                        host.Devices.Add(device);
+                    }
+                    string action = host.Run(task, line => Console.WriteLine("runlog: " + line));
+                    Console.WriteLine("done: " + action);
+                }
                 return 0;
             }
             catch (Exception e)

@@ -1,12 +1,16 @@
 // Stands in for the instrument's server (the robot's own web service, which cannot be had): the
 // simulated machine on the shipped configuration, served with WCF on the given host, on the
 // ports and bindings of 011's transport factories: HTTP (HttpTransportFactory, WSHttpBinding,
-// port 64000) at /PalPlusWebservice, and Net.TCP (NetTcpTransportFactory, NetTcpBinding, port
-// 64001) at /PalPlusWebservice and /EventingService.
+// port 64000) at /PalPlusWebservice and /PalPlusSchedulerWebservice, and Net.TCP
+// (NetTcpTransportFactory, NetTcpBinding, port 64001) at those and /EventingService.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.Threading;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.Session;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
@@ -17,10 +21,11 @@ namespace InstrumentHost
 {
     /// <summary>
     /// The stand-in instrument. All contracts are served by one service object in one host: under
-    /// Mono each Net.TCP listen address takes a port of its own, so the Net.TCP endpoints share
-    /// one listen address and are told apart by their addresses. A further contract (the
-    /// scheduler's PalPlusSchedulerWebserviceSoap at /PalPlusSchedulerWebservice) goes in as one
-    /// more part of the service object and one more entry of <see cref="Contracts"/>.
+    /// Mono each Net.TCP listen address takes a port of its own, and of two HTTP listen addresses
+    /// on one port only the first is reached, so the endpoints of each transport share one listen
+    /// address (the root) and are told apart by their addresses. The scheduler's contract
+    /// (PalPlusSchedulerWebserviceSoap at /PalPlusSchedulerWebservice) is one more part of the
+    /// service object.
     /// </summary>
     public sealed class InstrumentServer : IDisposable
     {
@@ -34,8 +39,14 @@ namespace InstrumentHost
         /// </summary>
         private static readonly KeyValuePair<Type, string>[] Contracts =
         {
-            new KeyValuePair<Type, string>(typeof(PalPlusMachineWebserviceSoap), "PalPlusWebservice")
+            new KeyValuePair<Type, string>(typeof(PalPlusMachineWebserviceSoap), "PalPlusWebservice"),
+            new KeyValuePair<Type, string>(typeof(Telbezo.Palplus.SchedulerIntegration.PalPlusSchedulerWebservice.PalPlusSchedulerWebserviceSoap), "PalPlusSchedulerWebservice")
         };
+
+        /// <summary>
+        /// How long a stop waits for the remote clients to close their sessions.
+        /// </summary>
+        private static readonly TimeSpan DisconnectTime = TimeSpan.FromSeconds(5);
 
         private readonly IServiceFactory machine;
         private readonly List<Uri> endpoints = new List<Uri>();
@@ -107,11 +118,12 @@ namespace InstrumentHost
 
             var http = new HttpTransportFactory();
             var httpBinding = PlainTextReplyEncodingBindingElement.Wrap(http.CreateBinding());
+            var httpListenAddress = http.GetEndpointUri(hostName, httpPort, string.Empty);
             foreach (var contract in Contracts)
             {
                 var address = http.GetEndpointUri(hostName, httpPort, contract.Value);
-                host.AddServiceEndpoint(contract.Key, httpBinding, address);
-                host.AddServiceEndpoint(typeof(IPlainTextPage), httpBinding, address).Behaviors.Add(new PlainTextPageBehavior());
+                host.AddServiceEndpoint(contract.Key, httpBinding, address, httpListenAddress);
+                host.AddServiceEndpoint(typeof(IPlainTextPage), httpBinding, address, httpListenAddress).Behaviors.Add(new PlainTextPageBehavior());
                 endpoints.Add(address);
             }
 
@@ -135,13 +147,22 @@ namespace InstrumentHost
         }
 
         /// <summary>
-        /// Stops serving; the clients lose their connection.
+        /// Stops serving. Like the instrument at its shutdown, it first asks its clients to tear
+        /// down their connection (Notification.DisconnectRequested) and gives the remote clients a
+        /// few seconds to close their sessions; the others lose their connection.
         /// </summary>
         public void Stop()
         {
             if (host == null)
             {
                 return;
+            }
+            var local = machine.GetService<IMachineLocalService>();
+            machine.GetService<IMachineStatusService>().Notify(Notification.DisconnectRequested);
+            var deadline = DateTime.Now + DisconnectTime;
+            while (DateTime.Now < deadline && local.GetClients().ToArray().Any(client => client.Location == ClientLocation.Remote))
+            {
+                Thread.Sleep(100);
             }
             try
             {

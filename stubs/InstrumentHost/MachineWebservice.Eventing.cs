@@ -24,7 +24,8 @@ namespace InstrumentHost
         /// </summary>
         private static readonly string[] CommonEventTypes =
         {
-            "OperationModeChanged", "NotificationReceived", "SystemAlarmsChanged", "StatusMessageChanged", "MachineObjectChanged"
+            "OperationModeChanged", "NotificationReceived", "SystemAlarmsChanged", "StatusMessageChanged", "MachineObjectChanged",
+            "SampleStateChanged", "SequenceAborted"
         };
 
         private readonly EventingService eventing;

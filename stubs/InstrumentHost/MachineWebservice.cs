@@ -68,11 +68,13 @@ namespace InstrumentHost
             logbook = machine.GetService<ILogbookDataService>();
             eventing = new EventingService(new NetTcpTransportFactory());
             SubscribeMachineEvents();
+            StartScheduler();
         }
 
         public void Dispose()
         {
             UnsubscribeMachineEvents();
+            StopScheduler();
         }
 
         #region conversions

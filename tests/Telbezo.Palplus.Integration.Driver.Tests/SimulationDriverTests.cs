@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Driver.Tests
@@ -26,10 +27,18 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 Assert.True(driver.Remote.IsConnected);
                 Assert.Equal(PalPlusDriverState.Ready, driver.DriverStatus);
 
+                var states = new List<PalPlusDriverState>();
+                driver.DriverStatusChanged += (sender, e) => states.Add(e.Status);
+                var messages = new List<string>();
+                driver.StatusMessageChanged += (sender, e) => messages.Add(e.Message);
+                driver.SendStatusMessageText("Example ready");
+                Assert.Equal(new[] { "Example ready" }, messages);
+
                 driver.Remote.Disconnect();
 
                 Assert.False(driver.Remote.IsConnected);
                 Assert.NotEqual(PalPlusDriverState.Ready, driver.DriverStatus);
+                Assert.Equal(driver.DriverStatus, Assert.Single(states));
             }
         }
     }

@@ -40,7 +40,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
                 var rereadWash = rereadData.GetMachineObjectByName("Wash1").Single();
                 Assert.Equal(8.0, rereadWash.GetQuantity("Volume").ConvertTo("mL").ValueUnit, 9);
                 Assert.Equal(new[] { "WashStation1", "Wash1" }, rereadData.GetMachineObjectPath(rereadWash.GetReference()));
-                Assert.Equal(5, rereadData.GetActivityDescriptions().Count());
+                Assert.Equal(data.GetActivityDescriptions().Count(), rereadData.GetActivityDescriptions().Count());
             }
             finally
             {

@@ -31,7 +31,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
 
         internal readonly OfflineDataCache _objectDataCache = new OfflineDataCache();
 
-        private ISystemInformation _systemInformation;
+        internal ISystemInformation _systemInformation;
         private SystemSettings _systemSettings = new SystemSettings();
         private readonly Dictionary<string, byte[]> _valveDriveConfigurations = new Dictionary<string, byte[]>(StringComparer.InvariantCultureIgnoreCase);
         private Vector _teachingReference;
@@ -665,7 +665,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             _teachingReference = teachingReference;
         }
 
-        public void SetToolCalibration(RobotResources robotResource, MachineObjectReference machineObjectReference, Vector calibration, int referencePointId)
+        public virtual void SetToolCalibration(RobotResources robotResource, MachineObjectReference machineObjectReference, Vector calibration, int referencePointId)
         {
             throw new NotSupportedException("Tool calibration needs the robot and is not available offline.");
         }
@@ -758,7 +758,8 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
         }
 
         /// <summary>
-        /// Creates a copy of the source object, with its parameter values, as child of the target.
+        /// Creates a copy of the source object, with its parameter values, beside the source and
+        /// named as the target (a self-naming object gets a generated name).
         /// </summary>
         public IMachineObjectData CopyMachineObject(MachineObjectReference machineObjectSource, MachineObjectReference machineObjectTarget)
         {
@@ -767,7 +768,8 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             {
                 throw new PalResourceNotAvailableException("Unknown machine object " + machineObjectSource);
             }
-            var copy = (MachineObjectData)CreateMachineObject(MachineObjectReference.FromDescription(source.DescriptionName), machineObjectTarget);
+            var targetName = source.MachineObjectDescription.HasCapability("ISelfNameProvider") ? GenerateObjectName(source.MachineObjectDescription.GetReference()) : machineObjectTarget.ObjectName;
+            var copy = (MachineObjectData)CreateMachineObject(MachineObjectReference.FromObject(source.DescriptionName, targetName), source.Parent);
             foreach (var parameter in source.Parameters)
             {
                 copy.SetValue(parameter.Name, parameter.Value);
@@ -1009,32 +1011,32 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             }
         }
 
-        public IEnumerable<IMachineObjectData> ImportTemplates(string pathToTemplateDirectory)
+        public virtual IEnumerable<IMachineObjectData> ImportTemplates(string pathToTemplateDirectory)
         {
             throw new NotSupportedException("Templates are kept on the instrument and are not available offline.");
         }
 
-        public void RegisterTemplates(List<MachineObjectReference> machineObjects)
+        public virtual void RegisterTemplates(List<MachineObjectReference> machineObjects)
         {
             throw new NotSupportedException("Templates are kept on the instrument and are not available offline.");
         }
 
-        public void ExportTemplates(List<MachineObjectReference> machineObjects)
+        public virtual void ExportTemplates(List<MachineObjectReference> machineObjects)
         {
             throw new NotSupportedException("Templates are kept on the instrument and are not available offline.");
         }
 
-        public void ImportDeviceConfig(List<MachineObjectReference> machineObjects)
+        public virtual void ImportDeviceConfig(List<MachineObjectReference> machineObjects)
         {
             throw new NotSupportedException("Device configurations are kept on the devices and are not available offline.");
         }
 
-        public void ExportDeviceConfig(List<MachineObjectReference> machineObjects)
+        public virtual void ExportDeviceConfig(List<MachineObjectReference> machineObjects)
         {
             throw new NotSupportedException("Device configurations are kept on the devices and are not available offline.");
         }
 
-        public void PersistDeviceConfig(List<MachineObjectReference> machineObjects)
+        public virtual void PersistDeviceConfig(List<MachineObjectReference> machineObjects)
         {
             throw new NotSupportedException("Device configurations are kept on the devices and are not available offline.");
         }
@@ -1075,7 +1077,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             throw new NotSupportedException("Teaching and calibration need the robot and are not available offline.");
         }
 
-        public void SetStackDrawerMagnetPlateLocation(MachineObjectReference stackDrawer, StackDrawerMagnetPlateLocation location)
+        public virtual void SetStackDrawerMagnetPlateLocation(MachineObjectReference stackDrawer, StackDrawerMagnetPlateLocation location)
         {
             throw new NotSupportedException("Stack drawers need the instrument and are not available offline.");
         }

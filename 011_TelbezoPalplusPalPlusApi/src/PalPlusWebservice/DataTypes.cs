@@ -550,6 +550,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         [XmlElement("MachineObjectEventArgs", typeof(MachineObjectEventArgsType))]
         [XmlElement("ActivityEventArgs", typeof(ActivityEventArgsType))]
         [XmlElement("LogbookEntryCreatedEventArgs", typeof(LogbookEntryCreatedEventArgsType))]
+        [XmlElement("StoppedAtNextActivityEventArgs", typeof(StoppedAtNextActivityEventArgsType))]
+        [XmlElement("SampleStateChangedEventArgs", typeof(SampleStateChangedEventArgsType))]
+        [XmlElement("InjectedSignalEventArgs", typeof(InjectedSignalEventArgsType))]
+        [XmlElement("SequenceEventArgs", typeof(SequenceEventArgsType))]
+        [XmlElement("ScheduleEventArgs", typeof(ScheduleEventArgsType))]
         public object Args { get; set; }
     }
 

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Threading;
 using NLog;
 using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
 
@@ -8,7 +10,10 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
     /// <summary>
     /// Hands the event messages of the server to the consumers registered for their type; a
     /// consumer registered for the empty type receives every message. The receiver that fetches
-    /// the messages is started and stopped with the dispatcher.
+    /// the messages is started and stopped with the dispatcher. While started, the messages are
+    /// handed on in order by a thread of the dispatcher, not by the receiver's: a consumer may
+    /// call the server (even stop the dispatcher) while the receiver waits in a callback of the
+    /// server.
     /// </summary>
     internal class EventDispatcher : IDisposable
     {
@@ -17,6 +22,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         private readonly Dictionary<string, EventProcessorDelegate> consumers = new Dictionary<string, EventProcessorDelegate>();
         private EventReceiverBase receiver;
         private volatile bool running;
+        private BlockingCollection<EventMessageType> pending;
 
         public string Host { get; private set; }
 
@@ -77,6 +83,9 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                 return;
             }
             running = true;
+            var messages = new BlockingCollection<EventMessageType>();
+            pending = messages;
+            new Thread(() => Deliver(messages)) { IsBackground = true, Name = "Event-dispatch-thread" }.Start();
             if (receiver != null)
             {
                 receiver.Start();
@@ -90,6 +99,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                 return;
             }
             running = false;
+            // The messages received so far are still handed on.
+            pending.CompleteAdding();
             if (receiver != null)
             {
                 receiver.Stop();
@@ -97,8 +108,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         }
 
         /// <summary>
-        /// Calls the consumer of the message's type and the consumer of all types with the message
-        /// and its event arguments. A failing consumer is logged and does not stop the others.
+        /// Hands the message on: queued while the dispatcher is started, at once otherwise.
         /// </summary>
         public void DispatchEvent(EventMessageType message)
         {
@@ -106,6 +116,36 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             {
                 return;
             }
+            var messages = pending;
+            if (messages != null && !messages.IsAddingCompleted)
+            {
+                try
+                {
+                    messages.Add(message);
+                    return;
+                }
+                catch (InvalidOperationException)
+                {
+                    // stopped meanwhile
+                }
+            }
+            Deliver(message);
+        }
+
+        private void Deliver(BlockingCollection<EventMessageType> messages)
+        {
+            foreach (var message in messages.GetConsumingEnumerable())
+            {
+                Deliver(message);
+            }
+        }
+
+        /// <summary>
+        /// Calls the consumer of the message's type and the consumer of all types with the message
+        /// and its event arguments. A failing consumer is logged and does not stop the others.
+        /// </summary>
+        private void Deliver(EventMessageType message)
+        {
             var args = message.Detail != null ? message.Detail.Args : null;
             var targets = new List<EventProcessorDelegate>(2);
             lock (consumers)

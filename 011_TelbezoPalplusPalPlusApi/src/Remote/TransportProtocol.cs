@@ -21,7 +21,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         Soap,
 
         /// <summary>
-        /// The transport the machine service uses by default (Net.TCP, as for a
+        /// The transport the machine service uses by default (HTTP on port 64000, as for a
         /// <see cref="PalRemoteAddress"/> without a scheme).
         /// </summary>
         ServiceProperty

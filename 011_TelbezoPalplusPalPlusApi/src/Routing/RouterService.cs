@@ -159,7 +159,7 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
             EndpointAddress address = new EndpointAddress(transport.GetEndpointUri(host, port, "PalPlusWebservice"));
             ChannelFactory<IRouterService> factory = new ChannelFactory<IRouterService>(binding, address);
             // Replies with headers this proxy does not understand are not rejected.
-            factory.Endpoint.Behaviors.Add(new MustUnderstandBehavior(false));
+            factory.Endpoint.Behaviors.Add(new MustUnderstandClientBehavior(false));
             // Only the machine proxy gets a 20-minute operation timeout; the scheduler proxy keeps
             // the binding's default.
             machineServiceProxy = factory.CreateChannel();
@@ -167,7 +167,7 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
 
             EndpointAddress address2 = new EndpointAddress(transport.GetEndpointUri(host, port, "PalPlusSchedulerWebservice"));
             ChannelFactory<IRouterService> factory2 = new ChannelFactory<IRouterService>(binding, address2);
-            factory2.Endpoint.Behaviors.Add(new MustUnderstandBehavior(false));
+            factory2.Endpoint.Behaviors.Add(new MustUnderstandClientBehavior(false));
             schedulerServiceProxy = factory2.CreateChannel();
              
             // ProcessMessage checks this flag, so relaying needs SetEndpoint and not only Start.

@@ -100,6 +100,11 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 		TimeSpan ScriptExecutionSimulationTime { get; set; }
 
 		/// <summary>
+		/// Gets or sets the folder that stands for the USB disk attached to the machine.
+		/// </summary>
+		string UsbDiskPath { get; set; }
+
+		/// <summary>
 		/// Flag to indicate that an abort was requested and therefore simulated activity execution shall stop.
 		/// </summary>
 		bool RequestActivityAbort { get; }

@@ -92,6 +92,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 			this.RegisterService(typeof(IMachineMaintenanceService), simulatedMachineServices);
             this.RegisterService(typeof(ILogbookDataService), simulatedMachineServices);
             this.RegisterService(typeof(IServiceLockService), simulatedMachineServices);
+            this.RegisterService(typeof(IHardwareAccessService), simulatedMachineServices);
 
 			return this;
 		}

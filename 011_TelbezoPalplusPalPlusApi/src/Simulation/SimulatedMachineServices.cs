@@ -552,6 +552,8 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public void MoveToPosition(Guid clientId, MachineObjectReference reference, RobotAxis robotAxis, RobotPart robotPart, Quantity position, bool waitForTermination)
         {
+            var current = GetHeadPosition(reference);
+            SetHeadPosition(reference, new Vector(robotAxis == RobotAxis.X ? position : current.QuantityX, robotAxis == RobotAxis.Y ? position : current.QuantityY, robotAxis == RobotAxis.Z ? position : current.QuantityZ));
         }
 
         public void MoveToPositionSynchronized(Guid clientId, MachineObjectReference reference, RobotAxis firstAxis, RobotAxis secondAxis, RobotPart robotPart, Quantity position)
@@ -559,10 +561,26 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         }
         public void MoveToolToPosition(Guid clientId, MachineObjectReference reference, Vector position)
         {
+            SetHeadPosition(reference, position);
         }
 
         public void MoveHeadToPosition(Guid clientId, MachineObjectReference reference, Vector position)
         {
+            SetHeadPosition(reference, position);
+        }
+
+        /// <summary>
+        /// The simulated position of each robot arm's head, by the arm's object id; an arm
+        /// not moved yet stands at its HomePosition.
+        /// </summary>
+        private readonly Dictionary<Guid, Vector> headPositions = new Dictionary<Guid, Vector>();
+
+        private void SetHeadPosition(MachineObjectReference reference, Vector position)
+        {
+            lock (headPositions)
+            {
+                headPositions[reference.ObjectId] = position;
+            }
         }
 
         public void EndMoveMachineObject(IAsyncResult asyncResult)
@@ -573,34 +591,17 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         
         public Quantity GetPosition(MachineObjectReference reference, RobotAxis robotAxis, RobotPart robotPart)
         {
-            if ((object)reference == null)
-                throw new ArgumentNullException(nameof(reference));
-
-            if (reference.IsDescriptionReference)
-                throw new ArgumentException("specified reference is not a reference to a MachineObject but to a MachineObjectDescription");
-
-            throw new NotSupportedException();
+            var position = GetHeadPosition(reference);
+            return robotAxis == RobotAxis.X ? position.QuantityX : robotAxis == RobotAxis.Y ? position.QuantityY : position.QuantityZ;
         }
 
         public Vector GetToolPosition(MachineObjectReference reference)
         {
-            if ((object)reference == null)
-                throw new ArgumentNullException(nameof(reference));
-
-            if (reference.IsDescriptionReference)
-                throw new ArgumentException("specified reference is not a reference to a MachineObject but to a MachineObjectDescription");
-
-            throw new NotSupportedException();
+            return GetHeadPosition(reference);
         }
         public Vector GetToolTipPosition(MachineObjectReference reference)
         {
-            if ((object)reference == null)
-                throw new ArgumentNullException(nameof(reference));
-
-            if (reference.IsDescriptionReference)
-                throw new ArgumentException("specified reference is not a reference to a MachineObject but to a MachineObjectDescription");
-
-            throw new NotSupportedException();
+            return GetHeadPosition(reference);
         }
 
         public Vector GetHeadPosition(MachineObjectReference reference)
@@ -611,7 +612,18 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             if (reference.IsDescriptionReference)
                 throw new ArgumentException("specified reference is not a reference to a MachineObject but to a MachineObjectDescription");
 
-            throw new NotSupportedException();
+            lock (headPositions)
+            {
+                Vector position;
+                if (headPositions.TryGetValue(reference.ObjectId, out position))
+                {
+                    return position;
+                }
+            }
+
+            var arm = HasMachineObject(reference) ? GetMachineObject(reference) : null;
+            var home = arm != null && arm.IsSet("HomePosition") ? arm.GetValue("HomePosition") as Vector? : null;
+            return home ?? new Vector(0, 0, 0, "m");
         }
         #endregion
 
@@ -655,7 +667,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             logger.Info("Begin Executing Activities:" + string.Join(",", activities.Select(a => { return a.ActivityName; }).ToArray()));
             // The activities travel in AsyncState and are executed later in EndExecuteActivities.
             // Nothing runs at Begin time.
-            Token result = new Token() { ClientId = clientId, AsyncState = activities, CompletedSynchronously = false, IsCompleted = false, Callback = callback  };
+            Token result = new Token() { ClientId = clientId, AsyncState = activities, AsyncWaitHandle = new ManualResetEvent(true), CompletedSynchronously = false, IsCompleted = false, Callback = callback  };
             if (callback != null)
             {
                 // The callback is invoked synchronously on the caller's thread before Begin
@@ -760,6 +772,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                     }
                     
                     logger.Debug("Executing: {0}", activity);
+                    WriteLogbookEntry(activity.ActivityName + " executed", SystemMessageSeverity.Info);
                     ActivityResultData resultData = new ActivityResultData(activity.ActivityDescription, null);
 
                     ActivityDescriptionData plugInActvityDescription = (ActivityDescriptionData)activity.ActivityDescription;
@@ -779,6 +792,13 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                     {
                         switch (activity.ActivityName)
                         {
+                            case "HomeModule":
+                                this.HomeModule(activity);
+                                break;
+                            case "MountManuallyTool":
+                            case "UnmountManuallyTool":
+                                this.MountOrUnmountToolManually(activity);
+                                break;
                             case "Reset":
                                 // Reset ignores the calling client and resets under this service's
                                 // own client id.
@@ -1120,47 +1140,50 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public bool TryDeleteEntry(Guid entryId)
         {
-            return true;
+            lock (logbookEntries)
+            {
+                return logbookEntries.RemoveAll(entry => entry.Id == entryId) > 0;
+            }
         }
 
         public IEnumerable<ILogbookEntry> GetAllEntries()
         {
-            return new List<ILogbookEntry>();
+            return LogbookEntries(entry => true);
         }
 
         public IEnumerable<DateTime> GetActivityDates()
         {
-            return Enumerable.Empty<DateTime>();
+            return GetAllEntries().Select(entry => entry.TimeStamp.Date).Distinct().ToList();
         }
 
         public IEnumerable<ILogbookEntry> GetAllEntriesOfType(SystemMessageSeverity type)
         {
-            return new List<ILogbookEntry>();
+            return LogbookEntries(entry => entry.MessageType == (int)type);
         }
 
         public IEnumerable<ILogbookEntry> GetNewestEntries(int count)
         {
-            return new List<ILogbookEntry>();
+            return GetAllEntries().Reverse().Take(count).ToList();
         }
 
         public IEnumerable<ILogbookEntry> GetNewestEntriesOfType(int count, SystemMessageSeverity type)
         {
-            return new List<ILogbookEntry>();
+            return GetAllEntriesOfType(type).Reverse().Take(count).ToList();
         }
 
         public IEnumerable<ILogbookEntry> GetOldestEntries(int count)
         {
-            return new List<ILogbookEntry>();
+            return GetAllEntries().Take(count).ToList();
         }
 
         public IEnumerable<ILogbookEntry> GetOldestEntriesOfType(int count, SystemMessageSeverity type)
         {
-            return new List<ILogbookEntry>();
+            return GetAllEntriesOfType(type).Take(count).ToList();
         }
 
         public IEnumerable<ILogbookEntry> GetEntriesFromDay(DateTime day)
         {
-            return Enumerable.Empty<ILogbookEntry>();
+            return LogbookEntries(entry => entry.TimeStamp.Date == day.Date);
         }
         #endregion
 
@@ -1716,7 +1739,10 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                     if (sub == null)
                         continue;
 
-                    if (sub.Topic != data.Topic)
+                    // The driver's signal subscription names States | Signals together; it gets
+                    // the packets of both topics.
+                    if (sub.Topic != data.Topic &&
+                        !(sub.Topic == (SubscriptionTopics.States | SubscriptionTopics.Signals) && (data.Topic == SubscriptionTopics.States || data.Topic == SubscriptionTopics.Signals)))
                         continue;
 
                     // Only local endpoints are notified directly. All packets also go to the
@@ -1735,37 +1761,48 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             }
         }
         
+        /// <summary>
+        /// The "Default" configuration sets every machine object's parameters back to their
+        /// default values.
+        /// </summary>
         public void ResetConfiguration(String configuration)
         {
-            // nop
+            if (configuration != "Default")
+            {
+                throw new PalResourceNotAvailableException("Unknown configuration " + configuration);
+            }
+
+            foreach (var root in GetMachineObjects().Where(machineObject => machineObject.Parent == null).ToList())
+            {
+                ResetMachineObjectParameters(root.GetReference());
+            }
         }
 
         public Boolean ConnectPluginLightAdapter(MachineObjectReference machineObject)
         {
-            // Reports success even though nothing is connected in simulation.
-            SimulatedMachineServices.logger.Error("ConnectPluginLightAdapter not implemented in Simulation.");
-            return true;
+            // Connects to the simulated adapter at the module's address and port.
+            return ConnectPluginLight(machineObject);
         }
 
         public Boolean DisconnectPluginLightAdapter(MachineObjectReference machineObject, Boolean disable)
         {
-            SimulatedMachineServices.logger.Error("DisconnectPluginLightAdapter not implemented in Simulation.");
+            DisconnectPluginLight(machineObject, disable);
             return true;
         }
 
         public IEnumerable<LantronixAdapterInfo> GetAvailableLantronixAdapters(MachineObjectReference machineObject)
         {
-            SimulatedMachineServices.logger.Error("GetAvailableLantronixAdapters not implemented in Simulation.");
-            yield break;
+            return lantronixAdapters.ToList();
         }
 
         public void UpdateLantronixAdapter(MachineObjectReference machineObjectReference, LantronixAdapterInfo adapterInfo)
         {
+            UpdateLantronix(adapterInfo);
         }
 
         public IEnumerable<string> GetConfigurations()
         {
-            yield break;
+            yield return "Default";
         }
 
         // Implement ISystemMessageService
@@ -1776,6 +1813,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             if (!this.systemMessages.Any(candidate => candidate.Id == message.Id))
             {
                 this.systemMessages.Add(message);
+                WriteLogbookEntry(message.LocalizationKey ?? message.UntranslatableBackupMessage, message.MessageSeverity);
             }
 
             this.FireSystemAlarmsChanged();
@@ -1786,14 +1824,26 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             yield break;
         }
 
+        /// <summary>
+        /// A composite that supports children but holds none (e.g. a wash station without wash
+        /// sources) is incomplete.
+        /// </summary>
         public IEnumerable<MachineObjectReference> GetIncompleteComposites()
         {
-            yield break;
+            return GetMachineObjects().Where(machineObject => GetIncompleteDeviceFunctions(machineObject.GetReference()).Any())
+                .Select(machineObject => machineObject.GetReference()).ToList();
         }
 
         public IEnumerable<string> GetIncompleteDeviceFunctions(MachineObjectReference composite)
         {
-            yield break;
+            var machineObject = GetMachineObject(composite);
+            var description = machineObject.MachineObjectDescription as MachineObjectDescriptionData;
+            if (description == null || !description.HasCapability("IComposite") || machineObject.Children.Any())
+            {
+                return new string[0];
+            }
+
+            return description.SupportedChildren.ToList();
         }
 
         public IEnumerable<MachineObjectReference> GetCandidatesForDeviceFunction(MachineObjectReference composite, string deviceFunction)
@@ -1806,14 +1856,27 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Unassigns the child from its composite: it stays on the machine as a module of its own.
+        /// </summary>
         public void RemoveFromComposite(MachineObjectReference child)
         {
-            throw new NotImplementedException();
+            var machineObject = this._objectDataCache.GetMachineObject(child.ObjectId) as MachineObjectData;
+            if (machineObject == null)
+            {
+                throw new PalResourceNotAvailableException("Unknown machine object " + child);
+            }
+
+            var parent = machineObject.Parent;
+            this._objectDataCache.DeleteMachineObject(child.ObjectId);
+            machineObject.Parent = null;
+            this._objectDataCache.CreateMachineObject(machineObject, null);
+            this.FireMachineObjectChanged(new MachineObjectEventArgs(machineObject, parent, MachineObjectChangedType.MachineObjectModified));
         }
 
         public void PurgeMachineObject(MachineObjectReference oldMachineObject)
         {
-            throw new NotImplementedException();
+            DeleteMachineObject(oldMachineObject);
         }
 
         public IEnumerable<MachineObjectReference> GetMissingDevices()
@@ -1822,7 +1885,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         }
         public IEnumerable<MachineObjectReference> GetUnavailTools()
         {
-            yield break;
+            return UnavailableTools();
         }
 
         public IEnumerable<MachineObjectReference> GetCandidatesForMissingDevice(MachineObjectReference missingDevice)
@@ -1832,11 +1895,14 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public bool ModifyProductNumber(Guid toolId, string newProductNumber)
         {
-            throw new NotImplementedException();
+            return ModifySmartSyringeProductNumber(toolId, newProductNumber);
         }
         public bool SetSerialNumber(Guid clientId, string serialNumber)
         {
-            throw new NotImplementedException();
+            var information = GetSystemInformation();
+            _systemInformation = new SystemInformationData(information.Name, information.ProductId, serialNumber, information.SoftwareVersion,
+                information.ProductVersion, information.ProtocolVersion, information.ChangeSet, information.Edition, information.Encryption);
+            return true;
         }
         public void ReplaceMissingDevice(MachineObjectReference oldMachineObject, MachineObjectReference newMachineObject)
         {
@@ -1854,7 +1920,12 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public void CreateDiagnosticsBackup(Guid clientId)
         {
-            throw new NotImplementedException();
+            var file = System.IO.Path.Combine(UsbDiskPath, "Diagnostics", string.Format("StatusSnapshot_{0:yyyyMMdd_HHmmss}.xml", GetDateTime()));
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            using (var provider = new FilePalPlusDataProvider(file))
+            {
+                WriteConfiguration(provider);
+            }
         }
 
         private String userBackupComment;
@@ -1862,43 +1933,48 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         {
             this.userBackupComment = comment;
             logger.Debug("Create User Backup " + clientId + " [" + comment + "]");
+            StoreUserBackup();
         }
 
         public IEnumerable<BackupArchiveData> GetBackupArchives()
         {
-            // The comment is null until CreateUserBackup has been called on this instance.
-            yield return new BackupArchiveData("SimulationBackup", BackupArchiveData.BackupTypes.User, DateTime.Now, this.userBackupComment, new Version(0,1));
+            // The archive is there once CreateUserBackup has been called on this instance.
+            if (userBackup != null)
+                yield return new BackupArchiveData("SimulationBackup", BackupArchiveData.BackupTypes.User, DateTime.Now, this.userBackupComment, new Version(0,1));
         }
 
         public void RestoreBackup(Guid clientId, BackupArchiveData backup)
         {
             logger.Debug("RestoreBackup " + clientId + " [" + backup.Comment + "]");
+            RestoreUserBackup();
         }
 
         public void CopyBackup(Guid clientId, BackupArchiveData backup)
         {
-            throw new NotImplementedException();
+            var file = System.IO.Path.Combine(UsbDiskPath, "Backup", backup.FileName + ".xml");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            System.IO.File.WriteAllBytes(file, userBackup);
         }
 
         public int GetNumberOfChunksForBackup(Guid clientId, BackupArchiveData backup)
         {
-            return 0;
+            // The stored user backup is handed out as one chunk.
+            return userBackup != null ? 1 : 0;
         }
 
         public byte[] GetBackup(Guid clientId, BackupArchiveData backup, int requestedChunk)
         {
-            // A one-byte chunk is returned for any request, even though the chunk count above is
-            // 0.
-            return new byte[1];
+            return userBackup;
         }
 
         public DateTime GetDateTime()
         {
-            return DateTime.Now;
+            return DateTime.Now + clockOffset;
         }
 
         public void SetDateTime(DateTime newDateTime)
         {
+            clockOffset = newDateTime - DateTime.Now;
         }
 
         public IEnumerable<string[]> GetSupportedTimeZones()
@@ -1933,6 +2009,10 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public void ShutdownSystem(Guid clientId)
         {
+            // The machine goes off and its host stops the applications running on it.
+            SetOperationState(MachineOperationState.Off, AccessMode.Shared);
+            AppEnvironment.RequestedTermination = TerminateState.Shutdown;
+            AppEnvironment.Services.StopAll();
         }
         public bool GetStorageDeviceState()
         {
@@ -1965,7 +2045,8 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             if ((object)machineObject == null)
                 throw new ArgumentNullException(nameof(machineObject));
 
-            return RenameMode.Renameable;
+            // A module with children is renamed together with them (the rename wizard).
+            return HasMachineObject(machineObject) && GetMachineObject(machineObject).Children.Any() ? RenameMode.RenameableWithChildren : RenameMode.Renameable;
         }
 
         public Boolean RenameMachineObject(MachineObjectReference machineObject, String newName)
@@ -2018,15 +2099,24 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         }
         public void AllowFwWebDownload(out Int32 installTimeout)
         {
-            throw new NotImplementedException();
+            fwWebDownloadAllowed = true;
+            installTimeout = 10;
         }
         public void DisallowFwWebDownload()
         {
-            throw new NotImplementedException();
+            fwWebDownloadAllowed = false;
         }
+        /// <summary>
+        /// Leaves the machine's configuration on the USB disk for the Series 1 software.
+        /// </summary>
         public void PrepareSystemForDowngradeToSeries1()
         {
-            throw new NotImplementedException();
+            var file = System.IO.Path.Combine(UsbDiskPath, "Series1", "moduleConfig.xml");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            using (var provider = new FilePalPlusDataProvider(file))
+            {
+                WriteConfiguration(provider);
+            }
         }
     }
 }

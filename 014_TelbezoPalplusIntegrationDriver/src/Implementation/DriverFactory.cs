@@ -244,6 +244,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             }
 
             serviceLocator.RegisterService(typeof(IPalPlusDataTransferService), new PalPlusDataTransferService(driver));
+            serviceLocator.RegisterService(typeof(Telbezo.Palplus.Integration.Driver.Gantry.IPalPlusGantryConfigurationService), new Telbezo.Palplus.Integration.Driver.Implementation.Gantry.PalPlusGantryConfigurationService(driver));
 
             var routingService = new PalPlusRoutingService(driver);
             serviceLocator.RegisterService(typeof(IPalPlusRoutingService), routingService);

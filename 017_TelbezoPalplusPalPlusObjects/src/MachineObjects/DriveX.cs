@@ -10,7 +10,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 
     [ModelObject(ModelObjectType.MachineObject, DriveX.TypeName)]
     public class DriveX : MachineObjectData,
-        IAxis
+        IAxis, IPalDrive, IPalDriveLinear
     {
         /// <summary>
         /// This description name maps the framework's data to this wrapper and must match it.

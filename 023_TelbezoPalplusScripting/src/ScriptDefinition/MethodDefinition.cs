@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.SchedulerInterface;
+using Telbezo.Palplus.SchedulerInterface.Interface;
 using Telbezo.Palplus.SchedulerInterface.Sample;
 
 namespace Telbezo.Palplus.Scripting.ScriptDefinition
@@ -7,7 +10,7 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
     /// <summary>
     /// A parameter container named after MethodName; the name is null until set.
     /// </summary>
-    internal class MethodDefinition :ParameterBase, IMethodDefinition
+    internal class MethodDefinition :ParameterBase, IMethodDefinition, IMethodDescription
     {
         internal MethodDefinition(ISampleDescriptionBuilder builder)
             : base(builder)
@@ -19,6 +22,19 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
         protected override string DefinitionName
         {
             get { return this.MethodName; }
+        }
+
+        /// <summary>
+        /// The script of the builder this method belongs to.
+        /// </summary>
+        public IScriptDescription ScriptDescription
+        {
+            get { return (IScriptDescription)this.Builder.ScriptDefinition; }
+        }
+
+        public IEnumerable<MethodParameterCategoryGroup> MethodCategoryGroups
+        {
+            get { return this.ScriptDescription.MethodCategoryGroups; }
         }
 
         public void PropagateParameterDefinition(IScriptParameterDescription parameterDescription)

@@ -77,6 +77,7 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
                     var builder = new SampleDescriptionBuilder();
                     Dictionary<string, string> resources = new Dictionary<string, string>();
                     XDocument document = Read(builder, resources, textReader);
+                    ((ScriptDefinition)builder.ScriptDefinition).Document = document;
                     // The raw XDocument is returned alongside the builder so callers can read
                     // parts the importer does not map.
                     return new ScriptDefinitionImportResult { JobBuilder = builder, Resources = resources, Document = document };

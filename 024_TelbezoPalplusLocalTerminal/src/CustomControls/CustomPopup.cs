@@ -54,7 +54,17 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
 			}
 			// Reading Handle creates the window here. SW_NOACTIVATE shows it without taking focus
 			// from the list's form.
-			ShowWindow(Handle, SW_NOACTIVATE);
+			// user32 is there on Windows only; elsewhere (Mono) the managed calls show the popup and
+			// keep it on top.
+			bool hasUser32 = Environment.OSVersion.Platform != PlatformID.Unix && Environment.OSVersion.Platform != PlatformID.MacOSX;
+			if (hasUser32)
+			{
+				ShowWindow(Handle, SW_NOACTIVATE);
+			}
+			else
+			{
+				Visible = true;
+			}
 
 			// Set location
 			this.Location = _toolTip.TopLevelControl.PointToScreen(location);
@@ -62,7 +72,14 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
 			this.BackColor = _toolTip.BackColor;
 			// HWND_TOPMOST with SWP_NOSIZE and SWP_NOMOVE raises the popup above non-topmost
 			// windows without activating it, and keeps the location and size set just before.
-			SetWindowPos(Handle, HWND_TOPMOST, Left, Top, Width, Height, SWP_NOSIZE | SWP_NOMOVE | SWP_NOACTIVATE);
+			if (hasUser32)
+			{
+				SetWindowPos(Handle, HWND_TOPMOST, Left, Top, Width, Height, SWP_NOSIZE | SWP_NOMOVE | SWP_NOACTIVATE);
+			}
+			else
+			{
+				TopMost = true;
+			}
 
 			// Setup auto-closing
 			if (_toolTip.EnableAutoClose)

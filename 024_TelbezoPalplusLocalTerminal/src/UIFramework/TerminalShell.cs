@@ -617,7 +617,7 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
         public void CaptureScreen(string name, string path)
         {
             // Only the client area of the terminal control is captured, not the whole screen.
-            ScreenCapturer.Capture(name, path, terminalControl.ClientRectangle);
+            ScreenCapturer.Capture(name, path, terminalControl.RectangleToScreen(terminalControl.ClientRectangle));
         }
 
         /// <summary>

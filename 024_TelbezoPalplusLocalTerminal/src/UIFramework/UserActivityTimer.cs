@@ -59,8 +59,8 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
                 _isStarted = true;
                 // The first tick is due immediately, but it finds almost no elapsed time, so the
                 // callback does not fire. After that the timer ticks every interval.
-                _timer.Change(TimeSpan.Zero, _timerInterval);
                 _lastActivityTime = DateTime.UtcNow;
+                _timer.Change(TimeSpan.Zero, _timerInterval);
             }
         }
 

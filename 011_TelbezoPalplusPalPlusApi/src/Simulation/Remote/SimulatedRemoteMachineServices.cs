@@ -124,7 +124,8 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation.Remote
             {
                 return false;
             }
-            using (var provider = new StreamPalPlusDataProvider(configurationStream))
+            // A configuration as the driver exchanges it is gzip compressed; a plain one is read as it is.
+            using (var provider = new GZipOfflineDataProvider(configurationStream))
             {
                 return PreConnect(provider);
             }
@@ -170,7 +171,8 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation.Remote
             NotifyProgress(string.Format("Connecting to {0}...", host), 0, 2);
             OpenClientSession(ClientId, ClientLocation.Remote, role, description ?? string.Empty);
             Role = role;
-            ConnectedEndpoint = new UriBuilder("net.tcp", host, port, "PalPlusWebservice").Uri;
+            // The address as an instrument's machine service has it (its scheme names a TransportProtocol).
+            ConnectedEndpoint = new UriBuilder("http", host, port, "PalPlusWebservice").Uri;
             channelState = ChannelState.Opened;
             ConnectionState = ConnectionState.Connected;
             NotifyProgress("Connected", 2, 2);

@@ -298,8 +298,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         internal void LoadParkStations()
         {
             // Park stations are loaded only when at least one head keeps its tool in a park
-            // station. Otherwise the existing dictionary is left as it is.
-            if (ToolHandlingLeft != ToolHandlingBehavior.ToolInPark && ToolHandlingRight!=ToolHandlingBehavior.ToolInPark)
+            // station (automatic tool change). Otherwise the existing dictionary is left as it is.
+            if (ToolHandlingLeft != ToolHandlingBehavior.Automatic && ToolHandlingRight!=ToolHandlingBehavior.Automatic)
                 return;
             this.ParkStations.Clear();
             Stopwatch sw = new Stopwatch();

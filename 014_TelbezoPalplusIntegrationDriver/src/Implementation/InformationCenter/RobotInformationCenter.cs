@@ -100,6 +100,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.InformationCenter
             _driver.DriverStatusChanged += DriverStatusChanged;
             IsConnected = true;
             UpdateTitle();
+            // A driver that is to show its information center shows it once it is connected.
+            ShowInformationCenter();
         }
 
         internal void Disconnect()
@@ -118,7 +120,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.InformationCenter
         /// </summary>
         internal void ValidateConfiguration()
         {
-            _driver.Services.GetConfigurationService().ValidateConfiguration();
+            PendingMessagesModel.SetValidationResult(_driver.Services.GetConfigurationService().ValidateConfiguration());
         }
 
         /// <summary>

@@ -91,7 +91,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
         {
             if (verifyLock)
             {
-                return _locking.AssureLock(PalPlusLockType.MaintainanceLock);
+                return _locking.AssureLock(PalPlusLockType.ResourceControlLock);
             }
             return _locking.HasMaintenanceLock;
         }

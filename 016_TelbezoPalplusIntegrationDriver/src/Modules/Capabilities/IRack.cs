@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// or GetChildObjects&lt;IRack&gt;().
     /// </summary>
     [DriverModelObject(DriverModelObjectType.Capability, "IRack")]
-    public interface IRack : ICapability
+    public interface IRack : ITray
     {
     }
 }

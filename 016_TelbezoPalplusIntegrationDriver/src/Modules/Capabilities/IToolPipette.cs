@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// or GetChildObjects&lt;IToolPipette&gt;().
     /// </summary>
     [DriverModelObject(DriverModelObjectType.Capability, "IToolPipette")]
-    public interface IToolPipette : ICapability
+    public interface IToolPipette : ITool
     {
     }
 }

@@ -41,6 +41,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
         private readonly ISimulationService _simulationService;
         private uint _batchId;
         private bool _executingSamples;
+        private Task _batchTask;
         private bool abort;
         private readonly object executeSampleLock = new object();
 
@@ -271,8 +272,16 @@ namespace Telbezo.Palplus.Scheduler.Remote
                 // The returned id is the one callers pass to AddSampleToRunningBatch.
                 _batchId++;
 
-                Task.Factory.StartNew(() =>
+                // A batch started while the previous one ends (from the final state change of its
+                // last sample) runs once that batch has finished.
+                Task previousBatch = _batchTask;
+                _batchTask = Task.Factory.StartNew(() =>
                 {
+                    if (previousBatch != null)
+                    {
+                        Task.WaitAny(previousBatch);
+                    }
+
                     // _batchId is read when the task starts, not when this call increments it.
                     uint currentBatchId = _batchId;
                     var currentClientId = clientId;
@@ -353,6 +362,8 @@ namespace Telbezo.Palplus.Scheduler.Remote
                                     EndTime = DateTime.Now.AddMilliseconds(this.SampleRunTimeInMilliseconds * 2)
                                 };                                
                             }
+                            // The sequence status now names this sample: listeners reread the timing.
+                            ScheduleUpdated?.Invoke(this, EventArgs.Empty);
                             _RunSample(log , sample, nextSample, currentClientId);
                             // The sample is removed only after it ran, so an abort during its run
                             // does not report it again.
@@ -449,6 +460,15 @@ namespace Telbezo.Palplus.Scheduler.Remote
                 this._waiter.Wait((int)this.SampleRunTimeInMilliseconds);
             }
             log.AppendLog("Sample " + sample.JobId + " Done");
+            // With its last sample done the batch is finished, so a client can start the next
+            // batch when it learns that this sample is done.
+            if (nextSample == null)
+            {
+                lock (_addSamplesLock)
+                {
+                    _executingSamples = _addedSamples.Count > 0;
+                }
+            }
             log.FinalState = SampleState.Done;
             // The return value is built from the JobId, so it is predictable for tests.
             log.ReturnValue = "$$Barcode_" + sample.JobId + "$$";
@@ -622,22 +642,30 @@ namespace Telbezo.Palplus.Scheduler.Remote
 
         public ITimingInformation ReadEntireSchedule()
         {
-            throw new NotImplementedException();
+            // The offline scheduler runs the samples one after the other and plans no action blocks.
+            return Telbezo.Palplus.SchedulerInterface.Interface.DtoImplementation.TimingInformation.Empty;
         }
 
         public ISampleExecutionStatus GetSampleExecutionStatus()
         {
-            throw new NotImplementedException();
+            return GetSampleExecutionStatus(null);
         }
 
         public ISampleExecutionStatus GetSampleExecutionStatus(string clientId)
         {
-            throw new NotImplementedException();
+            // The running batch as its sequence status shows it: start time and the running sample.
+            var status = _currentSequenceStatus;
+            var states = new List<ISampleStateInfo>();
+            if (status.CurrentSample != null)
+            {
+                states.Add(status.CurrentSample);
+            }
+            return new SampleExecutionStatus { IsRunning = _executingSamples, ExecutionStartTime = status.StartTime, SampleStates = states };
         }
 
         public ISequenceStatus GetSequenceStatus()
         {
-            throw new NotImplementedException();
+            return GetSequenceStatus(string.Empty);
         }
 
         public event EventHandler ScheduleUpdated;

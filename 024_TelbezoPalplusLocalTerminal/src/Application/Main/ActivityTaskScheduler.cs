@@ -189,7 +189,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
                 try
                 {
-                    IEnumerable<IActivityResultData> resultData = session.EndExecuteActivities(asyncResult, true);
+                    IActivityResultData[] resultData = session.EndExecuteActivities(asyncResult, true).ToArray();
                     base.CompleteWithSucceed(task, returnCollection ? resultData : resultData.FirstOrDefault());
                 }
                 catch (TimeoutException exception)

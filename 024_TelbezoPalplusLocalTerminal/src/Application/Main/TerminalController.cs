@@ -83,6 +83,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             TerminalShell.ActivityTimer = userActivityTimer;
             TerminalHelper.UserActivityTimer = userActivityTimer;
             imageLocator = new ImageLocator(this);
+            hardwareAccessService = TerminalHelper.HardwareAccess;
             systemMessages = new SystemMessages(this);
             cancellationTokenSource = new CancellationTokenSource();
             cleanMessageTimerCallback += OnCleanStatusMessge;

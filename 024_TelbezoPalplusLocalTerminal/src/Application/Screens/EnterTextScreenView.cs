@@ -35,6 +35,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 var model = EnterTextScreenModel;
                 if (args.KeyCode == Keys.Enter && model != null && model.DefaultUserAction != null)
                 {
+                    // Enter confirms the entry: editing ends before the default action runs.
+                    SetEditMode(false);
                     model.ExecuteUserAction(model.DefaultUserAction);
                     args.Handled = true;
                 }

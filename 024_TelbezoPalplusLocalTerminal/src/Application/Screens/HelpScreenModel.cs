@@ -26,10 +26,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         {
             return new List<KeyValuePair<string, object>>
             {
-                Item("F1 / F2: " + TerminalResources.MenuItem_Select, null),
-                Item("Esc: " + TerminalResources.MenuItem_Back, null),
+                Item("Up / Down (wheel): " + TerminalResources.MenuItem_Select, null),
                 Item("Enter: " + TerminalResources.MenuItem_Ok, null),
-                Item("F11: screenshot", null)
+                Item("Esc: " + TerminalResources.MenuItem_Back, null),
+                Item("Home: home screen", null),
+                Item("F3: stop", null),
+                Item("F5 (both function buttons): user role", null),
+                Item("F11 / Print: screenshot", null)
             };
         }
     }

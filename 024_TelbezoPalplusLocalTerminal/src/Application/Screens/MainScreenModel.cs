@@ -316,7 +316,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             // Built-in actions come first and extension actions are appended after them. Exit,
             // change locale, change syringe and the scripts, methods and job queue actions are not
-            // part of this list.
+            // part of this list; the local scripts menu screen offers scripts, methods and the job
+            // queue.
             this.userActions.AddRange(new IUserAction[]
             {
                 serviceIssuesAction,
@@ -326,6 +327,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 this.SetupMachineNameMenuAction,
                 this.SetupNetworkMenuAction,
                 this.SetupShowLogbookMenuAction,
+                this.SetupShowLocalScriptMenuAction,
                 this.MaintenanceCheckToolCalibrationsMenuAction,
                 this.MaintenanceCheckTeachingMenuAction,
                 this.MaintenanceCheckVialPositionsMenuAction,

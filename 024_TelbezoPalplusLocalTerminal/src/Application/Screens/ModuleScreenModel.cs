@@ -921,6 +921,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     }
                     var deleteChildUserAction = new DeleteChildModuleUserAction(this, Enumerable.Empty<string>()) { Group = 1 };
                     _userActions.Add(deleteChildUserAction);
+                    _userActions.Add(new UnassignActiveChildModuleUserAction(this, Enumerable.Empty<string>()) { Group = 1 });
                 }
 
                 // Utility activities

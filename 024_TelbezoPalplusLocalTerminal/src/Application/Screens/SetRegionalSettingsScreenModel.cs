@@ -14,7 +14,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 {
     /// <summary>
     /// Lists the languages the machine supports; Select makes the selected one the terminal's
-    /// language and formatting culture.
+    /// language and formatting culture and stores it in the machine's system settings.
     /// </summary>
     public class SetRegionalSettingsScreenModel : ListScreenModelBase
     {
@@ -60,6 +60,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             CultureInfo.DefaultThreadCurrentUICulture = culture;
             CultureInfo.DefaultThreadCurrentCulture = culture;
+            var settings = Controller.MachineServices.MaintenanceService.GetSystemSettings();
+            settings.Culture = culture.Name;
+            settings.UICulture = culture.Name;
+            Controller.MachineServices.MaintenanceService.SetSystemSettings(settings);
             Controller.ActivatePreviousScreen();
         }
     }

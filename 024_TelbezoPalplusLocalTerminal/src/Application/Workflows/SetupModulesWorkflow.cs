@@ -58,9 +58,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
         private static IActivityData CreateHomeModule(TerminalController controller, IMachineObjectData module)
         {
             var activity = new ActivityFactory(controller.MachineServices.DataService).Create<HomeModule>();
-            if (activity.DescriptionContainer.HasParameter("MachineObject"))
+            if (activity.DescriptionContainer.HasParameter("Target"))
             {
-                activity.SetValue("MachineObject", module.GetReference());
+                activity.SetValue("Target", module.GetReference());
             }
 
             return activity;

@@ -29,7 +29,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.NamedPi
 
         public void Disconnect()
         {
-            _client.WaitForPipeDrain();
+            // Waiting for the reader to drain the pipe exists on Windows only; elsewhere the
+            // written bytes are flushed before the pipe is closed.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                _client.WaitForPipeDrain();
+            else
+                _client.Flush();
             _client.Close();
             _client.Dispose();
             _client = new NamedPipeClientStream(".", Name, PipeDirection.Out);

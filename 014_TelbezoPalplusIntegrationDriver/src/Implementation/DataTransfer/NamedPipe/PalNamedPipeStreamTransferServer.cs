@@ -17,8 +17,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.NamedPi
         {
             Name = pipeName;
 
-            var ps = new PipeSecurity();
-            ps.AddAccessRule(new PipeAccessRule("Everyone", PipeAccessRights.ReadWrite, AccessControlType.Allow));
+            // Pipe access rules exist on Windows only; elsewhere the pipe keeps the default access.
+            PipeSecurity ps = null;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                ps = new PipeSecurity();
+                ps.AddAccessRule(new PipeAccessRule("Everyone", PipeAccessRights.ReadWrite, AccessControlType.Allow));
+            }
 
             _server = new NamedPipeServerStream(
                 pipeName,
@@ -73,8 +78,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.NamedPi
                 _server = null;
                 GC.Collect();
 
-                var ps = new PipeSecurity();
-                ps.AddAccessRule(new PipeAccessRule("Everyone", PipeAccessRights.ReadWrite, AccessControlType.Allow));
+                // Pipe access rules exist on Windows only; elsewhere the pipe keeps the default access.
+                PipeSecurity ps = null;
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    ps = new PipeSecurity();
+                    ps.AddAccessRule(new PipeAccessRule("Everyone", PipeAccessRights.ReadWrite, AccessControlType.Allow));
+                }
 
                 _server = new NamedPipeServerStream(
                     Name,

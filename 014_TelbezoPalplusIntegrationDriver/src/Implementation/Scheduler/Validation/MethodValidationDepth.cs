@@ -17,6 +17,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
         /// Validates any local applicable cycles in the sample hierarchy
         /// </summary>
         Full,
-        Simple
+        /// <summary>
+        /// The lowest depth, reached by every other: type, unit, range and option checks
+        /// </summary>
+        Simple = Complete
     }
 }

@@ -22,7 +22,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities
             ObjectId = Guid.NewGuid();
             Name = GetActivityName(GetType());
             TypeName = Name;
-            Description = string.Empty;
+            // The name of the PalPlus activity description, which results are matched against.
+            Description = Name;
         }
 
         /// <summary>
@@ -49,6 +50,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities
             ActivityData = dataObject;
             Name = dataObject.ActivityName;
             TypeName = Name;
+            Description = Name;
             foreach (var parameter in dataObject.Parameters)
             {
                 parameters.SetPalPlusValueObjectInternal(parameter.Name, parameter.IsQuantity ? parameter.QuantityValue : parameter.Value);
@@ -63,6 +65,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities
         {
             Name = activityName;
             TypeName = activityName;
+            Description = activityName;
         }
 
         /// <summary>

@@ -65,6 +65,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
         internal static string ToModuleClassName(string descriptionName, bool fullName)
         {
             if (descriptionName == null) throw new ArgumentNullException("descriptionName");
+            // A module class that names its description in its DriverModelObjectAttribute wins,
+            // e.g. GasChromatograph for "GCDescription".
+            Type declared;
+            if (DeclaredModuleClasses.Value.TryGetValue(descriptionName, out declared))
+            {
+                return fullName ? declared.FullName : declared.Name;
+            }
             var name = descriptionName;
             if (name.EndsWith(DescriptionSuffix, StringComparison.Ordinal) && name.Length > DescriptionSuffix.Length)
             {
@@ -73,6 +80,23 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
             name = DriverObjectsCreationHelper.ToCSharpLegitimString(name, null);
             return fullName ? ModulesNamespace + "." + name : name;
         }
+
+        private static readonly Lazy<System.Collections.Generic.Dictionary<string, Type>> DeclaredModuleClasses = new Lazy<System.Collections.Generic.Dictionary<string, Type>>(() =>
+        {
+            var classes = new System.Collections.Generic.Dictionary<string, Type>();
+            foreach (var type in typeof(DefinitionsManager).Assembly.GetTypes())
+            {
+                if (type.IsClass && !type.IsAbstract && type.Namespace == ModulesNamespace)
+                {
+                    var attribute = (DriverModelObjectAttribute)Attribute.GetCustomAttribute(type, typeof(DriverModelObjectAttribute), false);
+                    if (attribute != null && attribute.ObjectType == DriverModelObjectType.Module && !classes.ContainsKey(attribute.Name))
+                    {
+                        classes.Add(attribute.Name, type);
+                    }
+                }
+            }
+            return classes;
+        });
 
         internal static string ToModuleClassName(IMachineObjectData machineObject, bool fullName)
         {

@@ -190,10 +190,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
 
                 logger.Debug("SampleId: {0}  -  New Sample State: {1}", e.SampleId, e.NewState);
 
-                if (e.NewState != SampleState.Aborted
-                    && e.NewState != SampleState.Done
-                    && e.NewState != SampleState.Error
-                    && e.NewState != SampleState.Error)
+                if (e.NewState == SampleState.Aborted
+                    || e.NewState == SampleState.Done
+                    || e.NewState == SampleState.Error
+                    || e.NewState == SampleState.Error)
                 {
                     sampleStates.Remove(e.SampleId);
 

@@ -5,11 +5,13 @@ using System.Linq;
 using NLog;
 using Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution;
 using Telbezo.Palplus.Resources;
+using Telbezo.Palplus.SchedulerInterface.Interface;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution
 {
     /// <summary>
-    /// Runs the given jobs through the terminal's job executor and shows their progress.
+    /// Runs the given jobs through the terminal's job executor and shows their progress: each change
+    /// of a sample's state and the end of the run reload the list.
     /// </summary>
     public class JobExecutionScreenModel : ListScreenModelBase, IJobObservingScreen
     {
@@ -57,10 +59,14 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution
 
         protected override void HandleScreenActivated(object sender, EventArgs e)
         {
-            if (Controller != null && !started)
+            if (Controller != null)
             {
-                started = true;
-                StartJobs();
+                Controller.MachineServices.SampleExecutionService.SampleStateChanged += HandleSampleStateChanged;
+                if (!started)
+                {
+                    started = true;
+                    StartJobs();
+                }
             }
 
             base.HandleScreenActivated(sender, e);
@@ -71,6 +77,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution
             if (Controller != null)
             {
                 Controller.JobExecutor.JobExecutionFinished -= HandleJobExecutionFinished;
+                Controller.MachineServices.SampleExecutionService.SampleStateChanged -= HandleSampleStateChanged;
             }
         }
 
@@ -79,27 +86,36 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution
             var controller = Controller;
             var storage = controller.MachineServices.ScriptStorageService;
             var samples = new List<SampleData>();
-            foreach (var jobName in jobNames)
-            {
-                var job = storage.GetJob(jobName);
-                samples.Add(new SampleData
-                {
-                    JobDescription = job,
-                    MethodDescription = storage.GetMethod(job.MethodName),
-                    AssociatedJobName = jobName
-                });
-            }
-
             controller.JobExecutor.CheckJobList();
             controller.JobExecutor.JobExecutionFinished += HandleJobExecutionFinished;
             try
             {
+                foreach (var jobName in jobNames)
+                {
+                    var job = storage.GetJob(jobName);
+                    samples.Add(new SampleData
+                    {
+                        JobDescription = job,
+                        MethodDescription = storage.GetMethod(job.MethodName),
+                        AssociatedJobName = jobName
+                    });
+                }
+
                 controller.JobExecutor.ExecuteJobs(samples);
             }
             catch (Exception exception)
             {
                 logger.Error(exception, "Starting the jobs failed.");
                 InfoText = exception.Message;
+            }
+        }
+
+        private void HandleSampleStateChanged(object sender, SampleStateChangedEventArgs e)
+        {
+            var controller = Controller;
+            if (controller != null)
+            {
+                controller.TerminalShell.RunInUIThread(ReloadItems);
             }
         }
 

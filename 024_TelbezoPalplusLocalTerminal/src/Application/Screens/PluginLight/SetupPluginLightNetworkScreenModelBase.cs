@@ -155,7 +155,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
             var controller = Controller;
             var address = NetworkSettings.IPAddress;
             bool usable = address != null && !address.Equals(IPAddress.None) && !address.Equals(IPAddress.Any)
-                          && !address.Equals(IPAddress.Broadcast) && !IPAddress.IsLoopback(address);
+                          && !address.Equals(IPAddress.Broadcast);
             bool taken = usable && AllOtherExistingPlugins.Any(plugin =>
                 string.Equals(plugin.AdapterAddress.ValueOrDefault, address.ToString(), StringComparison.Ordinal)
                 && plugin.AdapterPort.ValueOrDefault == NetworkSettings.TCPPort);

@@ -50,7 +50,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions.JobExecution
 			// AccessLevels is treated as bit flags: any role sharing at least one of the
 			// Occasional, Frequent or Administrator bits is permitted, so a role combining one of
 			// these with other bits also passes.
-			return (((AccessLevels.LaboratoryAssistant | AccessLevels.LaboratorySupervisor) & role) > 0);
+			return (((AccessLevels.LaboratoryAssistant | AccessLevels.LaboratorySupervisor | AccessLevels.ServiceTechnician) & role) > 0);
 		}
 
 		/// <summary>

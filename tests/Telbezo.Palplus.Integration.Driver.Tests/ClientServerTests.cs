@@ -1,0 +1,29 @@
+using System.Linq;
+using Telbezo.Palplus.Integration.Driver.ClientServer;
+using Xunit;
+
+namespace Telbezo.Palplus.Integration.Driver.Tests
+{
+    /// <summary>
+    /// D7: a client driver made from the configuration package of a server driver.
+    /// </summary>
+    public class ClientServerTests
+    {
+        [Fact]
+        public void D7_ClientDriverRunsOnTheConfigurationPackageOfTheServer()
+        {
+            using (var server = Drivers.CreateSimulation())
+            {
+                var package = server.Services.GetServerExchangeService().GetClientConfiguration();
+
+                using (var client = ScriptingFactory.CreateClientDriver(package))
+                {
+                    Assert.True(client.IsClientMode);
+                    var configuration = client.Services.GetConfigurationService();
+                    Assert.Equal("Tray1", configuration.GetTraysForContainerName("TrayHolder1").Single().Name);
+                    Assert.Equal("LS1", configuration.GetMountedToolForHead(PalPlusResourceType.LeftHead).Name);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System.IO;
+using System.Linq;
+using Telbezo.Palplus.Integration.Driver.Modules;
+using Xunit;
+
+namespace Telbezo.Palplus.Integration.Driver.Tests
+{
+    /// <summary>
+    /// D2: the configuration the driver reads from the simulated machine, its backup and an
+    /// offline configuration changed and saved.
+    /// </summary>
+    public class ConfigurationTests
+    {
+        [Fact]
+        public void D2_ReadsModulesTraysVialsRackTypesParkStationsAndTools()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var configuration = driver.Services.GetConfigurationService();
+
+                Assert.Contains(configuration.QueryModules(), m => m.Name == "RobotArmLeft");
+                var tray = configuration.GetTraysForContainerName("TrayHolder1").Single();
+                Assert.Equal("Tray1", tray.Name);
+                Assert.Equal(54, configuration.GetVialRange(tray).Count());
+                var vial = configuration.GetVial("TrayHolder1:Slot1:10");
+                Assert.Equal(10, vial.Index);
+                Assert.Equal(11, configuration.GetNextVial(vial).Index);
+                Assert.Contains(configuration.GetRackTypes(), t => t.Name == "Rack54Type");
+                Assert.Contains("ParkStation1", configuration.GetParkStationNames());
+                Assert.Equal(2, configuration.GetParkSlotsForStationName("ParkStation1").Count());
+                Assert.Equal("LS1", configuration.GetMountedToolForHead(PalPlusResourceType.LeftHead).Name);
+                Assert.Contains(configuration.QueryModules<ITool>(), t => t.Name == "LS1");
+                var teachPoint = configuration.GetTeachPoints(tray, PalPlusResourceType.LeftHead).Single();
+                Assert.Equal(120, teachPoint.X, 3);
+            }
+        }
+
+        [Fact]
+        public void D2_WritesABackup()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var backup = driver.Services.GetConfigurationService().CreateBackup("before the run");
+
+                Assert.NotEmpty(backup);
+            }
+        }
+
+        [Fact]
+        public void D2_ChangesAndSavesAnOfflineConfiguration()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var offline = driver.Services.GetOfflineConfigurationService();
+                using (var configuration = Drivers.OpenShippedConfiguration())
+                {
+                    offline.ReadConfiguration(configuration);
+                }
+                Assert.True(offline.HasConfigurationLoaded);
+
+                Assert.True(offline.RenameModule(offline.GetModuleByName("Tray1"), "SampleTray"));
+                var saved = new MemoryStream();
+                offline.WriteConfiguration(saved);
+
+                offline.ReadConfiguration(new MemoryStream(saved.ToArray()));
+                Assert.NotNull(offline.GetModuleByName("SampleTray"));
+                Assert.Null(offline.GetModuleByName("Tray1"));
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Linq;
+using Telbezo.Palplus.Integration.Driver.Direct;
+using Xunit;
+
+namespace Telbezo.Palplus.Integration.Driver.Tests
+{
+    /// <summary>
+    /// D5: direct execution of activities in a session on the simulated machine.
+    /// </summary>
+    public class DirectExecutionTests
+    {
+        [Fact]
+        public void D5_ValidatesAndExecutesAnActivityAndABatch()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D5"))
+            {
+                var tray = driver.Services.GetConfigurationService().GetModuleByName("Tray1");
+                var move = session.CreateActivity("MoveToObject");
+                move["Target"] = tray;
+                IEnumerable<IActivityValidationMessage> messages;
+                Assert.True(session.Validate(move, out messages));
+
+                var result = session.Execute(move);
+                Assert.False(result.HasRuntimeError);
+
+                var position = session.CreateActivity("GetObjectPosition");
+                position["Target"] = tray;
+                var results = session.Execute(new ActivityBatch("D5 batch", new[] { session.CreateActivity("ReadBarcode"), position })).ToArray();
+                Assert.Equal(2, results.Length);
+                Assert.All(results, r => Assert.False(r.HasRuntimeError));
+                Assert.True(results[1].HasOutput);
+            }
+        }
+
+        [Fact]
+        public void D5_AllocatesAVialOfATray()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D5"))
+            {
+                var vial = session.AllocateVial(driver.Services.GetConfigurationService().GetVial("TrayHolder1:Slot1:7"));
+
+                Assert.Equal(7, vial.Index);
+                Assert.Equal("Tray1", vial.Tray.Name);
+            }
+        }
+
+        [Fact]
+        public void ActivityValueOutOfItsBoundsDoesNotValidate()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D5"))
+            {
+                // The reservoir of the purge-and-trap unit is one of 1 to 4.
+                var insert = session.CreateActivity("PTInsertISTD");
+                insert["reservoirNo"] = 9;
+
+                IEnumerable<IActivityValidationMessage> messages;
+                Assert.False(session.Validate(insert, out messages));
+                Assert.Equal("reservoirNo", Assert.Single(messages).ParameterName);
+            }
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Telbezo.Palplus.Integration.Driver.Gantry;
+using Telbezo.Palplus.Integration.Driver.Signals;
+using Xunit;
+
+namespace Telbezo.Palplus.Integration.Driver.Tests
+{
+    /// <summary>
+    /// D6: the logbook a run writes, the chromatograph signals and the gantry of the shipped machine.
+    /// </summary>
+    public class LogbookSignalsGantryTests
+    {
+        [Fact]
+        public void D6_AnExecutedActivityWritesALogbookEntry()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D6"))
+            {
+                var logbook = driver.Services.GetService<LogBook.IPalPlusLogbookDataService>();
+                var added = new ManualResetEventSlim();
+                logbook.NewEntryAdded += (sender, e) => added.Set();
+                var move = session.CreateActivity("MoveToObject");
+                move["Target"] = driver.Services.GetConfigurationService().GetModuleByName("Tray1");
+
+                session.Execute(move);
+
+                Assert.True(added.Wait(TimeSpan.FromSeconds(10)));
+                Assert.Contains("MoveToObject", logbook.GetNewestEntries(1).Single().Message);
+            }
+        }
+
+        [Fact]
+        public void D6_SetsTheReadySignalAndListsTheInjectSignalOfTheChromatograph()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var signals = driver.Services.GetSignalsService();
+                Assert.Equal("GC1", signals.GetGasChromatographs().Single().Name);
+                Assert.Equal("GC1Injected", signals.GetChromatographInjectSignals(ChromatographType.GC).Single().Name);
+                var ready = signals.GetChromatographReadySignals(ChromatographType.GC).Single();
+                Assert.Equal("GC1Ready", ready.Name);
+                var changed = new ManualResetEventSlim();
+                signals.SignalChanged += (sender, e) => changed.Set();
+
+                signals.SetSignal(ready, true);
+
+                Assert.True(changed.Wait(TimeSpan.FromSeconds(10)));
+                Assert.True((bool)((IModule)ready)["SignalOn"]);
+            }
+        }
+
+        [Fact]
+        public void D6_SwitchesFansLightAndDoorOfTheGantry()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var gantry = driver.Services.GetGantryConfigurationService();
+                gantry.Initialize(driver.Services.GetConfigurationService().GetModuleByName("GantryIO"));
+
+                gantry.SwitchFan(FanResource.Fan1, true);
+                Assert.Equal(FanState.Running, gantry.GetFanState(FanResource.Fan1));
+                Assert.Equal(FanState.Off, gantry.GetFanState(FanResource.Fan2));
+                gantry.DimLight(0.5);
+                Assert.Equal(0.5, gantry.ActualValueDimLight);
+                gantry.SetFirstLightRgb(255, 0, 0);
+                Assert.Equal(255, gantry.FirstLightColor.R);
+                Assert.Equal(DoorState.Closed, gantry.DoorStatus);
+                Assert.Equal(25, gantry.ActualTemperatureInside.Value, 1);
+            }
+        }
+    }
+}

@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Telbezo.Palplus.LocalTerminal.Application.Main;
+using Telbezo.Palplus.LocalTerminal.Application.Screens;
+using Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution;
+using Telbezo.Palplus.LocalTerminal.UIFramework;
+using Telbezo.Palplus.PalPlusApi.Simulation;
+using Telbezo.Palplus.Resources;
+using Xunit;
+
+namespace Telbezo.Palplus.LocalTerminal.Tests
+{
+    /// <summary>
+    /// T11 local jobs, from the main menu of the terminal on the simulated machine: the script of
+    /// the machine's USB disk (ScriptStorage/UsbDisk beside the program) is imported, a method is
+    /// made of it and its parameters set, jobs are added and started.
+    /// </summary>
+    public class LocalJobsTests
+    {
+        [Fact]
+        public void T11_ImportScriptSetMethodParametersAndRunJobsToTheirEnd()
+        {
+            using (var terminal = new LocalTerminal())
+            {
+                terminal.Open(TerminalResources.MenuItem_Scripts);
+                terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_ImportScriptFile));
+                var import = Assert.IsType<ImportScriptScreenModel>(terminal.Screen);
+                import.ChangeSelection(import.ScriptInfos.Single(info => info.ScriptName == "StandardInjection"));
+                terminal.Run(import.ImportScriptUserAction);
+                terminal.Pump(() => !import.IsImportRunning);
+                Assert.Contains(TerminalResources.InfoText_ImportScriptFinished, terminal.Dialogs);
+                terminal.Back();
+                Assert.Equal(new[] { "StandardInjection" }, ((IListScreenModel)terminal.Screen).ItemTexts);
+
+                // A new method of the script; its fill strokes set to 5 and saved.
+                terminal.Back();
+                terminal.Open(TerminalResources.MenuItem_Methods);
+                terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_NewMethod));
+                ((IListScreenModel)terminal.Screen).SelectedIndex = 0;
+                terminal.Run(terminal.Screen.DefaultUserAction);
+                var methods = Assert.IsType<MethodListScreenModel>(terminal.Screen);
+                methods.SelectedMethod = Assert.Single(methods.MethodList);
+                terminal.Run(methods.DefaultUserAction);
+                var parameters = Assert.IsAssignableFrom<ParameterEditScreenModelBase>(terminal.Screen);
+                Assert.Equal(3, parameters.Parameters.Single(parameter => parameter.Name == "fillStrokes").Value);
+                parameters.SaveChangedParameter("fillStrokes", 5);
+                terminal.Run(parameters.DefaultUserAction);
+                Assert.Equal(5, terminal.Controller.MachineServices.ScriptStorageService.GetMethod("StandardInjection").GetValue("fillStrokes"));
+
+                // Two jobs of the method; all started, then the second alone, then from the first on.
+                terminal.Back();
+                terminal.Back();
+                terminal.Open(TerminalResources.MenuItem_JobQueue);
+                for (int i = 0; i < 2; i++)
+                {
+                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_NewJob));
+                    var methodTypes = Assert.IsType<MethodTypeListScreenModel>(terminal.Screen);
+                    methodTypes.SelectedMethodType = methodTypes.MethodTypeList.Single();
+                    methodTypes.CreateJob();
+                    terminal.Pump();
+                }
+                var jobs = Assert.IsType<JobListScreenModel>(terminal.Screen);
+                Assert.Equal(new[] { "StandardInjection", "StandardInjection 2" }, jobs.ItemTexts);
+
+                var bothDone = new[] { "StandardInjection: Done (1/1)", "StandardInjection 2: Done (1/1)" };
+                Assert.Equal(bothDone, terminal.StartJobs(0, string.Format(TerminalResources.MenuItem_StartJob, string.Empty)));
+                Assert.Equal(new[] { "StandardInjection 2: Done (1/1)" }, terminal.StartJobs(1, string.Format(TerminalResources.MenuItem_StartJob, "StandardInjection 2")));
+                Assert.Equal(bothDone, terminal.StartJobs(0, string.Format(TerminalResources.MenuItem_StartFromJob, "StandardInjection")));
+            }
+        }
+
+        /// <summary>
+        /// A file on the USB disk that is no script definition is refused as an invalid script and
+        /// not stored.
+        /// </summary>
+        [Fact]
+        public void ImportOfAFileThatIsNoScriptIsRefused()
+        {
+            using (var terminal = new LocalTerminal())
+            {
+                File.WriteAllText(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Notes.xml"), "<Notes>no script</Notes>");
+                try
+                {
+                    terminal.Open(TerminalResources.MenuItem_Scripts);
+                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_ImportScriptFile));
+                    var import = Assert.IsType<ImportScriptScreenModel>(terminal.Screen);
+                    import.ChangeSelection(import.ScriptInfos.Single(info => info.ScriptName == "Notes"));
+                    terminal.Run(import.ImportScriptUserAction);
+                    terminal.Pump(() => !import.IsImportRunning);
+
+                    Assert.Contains(TerminalResources.DialogText_ImportScriptIsInvalid, terminal.Dialogs);
+                    Assert.Empty(terminal.Controller.MachineServices.ScriptStorageService.GetAllStoredScriptNames());
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Notes.xml"));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The terminal as Program starts it on the simulated machine with an empty script storage,
+        /// a script run of 300 ms, and a user who answers every dialog with its default button. As
+        /// in the program, work posted to the UI thread runs there (Windows Forms context).
+        /// </summary>
+        private sealed class LocalTerminal : IDisposable
+        {
+            public static readonly string StorageDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScriptStorage");
+
+            private readonly KeyPreviewForm form = new KeyPreviewForm();
+            private readonly TerminalShell shell;
+            private readonly TerminalApplication application;
+            private readonly System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 };
+            private readonly SynchronizationContext testContext = SynchronizationContext.Current;
+
+            public LocalTerminal()
+            {
+                foreach (var folder in new[] { "Scripts", "Methods", "Jobs" }.Select(name => Path.Combine(StorageDirectory, name)).Where(Directory.Exists))
+                {
+                    Directory.Delete(folder, true);
+                }
+                File.Delete(Path.Combine(StorageDirectory, "JobQueue.txt"));
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
+                var host = new Panel { Dock = DockStyle.Fill };
+                form.Controls.Add(host);
+                shell = new TerminalShell(form, host);
+                application = Program.CreateSimulatedTerminal(shell, new SplashScreen());
+                application.Start();
+                application.Show();
+                ((ISimulationService)Controller.MachineServices.ControlService).ScriptExecutionSimulationTime = TimeSpan.FromMilliseconds(300);
+                user.Tick += (sender, e) => AnswerDialogs();
+                user.Start();
+                Pump();
+            }
+
+            public List<string> Dialogs { get; } = new List<string>();
+
+            public TerminalController Controller
+            {
+                get { return (TerminalController)((AbstractScreenModel)Screen).Controller; }
+            }
+
+            public IScreenModel Screen
+            {
+                get { return shell.ContentControl.ScreenModel; }
+            }
+
+            /// <summary>
+            /// Opens an entry of the main menu's local scripts.
+            /// </summary>
+            public void Open(string entry)
+            {
+                Controller.ActivateHomeScreen();
+                Run(Controller.CurrentScreen.UserActions.Single(action => action != null && action.Text == TerminalResources.MenuItem_LocalScripts && !(action.MenuPath ?? new string[0]).Any()));
+                var menu = (IListScreenModel)Screen;
+                menu.SelectedIndex = menu.ItemTexts.IndexOf(entry);
+                Run(Screen.DefaultUserAction);
+            }
+
+            public void Run(IUserAction action)
+            {
+                Assert.True(action.IsAvailable && action.IsExecutable, action.Text + " is not offered");
+                Controller.ExecuteUserAction(action);
+                Pump();
+            }
+
+            public void Back()
+            {
+                ((AbstractScreenModel)Screen).HandleBackButtonPressed();
+                Pump();
+            }
+
+            /// <summary>
+            /// Starts jobs of the job list by the start action named, and follows the job execution
+            /// screen to the end of the run; gives the screen's lines and goes back to the list.
+            /// </summary>
+            public string[] StartJobs(int selectedJob, string startAction)
+            {
+                ((IListScreenModel)Screen).SelectedIndex = selectedJob;
+                Run(Screen.UserActions.Single(action => action.Text == startAction));
+                var execution = Assert.IsType<JobExecutionScreenModel>(Screen);
+                Pump(() => execution.ItemTexts.Any() && execution.ItemTexts.All(line => line.Contains(": Done")));
+                var lines = execution.ItemTexts.ToArray();
+                Back();
+                return lines;
+            }
+
+            /// <summary>
+            /// Lets posted UI work run until the condition holds (or 20 s pass).
+            /// </summary>
+            public void Pump(Func<bool> until = null)
+            {
+                var end = DateTime.Now.AddSeconds(20);
+                do
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                while (until != null && !until() && DateTime.Now < end);
+                System.Windows.Forms.Application.DoEvents();
+            }
+
+            private void AnswerDialogs()
+            {
+                foreach (var dialog in System.Windows.Forms.Application.OpenForms.OfType<Form>().Where(open => open.Modal && open.AcceptButton != null).ToList())
+                {
+                    Dialogs.Add(dialog.Controls.OfType<Label>().Single().Text.Split(new[] { ": " }, 2, StringSplitOptions.None).Last());
+                    dialog.AcceptButton.PerformClick();
+                }
+            }
+
+            public void Dispose()
+            {
+                user.Dispose();
+                application.Stop();
+                application.Dispose();
+                form.Dispose();
+                SynchronizationContext.SetSynchronizationContext(testContext);
+            }
+        }
+    }
+}

@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.LocalTerminal.Application.Main;
+using Telbezo.Palplus.LocalTerminal.Application.Screens;
+using Telbezo.Palplus.LocalTerminal.UIFramework;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.Resources;
+using Xunit;
+
+namespace Telbezo.Palplus.LocalTerminal.Tests
+{
+    /// <summary>
+    /// T6-T8: tools, calibration and maintenance jobs, started from the main menu on the simulated
+    /// machine as a user does: Setup, Modules, a category, a module (and its children), then the
+    /// module's option, then the workflow's pages. Message dialogs are answered with their default
+    /// button and recorded.
+    /// </summary>
+    public sealed class ToolCalibrationJobsTests : IDisposable
+    {
+        private readonly KeyPreviewForm form = new KeyPreviewForm();
+        private readonly TerminalShell shell;
+        private readonly TerminalApplication application;
+        private readonly Timer dialogAnswerer = new Timer { Interval = 100 };
+        private readonly List<string> dialogs = new List<string>();
+
+        public ToolCalibrationJobsTests()
+        {
+            var host = new Panel { Dock = DockStyle.Fill };
+            form.Controls.Add(host);
+            shell = new TerminalShell(form, host);
+            application = Program.CreateSimulatedTerminal(shell, new SplashScreen());
+            application.Start();
+            form.Show();
+            application.Show();
+            application.Activate();
+            dialogAnswerer.Tick += (sender, e) => AnswerDialogs();
+            dialogAnswerer.Start();
+        }
+
+        public void Dispose()
+        {
+            dialogAnswerer.Dispose();
+            application.Stop();
+            application.Dispose();
+            form.Dispose();
+        }
+
+        private AbstractScreenModel Screen
+        {
+            get { return (AbstractScreenModel)shell.ContentControl.ScreenModel; }
+        }
+
+        private TerminalController Controller
+        {
+            get { return (TerminalController)Screen.Controller; }
+        }
+
+        private IMachineDataService Data
+        {
+            get { return Controller.MachineServices.DataService; }
+        }
+
+        /// <summary>T7 drives: the robot arm's drives are calibrated and the workflow ends on the arm's screen.</summary>
+        [Fact]
+        public void CalibratesTheDrivesOfTheRobotArm()
+        {
+            OpenModule("RobotArmLeft");
+            Run(TerminalResources.Task_CalibrateDrives);
+            Run(TerminalResources.MenuItem_StartCalibrating);
+            Assert.Equal(TerminalResources.TitleDescription_CalibrationFinished, ScreenOf<InstructionScreenModelBase>().TitleDescription);
+            Run(TerminalResources.MenuItem_NextStep);
+            Assert.Equal("RobotArmLeft", ScreenOf<ModuleScreenModel>().MachineObject.Name);
+            Assert.Empty(dialogs);
+        }
+
+        /// <summary>T7 check tool calibration (Maintenance menu): the mounted tool is checked at the reference point.</summary>
+        [Fact]
+        public void ChecksTheCalibrationOfTheMountedToolFromTheMaintenanceMenu()
+        {
+            Run(TerminalResources.StatusText_CheckToolCalibration);
+            Assert.Contains("LS1", ScreenOf<CheckToolCalibrationScreenModel>().TitleDescription);
+            Run(TerminalResources.MenuItem_Check);
+            Run(TerminalResources.MenuItem_NextStep);
+            Assert.Equal(TerminalResources.Title_WorkflowPage.Replace("{0}", "2").Replace("{1}", "2"), ScreenOf<InstructionScreenModelBase>().Title);
+            Assert.Empty(dialogs);
+        }
+
+        /// <summary>T7 temperature control: the agitator's temperature control is calibrated.</summary>
+        [Fact]
+        public void CalibratesTheTemperatureControlOfTheAgitator()
+        {
+            OpenModule("Agitator1");
+            Run(TerminalResources.MenuItem_Calibrate);
+            Run(TerminalResources.MenuItem_StartCalibrating);
+            Assert.Equal(TerminalResources.TitleDescription_CalibrationFinished, ScreenOf<InstructionScreenModelBase>().TitleDescription);
+            Assert.Empty(dialogs);
+        }
+
+        /// <summary>T6 change syringe: the arm moves to the eject position, the user changes the syringe, the plunger and arm go home.</summary>
+        [Fact]
+        public void ChangesTheSyringeOfTheMountedTool()
+        {
+            OpenModule("RobotArmLeft", "ToolControl1", "LS1");
+            Run(TerminalResources.MenuItem_ChangeSyringe);
+            Run(TerminalResources.MenuItem_Move);
+            Assert.Equal(TerminalResources.InfoText_ChangeSyringeSimple, ScreenOf<ChangeToolOrSyringeScreenModel>().InfoText);
+            Run(TerminalResources.MenuItem_NextStep);
+            Assert.Equal("LS1", ScreenOf<ModuleScreenModel>().MachineObject.Name);
+            Assert.Empty(dialogs);
+        }
+
+        /// <summary>T6 release tool: the tool is taken off the head by hand; the tool control no longer holds it.</summary>
+        [Fact]
+        public void ReleasesTheToolOfTheArmManually()
+        {
+            OpenModule("RobotArmLeft");
+            Run(TerminalResources.TitleText_ReleaseToolManually);
+            Run(TerminalResources.MenuItem_UnmountTool);
+            Assert.Equal(TerminalResources.TitleDescription_ReleaseToolManuallyFinished, ScreenOf<InstructionScreenModelBase>().TitleDescription);
+            Assert.False(Controller.DefaultRobotArmModel.IsToolMounted);
+            Assert.False(Data.GetMachineObjectByName("ToolControl1").Single().GetValue<bool>("ToolPresent"));
+        }
+
+        /// <summary>T6 rename syringe type: the new name is written into the tool's smart syringe.</summary>
+        [Fact]
+        public void RenamesTheSyringeTypeOfTheSmartSyringe()
+        {
+            OpenModule("RobotArmLeft", "ToolControl1", "LS1");
+            Run(TerminalResources.MenuItem_RenameSyringeType);
+            var enterText = ScreenOf<EnterTextScreenModel>();
+            enterText.Text = "10uL 26G Bevel";
+            enterText.IsInEditMode = false;
+            Run(TerminalResources.MenuItem_Rename);
+            Assert.Equal("LS1", ScreenOf<ModuleScreenModel>().MachineObject.Name);
+            Assert.Equal("10uL 26G Bevel", Data.GetMachineObjectByName("SmartSyringe1").Single().GetValue<string>("ProductNumber"));
+        }
+
+        /// <summary>T6 replace unavailable tools: the tool the machine does not find is listed with the tools that can replace it.</summary>
+        [Fact]
+        public void ListsTheUnavailableToolsWithTheirReplacements()
+        {
+            Run(TerminalResources.MenuItem_ReplaceUnavailTools);
+            var screen = ScreenOf<ReplaceUnavailToolsScreenModel>();
+            // The list and the candidates are internal to the screen and its view.
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var tools = (IDictionary<string, Tuple<MachineObjectReference, MachineObjectReference>>)typeof(ReplaceUnavailToolsScreenModel).GetProperty("UnavailableTools", flags).GetValue(screen, null);
+            var unavailable = Assert.Single(tools).Value.Item1;
+            Assert.Equal("LS2", unavailable.ObjectName);
+            var candidates = (IEnumerable<MachineObjectReference>)typeof(ReplaceUnavailToolsScreenModel).GetMethod("GetMatchingMachineObjects", flags).Invoke(screen, new object[] { unavailable });
+            Assert.Contains(candidates, tool => tool != null && tool.ObjectName == "LS1");
+        }
+
+        /// <summary>T8 stack magnet plate: the option moves the plates of all drawers to the other side.</summary>
+        [Fact]
+        public void MovesTheMagnetPlatesOfTheStack()
+        {
+            OpenModule("Stack1");
+            Run(TerminalResources.MenuItem_SetStackMagnetPlateLocationToRight);
+            var drawers = Data.GetMachineObjects(MachineObjectReference.FromDescription("StackDrawerDescription"));
+            Assert.All(drawers, drawer => Assert.Equal(1, drawer.GetValue<int>("MagnetPlateLocation")));
+            Assert.Contains(Screen.UserActions, action => action.Text == TerminalResources.MenuItem_SetStackMagnetPlateLocationToLeft);
+        }
+
+        /// <summary>
+        /// Rule of tool calibration: with the head 120 mm above the reference point the offset is
+        /// more than 5 mm; it is refused, teaching goes on and the offset is not stored.
+        /// </summary>
+        [Fact]
+        public void RefusesAToolCalibrationOutOfTolerance()
+        {
+            OpenModule("RobotArmLeft", "ToolControl1", "LS1");
+            Run(TerminalResources.MenuItem_Calibrate);
+            Run(TerminalResources.MenuItem_StopAndSaveTeaching);
+            Assert.Contains(dialogs, text => text.Contains(ModelTranslations.FormatMessage(MessagesKeys.MessageToolCalibrationOutOfTolerance)));
+            Assert.Equal(TerminalResources.MenuItem_StopAndSaveTeaching, ScreenOf<CalibrateToolScreenModel>().DefaultUserAction.Text);
+            var stored = (Telbezo.Palplus.Base.Mathematics.Vector)Data.GetMachineObjectByName("LS1").Single().GetValue("CalibrationLeftHead");
+            Assert.Equal(0.0, stored.QuantityZ.ValueSI, 6);
+        }
+
+        private T ScreenOf<T>() where T : class
+        {
+            return Assert.IsAssignableFrom<T>(Screen);
+        }
+
+        /// <summary>
+        /// Setup, Modules, the module's category, the module, then its children one after another.
+        /// </summary>
+        private void OpenModule(string module, params string[] children)
+        {
+            Run(TerminalResources.MenuItem_Modules);
+            var categories = ScreenOf<ModuleCategoryListScreenModel>();
+            string category = Data.GetMachineObjectByName(module).Single().MachineObjectDescription.Category;
+            Select(categories, () => categories.SelectedCategory == category);
+            var modules = ScreenOf<ModuleListScreenModel>();
+            Select(modules, () => modules.SelectedModule != null && modules.SelectedModule.Name == module);
+            foreach (var child in children)
+            {
+                var screen = ScreenOf<ModuleScreenModel>();
+                screen.ShowChild(screen.Children.Single(reference => reference.ObjectName == child));
+                Pump();
+            }
+
+            Assert.Equal(children.Length == 0 ? module : children.Last(), ScreenOf<ModuleScreenModel>().MachineObject.Name);
+        }
+
+        private void Select(ListScreenModelBase list, Func<bool> isWanted)
+        {
+            list.SelectedIndex = Enumerable.Range(0, list.ItemTexts.Count).First(index =>
+            {
+                list.SelectedIndex = index;
+                return isWanted();
+            });
+            Run(TerminalResources.MenuItem_Select);
+        }
+
+        /// <summary>
+        /// Runs the screen's action of that text (its default action or a menu entry) as the
+        /// menu does, then lets the screen follow the activities it started.
+        /// </summary>
+        private void Run(string text)
+        {
+            var screen = Screen;
+            var action = new[] { screen.DefaultUserAction }.Concat(screen.UserActions)
+                .First(candidate => candidate != null && candidate.Text == text && candidate.IsAvailable);
+            Assert.True(action.IsExecutable, text + " is not executable");
+            Controller.ExecuteUserAction(action);
+            Pump();
+        }
+
+        private static void Pump()
+        {
+            var end = DateTime.Now.AddMilliseconds(1500);
+            while (DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        private void AnswerDialogs()
+        {
+            foreach (var dialog in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm" && f.Visible).ToList())
+            {
+                dialogs.Add(string.Join(" ", dialog.Controls.OfType<Label>().Select(label => label.Text)));
+                ((Button)dialog.AcceptButton).PerformClick();
+            }
+        }
+    }
+}
