@@ -44,9 +44,9 @@ namespace InstrumentHost
         };
 
         /// <summary>
-        /// How long a stop waits for the remote clients to close their sessions.
+        /// How long a stop waits for the remote clients to close their sessions and subscriptions.
         /// </summary>
-        private static readonly TimeSpan DisconnectTime = TimeSpan.FromSeconds(5);
+        private static readonly TimeSpan DisconnectTime = TimeSpan.FromSeconds(10);
 
         private readonly IServiceFactory machine;
         private readonly List<Uri> endpoints = new List<Uri>();
@@ -149,7 +149,8 @@ namespace InstrumentHost
         /// <summary>
         /// Stops serving. Like the instrument at its shutdown, it first asks its clients to tear
         /// down their connection (Notification.DisconnectRequested) and gives the remote clients a
-        /// few seconds to close their sessions; the others lose their connection.
+        /// few seconds to close their sessions and event subscriptions; the others lose their
+        /// connection.
         /// </summary>
         public void Stop()
         {
@@ -160,7 +161,7 @@ namespace InstrumentHost
             var local = machine.GetService<IMachineLocalService>();
             machine.GetService<IMachineStatusService>().Notify(Notification.DisconnectRequested);
             var deadline = DateTime.Now + DisconnectTime;
-            while (DateTime.Now < deadline && local.GetClients().ToArray().Any(client => client.Location == ClientLocation.Remote))
+            while (DateTime.Now < deadline && (webservice.HasSubscribers || local.GetClients().ToArray().Any(client => client.Location == ClientLocation.Remote)))
             {
                 Thread.Sleep(100);
             }

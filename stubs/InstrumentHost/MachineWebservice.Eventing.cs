@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceModel;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Logbook;
 using Telbezo.Palplus.PalPlusApi;
@@ -29,6 +30,7 @@ namespace InstrumentHost
         };
 
         private readonly EventingService eventing;
+        private readonly HashSet<string> subscribers = new HashSet<string>();
         private readonly object eventSync = new object();
         private long lastEventId = -1;
 
@@ -163,14 +165,36 @@ namespace InstrumentHost
 
         #region eventing contract (Net.TCP callbacks)
 
+        /// <summary>
+        /// Gets whether a client is subscribed to the event callbacks.
+        /// </summary>
+        internal bool HasSubscribers
+        {
+            get
+            {
+                lock (subscribers)
+                {
+                    return subscribers.Count > 0;
+                }
+            }
+        }
+
         public void Subscribe()
         {
             eventing.Subscribe();
+            lock (subscribers)
+            {
+                subscribers.Add(OperationContext.Current.SessionId);
+            }
         }
 
         public void Unsubscribe()
         {
             eventing.Unsubscribe();
+            lock (subscribers)
+            {
+                subscribers.Remove(OperationContext.Current.SessionId);
+            }
         }
 
         #endregion
