@@ -491,6 +491,12 @@ namespace Telbezo.Palplus.PalPlusApi
 
         public void SetValue(string parameterName, object value)
         {
+            // A quantity (as the data logs deliver values of parameters with a unit) is stored in SI.
+            if (value is Quantity)
+            {
+                SetQuantity(parameterName, (Quantity)value);
+                return;
+            }
             CheckParameter(parameterName);
 
             SetValueInternal(parameterName, value);

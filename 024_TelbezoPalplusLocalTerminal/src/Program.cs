@@ -37,11 +37,30 @@ namespace Telbezo.Palplus.LocalTerminal
 
             var shell = new TerminalShell(form, host);
             var splashScreen = new SplashScreen();
+            var startOnSimulatedMachine = args.Length == 1 ? null : SimulatedMachine();
             var application = args.Length == 1
                 ? new TerminalApplication(CreateRemoteServices(args[0]), shell, splashScreen)
-                : CreateSimulatedTerminal(shell, splashScreen);
+                : startOnSimulatedMachine(shell, splashScreen);
             application.UnhandledException += (sender, e) => logger.Error(e.Exception, "Unhandled terminal exception.");
-            AppEnvironment.Services.RegisterService(new MessageLoop(form));
+
+            // The simulated machine's reboot (e.g. after a restored backup) starts the terminal
+            // again on the same machine, as the instrument's host does.
+            Action reboot = () =>
+            {
+                AppEnvironment.Services.UnregisterService(application);
+                application.Dispose();
+                splashScreen.Hide();
+                AppEnvironment.RequestedTermination = TerminateState.None;
+                host = new Panel { Dock = DockStyle.Fill };
+                form.Controls.Add(host);
+                application = startOnSimulatedMachine(new TerminalShell(form, host), splashScreen);
+                application.UnhandledException += (sender, e) => logger.Error(e.Exception, "Unhandled terminal exception.");
+                AppEnvironment.Services.RegisterService(application);
+                application.Start();
+                application.Show();
+                application.Activate();
+            };
+            AppEnvironment.Services.RegisterService(new MessageLoop(form, startOnSimulatedMachine != null ? reboot : null));
             AppEnvironment.Services.RegisterService(application);
 
             application.Start();
@@ -62,6 +81,15 @@ namespace Telbezo.Palplus.LocalTerminal
         /// </summary>
         public static TerminalApplication CreateSimulatedTerminal(ITerminalShell shell, ISplashScreen splashScreen)
         {
+            return SimulatedMachine()(shell, splashScreen);
+        }
+
+        /// <summary>
+        /// The simulated machine (see CreateSimulatedTerminal); returns how a terminal is started on
+        /// it, also again after the machine's reboot.
+        /// </summary>
+        private static Func<ITerminalShell, ISplashScreen, TerminalApplication> SimulatedMachine()
+        {
             var factory = PalPlusMachineServiceFactory.CreateSimulatedOffline();
             using (var stream = typeof(PalPlusMachineServiceFactory).Assembly.GetManifestResourceStream(ShippedConfiguration))
             using (var provider = new StreamPalPlusDataProvider(stream))
@@ -79,7 +107,7 @@ namespace Telbezo.Palplus.LocalTerminal
             factory.GetService<ISimulationService>().UsbDiskPath = Path.Combine(storageDirectory, "UsbDisk");
             TerminalHelper.HardwareAccess = factory.GetService<IHardwareAccessService>();
             var scriptStorage = new ScriptStorageService(storageDirectory, Path.Combine(storageDirectory, "UsbDisk"));
-            return new TerminalApplication(factory.GetService<IMachineControlService>(), factory.GetService<IMachineDataService>(),
+            return (shell, splashScreen) => new TerminalApplication(factory.GetService<IMachineControlService>(), factory.GetService<IMachineDataService>(),
                 factory.GetService<IMachineExecutionService>(), factory.GetService<IMachineLocalService>(), factory.GetService<IMachineMaintenanceService>(),
                 factory.GetService<IMachineStatusService>(), scriptStorage, scheduler, scheduler, shell, splashScreen,
                 factory.GetService<ILogbookDataService>(), factory.GetService<IServiceLockService>());
@@ -101,15 +129,17 @@ namespace Telbezo.Palplus.LocalTerminal
 
         /// <summary>
         /// Stopped after the terminal (services stop in reverse order): ends the program when the
-        /// terminal was stopped to exit or for the downgrade.
+        /// terminal was stopped to exit or for the downgrade, starts it again after a reboot.
         /// </summary>
         private sealed class MessageLoop : IApplicationService
         {
             private readonly Form form;
+            private readonly Action reboot;
 
-            public MessageLoop(Form form)
+            public MessageLoop(Form form, Action reboot)
             {
                 this.form = form;
+                this.reboot = reboot;
             }
 
             public string Name
@@ -130,6 +160,10 @@ namespace Telbezo.Palplus.LocalTerminal
                 if (AppEnvironment.RequestedTermination == TerminateState.Terminate || AppEnvironment.RequestedTermination == TerminateState.PrepareForDowngradeToSeries1)
                 {
                     form.BeginInvoke(new Action(form.Close));
+                }
+                else if (AppEnvironment.RequestedTermination == TerminateState.Reboot && reboot != null)
+                {
+                    form.BeginInvoke(reboot);
                 }
             }
         }

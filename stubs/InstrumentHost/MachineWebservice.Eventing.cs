@@ -26,7 +26,7 @@ namespace InstrumentHost
         private static readonly string[] CommonEventTypes =
         {
             "OperationModeChanged", "NotificationReceived", "SystemAlarmsChanged", "StatusMessageChanged", "MachineObjectChanged",
-            "SampleStateChanged", "SequenceAborted"
+            "SampleStateChanged", "SequenceAborted", "ScheduleUpdated"
         };
 
         private readonly EventingService eventing;

@@ -1,9 +1,10 @@
 // Stands in for the instrument's server (the robot's own web service, which cannot be had): its
 // scheduler web service (021's contract PalPlusSchedulerWebserviceSoap, which 021's
 // RemoteSchedulerService calls). Each operation hands on to 021's OfflineSchedulerService on the
-// same simulated machine; the operations the offline scheduler does not have answer with a fault
-// that says so. The scheduler's events go out as event messages of the machine web service, where
-// RemoteSchedulerService's consumers take them.
+// same simulated machine, except the schedule forecast (ScheduleForecast.cs), which the offline
+// scheduler does not calculate; the other operations the offline scheduler does not have answer
+// with a fault that says so. The scheduler's events go out as event messages of the machine web
+// service, where RemoteSchedulerService's consumers take them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +26,12 @@ namespace InstrumentHost
     internal partial class MachineWebservice : Soap.PalPlusSchedulerWebserviceSoap
     {
         private OfflineSchedulerService scheduler;
+
+        /// <summary>
+        /// The forecast of the last schedule calculation; empty before the first.
+        /// </summary>
+        private Soap.TimingInformationDataType schedule = ScheduleForecast.Calculate(new string[0], TimeSpan.Zero);
+        private readonly object scheduleSync = new object();
 
         /// <summary>
         /// The offline scheduler on the simulated machine, with its events published.
@@ -311,19 +318,34 @@ namespace InstrumentHost
             throw NotServed("DeleteSchedule");
         }
 
+        /// <summary>
+        /// Calculates the schedule of the samples as the scheduler would run them, keeps it as the
+        /// forecast and tells the clients.
+        /// </summary>
         public void CalculateSchedule(string clientId, Soap.ScriptType[] samplesToCalculate)
         {
-            throw NotServed("CalculateSchedule");
+            lock (scheduleSync)
+            {
+                // The sample id travels as the script name (021's XmlObjectFactory.CreateScript).
+                schedule = ScheduleForecast.Calculate(samplesToCalculate.Select(script => script.scriptName).ToList(),
+                    machine.GetService<ISimulationService>().ScriptExecutionSimulationTime);
+            }
+            Publish("ScheduleUpdated", null);
         }
 
         public void CalculateSchedule2(string clientId, Soap.ScriptType[] samplesToCalculate, long fittingResolutionInTicks)
         {
-            throw NotServed("CalculateSchedule2");
+            // The offline scheduler starts each sample when the one before ends; it fits no start
+            // to a resolution, so neither does its forecast.
+            CalculateSchedule(clientId, samplesToCalculate);
         }
 
         public Soap.TimingInformationDataType ReadSchedule(string[] sampleIds, bool includeResources)
         {
-            throw NotServed("ReadSchedule");
+            lock (scheduleSync)
+            {
+                return ScheduleForecast.Select(schedule, sampleIds, includeResources);
+            }
         }
 
         public Soap.GetCurrentBatchImmutableDataResponse GetCurrentBatchImmutableData(Soap.GetCurrentBatchImmutableDataRequest request)
@@ -338,7 +360,10 @@ namespace InstrumentHost
 
         public Soap.TimingInformationDataType ReadEntireSchedule()
         {
-            throw NotServed("ReadEntireSchedule");
+            lock (scheduleSync)
+            {
+                return schedule;
+            }
         }
 
         #endregion

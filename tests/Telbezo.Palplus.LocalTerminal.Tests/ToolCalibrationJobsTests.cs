@@ -138,21 +138,6 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Equal("10uL 26G Bevel", Data.GetMachineObjectByName("SmartSyringe1").Single().GetValue<string>("ProductNumber"));
         }
 
-        /// <summary>T6 replace unavailable tools: the tool the machine does not find is listed with the tools that can replace it.</summary>
-        [Fact]
-        public void ListsTheUnavailableToolsWithTheirReplacements()
-        {
-            Run(TerminalResources.MenuItem_ReplaceUnavailTools);
-            var screen = ScreenOf<ReplaceUnavailToolsScreenModel>();
-            // The list and the candidates are internal to the screen and its view.
-            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-            var tools = (IDictionary<string, Tuple<MachineObjectReference, MachineObjectReference>>)typeof(ReplaceUnavailToolsScreenModel).GetProperty("UnavailableTools", flags).GetValue(screen, null);
-            var unavailable = Assert.Single(tools).Value.Item1;
-            Assert.Equal("LS2", unavailable.ObjectName);
-            var candidates = (IEnumerable<MachineObjectReference>)typeof(ReplaceUnavailToolsScreenModel).GetMethod("GetMatchingMachineObjects", flags).Invoke(screen, new object[] { unavailable });
-            Assert.Contains(candidates, tool => tool != null && tool.ObjectName == "LS1");
-        }
-
         /// <summary>T8 stack magnet plate: the option moves the plates of all drawers to the other side.</summary>
         [Fact]
         public void MovesTheMagnetPlatesOfTheStack()

@@ -670,7 +670,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             throw new NotSupportedException("Tool calibration needs the robot and is not available offline.");
         }
 
-        public void ExecuteToolTeachingAdapterAction(MachineObjectReference machineObjectReference, ToolTeachingAdapterAction action)
+        public virtual void ExecuteToolTeachingAdapterAction(MachineObjectReference machineObjectReference, ToolTeachingAdapterAction action)
         {
             throw new NotSupportedException("The tool teaching adapter needs the robot and is not available offline.");
         }

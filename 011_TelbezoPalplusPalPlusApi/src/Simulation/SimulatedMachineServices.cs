@@ -539,10 +539,12 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public void DisableTeaching(Guid clientId, MachineObjectReference reference)
         {
+            DockToolInParkSlot(reference);
         }
 
         public void EnableTeaching(Guid clientId, TeachingMode mode, MachineObjectReference reference)
         {
+            UndockToolFromParkSlot(reference);
         }
 
         public void EndCreateUserBackup(IAsyncResult asyncResult)
@@ -577,6 +579,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         private void SetHeadPosition(MachineObjectReference reference, Vector position)
         {
+            UndockToolFromParkSlot(reference);
             lock (headPositions)
             {
                 headPositions[reference.ObjectId] = position;
@@ -772,6 +775,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                     }
                     
                     logger.Debug("Executing: {0}", activity);
+                    UndockToolsFromParkSlots();
                     WriteLogbookEntry(activity.ActivityName + " executed", SystemMessageSeverity.Info);
                     ActivityResultData resultData = new ActivityResultData(activity.ActivityDescription, null);
 
@@ -808,6 +812,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                                     this.PlugInSystem.ResetSystem();
                                 }
                                 break;
+                            case "ChangeToolUtility":
                             case "ChangeTool":
                                 {
                                     MachineObjectReference toolRef = null;
@@ -1301,6 +1306,9 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
                 if (delay)
                     Thread.Sleep(100);
+                // A tool control with a mounting state then reports the mount as succeeded, as on the PAL.
+                if (toolControl.MachineObjectDescription.HasParameter("ToolMountingState"))
+                    TestEmitDataLoggingPackage(new DataLoggingPacket { ObjectId = toolControl.ObjectId, ParameterName = "ToolMountingState", TimeStamp = DateTime.Now, Topic = SubscriptionTopics.States, Data = (int)ToolMountingState.MountingSucceeded });
             }
         }
 
@@ -1357,6 +1365,9 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                 this._objectDataCache.DeleteMachineObject(toolToMount);
             }
 
+            // The tool control's ToolPresent follows what sits on the head.
+            if (toolControl.MachineObjectDescription.HasParameter("ToolPresent"))
+                toolControl.SetValue("ToolPresent", present);
             this._objectDataCache.UpdateMachineObjects(new MachineObjectData[] { toolControl }, true);
             // The tool-present packet is sent for the tool control, not for the tool.
             this.TestEmitToolPresent(toolControl.ObjectId, present);
@@ -1941,12 +1952,18 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             // The archive is there once CreateUserBackup has been called on this instance.
             if (userBackup != null)
                 yield return new BackupArchiveData("SimulationBackup", BackupArchiveData.BackupTypes.User, DateTime.Now, this.userBackupComment, new Version(0,1));
+            // Backups on the USB disk (where CopyBackup puts them) are external archives.
+            foreach (var file in ExternalBackupFiles())
+                yield return new BackupArchiveData(System.IO.Path.GetFileNameWithoutExtension(file), BackupArchiveData.BackupTypes.External, System.IO.File.GetLastWriteTime(file), String.Empty, new Version(0,1));
         }
 
         public void RestoreBackup(Guid clientId, BackupArchiveData backup)
         {
             logger.Debug("RestoreBackup " + clientId + " [" + backup.Comment + "]");
-            RestoreUserBackup();
+            if (backup.BackupType == BackupArchiveData.BackupTypes.External)
+                RestoreExternalBackup(backup.FileName);
+            else
+                RestoreUserBackup();
         }
 
         public void CopyBackup(Guid clientId, BackupArchiveData backup)

@@ -10,7 +10,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 
     [ModelObject(ModelObjectType.MachineObject, DriveXGantry.TypeName)]
     public class DriveXGantry : MachineObjectData,
-        IAxis
+        IAxis, IPalDrive, IPalDriveLinear
     {
         /// <summary>
         /// This description name maps the framework's data to this wrapper and must match it.

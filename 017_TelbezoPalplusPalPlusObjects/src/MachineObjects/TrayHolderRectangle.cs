@@ -6,7 +6,7 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
     /// Generated palplus machine object to access attributes of the 'TrayHolderRectangle' machine object type.
     /// </summary>
     [ModelObject(ModelObjectType.MachineObject, "TrayHolderRectangleDescription")]
-    public class TrayHolderRectangle : MachineObjectData, I3SlotTrayHolder, IComposite, ICreatable, IObstacle, IRectangleTrayContainer, ITeachable, ITeachTarget
+    public class TrayHolderRectangle : MachineObjectData, I3SlotTrayHolder, IComposite, ICreatable, IObstacle, IRectangleTrayContainer, ITeachable, ITeachTarget, TrayContainer
     {
         /// <summary>
         /// Gets the name of the machine object type.

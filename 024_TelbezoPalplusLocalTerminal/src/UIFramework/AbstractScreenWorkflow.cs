@@ -141,8 +141,10 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
                 return false;
             }
 
+            // No page is active until the controller navigates to the first one (NavigateNext), so
+            // the workflow's checks before a page (e.g. a tool is mounted) run for the first page too.
             pages.Clear();
-            activePageIndex = 0;
+            activePageIndex = -1;
             UpdatePages();
             return true;
         }

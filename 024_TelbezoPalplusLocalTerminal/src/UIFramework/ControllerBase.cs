@@ -303,14 +303,18 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
             }
 
             workflowStackDepth = previousScreens.Count;
-            if (workflow.ActivePage == null)
+            switch (workflow.NavigateNext())
             {
-                CloseWorkflow(null, false);
-                return false;
+                case NavigateAction.ActivatePage:
+                    ShowWorkflowPage(workflow);
+                    return true;
+                case NavigateAction.NoAction:
+                    // The workflow shows a screen of its own before its first page.
+                    return true;
+                default:
+                    CloseWorkflow(null, false);
+                    return false;
             }
-
-            ShowWorkflowPage(workflow);
-            return true;
         }
 
         /// <summary>

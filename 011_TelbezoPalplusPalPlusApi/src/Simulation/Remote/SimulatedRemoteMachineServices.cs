@@ -174,6 +174,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation.Remote
             // The address as an instrument's machine service has it (its scheme names a TransportProtocol).
             ConnectedEndpoint = new UriBuilder("http", host, port, "PalPlusWebservice").Uri;
             channelState = ChannelState.Opened;
+            DataLogsMediator.Subscribe();
             ConnectionState = ConnectionState.Connected;
             NotifyProgress("Connected", 2, 2);
         }
@@ -188,6 +189,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation.Remote
                 }
                 return;
             }
+            DataLogsMediator.Unsubscribe();
             CloseClientSession(ClientId);
             channelState = ChannelState.Closed;
             ConnectedEndpoint = null;

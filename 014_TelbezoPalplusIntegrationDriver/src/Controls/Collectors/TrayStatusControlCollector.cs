@@ -169,6 +169,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
                     return SamplePositionHistory.Create(VialStates.Pending, batchId, info.JobId);
 
                 case PalPlusSampleState.Executing:
+                case PalPlusSampleState.Running:
                     return SamplePositionHistory.Create(VialStates.InAction, batchId, info.JobId);
 
                 case PalPlusSampleState.Break:
@@ -177,6 +178,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
                 // Normal completion and both abort states share one branch, so an aborted job is
                 // shown as processed unless the result check below applies.
                 case PalPlusSampleState.Processed:
+                case PalPlusSampleState.PostProcessed:
                 case PalPlusSampleState.Aborting:
                 case PalPlusSampleState.HardAborting:
                     VialStates resultColor = VialStates.Processed;

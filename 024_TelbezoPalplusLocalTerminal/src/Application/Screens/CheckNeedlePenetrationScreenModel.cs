@@ -19,7 +19,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
     /// </summary>
     public class CheckNeedlePenetrationScreenModel : WorkflowScreenModelBase
     {
-        private const string PenetrationDepthParameter = "NeedlePenetrationDepth";
+        private const string PenetrationDepthParameter = "DefNdlPenetrDepth";
 
         private static readonly Logger logger = LogManager.GetLogger(typeof(CheckNeedlePenetrationScreenModel).FullName);
 

@@ -102,7 +102,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 }
 
                 string parameterName = IsLeftArm ? "CalibrationLeftHead" : "CalibrationRightHead";
-                var compensation = tool.IsSet(parameterName) ? tool.GetValue(parameterName) : null;
+                var compensation = tool.MachineObjectDescription.HasParameter(parameterName) && tool.IsSet(parameterName) ? tool.GetValue(parameterName) : null;
                 return compensation is Vector && !((Vector)compensation).IsZero;
             }
         }

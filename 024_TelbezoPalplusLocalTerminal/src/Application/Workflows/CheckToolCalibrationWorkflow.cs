@@ -44,7 +44,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
                 });
             }
 
-            AddPage(new InstructionScreenViewBase(), new InstructionScreenModelBase(this, TerminalResources.TitleDescription_CheckToolCalibration, TerminalResources.StatusText_CheckToolCalibration)
+            AddPage(new InstructionScreenViewBase(), new InstructionScreenModelBase(this, TerminalResources.TitleDescription_WorkflowFinish, TerminalResources.StatusText_CheckToolCalibration)
             {
                 RobotArmModel = RobotArmModel,
                 Title = string.Format(CultureInfo.CurrentCulture, TerminalResources.Title_WorkflowPage, pageCount, pageCount)

@@ -2,6 +2,8 @@ using System.Globalization;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Screens;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
+using Telbezo.Palplus.PalPlusObjects;
+using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.Resources;
 
 namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
@@ -17,9 +19,18 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
         }
 
         /// <summary>
-        /// Gets or sets whether the adapter goes on or comes off.
+        /// Gets whether the adapter goes on or comes off: off when the arm's tool reports its
+        /// teaching adapter mounted, else on.
         /// </summary>
-        public MountUnmountAdapter Action { get; set; }
+        public MountUnmountAdapter Action
+        {
+            get
+            {
+                var tool = RobotArmModel != null ? RobotArmModel.MountedTool : null;
+                var strategy = tool != null ? tool.ToModelObject<IToolTeachingStrategy>() : null;
+                return strategy != null && strategy.TeachingAdapterMounted.Value ? MountUnmountAdapter.Unmount : MountUnmountAdapter.Mount;
+            }
+        }
 
         public override string Name
         {

@@ -38,24 +38,43 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
             }
         }
 
+        /// <summary>
+        /// Gets whether the tool reports its teaching adapter mounted.
+        /// </summary>
+        public bool IsTeachingAdapterMounted
+        {
+            get
+            {
+                var strategy = tool != null ? tool.ToModelObject<IToolTeachingStrategy>() : null;
+                return strategy != null && strategy.TeachingAdapterMounted.Value;
+            }
+        }
+
+        /// <summary>
+        /// Before the tool is changed its mounted teaching adapter comes off (null: nothing to do).
+        /// </summary>
         public IScreenView CreatePreToolChangeView()
         {
-            return UsesTeachingAdapter ? new MountUnmountTeachToolAdapterScreenView() : null;
+            return UsesTeachingAdapter && IsTeachingAdapterMounted ? new MountUnmountTeachToolAdapterScreenView() : null;
         }
 
         public IScreenModel CreatePreToolChangeModel()
         {
-            return UsesTeachingAdapter ? CreateModel(MountUnmountAdapter.Unmount) : null;
+            return UsesTeachingAdapter && IsTeachingAdapterMounted ? CreateModel(MountUnmountAdapter.Unmount) : null;
         }
 
+        /// <summary>
+        /// After the tool is changed the teaching adapter goes on unless it is on already (null:
+        /// nothing to do).
+        /// </summary>
         public IScreenView CreatePostToolChangeView()
         {
-            return UsesTeachingAdapter ? new MountUnmountTeachToolAdapterScreenView() : null;
+            return UsesTeachingAdapter && !IsTeachingAdapterMounted ? new MountUnmountTeachToolAdapterScreenView() : null;
         }
 
         public IScreenModel CreatePostToolChangeModel()
         {
-            return UsesTeachingAdapter ? CreateModel(MountUnmountAdapter.Mount) : null;
+            return UsesTeachingAdapter && !IsTeachingAdapterMounted ? CreateModel(MountUnmountAdapter.Mount) : null;
         }
 
         /// <summary>
