@@ -22,51 +22,13 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
     /// are in ToolCalibrationJobsTests. Message dialogs are answered with their default button and
     /// recorded; the activities the machine runs are recorded.
     /// </summary>
-    public sealed class CalibrationNeedleJobsTests : IDisposable
+    public sealed class CalibrationNeedleJobsTests : MenuJobsTestBase
     {
-        private readonly KeyPreviewForm form = new KeyPreviewForm();
-        private readonly TerminalShell shell;
-        private readonly TerminalApplication application;
-        private readonly Timer dialogAnswerer = new Timer { Interval = 100 };
-        private readonly List<string> dialogs = new List<string>();
         private readonly List<IActivityData> activities = new List<IActivityData>();
 
         public CalibrationNeedleJobsTests()
         {
-            var host = new Panel { Dock = DockStyle.Fill };
-            form.Controls.Add(host);
-            shell = new TerminalShell(form, host);
-            application = Program.CreateSimulatedTerminal(shell, new SplashScreen());
-            application.Start();
-            form.Show();
-            application.Show();
-            application.Activate();
             ((ISimulationService)Data).ActivityExecuted += (sender, e) => activities.Add(e.Activity);
-            dialogAnswerer.Tick += (sender, e) => AnswerDialogs();
-            dialogAnswerer.Start();
-        }
-
-        public void Dispose()
-        {
-            dialogAnswerer.Dispose();
-            application.Stop();
-            application.Dispose();
-            form.Dispose();
-        }
-
-        private AbstractScreenModel Screen
-        {
-            get { return (AbstractScreenModel)shell.ContentControl.ScreenModel; }
-        }
-
-        private TerminalController Controller
-        {
-            get { return (TerminalController)Screen.Controller; }
-        }
-
-        private IMachineDataService Data
-        {
-            get { return Controller.MachineServices.DataService; }
         }
 
         /// <summary>
@@ -149,75 +111,6 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             setup.EndEditingPosition(true);
             Assert.Equal(0.002, Data.GetMachineObjectByName("SPME1").Single().GetValue<double>("FiberAlignmentLeftHead"), 6);
             Assert.Empty(dialogs);
-        }
-
-        private T ScreenOf<T>() where T : class
-        {
-            return Assert.IsAssignableFrom<T>(Screen);
-        }
-
-        /// <summary>
-        /// Setup, Modules, the module's category, the module, then its children one after another.
-        /// </summary>
-        private void OpenModule(string module, params string[] children)
-        {
-            Run(TerminalResources.MenuItem_Modules);
-            var categories = ScreenOf<ModuleCategoryListScreenModel>();
-            string category = Data.GetMachineObjectByName(module).Single().MachineObjectDescription.Category;
-            Select(categories, () => categories.SelectedCategory == category);
-            var modules = ScreenOf<ModuleListScreenModel>();
-            Select(modules, () => modules.SelectedModule != null && modules.SelectedModule.Name == module);
-            foreach (var child in children)
-            {
-                var screen = ScreenOf<ModuleScreenModel>();
-                screen.ShowChild(screen.Children.Single(reference => reference.ObjectName == child));
-                Pump();
-            }
-
-            Assert.Equal(children.Length == 0 ? module : children.Last(), ScreenOf<ModuleScreenModel>().MachineObject.Name);
-        }
-
-        private void Select(ListScreenModelBase list, Func<bool> isWanted)
-        {
-            list.SelectedIndex = Enumerable.Range(0, list.ItemTexts.Count).First(index =>
-            {
-                list.SelectedIndex = index;
-                return isWanted();
-            });
-            Run(TerminalResources.MenuItem_Select);
-        }
-
-        /// <summary>
-        /// Runs the screen's action of that text (its default action or a menu entry) as the
-        /// menu does, then lets the screen follow the activities it started.
-        /// </summary>
-        private void Run(string text)
-        {
-            var screen = Screen;
-            var action = new[] { screen.DefaultUserAction }.Concat(screen.UserActions)
-                .First(candidate => candidate != null && candidate.Text == text && candidate.IsAvailable);
-            Assert.True(action.IsExecutable, text + " is not executable");
-            Controller.ExecuteUserAction(action);
-            Pump();
-        }
-
-        private static void Pump()
-        {
-            var end = DateTime.Now.AddMilliseconds(1500);
-            while (DateTime.Now < end)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
-        private void AnswerDialogs()
-        {
-            foreach (var dialog in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm" && f.Visible).ToList())
-            {
-                dialogs.Add(string.Join(" ", dialog.Controls.OfType<Label>().Select(label => label.Text)));
-                ((Button)dialog.AcceptButton).PerformClick();
-            }
         }
     }
 }

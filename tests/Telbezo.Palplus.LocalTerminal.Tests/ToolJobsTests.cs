@@ -16,51 +16,8 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
     /// and mount a tool, change the dilutor syringe, set the syringe adapter, replace unavailable
     /// tools. (Change syringe, release tool and rename syringe type: ToolCalibrationJobsTests.)
     /// </summary>
-    public sealed class ToolJobsTests : IDisposable
+    public sealed class ToolJobsTests : MenuJobsTestBase
     {
-        private readonly KeyPreviewForm form = new KeyPreviewForm();
-        private readonly TerminalShell shell;
-        private readonly TerminalApplication application;
-        private readonly Timer dialogAnswerer = new Timer { Interval = 100 };
-        private readonly List<string> dialogs = new List<string>();
-
-        public ToolJobsTests()
-        {
-            var host = new Panel { Dock = DockStyle.Fill };
-            form.Controls.Add(host);
-            shell = new TerminalShell(form, host);
-            application = Program.CreateSimulatedTerminal(shell, new SplashScreen());
-            application.Start();
-            form.Show();
-            application.Show();
-            application.Activate();
-            dialogAnswerer.Tick += (sender, e) => AnswerDialogs();
-            dialogAnswerer.Start();
-        }
-
-        public void Dispose()
-        {
-            dialogAnswerer.Dispose();
-            application.Stop();
-            application.Dispose();
-            form.Dispose();
-        }
-
-        private AbstractScreenModel Screen
-        {
-            get { return (AbstractScreenModel)shell.ContentControl.ScreenModel; }
-        }
-
-        private TerminalController Controller
-        {
-            get { return (TerminalController)Screen.Controller; }
-        }
-
-        private IMachineDataService Data
-        {
-            get { return Controller.MachineServices.DataService; }
-        }
-
         /// <summary>
         /// Change tool: with the tool taken off by hand, Check Teaching asks for a tool; Change
         /// Tool picks the park station's tool onto the head and the check goes on.
@@ -186,70 +143,9 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             return tool == null ? null : tool.ObjectName;
         }
 
-        private T ScreenOf<T>() where T : class
-        {
-            Assert.True(Screen is T, Screen.GetType().Name + " is shown, not " + typeof(T).Name + "; dialogs: " + string.Join(" | ", dialogs));
-            return (T)(object)Screen;
-        }
-
-        /// <summary>Setup, Modules, the module's category, then the module.</summary>
-        private void OpenModule(string module)
-        {
-            Run(TerminalResources.MenuItem_Modules);
-            var categories = ScreenOf<ModuleCategoryListScreenModel>();
-            string category = Data.GetMachineObjectByName(module).Single().MachineObjectDescription.Category;
-            Select(categories, () => categories.SelectedCategory == category);
-            var modules = ScreenOf<ModuleListScreenModel>();
-            Select(modules, () => modules.SelectedModule != null && modules.SelectedModule.Name == module);
-            Assert.Equal(module, ScreenOf<ModuleScreenModel>().MachineObject.Name);
-        }
-
-        private void Select(ListScreenModelBase list, Func<bool> isWanted)
-        {
-            list.SelectedIndex = Enumerable.Range(0, list.ItemTexts.Count).First(index =>
-            {
-                list.SelectedIndex = index;
-                return isWanted();
-            });
-            Run(TerminalResources.MenuItem_Select);
-        }
-
-        /// <summary>
-        /// Runs the screen's action of that text (its default action or a menu entry) as the menu
-        /// does, then lets the screen follow the activities it started.
-        /// </summary>
-        private void Run(string text)
-        {
-            var screen = Screen;
-            var actions = new[] { screen.DefaultUserAction }.Concat(screen.UserActions).Where(candidate => candidate != null && candidate.IsAvailable).ToList();
-            var action = actions.FirstOrDefault(candidate => candidate.Text == text);
-            Assert.True(action != null && action.IsExecutable, text + " is not executable on " + screen.GetType().Name + ": " + string.Join(", ", actions.Select(candidate => candidate.Text)));
-            Controller.ExecuteUserAction(action);
-            Pump();
-        }
-
-        private static void Pump()
-        {
-            var end = DateTime.Now.AddMilliseconds(1500);
-            while (DateTime.Now < end)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
         private static IEnumerable<Control> AllControls(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(AllControls(child)));
-        }
-
-        private void AnswerDialogs()
-        {
-            foreach (var dialog in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm" && f.Visible).ToList())
-            {
-                dialogs.Add(string.Join(" ", dialog.Controls.OfType<Label>().Select(label => label.Text)));
-                ((Button)dialog.AcceptButton).PerformClick();
-            }
         }
     }
 }
