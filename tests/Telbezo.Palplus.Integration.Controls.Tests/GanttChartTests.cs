@@ -12,6 +12,7 @@ using Telbezo.Palplus.Integration.Driver.Controls.Collectors;
 using Telbezo.Palplus.Integration.Driver.Modules;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.PalPlusApi.Simulation;
+using Telbezo.Tests.Shared;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Controls.Tests
@@ -22,15 +23,6 @@ namespace Telbezo.Palplus.Integration.Controls.Tests
     /// </summary>
     public class GanttChartTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void GanttChart_ShowsTheScheduleTheDriverReads()
         {
@@ -40,7 +32,7 @@ namespace Telbezo.Palplus.Integration.Controls.Tests
             using (var driver = ScriptingFactory.CreateDriver())
             using (var viewModel = new SchedulerStatusViewModel(Dispatcher.CurrentDispatcher))
             {
-                instrument.Start("127.0.0.1", -1, FreePort());
+                instrument.Start("127.0.0.1", -1, Ports.FreePort());
                 driver.Remote.Connect("127.0.0.1", ClientRole.GC1);
                 try
                 {

@@ -7,6 +7,7 @@ using System.Threading;
 using Telbezo.Palplus.Integration.Driver.DataTransfer;
 using Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.NamedPipe;
 using Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.Tcp;
+using Telbezo.Tests.Shared;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Driver.Tests
@@ -41,15 +42,6 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             }
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void D7_TransfersDataOverANamedPipe()
         {
@@ -65,7 +57,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         {
             using (var driver = Drivers.CreateSimulation())
             {
-                var port = FreePort();
+                var port = Ports.FreePort();
                 Assert.Equal("Tray1:5 2 uL", Transfer(driver, new PalTcpServerCreator(port), new PalTcpClientCreator("127.0.0.1", port)));
             }
         }

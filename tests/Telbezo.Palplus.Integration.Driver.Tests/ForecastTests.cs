@@ -10,6 +10,7 @@ using Telbezo.Palplus.Integration.Driver.Controls.Collectors;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.Integration.Driver.Scheduler.Collector;
 using Telbezo.Palplus.PalPlusApi.Simulation;
+using Telbezo.Tests.Shared;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Driver.Tests
@@ -36,15 +37,6 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             }
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void D4_Remote_ForecastGivesEachQueuedJobItsShareOfTheRunOneAfterTheOther()
         {
@@ -53,7 +45,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             using (var instrument = new InstrumentServer(machine))
             using (var driver = ScriptingFactory.CreateDriver())
             {
-                instrument.Start("127.0.0.1", -1, FreePort());
+                instrument.Start("127.0.0.1", -1, Ports.FreePort());
                 driver.Remote.Connect("127.0.0.1", ClientRole.GC1);
                 try
                 {

@@ -8,6 +8,7 @@ using System.Threading;
 using InstrumentHost;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.PalPlusApi.Simulation;
+using Telbezo.Tests.Shared;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Driver.Tests
@@ -24,15 +25,6 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             "<IntParameterDescription name=\"sampleIndex\" defaultValue=\"1\" minValue=\"1\" maxValue=\"1536\" /></SampleParameters>" +
             "<Script>module Remote procedure Remote() begin end end</Script></Cycle>";
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void D1_Remote_ConnectsReadsTheConfigurationAndRunsAMethodThroughTheRemoteScheduler()
         {
@@ -41,7 +33,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             using (var instrument = new InstrumentServer(machine))
             using (var driver = ScriptingFactory.CreateDriver())
             {
-                instrument.Start("127.0.0.1", -1, FreePort());
+                instrument.Start("127.0.0.1", -1, Ports.FreePort());
                 driver.Remote.Connect("127.0.0.1", ClientRole.GC1);
                 try
                 {

@@ -8,21 +8,13 @@ using InstrumentHost;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi.Remote;
+using Telbezo.Tests.Shared;
 using Xunit;
 
 namespace Telbezo.Palplus.PalPlusApi.Tests
 {
     public class RemoteTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         private static string[] Names(IMachineDataService data)
         {
             return data.GetMachineObjects(ParameterFragment.All, true).Select(o => ((IParameterContainer)o).Name).ToArray();
@@ -31,10 +23,10 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         [Fact]
         public void A2_RemoteClientConnectsListsExecutesAndReceivesStatusEvents()
         {
-            var port = FreePort();
+            var port = Ports.FreePort();
             using (var instrument = new InstrumentServer())
             {
-                instrument.Start("127.0.0.1", port, FreePort());
+                instrument.Start("127.0.0.1", port, Ports.FreePort());
                 var factory = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.Http);
                 var remote = factory.GetService<IMachineRemoteService>();
                 var data = factory.GetService<IMachineDataService>();
@@ -73,7 +65,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         {
             var remote = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.Http).GetService<IMachineRemoteService>();
 
-            var error = Assert.Throws<CommunicationException>(() => remote.Connect("127.0.0.1", FreePort(), "A2", "remote test"));
+            var error = Assert.Throws<CommunicationException>(() => remote.Connect("127.0.0.1", Ports.FreePort(), "A2", "remote test"));
 
             Assert.Contains("not responding", error.Message);
             Assert.False(remote.IsConnected);

@@ -97,22 +97,29 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
 
         /// <summary>
         /// Gets the special features of the head: a tool controller with a smart interface makes a
-        /// smart syringe head.
+        /// smart syringe head; one that couples the plunger (it counts the plunger couplings) lets
+        /// the plunger be changed.
         /// </summary>
         public HeadSpecialFetures HeadFeatures
         {
             get
             {
+                var features = HeadSpecialFetures.None;
                 bool hasSmartInterface;
                 if (this.ControllerData != null
                     && this.ControllerData.MachineObjectDescription.HasParameter("HasSmartInterface")
                     && this.ControllerData.TryGetValue("HasSmartInterface", out hasSmartInterface)
                     && hasSmartInterface)
                 {
-                    return HeadSpecialFetures.SmartSyringe;
+                    features |= HeadSpecialFetures.SmartSyringe;
                 }
 
-                return HeadSpecialFetures.None;
+                if (this.ControllerData != null && this.ControllerData.MachineObjectDescription.HasParameter("PlungerCouplingCount"))
+                {
+                    features |= HeadSpecialFetures.PlungerChange;
+                }
+
+                return features;
             }
         }
 

@@ -28,15 +28,19 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
         None,
         CheckTool,
         DontHandle,
-        ToolInPark,
         OperatorToRSI,
-        RSIToRSI,
-        LSI,
-        ParkInPlace,
-        RsiTool1,
-        RsiTool2,
-        Rack,
-        RsiMounted,
-        RsiAndRack
+
+        // The names the wizards and the driver branch on, each the arm kind above it stands for:
+        // a tool-change (RTC) arm keeps its tools in park stations, an RSI arm's tool is changed
+        // by hand, an LSI arm holds its syringe in an adapter.
+        ToolInPark = Automatic,
+        RSIToRSI = Manual,
+        LSI = Adapter,
+        ParkInPlace = Automatic,
+        RsiTool1 = Manual,
+        RsiTool2 = Manual,
+        Rack = Automatic,
+        RsiMounted = Manual,
+        RsiAndRack = Manual
     }
 }
