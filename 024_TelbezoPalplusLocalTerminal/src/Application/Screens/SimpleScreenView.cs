@@ -135,6 +135,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             if (!updatingList && listModel != null)
             {
                 listModel.SelectedIndex = listBox.SelectedIndex;
+                // The picked entry may make the screen's actions executable (e.g. Restore).
+                if (ScreenModel != null && ScreenModel.Controller != null)
+                {
+                    ScreenModel.Controller.UpdateMenuState();
+                }
             }
         }
 
