@@ -237,9 +237,9 @@ namespace ChronosCSVImport
                         return;
                     }
                     runNow = wizard.RunNow;
-                    saveToFileName = sampleListFile;
+                    saveToFileName = wizard.SampleListName;
                     // auto generate filename when user didnt specify one
-                    if (sampleListFile == "")
+                    if (saveToFileName == "")
                     {
                         var fileSaveName = new StringBuilder(defSamplePath);
                         fileSaveName.Append("\\");

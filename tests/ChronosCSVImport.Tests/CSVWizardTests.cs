@@ -85,15 +85,20 @@ namespace ChronosCSVImport.Tests
         [Theory]
         [InlineData(true, new[] { "A", "C" })]
         [InlineData(false, new[] { "A" })]
-        public void ImportsCsvIntoSampleListAndSavesIt(bool ignoreIncorrectLines, string[] imported)
+        public void ImportsCsvIntoSampleListAndSavesItUnderTheTypedName(bool ignoreIncorrectLines, string[] imported)
         {
+            // The first run: no sample-list name saved yet; the user types one into the wizard.
+            Settings.Default.SampleListFile = "";
+            string typed = Path.Combine(mFolder, "typed.csl");
             Task job = StartWizard(Template("Vial"), ignoreIncorrectLines);
-            Click(WaitForForm(f => f is CSVImportWizardForm), "btnImport");
+            Form wizard = WaitForForm(f => f is CSVImportWizardForm);
+            OnGui(() => wizard.Controls["txSampleListFile"].Text = typed);
+            Click(wizard, "btnImport");
 
             Assert.True(job.Wait(TimeSpan.FromSeconds(20)));
             Assert.Equal(imported, mList.Lines.Select(l => l.Cells["Sample Name"].Value));
             Assert.Equal("1", mList.Lines.First().Cells["Vial"].Value);
-            Assert.True(File.Exists(Settings.Default.SampleListFile));
+            Assert.True(File.Exists(typed));
         }
 
         [Fact]
