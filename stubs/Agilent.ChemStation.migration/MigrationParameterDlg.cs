@@ -1,6 +1,7 @@
 // Stand-in for ChemStation's sequence container migration dialog: the sequence template, the
 // methods folder and the data folder are migrated into a new container folder (copied into it).
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -8,17 +9,26 @@ namespace Agilent.ChemStation.Migration
 {
     public class MigrationParameterDlg : Form
     {
-        private readonly TextBox tbSequence = new TextBox { Name = "tbSequence" };
-        private readonly TextBox tbMethod = new TextBox { Name = "tbMethod" };
-        private readonly TextBox tbSource = new TextBox { Name = "tbSource" };
-        private readonly TextBox tbDestination = new TextBox { Name = "tbDestination" };
-        private readonly TextBox tbResult = new TextBox { Name = "tbResult", Multiline = true };
-        private readonly Button btStart = new Button { Name = "btStart", Text = "Start" };
+        private readonly TextBox tbSequence = new TextBox { Name = "tbSequence", Bounds = new Rectangle(12, 28, 460, 20) };
+        private readonly TextBox tbMethod = new TextBox { Name = "tbMethod", Bounds = new Rectangle(12, 76, 460, 20) };
+        private readonly TextBox tbSource = new TextBox { Name = "tbSource", Bounds = new Rectangle(12, 124, 460, 20) };
+        private readonly TextBox tbDestination = new TextBox { Name = "tbDestination", Bounds = new Rectangle(12, 172, 460, 20) };
+        private readonly TextBox tbResult = new TextBox { Name = "tbResult", Multiline = true, Bounds = new Rectangle(12, 220, 460, 60) };
+        private readonly Button btStart = new Button { Name = "btStart", Text = "Start", Bounds = new Rectangle(397, 292, 75, 25) };
 
         public MigrationParameterDlg()
         {
             Text = "Sequence Container Migration";
-            Controls.AddRange(new Control[] { tbSequence, tbMethod, tbSource, tbDestination, tbResult, btStart });
+            ClientSize = new Size(484, 329);
+            Controls.AddRange(new Control[]
+            {
+                new Label { Text = "Sequence template", Bounds = new Rectangle(12, 8, 460, 18) }, tbSequence,
+                new Label { Text = "Methods folder", Bounds = new Rectangle(12, 56, 460, 18) }, tbMethod,
+                new Label { Text = "Data folder", Bounds = new Rectangle(12, 104, 460, 18) }, tbSource,
+                new Label { Text = "Container folder", Bounds = new Rectangle(12, 152, 460, 18) }, tbDestination,
+                new Label { Text = "Result", Bounds = new Rectangle(12, 200, 460, 18) }, tbResult,
+                btStart
+            });
             btStart.Click += btStart_Click;
         }
 
