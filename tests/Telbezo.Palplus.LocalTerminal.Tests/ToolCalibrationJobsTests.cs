@@ -89,7 +89,6 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Run(TerminalResources.MenuItem_RenameSyringeType);
             var enterText = ScreenOf<EnterTextScreenModel>();
             enterText.Text = "10uL 26G Bevel";
-            enterText.IsInEditMode = false;
             Run(TerminalResources.MenuItem_Rename);
             Assert.Equal("LS1", ScreenOf<ModuleScreenModel>().MachineObject.Name);
             Assert.Equal("10uL 26G Bevel", Data.GetMachineObjectByName("SmartSyringe1").Single().GetValue<string>("ProductNumber"));

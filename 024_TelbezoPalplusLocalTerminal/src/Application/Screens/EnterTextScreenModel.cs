@@ -48,6 +48,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 }
 
                 OnPropertyChanged(TextChanged);
+                OnActionsChanged(ScreenEventArgs.Empty);
             }
         }
 

@@ -28,15 +28,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     model.Text = textBox.Text;
                 }
             };
-            textBox.Enter += (sender, args) => SetEditMode(true);
-            textBox.Leave += (sender, args) => SetEditMode(false);
             textBox.KeyDown += (sender, args) =>
             {
                 var model = EnterTextScreenModel;
                 if (args.KeyCode == Keys.Enter && model != null && model.DefaultUserAction != null)
                 {
-                    // Enter confirms the entry: editing ends before the default action runs.
-                    SetEditMode(false);
                     model.ExecuteUserAction(model.DefaultUserAction);
                     args.Handled = true;
                 }
@@ -57,15 +53,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         protected override void HandlePropertyChanged(object sender, PropertyChangedEventArgs args)
         {
             UpdateContent();
-        }
-
-        private void SetEditMode(bool editing)
-        {
-            var model = EnterTextScreenModel;
-            if (model != null)
-            {
-                model.IsInEditMode = editing;
-            }
         }
 
         private void UpdateContent()
