@@ -6,8 +6,10 @@ using System.Windows.Forms;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.Messaging;
+using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Screens;
+using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Resources;
@@ -51,6 +53,24 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 arm.SaveChangedParameter("SafeRetrHeight", 0.5);
                 Assert.Equal(0.08, MachineValue(arm, "SafeRetrHeight"));
                 Assert.Contains(dialogs, text => text.StartsWith(TerminalResources.DialogTitle_EditParameter));
+            });
+        }
+
+        /// <summary>
+        /// T2: Edit sets the string parameter Function back to its empty default, which its row
+        /// shows empty and the machine stores as it is.
+        /// </summary>
+        [Fact]
+        public void EditedStringParameterIsStoredAndShownEmpty()
+        {
+            Run(() =>
+            {
+                var io = OpenModule("IOExtension", "IOExtension1");
+                io.SelectedItem = io.Parameters.Single(p => p.Name == "Function");
+                Choose(string.Format(TerminalResources.MenuItem_Edit, string.Empty));
+                Assert.Equal(string.Empty, MachineValue(io, "Function"));
+                var rows = ((Control)shell.ContentControl).Controls.OfType<FormattedListView>().Single().Items;
+                Assert.Equal(string.Empty, rows.OfType<TextListViewItem>().Single(row => ((IParameter)row.DataObject).Name == "Function").Value);
             });
         }
 

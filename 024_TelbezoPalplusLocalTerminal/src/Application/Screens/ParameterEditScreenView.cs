@@ -242,7 +242,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         private string FormatValue(IParameter parameter)
         {
             object value = parameter.Value;
-            if (value == null || (value is string && ((string)value).Length == 0))
+            if (value == null)
             {
                 return ParameterModel.GetParameterNoneOptionText(parameter) ?? string.Empty;
             }
