@@ -554,11 +554,16 @@ namespace Telbezo.Palplus.PalPlusApi
         }
 
         /// <summary>
-        /// Removes the own value of a parameter, so it reads its default value again.
+        /// Sets a parameter back to the default value of its description; one without a default
+        /// keeps its value.
         /// </summary>
         internal void ResetParameter(string parameterName)
         {
-            _parameters.RemoveAll(p => StringComparer.InvariantCultureIgnoreCase.Compare(p.Name, parameterName) == 0);
+            var description = _description.GetParameterDescription(parameterName);
+            if (description.HasDefault)
+            {
+                SetValueInternal(parameterName, description.DefaultValue);
+            }
         }
 
         #endregion

@@ -10,6 +10,7 @@ using Telbezo.Palplus.Base.Messaging;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Screens;
 using Telbezo.Palplus.LocalTerminal.Application.Screens.Logbook;
+using Telbezo.Palplus.LocalTerminal.CustomControls;
 using PluginLight = Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
@@ -286,8 +287,9 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 terminal.Shell.Answers.Enqueue(MessageAction.Yes);
                 terminal.Pick("Default");
 
-                Assert.Equal(40.0, data.GetMachineObjectByName("Agitator1").Single().GetValue("TemperatureSetpoint"));
                 Assert.IsType<MainScreenModel>(terminal.Screen);
+                terminal.OpenModule("Agitator", "Agitator1");
+                Assert.Contains(((ModuleScreenModel)terminal.Screen).Parameters, parameter => parameter.Name == "TemperatureSetpoint" && Equals(parameter.Value, 40.0));
             }
         }
 
@@ -345,7 +347,9 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 terminal.Choose(TerminalResources.MenuItem_CheckConfiguration, TerminalResources.MenuItem_Maintenance);
 
                 terminal.Choose(TerminalResources.MenuItem_ServiceIssues);
-                Assert.Contains(((ServiceIssuesScreenModel)terminal.Screen).ItemTexts, text => text.EndsWith("WashStation9", StringComparison.Ordinal));
+                var issues = (ServiceIssuesScreenModel)terminal.Screen;
+                Assert.Contains(issues.ItemTexts, text => text.EndsWith("WashStation9", StringComparison.Ordinal));
+                Assert.Equal(string.Format(TerminalResources.MenuItem_ServiceIssues, issues.ItemTexts.Count), terminal.Shell.StatusText);
                 terminal.ActivateHome();
                 terminal.Choose(TerminalResources.MenuItem_PendingMessages);
                 Assert.Contains(((PendingMessagesScreenModel)terminal.Screen).SystemMessages, message => message.Id == "WasteFull");
@@ -355,12 +359,12 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         // ---- T14 PlugIn-Light ----
 
         [Fact]
-        public void PlugInLightAdaptersAreListedShownAndRemoved()
+        public void PlugInLightAdaptersAreListedUsedShownAndRemoved()
         {
             using (var terminal = new Terminal())
             {
                 var data = terminal.Controller.MachineServices.DataService;
-                terminal.UseRole(AccessLevels.LaboratoryAssistant);
+                terminal.UseRole(AccessLevels.LaboratorySupervisor);
                 terminal.OpenModule("PlugInLight", "PlugInLight1");
                 terminal.Act(TerminalResources.MenuItem_PLL_SetupNetworkAdapter);
                 var adapters = Assert.IsType<PluginLight.AvailableLantronixAdaptersScreenModel>(terminal.Screen);
@@ -368,14 +372,9 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 Assert.Equal(new[] { "XPort-1", "XPort-2" }, adapters.LantronixAdaptersInfos.Select(adapter => adapter.Name));
 
                 // The adapter at 127.0.0.1:10001 is taken into use on the machine.
-                var module = new MachineObjectData(data.GetMachineObjectByName("PlugInLight1").Single());
-                module.SetValue("AdapterAddressWritable", "127.0.0.1");
-                data.SaveMachineObject(module);
-                Assert.True(terminal.Controller.MachineServices.MaintenanceService.ConnectPluginLightAdapter(module.GetReference()));
-                terminal.ActivateHome();
-                terminal.OpenModule("PlugInLight", "PlugInLight1");
-                terminal.Act(TerminalResources.MenuItem_PLL_ConfigureNetworkManual);
-                Assert.Equal("127.0.0.1", ((PluginLight.SetupPluginLightNetworkScreenModel)terminal.Screen).NetworkSettings.IPAddress.ToString());
+                adapters.SelectAdapter(adapters.LantronixAdaptersInfos.First());
+                terminal.Act(TerminalResources.MenuItem_PLL_UseAdapter);
+                Assert.Equal("127.0.0.1", data.GetMachineObjectByName("PlugInLight1").Single().GetValue("AdapterAddressWritable"));
 
                 terminal.ActivateHome();
                 terminal.OpenModule("PlugInLight", "PlugInLight1");
@@ -386,6 +385,29 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 terminal.OpenModule("PlugInLight", "PlugInLight1");
                 terminal.Act(TerminalResources.MenuItem_PLL_RemoveNetworkAdapter);
                 Assert.Equal(string.Empty, data.GetMachineObjectByName("PlugInLight1").Single().GetValue("AdapterAddressWritable"));
+            }
+        }
+
+        [Fact]
+        public void PlugInLightNetworkIsEnteredOnItsScreenAndSaved()
+        {
+            using (var terminal = new Terminal())
+            {
+                terminal.OpenModule("PlugInLight", "PlugInLight1");
+                terminal.Act(TerminalResources.MenuItem_PLL_ConfigureNetworkManual);
+                var fields = ((Control)terminal.Shell.ContentControl).Controls.OfType<FormattedListView>().Single();
+                Assert.Equal(new[] { "192.168.99.241", "10001" }, fields.Items.Cast<TextListViewItem>().Select(field => field.Value));
+
+                // A click on the address row enters the address.
+                fields.SelectedIndex = 0;
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(fields, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+                ((EnterTextScreenModel)terminal.Screen).Text = "127.0.0.1";
+                terminal.Act(TerminalResources.MenuItem_Ok);
+                Assert.Equal("127.0.0.1", fields.Items.Cast<TextListViewItem>().First().Value);
+                terminal.Act(TerminalResources.MenuItem_PLL_Connect);
+
+                Assert.Equal("127.0.0.1", terminal.Controller.MachineServices.DataService.GetMachineObjectByName("PlugInLight1").Single().GetValue("AdapterAddressWritable"));
             }
         }
 

@@ -19,7 +19,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
     {
         public override string StatusText
         {
-            get { return TerminalResources.MenuItem_ServiceIssues; }
+            get { return string.Format(CultureInfo.CurrentCulture, TerminalResources.MenuItem_ServiceIssues, ItemTexts.Count); }
         }
 
         protected override IEnumerable<KeyValuePair<string, object>> LoadItems()

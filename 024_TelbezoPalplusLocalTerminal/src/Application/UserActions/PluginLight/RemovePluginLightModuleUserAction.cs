@@ -53,7 +53,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions.PluginLight
         {
             // True when the role has the machine or the basic user flag set; any other role is
             // refused.
-            return ((int)role & ((int)AccessLevels.LaboratoryAssistant)) > 0;
+            return ((int)role & ((int)AccessLevels.LaboratorySupervisorAndAbove | (int)AccessLevels.LaboratoryAssistant)) > 0;
         }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions.PluginLight
         {
             // True when the role has the basic or the machine user flag set; any other role is
             // refused.
-            return (((int)role & ((int)AccessLevels.LaboratoryAssistant))) > 0;
+            return (((int)role & ((int)AccessLevels.LaboratoryAssistant | (int)AccessLevels.LaboratorySupervisorAndAbove))) > 0;
         }
 
         /// <summary>
