@@ -281,14 +281,6 @@ namespace Telbezo.Palplus.PalPlusApi
             return new Vector[0];
         }
 
-        /// <summary>
-        /// Gets the robot resources this object has teach points for.
-        /// </summary>
-        internal IEnumerable<RobotResources> TeachPointResources
-        {
-            get { return _teachPoints.Keys.ToArray(); }
-        }
-
         #endregion
 
         #region children

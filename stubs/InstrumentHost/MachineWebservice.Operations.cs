@@ -98,7 +98,7 @@ namespace InstrumentHost
 
         public ValveDriveConfigurationType[] GetAllValveDriveConfigurations()
         {
-            return data.GetValveDriveConfigurationFileNames().Select(GetValveDriveConfiguration).ToArray();
+            throw NotServed("GetAllValveDriveConfigurations");
         }
 
         public void StoreValveDriveConfiguration(ValveDriveConfigurationType valveDriveConfig)
@@ -693,7 +693,7 @@ namespace InstrumentHost
 
         public MachineObjectDescriptionType GetMachineObjectDescriptionByInstance(ReferenceType reference)
         {
-            return ToXml(data.GetMachineObject(ToApi(reference)).MachineObjectDescription);
+            throw NotServed("GetMachineObjectDescriptionByInstance");
         }
 
         public GetSupportedMachineObjectChildrenResponse GetSupportedMachineObjectChildren(GetSupportedMachineObjectChildrenRequest request)

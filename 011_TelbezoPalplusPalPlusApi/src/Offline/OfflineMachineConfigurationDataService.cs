@@ -34,7 +34,6 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
         internal ISystemInformation _systemInformation;
         private SystemSettings _systemSettings = new SystemSettings();
         private readonly Dictionary<string, byte[]> _valveDriveConfigurations = new Dictionary<string, byte[]>(StringComparer.InvariantCultureIgnoreCase);
-        private Vector _teachingReference;
 
         public OfflineMachineConfigurationDataService()
         {
@@ -52,23 +51,6 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             {
                 handler(this, args);
             }
-        }
-
-        protected void FireActivityChanged(ActivityEventArgs args)
-        {
-            var handler = ActivityChanged;
-            if (handler != null)
-            {
-                handler(this, args);
-            }
-        }
-
-        /// <summary>
-        /// Gets the reference point of the robot's coordinate system last set.
-        /// </summary>
-        public Vector TeachingReference
-        {
-            get { return _teachingReference; }
         }
 
         #region Mirror updates
@@ -662,7 +644,6 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
 
         public void SetTeachingReference(Vector teachingReference)
         {
-            _teachingReference = teachingReference;
         }
 
         public virtual void SetToolCalibration(RobotResources robotResource, MachineObjectReference machineObjectReference, Vector calibration, int referencePointId)

@@ -163,11 +163,6 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             this.document = document;
         }
 
-        public XmlDocument Document
-        {
-            get { return document; }
-        }
-
         public Stream GetStreamForReading()
         {
             var stream = new MemoryStream();

@@ -376,9 +376,6 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
 
         [XmlAttribute]
         public string pendingAction { get; set; }
-
-        [XmlAttribute]
-        public StateDescriptionTypeActivityExecutorStateState activityExecutorState { get; set; }
     }
 
     [Serializable]

@@ -29,23 +29,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetUnavailableTools(System.AsyncCallback callback, object asyncState)
-        {
-            GetUnavailableToolsRequest inValue = new GetUnavailableToolsRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetUnavailableTools(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetUnavailableToolsResponse PalPlusMachineWebserviceSoap.EndGetUnavailableTools(System.IAsyncResult result)
         {
             return base.Channel.EndGetUnavailableTools(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType[] EndGetUnavailableTools(System.IAsyncResult result)
-        {
-            GetUnavailableToolsResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetUnavailableTools(result);
-            return retVal.GetUnavailableToolsResult;
         }
 
         public void SuspendSystemFeatures(uint sessionId, SystemFeature systemFeatures)
@@ -170,23 +156,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetCandidatesForNeedleExchange(System.Guid toolId, System.AsyncCallback callback, object asyncState)
-        {
-            GetCandidatesForNeedleExchangeRequest inValue = new GetCandidatesForNeedleExchangeRequest(toolId);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetCandidatesForNeedleExchange(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetCandidatesForNeedleExchangeResponse PalPlusMachineWebserviceSoap.EndGetCandidatesForNeedleExchange(System.IAsyncResult result)
         {
             return base.Channel.EndGetCandidatesForNeedleExchange(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType[] EndGetCandidatesForNeedleExchange(System.IAsyncResult result)
-        {
-            GetCandidatesForNeedleExchangeResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetCandidatesForNeedleExchange(result);
-            return retVal.GetCandidatesForNeedleExchangeResult;
         }
 
         public bool ModifyProductNumber(System.Guid toolId, string newProductNumber)
@@ -379,23 +351,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetAvailableLantronixAdapters(ReferenceType machineObject, System.AsyncCallback callback, object asyncState)
-        {
-            GetAvailableLantronixAdaptersRequest inValue = new GetAvailableLantronixAdaptersRequest(machineObject);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetAvailableLantronixAdapters(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetAvailableLantronixAdaptersResponse PalPlusMachineWebserviceSoap.EndGetAvailableLantronixAdapters(System.IAsyncResult result)
         {
             return base.Channel.EndGetAvailableLantronixAdapters(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public LantronixAdapterInfoType[] EndGetAvailableLantronixAdapters(System.IAsyncResult result)
-        {
-            GetAvailableLantronixAdaptersResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetAvailableLantronixAdapters(result);
-            return retVal.GetAvailableLantronixAdaptersResult;
         }
 
         public void UpdateLantronixAdapter(ReferenceType machineObjectReference, LantronixAdapterInfoType adapterInfo)
@@ -468,22 +426,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginEnterOperationSetupMode(System.Guid clientId, System.AsyncCallback callback, object asyncState)
-        {
-            SetOperationSetupMode inValue = new SetOperationSetupMode(clientId);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginEnterOperationSetupMode(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         SetOperationSetupMode1 PalPlusMachineWebserviceSoap.EndEnterOperationSetupMode(System.IAsyncResult result)
         {
             return base.Channel.EndEnterOperationSetupMode(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public void EndEnterOperationSetupMode(System.IAsyncResult result)
-        {
-            ((PalPlusMachineWebserviceSoap)(this)).EndEnterOperationSetupMode(result);
         }
 
         public void EnterBackupRestoreMode(System.Guid clientId)
@@ -557,23 +502,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetSystemMessages(System.AsyncCallback callback, object asyncState)
-        {
-            GetSystemMessagesRequest inValue = new GetSystemMessagesRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetSystemMessages(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetSystemMessagesResponse PalPlusMachineWebserviceSoap.EndGetSystemMessages(System.IAsyncResult result)
         {
             return base.Channel.EndGetSystemMessages(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public SystemMessageType[] EndGetSystemMessages(System.IAsyncResult result)
-        {
-            GetSystemMessagesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetSystemMessages(result);
-            return retVal.GetSystemMessagesResult;
         }
 
         public void ResolveAlarm(string messageId, int actionId)
@@ -885,23 +816,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetIncompleteComposites(System.AsyncCallback callback, object asyncState)
-        {
-            GetIncompleteCompositesRequest inValue = new GetIncompleteCompositesRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetIncompleteComposites(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetIncompleteCompositesResponse PalPlusMachineWebserviceSoap.EndGetIncompleteComposites(System.IAsyncResult result)
         {
             return base.Channel.EndGetIncompleteComposites(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType[] EndGetIncompleteComposites(System.IAsyncResult result)
-        {
-            GetIncompleteCompositesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetIncompleteComposites(result);
-            return retVal.GetIncompleteCompositesResult;
         }
 
         public string[] GetIncompleteDeviceFunctions(ReferenceType composite)
@@ -941,23 +858,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetPalBusDevices(System.AsyncCallback callback, object asyncState)
-        {
-            GetPalBusDevicesRequest inValue = new GetPalBusDevicesRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetPalBusDevices(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetPalBusDevicesResponse PalPlusMachineWebserviceSoap.EndGetPalBusDevices(System.IAsyncResult result)
         {
             return base.Channel.EndGetPalBusDevices(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public PalBusDeviceType[] EndGetPalBusDevices(System.IAsyncResult result)
-        {
-            GetPalBusDevicesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetPalBusDevices(result);
-            return retVal.GetPalBusDevicesResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -980,23 +883,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetPalBusDevicesWithIdentification(System.AsyncCallback callback, object asyncState)
-        {
-            GetPalBusDevicesWithIdentificationRequest inValue = new GetPalBusDevicesWithIdentificationRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetPalBusDevicesWithIdentification(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetPalBusDevicesWithIdentificationResponse PalPlusMachineWebserviceSoap.EndGetPalBusDevicesWithIdentification(System.IAsyncResult result)
         {
             return base.Channel.EndGetPalBusDevicesWithIdentification(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public PalBusDeviceWithIdentificationType[] EndGetPalBusDevicesWithIdentification(System.IAsyncResult result)
-        {
-            GetPalBusDevicesWithIdentificationResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetPalBusDevicesWithIdentification(result);
-            return retVal.GetPalBusDevicesWithIdentificationResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1019,23 +908,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetCandidatesForDeviceFunction(ReferenceType composite, string deviceFunction, System.AsyncCallback callback, object asyncState)
-        {
-            GetCandidatesForDeviceFunctionRequest inValue = new GetCandidatesForDeviceFunctionRequest(composite, deviceFunction);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetCandidatesForDeviceFunction(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetCandidatesForDeviceFunctionResponse PalPlusMachineWebserviceSoap.EndGetCandidatesForDeviceFunction(System.IAsyncResult result)
         {
             return base.Channel.EndGetCandidatesForDeviceFunction(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType[] EndGetCandidatesForDeviceFunction(System.IAsyncResult result)
-        {
-            GetCandidatesForDeviceFunctionResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetCandidatesForDeviceFunction(result);
-            return retVal.GetCandidatesForDeviceFunctionResult;
         }
 
         public void AddToComposite(ReferenceType compositeMachineObject, ReferenceType child)
@@ -1092,23 +967,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMissingDevices(System.AsyncCallback callback, object asyncState)
-        {
-            GetMissingDevicesRequest inValue = new GetMissingDevicesRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMissingDevices(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMissingDevicesResponse PalPlusMachineWebserviceSoap.EndGetMissingDevices(System.IAsyncResult result)
         {
             return base.Channel.EndGetMissingDevices(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType[] EndGetMissingDevices(System.IAsyncResult result)
-        {
-            GetMissingDevicesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMissingDevices(result);
-            return retVal.GetMissingDevicesResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1131,23 +992,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetCandidatesForMissingDevice(ReferenceType missingDevice, System.AsyncCallback callback, object asyncState)
-        {
-            GetCandidatesForMissingDeviceRequest inValue = new GetCandidatesForMissingDeviceRequest(missingDevice);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetCandidatesForMissingDevice(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetCandidatesForMissingDeviceResponse PalPlusMachineWebserviceSoap.EndGetCandidatesForMissingDevice(System.IAsyncResult result)
         {
             return base.Channel.EndGetCandidatesForMissingDevice(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType[] EndGetCandidatesForMissingDevice(System.IAsyncResult result)
-        {
-            GetCandidatesForMissingDeviceResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetCandidatesForMissingDevice(result);
-            return retVal.GetCandidatesForMissingDeviceResult;
         }
 
         public void ReplaceMissingDevice(ReferenceType oldMachineObject, ReferenceType newMachineObject)
@@ -1394,13 +1241,6 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
             return base.Channel.GetBackup(request);
         }
 
-        public byte[] GetBackup(System.Guid clientId, string backupFilePath, int requestedChunk)
-        {
-            GetBackupRequest inValue = new GetBackupRequest(clientId, backupFilePath, requestedChunk);
-            GetBackupResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).GetBackup(inValue);
-            return retVal.GetBackupResult;
-        }
-
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.IAsyncResult PalPlusMachineWebserviceSoap.BeginGetBackup(GetBackupRequest request, System.AsyncCallback callback, object asyncState)
         {
@@ -1408,23 +1248,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetBackup(System.Guid clientId, string backupFilePath, int requestedChunk, System.AsyncCallback callback, object asyncState)
-        {
-            GetBackupRequest inValue = new GetBackupRequest(clientId, backupFilePath, requestedChunk);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetBackup(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetBackupResponse PalPlusMachineWebserviceSoap.EndGetBackup(System.IAsyncResult result)
         {
             return base.Channel.EndGetBackup(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public byte[] EndGetBackup(System.IAsyncResult result)
-        {
-            GetBackupResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetBackup(result);
-            return retVal.GetBackupResult;
         }
 
         public void CreateDiagnosticsBackup(System.Guid clientId)
@@ -1498,23 +1324,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetBackupArchives(System.AsyncCallback callback, object asyncState)
-        {
-            GetBackupArchivesRequest inValue = new GetBackupArchivesRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetBackupArchives(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetBackupArchivesResponse PalPlusMachineWebserviceSoap.EndGetBackupArchives(System.IAsyncResult result)
         {
             return base.Channel.EndGetBackupArchives(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public BackupArchiveType[] EndGetBackupArchives(System.IAsyncResult result)
-        {
-            GetBackupArchivesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetBackupArchives(result);
-            return retVal.GetBackupArchivesResult;
         }
 
         public void RestoreBackup(System.Guid clientId, string backupFilePath)
@@ -1642,13 +1454,6 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
             return base.Channel.TestRountrip(request);
         }
 
-        public string TestRountrip(string value)
-        {
-            TestRoundtrip inValue = new TestRoundtrip(value);
-            TestRoundtrip1 retVal = ((PalPlusMachineWebserviceSoap)(this)).TestRountrip(inValue);
-            return retVal.TestRoundtripResult;
-        }
-
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.IAsyncResult PalPlusMachineWebserviceSoap.BeginTestRountrip(TestRoundtrip request, System.AsyncCallback callback, object asyncState)
         {
@@ -1656,23 +1461,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginTestRountrip(string value, System.AsyncCallback callback, object asyncState)
-        {
-            TestRoundtrip inValue = new TestRoundtrip(value);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginTestRountrip(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         TestRoundtrip1 PalPlusMachineWebserviceSoap.EndTestRountrip(System.IAsyncResult result)
         {
             return base.Channel.EndTestRountrip(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public string EndTestRountrip(System.IAsyncResult result)
-        {
-            TestRoundtrip1 retVal = ((PalPlusMachineWebserviceSoap)(this)).EndTestRountrip(result);
-            return retVal.TestRoundtripResult;
         }
 
         public float TestExpensiveOperation(float input1, float input2)
@@ -1746,23 +1537,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginImportTemplates(string pathToTemplateDirectory, System.AsyncCallback callback, object asyncState)
-        {
-            ImportTemplatesRequest inValue = new ImportTemplatesRequest(pathToTemplateDirectory);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginImportTemplates(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         ImportTemplatesResponse PalPlusMachineWebserviceSoap.EndImportTemplates(System.IAsyncResult result)
         {
             return base.Channel.EndImportTemplates(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectType[] EndImportTemplates(System.IAsyncResult result)
-        {
-            ImportTemplatesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndImportTemplates(result);
-            return retVal.ImportTemplatesResult;
         }
 
         public void RegisterTemplates(ReferenceType[] machineObjects)
@@ -1997,23 +1774,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetEventMessages(long currentId, System.AsyncCallback callback, object asyncState)
-        {
-            GetEventMessagesRequest inValue = new GetEventMessagesRequest(currentId);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetEventMessages(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetEventMessagesResponse PalPlusMachineWebserviceSoap.EndGetEventMessages(System.IAsyncResult result)
         {
             return base.Channel.EndGetEventMessages(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public EventMessageType[] EndGetEventMessages(System.IAsyncResult result)
-        {
-            GetEventMessagesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetEventMessages(result);
-            return retVal.GetEventMessagesResult;
         }
 
         public LogbookEntryType[] GetAllLogbookEntries()
@@ -2240,23 +2003,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetEventMessagesForClient(System.Guid clientId, long currentId, System.AsyncCallback callback, object asyncState)
-        {
-            GetEventMessagesForClientRequest inValue = new GetEventMessagesForClientRequest(clientId, currentId);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetEventMessagesForClient(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetEventMessagesForClientResponse PalPlusMachineWebserviceSoap.EndGetEventMessagesForClient(System.IAsyncResult result)
         {
             return base.Channel.EndGetEventMessagesForClient(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public EventMessageType[] EndGetEventMessagesForClient(System.IAsyncResult result)
-        {
-            GetEventMessagesForClientResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetEventMessagesForClient(result);
-            return retVal.GetEventMessagesForClientResult;
         }
 
         public void EnableEventTypesForClient(System.Guid clientSessionId, string[] types)
@@ -2364,23 +2113,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMachineObjectByName(string name, System.AsyncCallback callback, object asyncState)
-        {
-            GetMachineObjectByNameRequest inValue = new GetMachineObjectByNameRequest(name);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMachineObjectByName(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMachineObjectByNameResponse PalPlusMachineWebserviceSoap.EndGetMachineObjectByName(System.IAsyncResult result)
         {
             return base.Channel.EndGetMachineObjectByName(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectType[] EndGetMachineObjectByName(System.IAsyncResult result)
-        {
-            GetMachineObjectByNameResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMachineObjectByName(result);
-            return retVal.GetMachineObjectByNameResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -2403,23 +2138,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMachineObjectByNamePath(string[] pathNames, System.AsyncCallback callback, object asyncState)
-        {
-            GetMachineObjectByNamePathRequest inValue = new GetMachineObjectByNamePathRequest(pathNames);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMachineObjectByNamePath(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMachineObjectByNamePathResponse PalPlusMachineWebserviceSoap.EndGetMachineObjectByNamePath(System.IAsyncResult result)
         {
             return base.Channel.EndGetMachineObjectByNamePath(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectType[] EndGetMachineObjectByNamePath(System.IAsyncResult result)
-        {
-            GetMachineObjectByNamePathResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMachineObjectByNamePath(result);
-            return retVal.GetMachineObjectByNamePathResult;
         }
 
         public string[] GetMachineObjectPath(ReferenceType reference)
@@ -2476,23 +2197,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetObstacles(System.AsyncCallback callback, object asyncState)
-        {
-            GetObstaclesRequest inValue = new GetObstaclesRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetObstacles(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetObstaclesResponse PalPlusMachineWebserviceSoap.EndGetObstacles(System.IAsyncResult result)
         {
             return base.Channel.EndGetObstacles(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public InaccessibleSpaceType[] EndGetObstacles(System.IAsyncResult result)
-        {
-            GetObstaclesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetObstacles(result);
-            return retVal.GetObstaclesResult;
         }
 
         public void SaveMachineObject(MachineObjectType machineObjectData)
@@ -2617,23 +2324,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginCreateVial(ReferenceType target, int index, uint sampleScopeId, System.AsyncCallback callback, object asyncState)
-        {
-            RegisterVolatileObject inValue = new RegisterVolatileObject(target, index, sampleScopeId);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginCreateVial(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         RegisterVolatileObject1 PalPlusMachineWebserviceSoap.EndCreateVial(System.IAsyncResult result)
         {
             return base.Channel.EndCreateVial(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType EndCreateVial(System.IAsyncResult result)
-        {
-            RegisterVolatileObject1 retVal = ((PalPlusMachineWebserviceSoap)(this)).EndCreateVial(result);
-            return retVal.RegisterVolatileObjectResult;
         }
 
         public MachineObjectType GetVolatileObject(ReferenceType machineObjectReference, ParameterFragment parameterFragment, uint sampleScopeId)
@@ -2690,23 +2383,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMachineObjectsReferences(ReferenceType reference, System.AsyncCallback callback, object asyncState)
-        {
-            GetMachineObjectsReferencesRequest inValue = new GetMachineObjectsReferencesRequest(reference);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMachineObjectsReferences(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMachineObjectsReferencesResponse PalPlusMachineWebserviceSoap.EndGetMachineObjectsReferences(System.IAsyncResult result)
         {
             return base.Channel.EndGetMachineObjectsReferences(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType[] EndGetMachineObjectsReferences(System.IAsyncResult result)
-        {
-            GetMachineObjectsReferencesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMachineObjectsReferences(result);
-            return retVal.GetMachineObjectsReferencesResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -2729,23 +2408,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMatchingMachineObjects(ReferenceType machineObject, string parameterName, System.AsyncCallback callback, object asyncState)
-        {
-            GetMatchingMachineObjectsRequest inValue = new GetMatchingMachineObjectsRequest(machineObject, parameterName);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMatchingMachineObjects(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMatchingMachineObjectsResponse PalPlusMachineWebserviceSoap.EndGetMatchingMachineObjects(System.IAsyncResult result)
         {
             return base.Channel.EndGetMatchingMachineObjects(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ReferenceType[] EndGetMatchingMachineObjects(System.IAsyncResult result)
-        {
-            GetMatchingMachineObjectsResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMatchingMachineObjects(result);
-            return retVal.GetMatchingMachineObjectsResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -2768,23 +2433,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMachineObjects(ParameterFragment parameterFragment, System.AsyncCallback callback, object asyncState)
-        {
-            GetMachineObjectsRequest inValue = new GetMachineObjectsRequest(parameterFragment);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMachineObjects(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMachineObjectsResponse PalPlusMachineWebserviceSoap.EndGetMachineObjects(System.IAsyncResult result)
         {
             return base.Channel.EndGetMachineObjects(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectType[] EndGetMachineObjects(System.IAsyncResult result)
-        {
-            GetMachineObjectsResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMachineObjects(result);
-            return retVal.GetMachineObjectsResult;
         }
 
         public bool HasMachineObjects(ReferenceType reference)
@@ -2824,23 +2475,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMachineObjectsRecursive(ParameterFragment parameterFragment, System.AsyncCallback callback, object asyncState)
-        {
-            GetMachineObjectsRecursiveRequest inValue = new GetMachineObjectsRecursiveRequest(parameterFragment);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMachineObjectsRecursive(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMachineObjectsRecursiveResponse PalPlusMachineWebserviceSoap.EndGetMachineObjectsRecursive(System.IAsyncResult result)
         {
             return base.Channel.EndGetMachineObjectsRecursive(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectType[] EndGetMachineObjectsRecursive(System.IAsyncResult result)
-        {
-            GetMachineObjectsRecursiveResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMachineObjectsRecursive(result);
-            return retVal.GetMachineObjectsRecursiveResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -2863,23 +2500,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMachineObjectsOfType(ReferenceType descriptionReference, ParameterFragment parameterFragment, bool recurse, System.AsyncCallback callback, object asyncState)
-        {
-            GetMachineObjectsOfTypeRequest inValue = new GetMachineObjectsOfTypeRequest(descriptionReference, parameterFragment, recurse);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMachineObjectsOfType(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMachineObjectsOfTypeResponse PalPlusMachineWebserviceSoap.EndGetMachineObjectsOfType(System.IAsyncResult result)
         {
             return base.Channel.EndGetMachineObjectsOfType(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectType[] EndGetMachineObjectsOfType(System.IAsyncResult result)
-        {
-            GetMachineObjectsOfTypeResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMachineObjectsOfType(result);
-            return retVal.GetMachineObjectsOfTypeResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -2902,23 +2525,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMachineObjectTree(ReferenceType reference, System.AsyncCallback callback, object asyncState)
-        {
-            GetMachineObjectTreeRequest inValue = new GetMachineObjectTreeRequest(reference);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMachineObjectTree(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMachineObjectTreeResponse PalPlusMachineWebserviceSoap.EndGetMachineObjectTree(System.IAsyncResult result)
         {
             return base.Channel.EndGetMachineObjectTree(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectTreeType[] EndGetMachineObjectTree(System.IAsyncResult result)
-        {
-            GetMachineObjectTreeResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMachineObjectTree(result);
-            return retVal.GetMachineObjectTreeResult;
         }
 
         public MachineObjectDescriptionType GetMachineObjectDescriptionByInstance(ReferenceType reference)
@@ -2958,23 +2567,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetMachineObjectDescriptions(System.AsyncCallback callback, object asyncState)
-        {
-            GetMachineObjectDescriptionsRequest inValue = new GetMachineObjectDescriptionsRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetMachineObjectDescriptions(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetMachineObjectDescriptionsResponse PalPlusMachineWebserviceSoap.EndGetMachineObjectDescriptions(System.IAsyncResult result)
         {
             return base.Channel.EndGetMachineObjectDescriptions(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectDescriptionType[] EndGetMachineObjectDescriptions(System.IAsyncResult result)
-        {
-            GetMachineObjectDescriptionsResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetMachineObjectDescriptions(result);
-            return retVal.GetMachineObjectDescriptionsResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -2997,23 +2592,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetSupportedMachineObjectChildren(ReferenceType reference, System.AsyncCallback callback, object asyncState)
-        {
-            GetSupportedMachineObjectChildrenRequest inValue = new GetSupportedMachineObjectChildrenRequest(reference);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetSupportedMachineObjectChildren(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetSupportedMachineObjectChildrenResponse PalPlusMachineWebserviceSoap.EndGetSupportedMachineObjectChildren(System.IAsyncResult result)
         {
             return base.Channel.EndGetSupportedMachineObjectChildren(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MachineObjectDescriptionType[] EndGetSupportedMachineObjectChildren(System.IAsyncResult result)
-        {
-            GetSupportedMachineObjectChildrenResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetSupportedMachineObjectChildren(result);
-            return retVal.GetSupportedMachineObjectChildrenResult;
         }
 
         public MachineObjectDescriptionType GetMachineObjectDescription(string descriptionName)
@@ -3053,23 +2634,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetCapabilityDescriptions(System.AsyncCallback callback, object asyncState)
-        {
-            GetCapabilityDescriptionsRequest inValue = new GetCapabilityDescriptionsRequest();
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetCapabilityDescriptions(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetCapabilityDescriptionsResponse PalPlusMachineWebserviceSoap.EndGetCapabilityDescriptions(System.IAsyncResult result)
         {
             return base.Channel.EndGetCapabilityDescriptions(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public CapabilityDescriptionType[] EndGetCapabilityDescriptions(System.IAsyncResult result)
-        {
-            GetCapabilityDescriptionsResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetCapabilityDescriptions(result);
-            return retVal.GetCapabilityDescriptionsResult;
         }
 
         public CapabilityDescriptionType GetCapabilityDescription(string capabilityName)
@@ -3109,23 +2676,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetActivityDescriptions(bool includeUnavailable, System.AsyncCallback callback, object asyncState)
-        {
-            GetActivityDescriptionsRequest inValue = new GetActivityDescriptionsRequest(includeUnavailable);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetActivityDescriptions(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetActivityDescriptionsResponse PalPlusMachineWebserviceSoap.EndGetActivityDescriptions(System.IAsyncResult result)
         {
             return base.Channel.EndGetActivityDescriptions(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ActivityDescriptionType[] EndGetActivityDescriptions(System.IAsyncResult result)
-        {
-            GetActivityDescriptionsResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetActivityDescriptions(result);
-            return retVal.GetActivityDescriptionsResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -3148,23 +2701,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetActivityDescrtiption(string activityName, bool includeUnavailable, System.AsyncCallback callback, object asyncState)
-        {
-            GetActivityDescription inValue = new GetActivityDescription(activityName, includeUnavailable);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetActivityDescrtiption(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetActivityDescription1 PalPlusMachineWebserviceSoap.EndGetActivityDescrtiption(System.IAsyncResult result)
         {
             return base.Channel.EndGetActivityDescrtiption(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ActivityDescriptionType EndGetActivityDescrtiption(System.IAsyncResult result)
-        {
-            GetActivityDescription1 retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetActivityDescrtiption(result);
-            return retVal.GetActivityDescriptionResult;
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -3187,23 +2726,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetUtilityActivities(ReferenceType machineObjectReference, System.AsyncCallback callback, object asyncState)
-        {
-            GetUtilityActivitiesRequest inValue = new GetUtilityActivitiesRequest(machineObjectReference);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetUtilityActivities(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetUtilityActivitiesResponse PalPlusMachineWebserviceSoap.EndGetUtilityActivities(System.IAsyncResult result)
         {
             return base.Channel.EndGetUtilityActivities(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ActivityDescriptionType[] EndGetUtilityActivities(System.IAsyncResult result)
-        {
-            GetUtilityActivitiesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetUtilityActivities(result);
-            return retVal.GetUtilityActivitiesResult;
         }
 
         public bool LockResource(System.Guid clientId, RobotResources resource)
@@ -3344,22 +2869,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginEnterActivityExecutionMode(System.Guid clientId, System.AsyncCallback callback, object asyncState)
-        {
-            SetActivityExecutionMode inValue = new SetActivityExecutionMode(clientId);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginEnterActivityExecutionMode(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         SetActivityExecutionMode1 PalPlusMachineWebserviceSoap.EndEnterActivityExecutionMode(System.IAsyncResult result)
         {
             return base.Channel.EndEnterActivityExecutionMode(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public void EndEnterActivityExecutionMode(System.IAsyncResult result)
-        {
-            ((PalPlusMachineWebserviceSoap)(this)).EndEnterActivityExecutionMode(result);
         }
 
         public StateDescriptionType GetStateDescription()
@@ -3399,23 +2911,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginGetRunningActivities(RobotResources robotResource, System.AsyncCallback callback, object asyncState)
-        {
-            GetRunningActivitiesRequest inValue = new GetRunningActivitiesRequest(robotResource);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginGetRunningActivities(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         GetRunningActivitiesResponse PalPlusMachineWebserviceSoap.EndGetRunningActivities(System.IAsyncResult result)
         {
             return base.Channel.EndGetRunningActivities(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ActivityType[] EndGetRunningActivities(System.IAsyncResult result)
-        {
-            GetRunningActivitiesResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndGetRunningActivities(result);
-            return retVal.GetRunningActivitiesResult;
         }
 
         public void MoveToPositionSynchronized(System.Guid clientId, ReferenceType objectReference, RobotAxis firstAxis, RobotAxis secondAxis, RobotPart robotPart, double position)
@@ -3645,13 +3143,6 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
             return base.Channel.ExecuteActivityAsync(request);
         }
 
-        public ActivityResultType[] ExecuteActivityAsync(AsyncActivityExecutionDataType asyncActivityExecutionData)
-        {
-            ExecuteActivityAsyncRequest inValue = new ExecuteActivityAsyncRequest(asyncActivityExecutionData);
-            ExecuteActivityAsyncResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).ExecuteActivityAsync(inValue);
-            return retVal.ExecuteActivityAsyncResult;
-        }
-
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.IAsyncResult PalPlusMachineWebserviceSoap.BeginExecuteActivityAsync(ExecuteActivityAsyncRequest request, System.AsyncCallback callback, object asyncState)
         {
@@ -3659,23 +3150,9 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
         }
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginExecuteActivityAsync(AsyncActivityExecutionDataType asyncActivityExecutionData, System.AsyncCallback callback, object asyncState)
-        {
-            ExecuteActivityAsyncRequest inValue = new ExecuteActivityAsyncRequest(asyncActivityExecutionData);
-            return ((PalPlusMachineWebserviceSoap)(this)).BeginExecuteActivityAsync(inValue, callback, asyncState);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         ExecuteActivityAsyncResponse PalPlusMachineWebserviceSoap.EndExecuteActivityAsync(System.IAsyncResult result)
         {
             return base.Channel.EndExecuteActivityAsync(result);
-        }
-
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public ActivityResultType[] EndExecuteActivityAsync(System.IAsyncResult result)
-        {
-            ExecuteActivityAsyncResponse retVal = ((PalPlusMachineWebserviceSoap)(this)).EndExecuteActivityAsync(result);
-            return retVal.ExecuteActivityAsyncResult;
         }
 
     }

@@ -4,20 +4,6 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
 {
     internal partial class PalPlusMachineWebserviceSoapClient
     {
-        public PalPlusMachineWebserviceSoapClient()
-        {
-        }
-
-        public PalPlusMachineWebserviceSoapClient(string endpointConfigurationName)
-            : base(endpointConfigurationName)
-        {
-        }
-
-        public PalPlusMachineWebserviceSoapClient(string endpointConfigurationName, string remoteAddress)
-            : base(endpointConfigurationName, remoteAddress)
-        {
-        }
-
         public PalPlusMachineWebserviceSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress)
             : base(binding, remoteAddress)
         {

@@ -16,16 +16,14 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 {
     /// <summary>
     /// The host side of the simulated machine: its USB disk (a folder) with the module templates
-    /// and device configurations exported to it, the emulated wheel, the user backup, the clock,
-    /// the firmware download permission and the PlugIn-Light (Lantronix) adapters on its network.
+    /// and device configurations exported to it, the emulated wheel, the user backup, the clock
+    /// and the PlugIn-Light (Lantronix) adapters on its network.
     /// </summary>
     partial class SimulatedMachineServices : IHardwareAccessService
     {
         private const string TemplatesFolder = "Templates";
         private const string DeviceConfigFolder = "DeviceConfig";
 
-        private readonly Dictionary<Guid, string> persistedDeviceConfigs = new Dictionary<Guid, string>();
-        private readonly HashSet<Guid> registeredTemplates = new HashSet<Guid>();
         private readonly List<LantronixAdapterInfo> lantronixAdapters = new List<LantronixAdapterInfo>
         {
             new LantronixAdapterInfo { Name = "XPort-1", Address = "127.0.0.1", Port = 10001, SubnetMask = "255.0.0.0", MacAddress = "00-20-4A-00-00-01", Info = "LED 1-6" },
@@ -37,28 +35,11 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         private bool wheelEnabled;
         private TimeSpan clockOffset;
         private byte[] userBackup;
-        private bool fwWebDownloadAllowed;
 
         /// <summary>
         /// Gets or sets the folder that stands for the USB disk attached to the machine.
         /// </summary>
         public string UsbDiskPath { get; set; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UsbDisk");
-
-        /// <summary>
-        /// Gets whether the web interface may serve a firmware download now.
-        /// </summary>
-        public bool IsFwWebDownloadAllowed
-        {
-            get { return fwWebDownloadAllowed; }
-        }
-
-        /// <summary>
-        /// Gets the device configurations persisted in the devices, by the device's object id.
-        /// </summary>
-        public IDictionary<Guid, string> PersistedDeviceConfigs
-        {
-            get { return persistedDeviceConfigs; }
-        }
 
         public void EnableWheel()
         {
@@ -104,7 +85,6 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                 }
 
                 SaveMachineObject(template);
-                registeredTemplates.Add(template.ObjectId);
                 imported.Add(GetMachineObject(reference));
             }
 
@@ -115,7 +95,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         {
             foreach (var machineObject in machineObjects)
             {
-                registeredTemplates.Add(GetDevice(machineObject, "ITemplateBasedMachineObject").ObjectId);
+                GetDevice(machineObject, "ITemplateBasedMachineObject");
             }
         }
 
@@ -163,18 +143,13 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         }
 
         /// <summary>
-        /// Stores the device's current configuration in the device itself.
+        /// The simulated devices keep their current configuration: each one is only checked.
         /// </summary>
         public override void PersistDeviceConfig(List<MachineObjectReference> machineObjects)
         {
             foreach (var machineObject in machineObjects)
             {
-                var device = GetDevice(machineObject, "IImportExportDeviceConfig");
-                using (var writer = new StringWriter())
-                {
-                    MachineObjectData.XmlSerializer.Serialize(writer, new MachineObjectData(device));
-                    persistedDeviceConfigs[device.ObjectId] = writer.ToString();
-                }
+                GetDevice(machineObject, "IImportExportDeviceConfig");
             }
         }
 

@@ -2116,12 +2116,10 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         }
         public void AllowFwWebDownload(out Int32 installTimeout)
         {
-            fwWebDownloadAllowed = true;
             installTimeout = 10;
         }
         public void DisallowFwWebDownload()
         {
-            fwWebDownloadAllowed = false;
         }
         /// <summary>
         /// Leaves the machine's configuration on the USB disk for the Series 1 software.

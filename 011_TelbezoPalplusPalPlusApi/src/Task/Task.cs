@@ -9,14 +9,13 @@ namespace Telbezo.Palplus.PalPlusApi.Task
     /// A unit of work that a <see cref="TaskScheduler"/> runs. A task is created, started on a
     /// scheduler and then terminates in one of four ways: succeeded, failed (with an exception),
     /// cancelled (its token was cancelled before it ran) or refused (the scheduler would not run
-    /// it, with a reason). Continuations run on their own scheduler once the task terminated.
+    /// it). Continuations run on their own scheduler once the task terminated.
     /// </summary>
     public class Task
     {
         private readonly TaskAction action;
         private readonly object asyncState;
         private readonly CancellationToken cancellationToken;
-        private readonly TaskCreationOptions creationOptions;
         private readonly TaskScheduler scheduler;
 
         private readonly object syncRoot = new object();
@@ -27,7 +26,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task
         private bool failed;
         private bool cancelled;
         private bool refused;
-        private string refusedReason;
         private Exception exception;
         private object result;
 
@@ -53,11 +51,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task
         {
         }
 
-        public Task(Action action, object state, CancellationToken cancellationToken, TaskCreationOptions creationOptions)
-            : this(action, state, cancellationToken, creationOptions, null)
-        {
-        }
-
         /// <summary>
         /// Creates a task that <see cref="Start()"/> starts on the given scheduler.
         /// </summary>
@@ -71,7 +64,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task
             this.action = action;
             this.asyncState = state;
             this.cancellationToken = cancellationToken;
-            this.creationOptions = creationOptions;
             this.scheduler = scheduler;
         }
 
@@ -99,11 +91,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task
         public CancellationToken CancellationToken
         {
             get { return cancellationToken; }
-        }
-
-        public TaskCreationOptions CreationOptions
-        {
-            get { return creationOptions; }
         }
 
         public TaskStatus Status
@@ -154,20 +141,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task
                 lock (syncRoot)
                 {
                     return refused;
-                }
-            }
-        }
-
-        /// <summary>
-        /// Gets the reason the scheduler gave for refusing the task.
-        /// </summary>
-        public string RefusedReason
-        {
-            get
-            {
-                lock (syncRoot)
-                {
-                    return refusedReason;
                 }
             }
         }
@@ -313,7 +286,7 @@ namespace Telbezo.Palplus.PalPlusApi.Task
         /// Terminates the task with the given outcome, releases the waiters and starts the
         /// continuations. Returns false when the task had already terminated.
         /// </summary>
-        internal bool Complete(object taskResult, Exception taskException, bool isFailed, bool isCancelled, bool isRefused, string reason)
+        internal bool Complete(object taskResult, Exception taskException, bool isFailed, bool isCancelled, bool isRefused)
         {
             List<KeyValuePair<Task, TaskScheduler>> toStart;
             lock (syncRoot)
@@ -327,7 +300,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task
                 failed = isFailed;
                 cancelled = isCancelled;
                 refused = isRefused;
-                refusedReason = reason;
                 status = TaskStatus.Terminated;
                 toStart = new List<KeyValuePair<Task, TaskScheduler>>(continuations);
                 continuations.Clear();
@@ -352,11 +324,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task
     /// </summary>
     public class Task<TResult> : Task
     {
-        public Task(Func<TResult> function)
-            : this(function, null, CancellationToken.None, TaskCreationOptions.None, null)
-        {
-        }
-
         public Task(Func<TResult> function, object state)
             : this(function, state, CancellationToken.None, TaskCreationOptions.None, null)
         {

@@ -146,26 +146,26 @@ namespace Telbezo.Palplus.PalPlusApi.Task
 
         protected void CompleteWithSucceed(Task task, object result)
         {
-            task.Complete(result, null, false, false, false, null);
+            task.Complete(result, null, false, false, false);
         }
 
         protected void CompleteWithFail(Task task, Exception exception)
         {
-            task.Complete(null, exception, true, false, false, null);
+            task.Complete(null, exception, true, false, false);
         }
 
         protected void CompleteWithCancel(Task task)
         {
-            task.Complete(null, null, false, true, false, null);
+            task.Complete(null, null, false, true, false);
         }
 
         /// <summary>
         /// Terminates the task as refused, with the exception that made the scheduler refuse it
-        /// (may be null) and the reason.
+        /// (may be null).
         /// </summary>
         protected void CompleteWithRefuse(Task task, Exception exception, string reason)
         {
-            task.Complete(null, exception, false, false, true, reason);
+            task.Complete(null, exception, false, false, true);
         }
 
         /// <summary>

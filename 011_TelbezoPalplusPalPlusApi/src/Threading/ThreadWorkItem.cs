@@ -37,25 +37,9 @@ namespace Telbezo.Palplus.Base.Threading
             set { thread.IsBackground = value; }
         }
 
-        public string Name
-        {
-            get { return thread.Name; }
-            set { thread.Name = value; }
-        }
-
-        public bool IsAlive
-        {
-            get { return thread.IsAlive; }
-        }
-
         public void Start()
         {
             thread.Start();
-        }
-
-        public void Join()
-        {
-            thread.Join();
         }
 
         private void Run()

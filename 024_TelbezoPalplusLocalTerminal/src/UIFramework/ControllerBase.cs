@@ -34,7 +34,6 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
             }
 
             TerminalShell = terminalShell;
-            SplashScreen = splashScreen;
             userRole = DefaultUserRole;
             TerminalShell.UserRole = userRole;
             TerminalShell.UserActionManager = new UserActionManager(this);
@@ -49,8 +48,6 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
         public event EventHandler<UnhandledTerminalExceptionArgs> UnhandledException;
 
         public ITerminalShell TerminalShell { get; private set; }
-
-        public ISplashScreen SplashScreen { get; private set; }
 
         public IScreenModel CurrentScreen
         {

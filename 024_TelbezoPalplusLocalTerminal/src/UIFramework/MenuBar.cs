@@ -30,24 +30,6 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
 
         public IUserActionManager UserActionManager { get; set; }
 
-        /// <summary>
-        /// Gets the actions in the menu, submenus included.
-        /// </summary>
-        public IEnumerable<IUserAction> Actions
-        {
-            get { return GetActions(menu.Items); }
-        }
-
-        public IUserAction DefaultAction
-        {
-            get { return defaultAction; }
-        }
-
-        public bool IsMenuShown
-        {
-            get { return menu.Visible; }
-        }
-
         public void ShowActions()
         {
             UpdateMenu();
@@ -164,27 +146,6 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
             else
             {
                 action.Execute();
-            }
-        }
-
-        private static IEnumerable<IUserAction> GetActions(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                var action = item.Tag as IUserAction;
-                if (action != null)
-                {
-                    yield return action;
-                }
-
-                var subMenu = item as ToolStripMenuItem;
-                if (subMenu != null)
-                {
-                    foreach (var subAction in GetActions(subMenu.DropDownItems))
-                    {
-                        yield return subAction;
-                    }
-                }
             }
         }
 

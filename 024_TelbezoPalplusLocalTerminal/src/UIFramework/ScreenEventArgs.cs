@@ -34,16 +34,13 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
     }
 
     /// <summary>
-    /// Arguments of the UserActionFired event: the name of the fired action.
+    /// Arguments of the UserActionFired event.
     /// </summary>
     public class UserActionFiredEventArgs : EventArgs
     {
         public UserActionFiredEventArgs(string userAction)
         {
-            UserAction = userAction;
         }
-
-        public string UserAction { get; private set; }
     }
 
     /// <summary>

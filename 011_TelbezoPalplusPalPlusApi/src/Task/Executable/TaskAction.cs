@@ -28,19 +28,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task.Executable
             });
         }
 
-        public static TaskAction From(Action<object> action)
-        {
-            if (action == null)
-            {
-                throw new ArgumentNullException("action");
-            }
-            return new TaskAction(state =>
-            {
-                action(state);
-                return null;
-            });
-        }
-
         public static TaskAction From<TResult>(Func<TResult> function)
         {
             if (function == null)
@@ -48,15 +35,6 @@ namespace Telbezo.Palplus.PalPlusApi.Task.Executable
                 throw new ArgumentNullException("function");
             }
             return new TaskAction(state => function());
-        }
-
-        public static TaskAction From<TResult>(Func<object, TResult> function)
-        {
-            if (function == null)
-            {
-                throw new ArgumentNullException("function");
-            }
-            return new TaskAction(state => function(state));
         }
 
         /// <summary>

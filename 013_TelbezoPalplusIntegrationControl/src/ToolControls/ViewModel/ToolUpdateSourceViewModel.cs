@@ -18,7 +18,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
 {
     /// <summary>
     /// View model of the tool configuration: the parameters of the tool (General) and of its smart
-    /// syringe or SPME (Details), the syringe and needle types the tool takes, and OK / Cancel.
+    /// syringe or SPME (Details), the syringe and needle types the tool takes, and OK.
     /// OK writes the user's choices into the ToolUpdateConfiguration, which the caller saves
     /// through the driver.
     /// </summary>
@@ -27,10 +27,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
         private readonly ObservableCollection<IToolParameter> toolParameters = new ObservableCollection<IToolParameter>();
-        private readonly ObservableCollection<SyringeType> syringeTypes = new ObservableCollection<SyringeType>();
-        private readonly ObservableCollection<Needle> needleTypes = new ObservableCollection<Needle>();
         private readonly ICommand okCommand;
-        private readonly ICommand cancelCommand;
         private SyringeType selectedSyringeType;
         private Needle selectedNeedleType;
         private bool showUserDescriptions = true;
@@ -39,15 +36,9 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         public ToolUpdateSourceViewModel()
         {
             okCommand = new RelayCommand(o => FinishInput(true), o => CanSave && !IsReadOnly);
-            cancelCommand = new RelayCommand(o => FinishInput(false));
         }
 
         public event EventHandler UpdateCanSaveEventHandler;
-
-        public IEnumerable<IToolParameter> ToolParameters
-        {
-            get { return toolParameters; }
-        }
 
         public IEnumerable<IToolParameter> GeneralParameters
         {
@@ -56,25 +47,6 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
                 return toolParameters.Where(p => p.IsVisible && (p.Group & ToolParameterGroupEnumeration.General) != 0)
                     .OrderBy(p => p.GeneralIndex).ToList();
             }
-        }
-
-        public IEnumerable<IToolParameter> DetailParameters
-        {
-            get
-            {
-                return toolParameters.Where(p => p.IsVisible && (p.Group & ToolParameterGroupEnumeration.Details) != 0)
-                    .OrderBy(p => p.DetailsIndex).ToList();
-            }
-        }
-
-        public IEnumerable<SyringeType> SyringeTypes
-        {
-            get { return syringeTypes; }
-        }
-
-        public IEnumerable<Needle> NeedleTypes
-        {
-            get { return needleTypes; }
         }
 
         public SyringeType SelectedSyringeType
@@ -87,24 +59,9 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
             }
         }
 
-        public Needle SelectedNeedleType
-        {
-            get { return selectedNeedleType; }
-            set
-            {
-                selectedNeedleType = value;
-                OnPropertyChanged("SelectedNeedleType");
-            }
-        }
-
         public ICommand OkCommand
         {
             get { return okCommand; }
-        }
-
-        public ICommand CancelCommand
-        {
-            get { return cancelCommand; }
         }
 
         /// <summary>
@@ -129,7 +86,6 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
                 UpdateUserDescriptions(value, toolParameters);
                 OnPropertyChanged("ShowUserDescriptions");
                 OnPropertyChanged("GeneralParameters");
-                OnPropertyChanged("DetailParameters");
             }
         }
 
@@ -145,7 +101,6 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
                 ApplyHideSamplesLeft();
                 OnPropertyChanged("HideSamplesLeft");
                 OnPropertyChanged("GeneralParameters");
-                OnPropertyChanged("DetailParameters");
             }
         }
 
@@ -198,8 +153,6 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         {
             Unsubscribe();
             toolParameters.Clear();
-            syringeTypes.Clear();
-            needleTypes.Clear();
 
             var configuration = ControlConfiguration;
             var toolData = configuration.ToolData;
@@ -219,9 +172,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
             UpdateUserDescriptions(showUserDescriptions, toolParameters);
             ApplyHideSamplesLeft();
 
-            OnPropertyChanged("ToolParameters");
             OnPropertyChanged("GeneralParameters");
-            OnPropertyChanged("DetailParameters");
             OnPropertyChanged("IsReadOnly");
             RaiseUpdateCanSave();
         }
@@ -301,7 +252,6 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
             foreach (var syringe in configuration.GetSyringes())
             {
                 var item = new Syringe(syringe);
-                syringeTypes.Add(item);
                 if (currentSyringe != null && syringe.ObjectId.Equals(currentSyringe.ObjectId))
                 {
                     selectedSyringeType = item;
@@ -316,14 +266,12 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
             foreach (var needle in configuration.GetNeedles())
             {
                 var item = new Needle(needle) { IsCurrent = currentNeedle != null && needle.ObjectId.Equals(currentNeedle.ObjectId) };
-                needleTypes.Add(item);
                 if (item.IsCurrent)
                 {
                     selectedNeedleType = item;
                 }
             }
             OnPropertyChanged("SelectedSyringeType");
-            OnPropertyChanged("SelectedNeedleType");
         }
 
         private void ApplyHideSamplesLeft()

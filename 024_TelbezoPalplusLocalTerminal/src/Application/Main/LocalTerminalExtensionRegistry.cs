@@ -73,11 +73,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             return extensions.OfType<T>().Where(extension => extension.Targets.Any(target => Matches(target, description))).ToList();
         }
 
-        public IEnumerable<T> GetMachineObjectExtensions<T>(IMachineObjectData machineObject) where T : ITerminalMachineObjectExtension
-        {
-            return machineObject == null ? Enumerable.Empty<T>() : GetMachineObjectExtensions<T>(machineObject.GetReference());
-        }
-
         /// <summary>
         /// A target names a description, a capability or one object's description.
         /// </summary>

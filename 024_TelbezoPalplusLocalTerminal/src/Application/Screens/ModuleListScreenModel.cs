@@ -28,13 +28,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             this.selectedDescriptionName = selectedDescriptionName ?? string.Empty;
             this.selectedModuleCategory = selectedModuleCategory;
-            SelectOnlyClip = selectOnlyClip;
         }
-
-        /// <summary>
-        /// Gets whether the list was opened for the tools category.
-        /// </summary>
-        public bool SelectOnlyClip { get; private set; }
 
         public override string StatusText
         {

@@ -38,7 +38,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 Name = name;
                 Text = text;
                 Action = action;
-                Data = data;
                 this.isAvailable = isAvailable;
                 this.isExecutable = isExecutable;
             }
@@ -48,8 +47,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             public string Text { get; private set; }
 
             public Action Action { get; private set; }
-
-            public object Data { get; private set; }
 
             /// <summary>
             /// Gets or sets a value indicating whether the task was carried out.

@@ -12,7 +12,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
     /// </summary>
     internal class SetParameterDefaultValueUserAction : AbstractUserAction
     {
-        private readonly MachineObjectReference machineObject;
 
         public SetParameterDefaultValueUserAction(MachineObjectReference machineObject, ModuleScreenModel screenModel)
             : base(TerminalResources.MenuItem_Edit, Enumerable.Empty<string>())
@@ -22,7 +21,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
                 throw new ArgumentNullException("screenModel");
             }
 
-            this.machineObject = machineObject;
             this.screenModel = screenModel;
         }
 

@@ -20,14 +20,6 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
             Visability = visability;
         }
 
-        /// <summary>
-        /// The PalPlus description this definition stands for.
-        /// </summary>
-        internal IParameterDescription ParameterDescription
-        {
-            get { return description; }
-        }
-
         internal VisibilityLevels Visability { get; private set; }
 
         public string Name

@@ -48,14 +48,6 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
 
         internal VisibilityLevels Visability { get; private set; }
 
-        /// <summary>
-        /// The capabilities named by the description itself.
-        /// </summary>
-        internal IEnumerable<string> Capabilities
-        {
-            get { return capabilities; }
-        }
-
         public IParameterDefinition this[string parameterName]
         {
             get { return GetParameterDefinition(parameterName); }
