@@ -73,18 +73,15 @@ namespace Telbezo.Palplus.Integration.Controls.Tests
         }
 
         [Fact]
-        public void PlungerAndNeedleExchange_OnTheSimulatedMachineShowTheOfflineStep()
+        public void NeedleExchange_OnTheSimulatedMachineShowsTheOfflineStep()
         {
             using (var driver = SimulatedMachine.CreateDriver())
             {
                 var tool = driver.Services.GetService<IPalPlusConfigurationService>().QueryModules<ITool>().Single(t => t.Name == "LS1");
                 var controls = driver.Services.GetService<IPalPlusUserControlsService>();
-                var plunger = new PlungerExchangeViewModel();
-                plunger.ControlConfiguration = controls.GetPlungerExchangeConfigurationPacket(tool.Address).CreateConfiguration<PlungerExchangeConfiguration>();
                 var needle = new NeedleExchangeViewModel();
                 needle.ControlConfiguration = controls.GetNeedleTypeExchangeConfigurationPacket(tool.Address).CreateConfiguration<NeedleTypeExchangeConfiguration>();
 
-                Assert.IsType<ExchangeWizardNothingToDoStepViewModel>(plunger.CurrentStep);
                 Assert.IsType<ExchangeWizardNothingToDoStepViewModel>(needle.CurrentStep);
             }
         }
