@@ -1,6 +1,6 @@
 // The operations of the client that the first part of this partial class does not implement:
-// each one forwards to the channel; a wrapped operation also gets a public method taking and
-// returning the plain values.
+// each one forwards to the channel; a wrapped operation that the remote services call with plain
+// values also gets a public method taking and returning them.
 namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
 {
     using Telbezo.Palplus.Base;
