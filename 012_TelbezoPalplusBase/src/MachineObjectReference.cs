@@ -166,10 +166,10 @@ namespace Telbezo.Palplus.Base
             get { return objectName; }
         }
 
-        /// <summary>The machine object description name; null for capability references.</summary>
+        /// <summary>The machine object description name; for a capability reference its capability name.</summary>
         public string DescriptionName
         {
-            get { return descriptionName; }
+            get { return descriptionName ?? capabilityName; }
         }
 
         /// <summary>The capability name of a capability reference, otherwise null.</summary>

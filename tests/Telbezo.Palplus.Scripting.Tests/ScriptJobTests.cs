@@ -1,4 +1,7 @@
 using System.Linq;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Offline;
+using Telbezo.Palplus.SchedulerIntegration;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 using Xunit;
 
@@ -60,6 +63,31 @@ namespace Telbezo.Palplus.Scripting.Tests
             Assert.Equal("Cannot apply operator '+' to operands of type 'Time' and 'Volume'", error.ErrorText);
             Assert.Equal(31, error.SelectionStartScriptLine);
             Assert.Equal(9, error.SelectionStartScriptColumn);
+        }
+
+        /// <summary>
+        /// Activity calls with object arguments on the machine configuration that ships with
+        /// PalPlusApi: a wash vial is a teach target and a syringe tool a tool; a tray is no tool.
+        /// </summary>
+        [Fact]
+        public void S1_Validate_ChecksObjectArgumentsOfActivitiesOnTheShippedMachine()
+        {
+            var machine = PalPlusMachineServiceFactory.CreateSimulatedOffline();
+            using (var stream = typeof(PalPlusMachineServiceFactory).Assembly.GetManifestResourceStream("Telbezo.Palplus.PalPlusApi.Configuration.moduleConfig.xml"))
+            using (var provider = new StreamPalPlusDataProvider(stream))
+            {
+                machine.GetService<IMachineOfflineService>().ReadConfiguration(provider);
+            }
+            var system = new StaticSystemDataProvider(machine.GetService<IMachineDataService>());
+
+            var run = new ScriptRun("program Wash()\nbegin\n  MoveToObject(target = pal.Wash1)\n  ChangeTool(tool = pal.LS1)\nend", system);
+            Assert.True(run.Script.Validate(run.Context), run.Logger.ToString());
+
+            run = new ScriptRun("program Wash()\nbegin\n  ChangeTool(tool = pal.Tray1)\nend", system);
+            Assert.False(run.Script.Validate(run.Context));
+            var error = Assert.Single(run.Errors);
+            Assert.Equal("Cannot convert source type 'Rack' to target type 'ITool'", error.ErrorText);
+            Assert.Equal(3, error.SelectionStartScriptLine);
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace Telbezo.Palplus.Scripting.Tests
 {
     /// <summary>
     /// The S1 script, and a script parsed with its own error logger against a system that holds
-    /// one tray, "Tray1".
+    /// one tray, "Tray1", or against the given system.
     /// </summary>
     internal sealed class ScriptRun
     {
@@ -63,9 +63,14 @@ end";
         }
 
         public ScriptRun(string text)
+            : this(text, new OneTraySystem())
+        {
+        }
+
+        public ScriptRun(string text, IStaticSystemDataProvider system)
         {
             Logger = new ErrorLogger();
-            Context = new ProcedureContext(new OneTraySystem(), Logger);
+            Context = new ProcedureContext(system, Logger);
             Script = new PalScript(ScriptReturnValueType.None, new NestedSectionFactory()) { PlainTextScript = text };
             Parsed = Script.Parse(Context);
         }

@@ -892,17 +892,13 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
         }
 
         /// <summary>
-        /// True when the reference parameter accepts the object: its contract names the object's
-        /// description or one of its capabilities.
+        /// True when the reference parameter accepts the object: one of its allowed references
+        /// (capability or description references) refers to the object, or it has none.
         /// </summary>
         private static bool AcceptsReference(IParameterDescription referenceParameter, IMachineObjectData machineObject)
         {
-            var contract = referenceParameter.Contract;
-            if (string.IsNullOrEmpty(contract) || contract == referenceParameter.Name)
-            {
-                return true;
-            }
-            return machineObject.DescriptionName == contract || machineObject.MachineObjectDescription.HasCapability(contract);
+            var allowed = referenceParameter.EnumValues;
+            return allowed == null || allowed.EnumValues.Any(reference => machineObject.IsReferenced((MachineObjectReference)reference));
         }
 
         /// <summary>

@@ -64,10 +64,6 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             {
                 writer.WriteAttributeString("displayName", description.DisplayName);
             }
-            if (description.Contract != description.Name)
-            {
-                writer.WriteAttributeString("contract", description.Contract);
-            }
             if (description.Direction != ParameterDirection.Input)
             {
                 writer.WriteAttributeString("direction", description.Direction.ToString());
@@ -129,8 +125,15 @@ namespace Telbezo.Palplus.Base.ParameterFramework
                 for (int i = 0; i < enumeration.Count; i++)
                 {
                     writer.WriteStartElement("Option");
-                    writer.WriteAttributeString("value", ToText(enumeration.GetEnumValue(i)));
+                    if (simple)
+                    {
+                        writer.WriteAttributeString("value", ToText(enumeration.GetEnumValue(i)));
+                    }
                     writer.WriteAttributeString("name", enumeration.GetEnumOptionName(i));
+                    if (!simple)
+                    {
+                        WriteValue(writer, enumeration.GetEnumValue(i));
+                    }
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
@@ -193,11 +196,6 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             if (!string.IsNullOrEmpty(displayName))
             {
                 factory.DisplayName = displayName;
-            }
-            var contract = reader.GetAttribute("contract");
-            if (!string.IsNullOrEmpty(contract))
-            {
-                factory.Contract = contract;
             }
             var text = reader.GetAttribute("direction");
             if (text != null)
@@ -352,7 +350,15 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             {
                 if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "Option")
                 {
-                    options.Add(new KeyValuePair<T, string>((T)FromText(reader.GetAttribute("value"), typeof(T)), reader.GetAttribute("name")));
+                    var name = reader.GetAttribute("name");
+                    if (!IsSimpleType(typeof(T)))
+                    {
+                        // A reference option (a capability or description reference, none when
+                        // empty) holds its value as a child element, as Default does.
+                        options.Add(new KeyValuePair<T, string>((T)ReadValueElement(reader, typeof(T)), name));
+                        continue;
+                    }
+                    options.Add(new KeyValuePair<T, string>((T)FromText(reader.GetAttribute("value"), typeof(T)), name));
                 }
                 reader.Skip();
             }
@@ -425,6 +431,12 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         private static void WriteValueElement(XmlWriter writer, string elementName, object value)
         {
             writer.WriteStartElement(elementName);
+            WriteValue(writer, value);
+            writer.WriteEndElement();
+        }
+
+        private static void WriteValue(XmlWriter writer, object value)
+        {
             if (value is Vector)
             {
                 Vector.ToXml(writer, (Vector)value, ApiNamespace);
@@ -437,7 +449,6 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             {
                 MachineObjectReference.ToXml((MachineObjectReference)value, writer, ApiNamespace);
             }
-            writer.WriteEndElement();
         }
 
         /// <summary>

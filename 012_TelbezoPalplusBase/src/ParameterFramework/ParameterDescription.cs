@@ -427,8 +427,10 @@ namespace Telbezo.Palplus.Base.ParameterFramework
                 throw new PalInvalidResourceException("Only MachineObjectReferences to MachineObjects can be set as a parameter value");
             }
 
-            // Check that the value is within the allowed enumeration values
-            if (this.IsEnumeration)
+            // Check that the value is within the allowed enumeration values. The options of a
+            // reference are capability or description references, which no object reference
+            // equals; an object is matched to them through its description (script validation).
+            if (this.IsEnumeration && typeof(T) != typeof(MachineObjectReference))
             {
                 if (value == null)
                 {

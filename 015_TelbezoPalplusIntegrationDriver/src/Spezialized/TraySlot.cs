@@ -108,8 +108,8 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
         }
 
         /// <summary>
-        /// The reference parameter of a tray (description) that takes the given tray type: its
-        /// contract is a capability of the type. Null when the tray takes no such type.
+        /// The reference parameter of a tray (description) that takes the given tray type: one of
+        /// its allowed references refers to the type. Null when the tray takes no such type.
         /// </summary>
         internal static string GetTypeParameterName(IParameterContainer tray, IMachineObjectData trayType)
         {
@@ -119,7 +119,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
         internal static string GetTypeParameterName(IParameterDescriptionContainer trayDescription, IMachineObjectData trayType)
         {
             var parameter = trayDescription.ParameterDescriptions.FirstOrDefault(p =>
-                !string.IsNullOrEmpty(p.Contract) && p.Contract != "IRackItemType" && trayType.MachineObjectDescription.HasCapability(p.Contract));
+                p.EnumValues != null && p.EnumValues.EnumValues.OfType<MachineObjectReference>().Any(trayType.IsReferenced));
             return parameter != null ? parameter.Name : null;
         }
 
@@ -128,7 +128,8 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
         /// </summary>
         internal static string GetVialTypeParameterName(IParameterDescriptionContainer trayDescription)
         {
-            var parameter = trayDescription.ParameterDescriptions.FirstOrDefault(p => p.Contract == "IRackItemType");
+            var parameter = trayDescription.ParameterDescriptions.FirstOrDefault(p =>
+                p.EnumValues != null && p.EnumValues.EnumValues.Contains(MachineObjectReference.FromCapability("IRackItemType")));
             return parameter != null ? parameter.Name : null;
         }
     }
