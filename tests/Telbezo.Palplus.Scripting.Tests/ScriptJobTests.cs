@@ -1,4 +1,5 @@
 using System.Linq;
+using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.SchedulerIntegration;
@@ -110,6 +111,23 @@ namespace Telbezo.Palplus.Scripting.Tests
             Assert.True(reparsed.Parsed, reparsed.Logger.ToString());
             Assert.Equal(printed, reparsed.Script.Print());
             Assert.Contains("raise OverflowException with \"too slow\"", printed);
+        }
+
+        [Fact]
+        public void DualHeadStatementIsPrintedSoThatItParsesToTheSameHeads()
+        {
+            var run = new ScriptRun("program Heads()\nbegin\n  dualhead SequentialUnsynchronized do left: n = 1 right: LEFT: n = 2 n = 3 end\nend");
+            Assert.True(run.Parsed, run.Logger.ToString());
+
+            var printed = run.Script.Print();
+            var reparsed = new ScriptRun(printed);
+            Assert.True(reparsed.Parsed, printed + reparsed.Logger);
+            var statement = Assert.IsType<DualHeadStatement>(reparsed.Root.StatementBody.Statements.List.Single());
+            Assert.True(statement.ExecutionMode.IsSequential);
+            Assert.False(statement.ExecutionMode.IsSynchronized);
+            Assert.Equal(new[] { RobotHead.Left, RobotHead.Right, RobotHead.Left }, statement.HeadSpecificStatements.Select(head => head.Head).ToArray());
+            Assert.Equal(new[] { 1, 0, 2 }, statement.HeadSpecificStatements.Select(head => head.Statements == null ? 0 : head.Statements.List.Count));
+            Assert.Equal(printed, reparsed.Script.Print());
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
 
+using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 
 using Module = Telbezo.Palplus.Scripting.AbstractSyntaxTree.Module;
@@ -690,6 +691,32 @@ namespace Telbezo.Palplus.Scripting.Visitors
 
     public object VisitDualHeadStatement(DualHeadStatement dualHeadStatement, object argument)
     {
+      Write("dualhead ");
+      Write(dualHeadStatement.ExecutionMode.IsSequential ? "sequential" : "parallel");
+      Write(dualHeadStatement.ExecutionMode.IsSynchronized ? "synchronized do" : "unsynchronized do");
+      ++_indentationLevel;
+
+      // Each head's "left:" or "right:" starts a line, in source order, and its statements are
+      // indented below it; a head without statements is the marker alone.
+      foreach (var headStatements in dualHeadStatement.HeadSpecificStatements)
+      {
+        WriteOnNewLine(headStatements.Head == RobotHead.Left ? "left:" : "right:");
+        if (headStatements.Statements != null)
+        {
+          ++_indentationLevel;
+          WriteNewLine();
+          for (int i = 0, count = headStatements.Statements.List.Count; i < count; ++i)
+          {
+            headStatements.Statements.List[i].Visit(this, null);
+            if (i < count - 1) { WriteNewLine(); }
+          }
+          --_indentationLevel;
+        }
+      }
+
+      --_indentationLevel;
+      WriteOnNewLine("end");
+
       return null;
     }
 
