@@ -74,15 +74,18 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// A file on the USB disk that is no script definition is refused as an invalid script and
-        /// not stored.
+        /// A file on the USB disk that is no script definition, or whose script does not parse, is
+        /// refused as an invalid script and not stored.
         /// </summary>
-        [Fact]
-        public void ImportOfAFileThatIsNoScriptIsRefused()
+        [Theory]
+        [InlineData("<Notes>no script</Notes>")]
+        [InlineData("<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Notes\" version=\"1.0.0\" entryPoint=\"Notes\"><MethodParameters /><SampleParameters />"
+            + "<Script>module Notes procedure Notes() var washCycles: Integer begin washCycles := ; end end</Script></Cycle>")]
+        public void ImportOfAFileThatIsNoScriptOrDoesNotParseIsRefused(string file)
         {
             using (var terminal = new LocalTerminal())
             {
-                File.WriteAllText(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Notes.xml"), "<Notes>no script</Notes>");
+                File.WriteAllText(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Notes.xml"), file);
                 try
                 {
                     terminal.Open(TerminalResources.MenuItem_Scripts);

@@ -12,6 +12,8 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.SchedulerInterface;
     using Telbezo.Palplus.SchedulerInterface.Sample;
+    using Telbezo.Palplus.Scripting;
+    using Telbezo.Palplus.Scripting.Script;
     using Telbezo.Palplus.Scripting.ScriptDefinition;
 
     /// <summary>
@@ -343,14 +345,21 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         }
 
         /// <summary>
-        /// A script to import must be a script definition: otherwise the script is an invalid
-        /// resource because its definition cannot be read.
+        /// A script to import must be a script definition whose script text parses: otherwise the
+        /// script is an invalid resource because its definition cannot be read or its script has
+        /// a syntax error. An encrypted script is not parsed here.
         /// </summary>
         private static void CheckScript(string name, string scriptXml)
         {
             try
             {
-                ReadDefinition(scriptXml);
+                string script = ((IScriptDescription)ReadDefinition(scriptXml).ScriptDefinition).Script;
+                var errorLogger = new ErrorLogger();
+                ISyntaxTree syntaxTree;
+                if (script != null && !PalScriptHelper.ParseSyntax(script, errorLogger, null, out syntaxTree))
+                {
+                    throw new PalInvalidOperationException(errorLogger.LastErrorReason);
+                }
             }
             catch (PalInvalidOperationException exception)
             {
