@@ -1,4 +1,8 @@
 using System.Linq;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Offline;
+using Telbezo.Palplus.SchedulerIntegration;
 using Telbezo.Palplus.Scripting.AbstractSyntaxTree;
 using Xunit;
 
@@ -62,6 +66,31 @@ namespace Telbezo.Palplus.Scripting.Tests
             Assert.Equal(9, error.SelectionStartScriptColumn);
         }
 
+        /// <summary>
+        /// Activity calls with object arguments on the machine configuration that ships with
+        /// PalPlusApi: a wash vial is a teach target and a syringe tool a tool; a tray is no tool.
+        /// </summary>
+        [Fact]
+        public void S1_Validate_ChecksObjectArgumentsOfActivitiesOnTheShippedMachine()
+        {
+            var machine = PalPlusMachineServiceFactory.CreateSimulatedOffline();
+            using (var stream = typeof(PalPlusMachineServiceFactory).Assembly.GetManifestResourceStream("Telbezo.Palplus.PalPlusApi.Configuration.moduleConfig.xml"))
+            using (var provider = new StreamPalPlusDataProvider(stream))
+            {
+                machine.GetService<IMachineOfflineService>().ReadConfiguration(provider);
+            }
+            var system = new StaticSystemDataProvider(machine.GetService<IMachineDataService>());
+
+            var run = new ScriptRun("program Wash()\nbegin\n  MoveToObject(target = pal.Wash1)\n  ChangeTool(tool = pal.LS1)\nend", system);
+            Assert.True(run.Script.Validate(run.Context), run.Logger.ToString());
+
+            run = new ScriptRun("program Wash()\nbegin\n  ChangeTool(tool = pal.Tray1)\nend", system);
+            Assert.False(run.Script.Validate(run.Context));
+            var error = Assert.Single(run.Errors);
+            Assert.Equal("Cannot convert source type 'Rack' to target type 'ITool'", error.ErrorText);
+            Assert.Equal(3, error.SelectionStartScriptLine);
+        }
+
         [Fact]
         public void FunctionProcedureWithoutReturnStatementIsRejected()
         {
@@ -82,6 +111,23 @@ namespace Telbezo.Palplus.Scripting.Tests
             Assert.True(reparsed.Parsed, reparsed.Logger.ToString());
             Assert.Equal(printed, reparsed.Script.Print());
             Assert.Contains("raise OverflowException with \"too slow\"", printed);
+        }
+
+        [Fact]
+        public void DualHeadStatementIsPrintedSoThatItParsesToTheSameHeads()
+        {
+            var run = new ScriptRun("program Heads()\nbegin\n  dualhead SequentialUnsynchronized do left: n = 1 right: LEFT: n = 2 n = 3 end\nend");
+            Assert.True(run.Parsed, run.Logger.ToString());
+
+            var printed = run.Script.Print();
+            var reparsed = new ScriptRun(printed);
+            Assert.True(reparsed.Parsed, printed + reparsed.Logger);
+            var statement = Assert.IsType<DualHeadStatement>(reparsed.Root.StatementBody.Statements.List.Single());
+            Assert.True(statement.ExecutionMode.IsSequential);
+            Assert.False(statement.ExecutionMode.IsSynchronized);
+            Assert.Equal(new[] { RobotHead.Left, RobotHead.Right, RobotHead.Left }, statement.HeadSpecificStatements.Select(head => head.Head).ToArray());
+            Assert.Equal(new[] { 1, 0, 2 }, statement.HeadSpecificStatements.Select(head => head.Statements == null ? 0 : head.Statements.List.Count));
+            Assert.Equal(printed, reparsed.Script.Print());
         }
     }
 }
