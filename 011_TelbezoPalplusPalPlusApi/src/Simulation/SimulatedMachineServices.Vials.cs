@@ -6,8 +6,8 @@ using Telbezo.Palplus.Base.Exceptions;
 namespace Telbezo.Palplus.PalPlusApi.Simulation
 {
     /// <summary>
-    /// Needed by 010 (flip-tube task): the session vials of the simulated machine, which the
-    /// driver's AllocateVial asks its activity session for. The offline data service has none.
+    /// The session vials of the simulated machine, which the driver's AllocateVial asks its
+    /// activity session for. The offline data service has none.
     /// </summary>
     partial class SimulatedMachineServices : IMachineDataService
     {
