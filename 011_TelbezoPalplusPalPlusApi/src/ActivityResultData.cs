@@ -382,11 +382,11 @@ namespace Telbezo.Palplus.PalPlusApi
             // Read children elements
             if (!reader.IsEmptyElement)
             {
-                // Returns from the attribute to the element node so ReadToDescendant searches its
-                // children.
+                // Returns from the attribute to the element node and steps onto its first child.
                 reader.MoveToElement();
+                reader.Read();
                 // Runtime error
-                if (reader.ReadToDescendant("RuntimeError"))
+                if (reader.IsStartElement("RuntimeError"))
                 {
                     string message = null;
                     string key = null;
@@ -434,7 +434,7 @@ namespace Telbezo.Palplus.PalPlusApi
                     this.runtimeError = new PalActivityRuntimeError(message, errorCode, null, key, messageArgumentsToSerialize.ToArray());
                 }
                 // Activity parameters
-                if (reader.ReadToDescendant("Parameters"))
+                if (reader.IsStartElement("Parameters"))
                 {
                     // An empty Parameters element has no end tag, so only the single Read below is
                     // needed to step past it.

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Telbezo.Palplus.Integration.Driver.Direct;
+using Telbezo.Palplus.Integration.Driver.Entities;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Driver.Tests
@@ -31,6 +32,29 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 Assert.Equal(2, results.Length);
                 Assert.All(results, r => Assert.False(r.HasRuntimeError));
                 Assert.True(results[1].HasOutput);
+            }
+        }
+
+        [Fact]
+        public void D5_OutputParametersComeBackWithWhatTheMachineComputed()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                AssertOutputsComputed(driver);
+            }
+        }
+
+        /// <summary>
+        /// The tray's position and a barcode, not the defaults of the output parameters.
+        /// </summary>
+        internal static void AssertOutputsComputed(IPalPlusDriver driver)
+        {
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D5"))
+            {
+                var position = session.CreateActivity("GetObjectPosition");
+                position["Target"] = driver.Services.GetConfigurationService().GetModuleByName("Tray1");
+                Assert.Equal(new EuclideanVector(120, 80, 40, "mm"), session.Execute(position).ReturnValue);
+                Assert.StartsWith("TELBEZO_", (string)session.Execute(session.CreateActivity("ReadBarcode")).ReturnValue);
             }
         }
 

@@ -67,5 +67,24 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 }
             }
         }
+
+        [Fact]
+        public void D5_Remote_OutputParametersComeBackWithWhatTheMachineComputed()
+        {
+            using (var instrument = new InstrumentServer(InstrumentServer.LoadShippedMachine()))
+            using (var driver = ScriptingFactory.CreateDriver())
+            {
+                instrument.Start("127.0.0.1", -1, Ports.FreePort());
+                driver.Remote.Connect("127.0.0.1", ClientRole.GC1);
+                try
+                {
+                    DirectExecutionTests.AssertOutputsComputed(driver);
+                }
+                finally
+                {
+                    driver.Remote.Disconnect();
+                }
+            }
+        }
     }
 }

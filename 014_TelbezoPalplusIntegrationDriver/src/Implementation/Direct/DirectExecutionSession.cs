@@ -390,7 +390,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
         }
 
         /// <summary>
-        /// The PalPlus activity of a driver activity: its description with the activity's values.
+        /// The PalPlus activity of a driver activity: its description with the activity's input
+        /// values (output parameters are left to the machine to compute).
         /// </summary>
         private ActivityData ToActivityData(Activity activity)
         {
@@ -402,7 +403,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
             var activityData = new ActivityData(description);
             foreach (var entry in activity.parameters.ToPalPlusDictionaryValues())
             {
-                if (entry.Value == null || !description.HasParameter(entry.Key))
+                if (entry.Value == null || !description.HasParameter(entry.Key)
+                    || description.GetParameterDescription(entry.Key).Direction == Telbezo.Palplus.Base.ParameterFramework.ParameterDirection.Output)
                 {
                     continue;
                 }
