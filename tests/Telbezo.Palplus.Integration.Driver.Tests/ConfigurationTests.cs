@@ -36,6 +36,22 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void D2_SetsTheRackTypeOfATraySlot()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var configuration = driver.Services.GetConfigurationService();
+                var rackType = configuration.GetRackTypes().Single(t => t.Name == "Rack54Type");
+                var vialType = configuration.GetRackVialTypes((IModule)rackType).Single();
+                Assert.Equal("Vial2mL", vialType.Name);
+
+                configuration.SetRackTypeOnTrayContainerSlot(configuration.GetTraysForContainerName("TrayHolder1").Single(), rackType, vialType);
+
+                Assert.Equal(54, configuration.GetVialRange(configuration.GetTraysForContainerName("TrayHolder1").Single()).Count());
+            }
+        }
+
+        [Fact]
         public void D2_WritesABackup()
         {
             using (var driver = Drivers.CreateSimulation())

@@ -38,9 +38,12 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             {
                 var signals = driver.Services.GetSignalsService();
                 Assert.Equal("GC1", signals.GetGasChromatographs().Single().Name);
+                // The shipped machine has no LC.
+                Assert.Empty(signals.GetLiquidChromatographs());
                 Assert.Equal("GC1Injected", signals.GetChromatographInjectSignals(ChromatographType.GC).Single().Name);
                 var ready = signals.GetChromatographReadySignals(ChromatographType.GC).Single();
                 Assert.Equal("GC1Ready", ready.Name);
+                Assert.False((bool)((IModule)ready)["SignalOn"]);
                 var changed = new ManualResetEventSlim();
                 signals.SignalChanged += (sender, e) => changed.Set();
 
@@ -58,6 +61,8 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             {
                 var gantry = driver.Services.GetGantryConfigurationService();
                 gantry.Initialize(driver.Services.GetConfigurationService().GetModuleByName("GantryIO"));
+                Assert.Equal(LightOperatingMode.Off, gantry.LightOperatingMode);
+                Assert.Equal(0, gantry.SecondLightColor.R);
 
                 gantry.SwitchFan(FanResource.Fan1, true);
                 Assert.Equal(FanState.Running, gantry.GetFanState(FanResource.Fan1));
@@ -67,7 +72,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 gantry.SetFirstLightRgb(255, 0, 0);
                 Assert.Equal(255, gantry.FirstLightColor.R);
                 Assert.Equal(DoorState.Closed, gantry.DoorStatus);
-                Assert.Equal(25, gantry.ActualTemperatureInside.Value, 1);
+                Assert.Equal(25, gantry.ActualTemperatureInside.ConvertTo("°C").Value, 1);
             }
         }
     }
