@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Telbezo.Palplus.Integration.Driver.ClientServer;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Driver.Tests
@@ -23,22 +25,43 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             return new MemoryStream(Encoding.UTF8.GetBytes(text));
         }
 
-        [Fact]
-        public void D3_ListsAChangedParameterAndARemovedModule()
+        /// <summary>
+        /// The shipped configuration with a syringe tool of 5 uL instead of 10 uL.
+        /// </summary>
+        private static string ChangedText()
         {
             var original = ShippedText();
-            // The syringe tool holds 5 uL instead of 10 uL, and the second wash vial is gone.
             var changed = original.Replace("<StringParameter name=\"Location\" value=\"ToolControl1\" />\n        <DoubleParameter name=\"Volume\" value=\"0.01\" />",
                                            "<StringParameter name=\"Location\" value=\"ToolControl1\" />\n        <DoubleParameter name=\"Volume\" value=\"0.005\" />");
             Assert.NotEqual(original, changed);
+            return changed;
+        }
 
+        private static void AssertVolumeChanged(IEnumerable<IDiffObject> differences)
+        {
+            var volume = Assert.Single(differences.OfType<IDiffObjectChanged>());
+            Assert.Equal("LS1", volume.Module.Name);
+            Assert.Equal("Volume", volume.ValueChanged.ParameterName);
+        }
+
+        [Fact]
+        public void D3_ListsAChangedParameterAndARemovedModule()
+        {
             using (var driver = Drivers.CreateSimulation())
             {
-                var differences = driver.Services.GetCompareConfigurationService().CompareConfigurations(ToStream(original), ToStream(changed)).ToArray();
+                AssertVolumeChanged(driver.Services.GetCompareConfigurationService().CompareConfigurations(ToStream(ShippedText()), ToStream(ChangedText())).ToArray());
+            }
+        }
 
-                var volume = Assert.Single(differences.OfType<IDiffObjectChanged>());
-                Assert.Equal("LS1", volume.Module.Name);
-                Assert.Equal("Volume", volume.ValueChanged.ParameterName);
+        [Fact]
+        public void D3_ComparesTheCurrentConfigurationWithTheExchangePackageOfAnother()
+        {
+            using (var other = ScriptingFactory.CreateSimpleSimulationDriver(ToStream(ChangedText()), false))
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var package = other.Services.GetServerExchangeService().GetClientConfiguration();
+
+                AssertVolumeChanged(driver.Services.GetCompareConfigurationService().CompareConfigurations(package, true).ToArray());
             }
         }
 

@@ -1,6 +1,8 @@
 using System.IO;
 using System.Runtime.Serialization;
 using System.Xml;
+using Telbezo.Palplus.Integration.Driver.ClientServer;
+using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.PalPlusApi.Serialization;
 
 namespace Telbezo.Palplus.Integration.Driver.DataExchange
@@ -25,26 +27,21 @@ namespace Telbezo.Palplus.Integration.Driver.DataExchange
         internal ExchangeMode ExchangeStateInternal { get; set; }
 
         /// <summary>
-        /// The binary representation of the package (its XML, UTF-8 encoded).
+        /// The binary representation of the package: the configuration it carries (the machine
+        /// data of its offline control configuration), as a configuration is written.
         /// </summary>
         public byte[] ToByteArray()
         {
-            using (var stream = new MemoryStream())
-            {
-                new PalPlusDataContractSerializer().WriteObject(stream, this);
-                return stream.ToArray();
-            }
+            return ((OfflineControlConfiguration)((UserControlDataPacket)this).Configuration).MachineData;
         }
 
         /// <summary>
-        /// Creates a package from its binary representation.
+        /// Creates a package from its binary representation (a configuration as it is written):
+        /// the client configuration package of that configuration.
         /// </summary>
         public static ExchangeDataPackage FromByteArray(byte[] byteArray)
         {
-            using (var stream = new MemoryStream(byteArray))
-            {
-                return FromXml(stream);
-            }
+            return new UserControlDataPacket(new ClientConfiguration { MachineData = byteArray });
         }
 
         /// <summary>
