@@ -43,6 +43,7 @@ namespace InstrumentHost
             scheduler.SequenceStarted += OnSequenceStarted;
             scheduler.SequenceFinished += OnSequenceFinished;
             scheduler.SequenceAborted += OnSequenceAborted;
+            scheduler.ScheduleUpdated += OnScheduleUpdated;
             scheduler.InjectedSignalEvent += OnInjectedSignal;
         }
 
@@ -52,6 +53,7 @@ namespace InstrumentHost
             scheduler.SequenceStarted -= OnSequenceStarted;
             scheduler.SequenceFinished -= OnSequenceFinished;
             scheduler.SequenceAborted -= OnSequenceAborted;
+            scheduler.ScheduleUpdated -= OnScheduleUpdated;
             scheduler.InjectedSignalEvent -= OnInjectedSignal;
         }
 
@@ -82,6 +84,14 @@ namespace InstrumentHost
         private void OnSequenceAborted(object sender, EventArgs e)
         {
             Publish("SequenceAborted", null);
+        }
+
+        /// <summary>
+        /// The running sequence moved on to a sample: the clients reread its timing.
+        /// </summary>
+        private void OnScheduleUpdated(object sender, EventArgs e)
+        {
+            Publish("ScheduleUpdated", null);
         }
 
         private void OnInjectedSignal(object sender, InjectedSignalEventArgs e)
@@ -372,7 +382,13 @@ namespace InstrumentHost
 
         public Soap.SampleExecutionStatusDataType GetSampleExecutionStatus(string clientId)
         {
-            throw NotServed("GetSampleExecutionStatus");
+            var status = scheduler.GetSampleExecutionStatus(clientId);
+            return new Soap.SampleExecutionStatusDataType
+            {
+                isRunning = status.IsRunning,
+                executionStartTime = status.ExecutionStartTime,
+                SampleStates = status.SampleStates.Select(ToXml).ToArray()
+            };
         }
 
         public Soap.SequenceStatusDataType GetSequenceStatus(string clientId)

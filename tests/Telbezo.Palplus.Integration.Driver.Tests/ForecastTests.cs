@@ -85,5 +85,35 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 }
             }
         }
+
+        [Fact]
+        public void D4_Remote_ForecastsTheRemainingTimeOfARunningBatch()
+        {
+            var machine = InstrumentServer.LoadShippedMachine();
+            machine.GetService<ISimulationService>().ScriptExecutionSimulationTime = TimeSpan.FromSeconds(30);
+            using (var instrument = new InstrumentServer(machine))
+            using (var driver = ScriptingFactory.CreateDriver())
+            {
+                instrument.Start("127.0.0.1", -1, Ports.FreePort());
+                driver.Remote.Connect("127.0.0.1", ClientRole.GC1);
+                try
+                {
+                    var scheduler = driver.Services.GetSchedulerService();
+                    MethodRunTests.Load(scheduler, MethodRunTests.Method);
+                    Assert.True(scheduler.Lock(PalPlusLockType.Operation));
+                    MethodRunTests.Queue(driver, 1);
+                    MethodRunTests.Queue(driver, 2);
+                    var batch = scheduler.StartRun();
+
+                    Assert.True(SpinWait.SpinUntil(() => scheduler.GetJobBatchTimingStatus().RemainingTime > TimeSpan.Zero, TimeSpan.FromSeconds(20)));
+                    scheduler.AbortRun();
+                    Assert.True(batch.Wait(30000));
+                }
+                finally
+                {
+                    driver.Remote.Disconnect();
+                }
+            }
+        }
     }
 }
