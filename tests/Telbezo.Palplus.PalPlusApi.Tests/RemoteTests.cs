@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Threading;
 using InstrumentHost;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
@@ -57,6 +59,44 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
                 {
                     remote.Disconnect();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A Net.TCP client polling data logging loses its instrument (the stand-in's process is
+        /// killed): the client leaves the connected state instead of failing on its polling thread.
+        /// </summary>
+        [Fact]
+        public void A2_RemoteClientThatLosesItsInstrumentLeavesTheConnectedState()
+        {
+            var port = Ports.FreePort();
+            // The program's own folder, not a shadow copy of the assembly.
+            var program = new Uri(typeof(InstrumentServer).Assembly.CodeBase).LocalPath;
+            var onMono = Type.GetType("Mono.Runtime") != null;
+            var arguments = "127.0.0.1 " + Ports.FreePort() + " " + port;
+            var start = new ProcessStartInfo(onMono ? "mono" : program, (onMono ? "\"" + program + "\" " : string.Empty) + arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (var instrument = Process.Start(start))
+            {
+                while (!instrument.StandardOutput.ReadLine().StartsWith("Press Ctrl+C"))
+                {
+                }
+                var factory = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.NetTcp);
+                var remote = factory.GetService<IMachineRemoteService>();
+                remote.AutoReconnect = false;
+                remote.Connect("127.0.0.1", port, "A2", "remote test");
+                var left = new ManualResetEventSlim();
+                remote.ConnectionStateChanged += (sender, e) => left.Set();
+                factory.GetService<IMachineStatusService>().AddDataLoggingSubscription(factory.GetService<IMachineControlService>().ClientId,
+                    new StatusSubscriptionData(DataLoggerEndpoint.CreateLocal(value => { }), SubscriptionTopics.Temperatures));
+
+                instrument.Kill();
+
+                Assert.True(left.Wait(TimeSpan.FromSeconds(30)));
+                Assert.NotEqual(ConnectionState.Connected, remote.ConnectionState);
             }
         }
 

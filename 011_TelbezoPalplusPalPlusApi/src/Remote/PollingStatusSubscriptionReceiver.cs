@@ -108,16 +108,28 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                     }
                     catch (Exception e)
                     {
-                        if (!(e is System.ServiceModel.CommunicationException || e is TimeoutException || e is ObjectDisposedException))
+                        // Under Mono a refused connection (the instrument is gone) comes as a
+                        // SocketException from the channel's creation.
+                        var refused = e is System.Net.Sockets.SocketException;
+                        if (!(e is System.ServiceModel.CommunicationException || e is TimeoutException || e is ObjectDisposedException || refused))
                         {
                             throw;
                         }
                         logger.Warn("Data logging polling failed: " + e.Message);
-                        if (channel != null)
+                        if (refused && polling)
                         {
-                            channel.Abort();
-                            channel = null;
+                            // The instrument is gone: its channel is faulted, and the client is
+                            // told as the keep-alive observer tells it of a lost instrument.
+                            var machine = (RemotePalPlusMachineService)(object)proxyFactory;
+                            machine.ChannelState = ChannelState.Faulted;
+                            machine.OnNotificationReceived(new NotificationEventArgs(Notification.DisconnectRequested));
                         }
+                        else if (channel != null)
+                        {
+                            // A refused channel is only dropped: aborting it creates it again.
+                            channel.Abort();
+                        }
+                        channel = null;
                     }
                     Thread.Sleep(PollingInterval);
                 }
