@@ -74,18 +74,42 @@ namespace Telbezo.Palplus.PalPlusApi
       public bool IsAsynchronous { get; private set; }
 
       /// <summary>
+      /// Packets handed to the thread pool whose handler has not returned yet.
+      /// </summary>
+      private int pendingPackets;
+
+      /// <summary>
       /// Delivers a packet to the handler.
       /// </summary>
       public void NotifyStatusUpdate(object packet)
       {
          if (IsAsynchronous)
          {
-            ThreadPool.QueueUserWorkItem(state => handler(state), packet);
+            Interlocked.Increment(ref pendingPackets);
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+               try
+               {
+                  handler(state);
+               }
+               finally
+               {
+                  Interlocked.Decrement(ref pendingPackets);
+               }
+            }, packet);
          }
          else
          {
             handler(packet);
          }
+      }
+
+      /// <summary>
+      /// Waits until the handler has taken in every packet delivered so far.
+      /// </summary>
+      public void WaitForPendingPackets()
+      {
+         SpinWait.SpinUntil(() => Thread.VolatileRead(ref pendingPackets) == 0);
       }
    }
 }

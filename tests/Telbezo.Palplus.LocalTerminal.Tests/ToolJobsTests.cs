@@ -20,7 +20,8 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
     {
         /// <summary>
         /// Change tool: with the tool taken off by hand, Check Teaching asks for a tool; Change
-        /// Tool picks the park station's tool onto the head and the check goes on.
+        /// Tool picks the park station's tool onto the head and the check goes on. Check Tool
+        /// Calibration then checks the new tool, not calibrated yet.
         /// </summary>
         [Fact]
         public void ChangesToTheToolOfTheParkStationBeforeCheckingTeaching()
@@ -33,6 +34,11 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Equal(change.Tool.Name, MountedToolName());
             Assert.True(Data.GetMachineObjectByName("ToolControl1").Single().GetValue<bool>("ToolPresent"));
             ScreenOf<CheckModuleScreenModel>();
+
+            Screen.HandleHomeButtonPressed();
+            Pump();
+            Run(TerminalResources.StatusText_CheckToolCalibration);
+            Assert.Contains(change.Tool.Name, ScreenOf<CheckToolCalibrationScreenModel>().TitleDescription);
             Assert.Empty(dialogs);
         }
 

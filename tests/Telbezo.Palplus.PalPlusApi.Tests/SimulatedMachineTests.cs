@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
@@ -51,6 +52,64 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
 
             Assert.Equal(new[] { "Tray1", "Tray1" }, changes.Select(c => ((IParameterContainer)c.ModifiedMachineObject).Name));
             Assert.Equal("position read", messages.Single().Message);
+        }
+
+        /// <summary>
+        /// The status update an activity causes reaches a subscriber that takes packets on threads
+        /// of its own (as the terminal does) before the activity's result: the tool taken off by
+        /// hand is reported absent when the activity returns.
+        /// </summary>
+        [Fact]
+        public void StatusUpdateOfAnActivityReachesAnAsynchronousSubscriberBeforeItsResult()
+        {
+            var factory = ShippedMachine.Load(PalPlusMachineServiceFactory.CreateSimulatedOffline());
+            var data = factory.GetService<IMachineDataService>();
+            var clientId = factory.GetService<IMachineControlService>().ClientId;
+            var handled = new List<DataLoggingPacket>();
+            var endpoint = DataLoggerEndpoint.CreateLocal(packet =>
+            {
+                Thread.Sleep(200);
+                lock (handled)
+                {
+                    handled.Add((DataLoggingPacket)packet);
+                }
+            }, true);
+            factory.GetService<IMachineStatusService>().AddDataLoggingSubscription(clientId, new StatusSubscriptionData(endpoint, SubscriptionTopics.States));
+
+            using (var session = factory.GetService<IMachineExecutionService>().BeginActivitySession(clientId, RobotResources.LeftHead, "unmount"))
+            {
+                var activity = new ActivityData(data.GetActivityDescription("UnmountManuallyTool"));
+                activity.SetValue("machineObject", data.GetMachineObjectByName("RobotArmLeft").Single().GetReference());
+                session.ExecuteActivity(activity);
+            }
+
+            var toolControl = data.GetMachineObjectByName("ToolControl1").Single();
+            lock (handled)
+            {
+                Assert.Contains(handled, packet => packet.ObjectId == toolControl.ObjectId && packet.ParameterName == "ToolPresent" && false.Equals(packet.Data));
+            }
+        }
+
+        /// <summary>
+        /// Checking a module's teach position moves the arm there: afterwards the arm reports its
+        /// tool at the teach point.
+        /// </summary>
+        [Fact]
+        public void CheckingATeachPositionMovesTheToolThere()
+        {
+            var factory = ShippedMachine.Load(PalPlusMachineServiceFactory.CreateSimulatedOffline());
+            var data = factory.GetService<IMachineDataService>();
+            var execution = factory.GetService<IMachineExecutionService>();
+            var holder = data.GetMachineObjectByName("FlipTubeHolder1").Single();
+
+            using (var session = execution.BeginActivitySession(factory.GetService<IMachineControlService>().ClientId, RobotResources.LeftHead, "check"))
+            {
+                var activity = new ActivityData(data.GetActivityDescription("CheckTeachPosition"));
+                activity.SetValue("Target", holder.GetReference());
+                session.ExecuteActivity(activity);
+            }
+
+            Assert.Equal(holder.GetTeachPoints(RobotResources.LeftHead).Single(), execution.GetToolPosition(data.GetMachineObjectByName("RobotArmLeft").Single().GetReference()));
         }
 
         [Fact]

@@ -131,6 +131,19 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         }
 
         /// <summary>
+        /// The arm of the head moves its tool to the target's teach position (an index into the
+        /// target's teach points for that head).
+        /// </summary>
+        private void MoveToTeachPosition(RobotResources head, MachineObjectReference target, int teachPosition)
+        {
+            var robotArm = GetMachineObjects(MachineObjectReference.FromCapability("IRobotArm")).FirstOrDefault(arm => Convert.ToInt32(arm.GetValue("Identification")) == (int)head);
+            if (robotArm != null)
+            {
+                SetHeadPosition(robotArm.GetReference(), GetMachineObject(target).GetTeachPoints(head).ElementAt(teachPosition));
+            }
+        }
+
+        /// <summary>
         /// The park slot parameter holding the docking position for the arm's head.
         /// </summary>
         private string DockingPositionOf(MachineObjectReference robotArm)

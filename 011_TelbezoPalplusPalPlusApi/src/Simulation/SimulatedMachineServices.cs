@@ -44,6 +44,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         internal class Token : IAsyncResult
         {
             internal Guid ClientId { get; set; }
+            internal RobotResources Resource { get; set; }
             internal AsyncCallback Callback { get; set; }
 
             public object AsyncState { get; set; }
@@ -670,7 +671,7 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             logger.Info("Begin Executing Activities:" + string.Join(",", activities.Select(a => { return a.ActivityName; }).ToArray()));
             // The activities travel in AsyncState and are executed later in EndExecuteActivities.
             // Nothing runs at Begin time.
-            Token result = new Token() { ClientId = clientId, AsyncState = activities, AsyncWaitHandle = new ManualResetEvent(true), CompletedSynchronously = false, IsCompleted = false, Callback = callback  };
+            Token result = new Token() { ClientId = clientId, Resource = resource, AsyncState = activities, AsyncWaitHandle = new ManualResetEvent(true), CompletedSynchronously = false, IsCompleted = false, Callback = callback  };
             if (callback != null)
             {
                 // The callback is invoked synchronously on the caller's thread before Begin
@@ -822,6 +823,9 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                                     }
                                     break;
                                 }
+                            case "CheckTeachPosition":
+                                MoveToTeachPosition(token.Resource, activity.GetParameter<MachineObjectReference>("Target").Value, activity.GetValue<int>("TeachPosition"));
+                                break;
                             case "ResetAfterSample":
                             case "TransportVialHome":
                             case "HomeAxisUtility":
@@ -966,6 +970,9 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                         this.ActivityExecuted(this, new ActivityExecutedEventArgs(activity, resultData));
                     }
 
+                    // As on the machine, the status updates the activity caused (e.g. the tool it
+                    // took off) reach the subscribers before its result.
+                    WaitForStatusUpdates();
                     yield return resultData;
                 }
 
@@ -1736,6 +1743,18 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                 Data = temperatureSi
             };
             TestEmitDataLoggingPackage(data);
+        }
+
+        /// <summary>
+        /// Waits until the endpoints that deliver on threads of their own have handed over the
+        /// packets emitted so far.
+        /// </summary>
+        private void WaitForStatusUpdates()
+        {
+            foreach (var endpoint in _loggerSubscriptions.ToList().Where(sub => sub != null).Select(sub => sub.SubscriberEndpoint).OfType<LocalDataLoggerEndpoint>())
+            {
+                endpoint.WaitForPendingPackets();
+            }
         }
 
         public void TestEmitDataLoggingPackage(DataLoggingPacket data)
