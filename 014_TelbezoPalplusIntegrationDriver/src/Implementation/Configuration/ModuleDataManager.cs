@@ -481,10 +481,15 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     module.DataObject = machineObject;
                     // The module is cached before the machine data is applied. A re-entrant lookup
                     // during ApplyMachineDataToModule (for example a park slot resolving its tool)
-                    // then finds this module and does not build a second one.
-                    moduleCache[machineObject.ObjectId] = module;
+                    // then finds this module and does not build a second one. A reader on another
+                    // thread waits on the module until its data is applied: reloading it, the
+                    // reader would wait for the machine object locked here while holding the module.
+                    lock (module)
+                    {
+                        moduleCache[machineObject.ObjectId] = module;
 
-                    ApplyMachineDataToModule(module, machineObject, machineObjectHasParameterLoaded);
+                        ApplyMachineDataToModule(module, machineObject, machineObjectHasParameterLoaded);
+                    }
                 }
                 else
                 {
