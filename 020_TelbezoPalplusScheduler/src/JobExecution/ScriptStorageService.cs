@@ -103,7 +103,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
 
         /// <summary>
         /// The method definition of the method's document, named after the method, holding the
-        /// stored parameter values and the defaults of the others.
+        /// stored parameter values and the defaults of the others (null for a reference).
         /// </summary>
         public IMethodDescription GetMethod(string methodName)
         {
@@ -119,7 +119,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
                 {
                     method.SetValue(description.Name, value.Value);
                 }
-                else if (description.HasDefault)
+                else
                 {
                     method.SetValue(description.Name, description.DefaultValue);
                 }
