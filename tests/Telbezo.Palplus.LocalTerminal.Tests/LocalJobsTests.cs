@@ -2,11 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Screens;
 using Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution;
+using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi.Simulation;
 using Telbezo.Palplus.Resources;
@@ -70,6 +74,63 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 Assert.Equal(bothDone, terminal.StartJobs(0, string.Format(TerminalResources.MenuItem_StartJob, string.Empty)));
                 Assert.Equal(new[] { "StandardInjection 2: Done (1/1)" }, terminal.StartJobs(1, string.Format(TerminalResources.MenuItem_StartJob, "StandardInjection 2")));
                 Assert.Equal(bothDone, terminal.StartJobs(0, string.Format(TerminalResources.MenuItem_StartFromJob, "StandardInjection")));
+            }
+        }
+
+        /// <summary>
+        /// T11: the reference parameter of a method is chosen on its row as a number is edited
+        /// (Enter, Up to step from none through Wash1 to Wash2, Enter), saved, and its job runs.
+        /// </summary>
+        [Fact]
+        public void T11_AReferenceParameterIsChosenOnItsRowAndItsMethodRuns()
+        {
+            using (var terminal = new LocalTerminal())
+            {
+                File.WriteAllText(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "WashAt.xml"), "<MethodDefinition xmlns=\"http://telbezo.ch/pal3/integration/v1/\"><Cycle name=\"WashAt\" version=\"1.0.0\" entryPoint=\"WashAt\"><MethodParameters>"
+                    + "<IntParameterDescription name=\"washCycles\" defaultValue=\"2\" minValue=\"0\" maxValue=\"10\" hasBounds=\"true\" hasDefault=\"true\" />"
+                    + "<ReferenceParameterDescription name=\"washTarget\"><Enumeration><Option name=\"Wash vials\"><Reference>description?name=WashVialDescription</Reference></Option></Enumeration></ReferenceParameterDescription>"
+                    + "</MethodParameters><SampleParameters /><Script>module WashAt procedure WashAt(washCycles: Integer, washTarget: WashVial) begin end end</Script></Cycle></MethodDefinition>");
+                try
+                {
+                    terminal.Open(TerminalResources.MenuItem_Scripts);
+                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_ImportScriptFile));
+                    var import = Assert.IsType<ImportScriptScreenModel>(terminal.Screen);
+                    import.ChangeSelection(import.ScriptInfos.Single(info => info.ScriptName == "WashAt"));
+                    terminal.Run(import.ImportScriptUserAction);
+                    terminal.Pump(() => !import.IsImportRunning);
+                    terminal.Back();
+                    terminal.Back();
+                    terminal.Open(TerminalResources.MenuItem_Methods);
+                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_NewMethod));
+                    ((IListScreenModel)terminal.Screen).SelectedIndex = 0;
+                    terminal.Run(terminal.Screen.DefaultUserAction);
+                    var methods = Assert.IsType<MethodListScreenModel>(terminal.Screen);
+                    methods.SelectedMethod = Assert.Single(methods.MethodList);
+                    terminal.Run(methods.DefaultUserAction);
+
+                    var rows = ((Control)terminal.ContentControl).Controls.OfType<FormattedListView>().Single();
+                    rows.SelectedIndex = rows.Items.ToList().FindIndex(row => ((IParameter)row.DataObject).Name == "washTarget");
+                    foreach (var key in new[] { Keys.Return, Keys.Up, Keys.Up, Keys.Return })
+                    {
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rows, new object[] { new KeyEventArgs(key) });
+                    }
+                    terminal.Run(terminal.Screen.DefaultUserAction);
+                    Assert.Equal("Wash2", ((MachineObjectReference)terminal.Controller.MachineServices.ScriptStorageService.GetMethod("WashAt").GetValue("washTarget"))?.ObjectName);
+
+                    terminal.Back();
+                    terminal.Back();
+                    terminal.Open(TerminalResources.MenuItem_JobQueue);
+                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_NewJob));
+                    var methodTypes = Assert.IsType<MethodTypeListScreenModel>(terminal.Screen);
+                    methodTypes.SelectedMethodType = methodTypes.MethodTypeList.Single();
+                    methodTypes.CreateJob();
+                    terminal.Pump();
+                    Assert.Equal(new[] { "WashAt: Done (1/1)" }, terminal.StartJobs(0, string.Format(TerminalResources.MenuItem_StartJob, string.Empty)));
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "WashAt.xml"));
+                }
             }
         }
 
@@ -151,6 +212,11 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             public IScreenModel Screen
             {
                 get { return shell.ContentControl.ScreenModel; }
+            }
+
+            public IScreenView ContentControl
+            {
+                get { return shell.ContentControl; }
             }
 
             /// <summary>

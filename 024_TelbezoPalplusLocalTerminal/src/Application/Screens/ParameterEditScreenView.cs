@@ -6,8 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using NLog;
 using IValueFormatter = Telbezo.Palplus.LocalTerminal.CustomControls.IValueFormatter;
+using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
 using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
@@ -16,8 +18,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 {
     /// <summary>
     /// Shows the parameters of a <see cref="ParameterEditScreenModelBase"/> as a list: numbers are
-    /// edited with the wheel (Enter starts and ends editing), switches are toggled with Enter,
-    /// other values are shown as text. The help or info text of the model is shown below the list.
+    /// edited with the wheel (Enter starts and ends editing), and so is the choice of a reference
+    /// among none and the matching objects; switches are toggled with Enter, other values are
+    /// shown as text. The help or info text of the model is shown below the list.
     /// </summary>
     public class ParameterEditScreenView : ApplicationScreenViewBase
     {
@@ -222,6 +225,27 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 return item;
             }
 
+            var reference = parameter as Parameter<MachineObjectReference>;
+            if (reference != null && !readOnly)
+            {
+                // The choice steps like a number through its options: none, then the matching objects.
+                var options = new List<MachineObjectReference> { null };
+                options.AddRange(model.GetMatchingMachineObjects(reference));
+                bool nameClash = ParameterEditScreenModelBase.HasNameClash(options.Skip(1));
+                var texts = options.Select(option => option == null ? model.GetParameterNoneOptionText(parameter)
+                    : nameClash ? string.Format(CultureInfo.CurrentCulture, "{0} ({1})", option.ObjectName, model.TryResolveParentName(option)) : option.ObjectName).ToList();
+                var item = new NumericListViewItem { Caption = caption, DataObject = parameter, MinValue = 0, MaxValue = options.Count - 1, Formatter = new OptionFormatter(texts), Value = options.IndexOf(reference.Value) };
+                item.EditModeChanged += (sender, args) =>
+                {
+                    model.IsInEditMode = item.IsEditing;
+                    if (args.Reason == EditModeChangeReason.EndEdit)
+                    {
+                        Save(parameter, options[(int)Math.Round(item.Value)]);
+                    }
+                };
+                return item;
+            }
+
             return new TextListViewItem { Caption = caption, DataObject = parameter, IsReadOnly = true, Value = FormatValue(parameter) };
         }
 
@@ -264,6 +288,25 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             catch (FormatException)
             {
                 return fallback;
+            }
+        }
+
+        /// <summary>
+        /// Shows the option at the value's index.
+        /// </summary>
+        private sealed class OptionFormatter : IValueFormatter
+        {
+            private readonly IList<string> texts;
+
+            public OptionFormatter(IList<string> texts)
+            {
+                this.texts = texts;
+            }
+
+            public void Format(double value, double minValue, double maxValue, double incrementValue, Unit unit, out string numberString, out string unitString)
+            {
+                numberString = texts[(int)Math.Round(value)];
+                unitString = string.Empty;
             }
         }
 
