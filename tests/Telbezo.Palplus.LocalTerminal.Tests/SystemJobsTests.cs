@@ -379,7 +379,10 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 terminal.ActivateHome();
                 terminal.OpenModule("PlugInLight", "PlugInLight1");
                 terminal.Act(TerminalResources.MenuItem_PLL_ShowSerialCommunication);
-                Assert.Equal("LED 1-6", ((PluginLight.ShowSerialInformationScreenModel)terminal.Screen).PluginLightObject.AdapterSerialInformation.Value);
+                Assert.Equal("RS232;Baud9600;Data8Bit;Stop1Bit;None;None", ((PluginLight.ShowSerialInformationScreenModel)terminal.Screen).PluginLightObject.AdapterSerialInformation.Value);
+                var grid = ((Control)terminal.Shell.ContentControl).Controls.OfType<DataGrid>().Single();
+                Assert.Equal(new[] { "IP Address", "127.0.0.1", "Speed", "9600", "Flow", "None" },
+                    new[] { 0, 3, 7 }.SelectMany(row => new[] { grid[row, 0], grid[row, 1] }).Select(cell => cell.ToString()));
 
                 terminal.ActivateHome();
                 terminal.OpenModule("PlugInLight", "PlugInLight1");

@@ -26,8 +26,8 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         private readonly List<LantronixAdapterInfo> lantronixAdapters = new List<LantronixAdapterInfo>
         {
-            new LantronixAdapterInfo { Name = "XPort-1", Address = "127.0.0.1", Port = 10001, SubnetMask = "255.0.0.0", MacAddress = "00-20-4A-00-00-01", Info = "LED 1-6" },
-            new LantronixAdapterInfo { Name = "XPort-2", Address = "127.0.0.1", Port = 10002, SubnetMask = "255.0.0.0", MacAddress = "00-20-4A-00-00-02", Info = "LED 7-12" }
+            new LantronixAdapterInfo { Name = "XPort-1", Address = "127.0.0.1", Port = 10001, SubnetMask = "255.0.0.0", MacAddress = "00-20-4A-00-00-01", Info = "RS232;Baud9600;Data8Bit;Stop1Bit;None;None" },
+            new LantronixAdapterInfo { Name = "XPort-2", Address = "127.0.0.1", Port = 10002, SubnetMask = "255.0.0.0", MacAddress = "00-20-4A-00-00-02", Info = "RS232;Baud19200;Data8Bit;Stop1Bit;None;None" }
         };
 
         private readonly List<ILogbookEntry> logbookEntries = new List<ILogbookEntry>();
