@@ -401,10 +401,14 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 var fields = ((Control)terminal.Shell.ContentControl).Controls.OfType<FormattedListView>().Single();
                 Assert.Equal(new[] { "192.168.99.241", "10001" }, fields.Items.Cast<TextListViewItem>().Select(field => field.Value));
 
-                // A click on the address row enters the address.
+                // A click on the address row enters the address; Esc leaves the entry, a second click enters it.
                 fields.SelectedIndex = 0;
-                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(fields, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+                var onMouseDown = typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                onMouseDown.Invoke(fields, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+                terminal.Form.Press(Keys.Escape);
+                terminal.Pump();
+                Assert.True(terminal.Shell.UserActionManager.IsExecutable(((PluginLight.SetupPluginLightNetworkScreenModel)terminal.Screen).SavdAndConnectUserAction));
+                onMouseDown.Invoke(fields, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
                 ((EnterTextScreenModel)terminal.Screen).Text = "127.0.0.1";
                 terminal.Act(TerminalResources.MenuItem_Ok);
                 Assert.Equal("127.0.0.1", fields.Items.Cast<TextListViewItem>().First().Value);

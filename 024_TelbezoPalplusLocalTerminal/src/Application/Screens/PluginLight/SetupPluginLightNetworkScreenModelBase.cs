@@ -181,6 +181,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
 
         protected override void HandleScreenActivated(object sender, EventArgs e)
         {
+            IsInEditMode = false;
             OnPropertyChanged(string.Empty);
         }
 
@@ -198,7 +199,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
             {
                 if (apply(enterText.Text.Trim()))
                 {
-                    IsInEditMode = false;
                     controller.ActivatePreviousScreen();
                     OnPropertyChanged(string.Empty);
                 }
