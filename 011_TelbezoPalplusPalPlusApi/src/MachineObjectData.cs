@@ -152,12 +152,15 @@ namespace Telbezo.Palplus.PalPlusApi
         #region IMachineObjectData members
 
         /// <summary>
-        /// Creates a detached copy of this object that can be changed and saved.
+        /// Creates a detached object of this identity that can be changed and saved. It carries no
+        /// parameter values or teach points, so a save writes only what is set on it.
         /// </summary>
         public IMachineObjectData CreateUpdateObject()
         {
             var update = new MachineObjectData((IMachineObjectData)this);
             update._objectState = DataObjectState.Detached;
+            update._parameters.Clear();
+            update._teachPoints.Clear();
             return update;
         }
 

@@ -71,6 +71,8 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 Assert.Equal(0.5, gantry.ActualValueDimLight);
                 gantry.SetFirstLightRgb(255, 0, 0);
                 Assert.Equal(255, gantry.FirstLightColor.R);
+                // Each light setter changes only its own value.
+                Assert.Equal(0.5, gantry.ActualValueDimLight);
                 Assert.Equal(DoorState.Closed, gantry.DoorStatus);
                 Assert.Equal(25, gantry.ActualTemperatureInside.ConvertTo("°C").Value, 1);
             }
