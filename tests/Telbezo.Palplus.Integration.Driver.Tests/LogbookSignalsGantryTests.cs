@@ -60,7 +60,8 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             using (var driver = Drivers.CreateSimulation())
             {
                 var gantry = driver.Services.GetGantryConfigurationService();
-                gantry.Initialize(driver.Services.GetConfigurationService().GetModuleByName("GantryIO"));
+                // Started without a module, the service finds the gantry's I/O extension itself.
+                gantry.Initialize();
                 Assert.Equal(LightOperatingMode.Off, gantry.LightOperatingMode);
                 Assert.Equal(0, gantry.SecondLightColor.R);
 
