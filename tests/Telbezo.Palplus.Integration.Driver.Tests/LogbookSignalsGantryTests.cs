@@ -60,7 +60,8 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             using (var driver = Drivers.CreateSimulation())
             {
                 var gantry = driver.Services.GetGantryConfigurationService();
-                gantry.Initialize(driver.Services.GetConfigurationService().GetModuleByName("GantryIO"));
+                // Started without a module, the service finds the gantry's I/O extension itself.
+                gantry.Initialize();
                 Assert.Equal(LightOperatingMode.Off, gantry.LightOperatingMode);
                 Assert.Equal(0, gantry.SecondLightColor.R);
 
@@ -71,6 +72,8 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 Assert.Equal(0.5, gantry.ActualValueDimLight);
                 gantry.SetFirstLightRgb(255, 0, 0);
                 Assert.Equal(255, gantry.FirstLightColor.R);
+                // Each light setter changes only its own value.
+                Assert.Equal(0.5, gantry.ActualValueDimLight);
                 Assert.Equal(DoorState.Closed, gantry.DoorStatus);
                 Assert.Equal(25, gantry.ActualTemperatureInside.ConvertTo("°C").Value, 1);
             }
