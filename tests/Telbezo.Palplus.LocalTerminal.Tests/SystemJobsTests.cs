@@ -371,8 +371,10 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 terminal.Pump(() => adapters.LantronixAdaptersInfos.Count() == 2);
                 Assert.Equal(new[] { "XPort-1", "XPort-2" }, adapters.LantronixAdaptersInfos.Select(adapter => adapter.Name));
 
-                // The adapter at 127.0.0.1:10001 is taken into use on the machine.
-                adapters.SelectAdapter(adapters.LantronixAdaptersInfos.First());
+                // The adapter at 127.0.0.1:10001, picked in the list, shows its line and is taken into use on the machine.
+                ((Control)terminal.Shell.ContentControl).Controls.OfType<FormattedListView>().Single().SelectedIndex = 0;
+                var adapterGrid = ((Control)terminal.Shell.ContentControl).Controls.OfType<DataGrid>().Single();
+                Assert.Equal(new[] { "TCP", "127.0.0.1 : 10001", "RS232", "Baud9600" }, new[] { adapterGrid[0, 0], adapterGrid[0, 1], adapterGrid[1, 0], adapterGrid[1, 1] }.Select(cell => cell.ToString()));
                 terminal.Act(TerminalResources.MenuItem_PLL_UseAdapter);
                 Assert.Equal("127.0.0.1", data.GetMachineObjectByName("PlugInLight1").Single().GetValue("AdapterAddressWritable"));
 
