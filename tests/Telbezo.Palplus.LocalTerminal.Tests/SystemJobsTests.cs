@@ -378,6 +378,14 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 terminal.Act(TerminalResources.MenuItem_PLL_UseAdapter);
                 Assert.Equal("127.0.0.1", data.GetMachineObjectByName("PlugInLight1").Single().GetValue("AdapterAddressWritable"));
 
+                // Opened again, the list shows the connected adapter as the current one.
+                terminal.ActivateHome();
+                terminal.OpenModule("PlugInLight", "PlugInLight1");
+                terminal.Act(TerminalResources.MenuItem_PLL_SetupNetworkAdapter);
+                var list = ((Control)terminal.Shell.ContentControl).Controls.OfType<FormattedListView>().Single();
+                terminal.Pump(() => list.Items.Any());
+                Assert.Equal("XPort-1", list.Items.ElementAt(list.SelectedIndex).Caption);
+
                 terminal.ActivateHome();
                 terminal.OpenModule("PlugInLight", "PlugInLight1");
                 terminal.Act(TerminalResources.MenuItem_PLL_ShowSerialCommunication);

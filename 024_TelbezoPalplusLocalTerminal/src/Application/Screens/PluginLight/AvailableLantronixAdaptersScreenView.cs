@@ -140,6 +140,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
                                     item.SelectedImage = Resources.TerminalImages.StatusIconYellow;
                                 }
                                 break;
+                            case PalPlusObjects.Specialized.PlugInLight.PluginLightState.Connected:
                             case PalPlusObjects.Specialized.PlugInLight.PluginLightState.Ok:
                                 {
                                     item.Image = Resources.TerminalImages.StatusIconGreen;
