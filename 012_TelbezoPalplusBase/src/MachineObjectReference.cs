@@ -188,9 +188,10 @@ namespace Telbezo.Palplus.Base
             get { return capabilityName == null && (objectName != null || objectId != Guid.Empty); }
         }
 
+        /// <summary>True for a description or a capability reference: it names no single object.</summary>
         public bool IsDescriptionReference
         {
-            get { return capabilityName == null && !IsObjectReference; }
+            get { return !IsObjectReference; }
         }
 
         /// <summary>True when the reference names exactly one object by its id.</summary>

@@ -34,9 +34,9 @@ namespace Telbezo.Palplus.Integration.Controls.Tests
             }
         }
 
-        internal static string LoadMethod(IPalPlusDriver driver)
+        internal static string LoadMethod(IPalPlusDriver driver, string method = Method)
         {
-            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(Method)))
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(method)))
             {
                 return driver.Services.GetService<IPalPlusSchedulerService>().LoadMethodOrScript(stream);
             }

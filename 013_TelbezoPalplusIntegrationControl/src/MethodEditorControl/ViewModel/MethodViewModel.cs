@@ -226,17 +226,17 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
         private ParameterViewModelBase CreateParameter(IParameterDescription description, MethodEditorConfiguration configuration)
         {
             ParameterViewModelBase viewModel;
-            if (description.IsEnumeration)
+            if (description.ValueType == typeof(MachineObjectReference))
+            {
+                viewModel = new MachineObjectParameterViewModel(description, configuration.ConfigurationHeads.DataService);
+            }
+            else if (description.IsEnumeration)
             {
                 viewModel = new EnumerationParameterViewModel(description);
             }
             else if (description.ValueType == typeof(bool))
             {
                 viewModel = new BooleanParameterViewModel(description);
-            }
-            else if (description.ValueType == typeof(MachineObjectReference))
-            {
-                viewModel = new MachineObjectParameterViewModel(description, configuration.DataService);
             }
             else
             {
