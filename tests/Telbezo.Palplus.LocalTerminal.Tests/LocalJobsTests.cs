@@ -30,12 +30,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         {
             using (var terminal = new LocalTerminal())
             {
-                terminal.Open(TerminalResources.MenuItem_Scripts);
-                terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_ImportScriptFile));
-                var import = Assert.IsType<ImportScriptScreenModel>(terminal.Screen);
-                import.ChangeSelection(import.ScriptInfos.Single(info => info.ScriptName == "StandardInjection"));
-                terminal.Run(import.ImportScriptUserAction);
-                terminal.Pump(() => !import.IsImportRunning);
+                terminal.ImportScript("StandardInjection");
                 Assert.Contains(TerminalResources.InfoText_ImportScriptFinished, terminal.Dialogs);
                 terminal.Back();
                 Assert.Equal(new[] { "StandardInjection" }, ((IListScreenModel)terminal.Screen).ItemTexts);
@@ -92,12 +87,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                     + "</MethodParameters><SampleParameters /><Script>module WashAt procedure WashAt(washCycles: Integer, washTarget: WashVial) begin end end</Script></Cycle></MethodDefinition>");
                 try
                 {
-                    terminal.Open(TerminalResources.MenuItem_Scripts);
-                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_ImportScriptFile));
-                    var import = Assert.IsType<ImportScriptScreenModel>(terminal.Screen);
-                    import.ChangeSelection(import.ScriptInfos.Single(info => info.ScriptName == "WashAt"));
-                    terminal.Run(import.ImportScriptUserAction);
-                    terminal.Pump(() => !import.IsImportRunning);
+                    terminal.ImportScript("WashAt");
                     terminal.Back();
                     terminal.Back();
                     terminal.Open(TerminalResources.MenuItem_Methods);
@@ -149,12 +139,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 File.WriteAllText(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Notes.xml"), file);
                 try
                 {
-                    terminal.Open(TerminalResources.MenuItem_Scripts);
-                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_ImportScriptFile));
-                    var import = Assert.IsType<ImportScriptScreenModel>(terminal.Screen);
-                    import.ChangeSelection(import.ScriptInfos.Single(info => info.ScriptName == "Notes"));
-                    terminal.Run(import.ImportScriptUserAction);
-                    terminal.Pump(() => !import.IsImportRunning);
+                    terminal.ImportScript("Notes");
 
                     Assert.Contains(TerminalResources.DialogText_ImportScriptIsInvalid, terminal.Dialogs);
                     Assert.Empty(terminal.Controller.MachineServices.ScriptStorageService.GetAllStoredScriptNames());
@@ -229,6 +214,19 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 var menu = (IListScreenModel)Screen;
                 menu.SelectedIndex = menu.ItemTexts.IndexOf(entry);
                 Run(Screen.DefaultUserAction);
+            }
+
+            /// <summary>
+            /// Imports the script of that name from the USB disk.
+            /// </summary>
+            public void ImportScript(string scriptName)
+            {
+                Open(TerminalResources.MenuItem_Scripts);
+                Run(Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_ImportScriptFile));
+                var import = Assert.IsType<ImportScriptScreenModel>(Screen);
+                import.ChangeSelection(import.ScriptInfos.Single(info => info.ScriptName == scriptName));
+                Run(import.ImportScriptUserAction);
+                Pump(() => !import.IsImportRunning);
             }
 
             public void Run(IUserAction action)
