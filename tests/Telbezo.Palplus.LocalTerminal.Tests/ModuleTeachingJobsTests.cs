@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Telbezo.Palplus.Base;
@@ -75,7 +76,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T3: on a module's screen a child is added (named on the name screen), copied and
+        /// T3: on a module's screen a child is added (named on the name screen) with its parameters, copied and
         /// unassigned; from the module list the rename wizard renames a child.
         /// </summary>
         [Fact]
@@ -89,12 +90,19 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 ((SetModuleNameScreenModel)Screen).Text = "TraySlot2";
                 Execute(Screen.DefaultUserAction);
                 Assert.Contains("TraySlot2", holder.Children.Select(c => c.ObjectName));
+                holder.ShowChild(holder.Children.First(c => c.ObjectName == "TraySlot2"));
+                Pump(100);
+                Assert.Contains(((ModuleScreenModel)Screen).Parameters, p => p.Name == "OffsetFromParent");
                 Screen.HandleHomeButtonPressed();
 
                 var wash = OpenModule("WashStation", "WashStation1");
                 wash.SelectedItem = wash.Children.First(c => c.ObjectName == "Wash1");
                 Choose(TerminalResources.MenuItem_CopyModule.Split('{')[0]);
                 Assert.Equal(3, wash.Children.Count());
+                wash.ShowChild(wash.Children.Last());
+                Pump(100);
+                var maxIndex = ((Control)shell.ContentControl).Controls.OfType<FormattedListView>().Single().Items.OfType<NumericListViewItem>().Single(row => ((IParameter)row.DataObject).Name == "MaxIndex");
+                Assert.StartsWith("1", (string)typeof(NumericListViewItem).GetField("_cachedNumberString", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(maxIndex));
                 Screen.HandleHomeButtonPressed();
 
                 var arm = OpenModule("RobotArm", "RobotArmLeft");

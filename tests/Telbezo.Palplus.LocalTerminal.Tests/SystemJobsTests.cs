@@ -109,7 +109,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         [Fact]
-        public void MachineNameIsStoredInTheSystemSettings()
+        public void MachineNameIsStoredInTheSystemSettingsAndShownInAbout()
         {
             using (var terminal = new Terminal())
             {
@@ -120,6 +120,10 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
 
                 Assert.Equal("PAL-Lab-1", terminal.Controller.MachineServices.MaintenanceService.GetSystemSettings().DeviceName);
                 Assert.Contains("PAL-Lab-1", ((SetMachineNameScreenModel)terminal.Screen).ItemTexts);
+
+                terminal.ActivateHome();
+                terminal.Choose(TerminalResources.MenuItem_About);
+                Assert.Contains(((AboutScreenModel)terminal.Screen).VersionInformations, info => info.VersionDescription == TerminalResources.FieldName_DeviceName && info.VersionInfo == "PAL-Lab-1");
             }
         }
 

@@ -336,6 +336,13 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 throw new ArgumentNullException("settings");
             }
             _systemSettings = settings;
+            // As on the machine, the system information's name is the device name once one is set.
+            var information = _systemInformation;
+            if (information != null && !string.IsNullOrEmpty(settings.DeviceName))
+            {
+                _systemInformation = new SystemInformationData(settings.DeviceName, information.ProductId, information.SerialNumber, information.SoftwareVersion,
+                    information.ProductVersion, information.ProtocolVersion, information.ChangeSet, information.Edition, information.Encryption);
+            }
         }
 
         /// <summary>
@@ -730,7 +737,9 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             }
 
             var name = string.IsNullOrEmpty(machineObject.ObjectName) ? GenerateObjectName(description.GetReference()) : machineObject.ObjectName;
-            var created = new MachineObjectData(description, newObjectId ?? Guid.NewGuid(), name, new IParameter[0],
+            // The new object carries its description's parameters at their defaults (a reference has none and stays empty).
+            var created = new MachineObjectData(description, newObjectId ?? Guid.NewGuid(), name,
+                description.ParameterDescriptions.Select(p => p.CreateParameterFromObject(p.DefaultValue)),
                 new MachineObjectReference[0], parent == null ? null : parent.GetReference());
             _objectDataCache.CreateMachineObject(created, parent == null ? null : parent.GetReference());
 

@@ -181,7 +181,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             if (!description.IsEnumeration && (valueType == typeof(double) || valueType == typeof(int)))
             {
-                var item = new NumericListViewItem { Caption = caption, DataObject = parameter, IsReadOnly = readOnly };
+                // The value is also set before the range: a bound that clamps it leaves the row's text as it was.
+                var item = new NumericListViewItem { Caption = caption, DataObject = parameter, IsReadOnly = readOnly, Value = ToDouble(parameter.Value, 0) };
                 if (description.HasUnit)
                 {
                     item.Unit = description.Unit;
