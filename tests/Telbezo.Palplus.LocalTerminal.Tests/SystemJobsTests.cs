@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Telbezo.Palplus.Base;
@@ -512,6 +513,37 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             timers.ForEach(timer => timer.Dispose());
 
             Assert.Equal(0, fired);
+        }
+
+        /// <summary>
+        /// Keys typed into the terminal's window count as user activity: a raised role's inactivity
+        /// timer fires only once the keys stop. The keys are posted to the window's message queue
+        /// (Mono's XplatUI), so they pass the application's message filters as typed keys do
+        /// (SendKeys finds no active window on a display without a window manager).
+        /// </summary>
+        [Fact]
+        public void KeysInTheTerminalWindowKeepTheRaisedRole()
+        {
+            using (var terminal = new Terminal())
+            {
+                terminal.UseRole(AccessLevels.LaboratorySupervisor);
+                int fired = 0;
+                var timer = (UserActivityTimer)Activator.CreateInstance(typeof(UserActivityTimer), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { TimeSpan.FromSeconds(1.5), (EventHandler)((sender, e) => Interlocked.Increment(ref fired)), TimeSpan.FromMilliseconds(100) }, null);
+                terminal.Shell.ActivityTimer = timer;
+                timer.Start();
+                var postMessage = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic).Single(method => method.Name == "PostMessage" && method.GetParameters().Length == 4);
+                var keyDown = Enum.ToObject(postMessage.GetParameters()[1].ParameterType, 0x100);
+                for (int i = 0; i < 15; i++)
+                {
+                    postMessage.Invoke(null, new object[] { terminal.Form.Handle, keyDown, (IntPtr)Keys.Down, IntPtr.Zero });
+                    Thread.Sleep(200);
+                    terminal.Pump();
+                }
+
+                Assert.Equal(0, fired);
+                terminal.Pump(() => fired > 0);
+                Assert.Equal(1, fired);
+            }
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
 {
     /// <summary>
     /// Main window of the terminal: it sees every key pressed in it before its controls do. Keys
-    /// pressed in any other window of the application (dialogs, pop-ups) are reported through the
+    /// pressed in any window of the application, this one included, are reported through the
     /// static global key events.
     /// </summary>
     public class KeyPreviewForm : Form
@@ -40,20 +40,18 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
                     return false;
                 }
 
-                // Keys of a KeyPreviewForm reach its own KeyDown and KeyUp events.
+                // Every key is reported, so keys pressed in a KeyPreviewForm count as user activity
+                // too. Its F11, F3 and Snapshot act through the global key events only, so they are
+                // kept from its own KeyDown and KeyUp events.
                 var control = Control.FromHandle(m.HWnd);
-                if (control != null && control.FindForm() is KeyPreviewForm)
-                {
-                    return false;
-                }
-
+                var key = (Keys)(m.WParam.ToInt64() & 0xFFFF);
                 var handler = down ? GlobalKeyDown : GlobalKeyUp;
                 if (handler != null)
                 {
-                    handler(control, new KeyEventArgs((Keys)(m.WParam.ToInt64() & 0xFFFF) | Control.ModifierKeys));
+                    handler(control, new KeyEventArgs(key | Control.ModifierKeys));
                 }
 
-                return false;
+                return (key == Keys.F11 || key == Keys.F3 || key == Keys.Snapshot) && control != null && control.FindForm() is KeyPreviewForm;
             }
         }
     }
