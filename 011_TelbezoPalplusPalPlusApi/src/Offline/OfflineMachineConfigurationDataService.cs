@@ -321,7 +321,14 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
 
         public ISystemInformation GetSystemInformation()
         {
-            return _systemInformation;
+            // As on the machine, the system information's name is the device name once one is set.
+            var information = _systemInformation;
+            if (information == null || string.IsNullOrEmpty(_systemSettings.DeviceName))
+            {
+                return information;
+            }
+            return new SystemInformationData(_systemSettings.DeviceName, information.ProductId, information.SerialNumber, information.SoftwareVersion,
+                information.ProductVersion, information.ProtocolVersion, information.ChangeSet, information.Edition, information.Encryption);
         }
 
         public SystemSettings GetSystemSettings()
@@ -336,13 +343,6 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 throw new ArgumentNullException("settings");
             }
             _systemSettings = settings;
-            // As on the machine, the system information's name is the device name once one is set.
-            var information = _systemInformation;
-            if (information != null && !string.IsNullOrEmpty(settings.DeviceName))
-            {
-                _systemInformation = new SystemInformationData(settings.DeviceName, information.ProductId, information.SerialNumber, information.SoftwareVersion,
-                    information.ProductVersion, information.ProtocolVersion, information.ChangeSet, information.Edition, information.Encryption);
-            }
         }
 
         /// <summary>
