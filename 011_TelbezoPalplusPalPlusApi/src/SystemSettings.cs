@@ -37,6 +37,8 @@ namespace Telbezo.Palplus.PalPlusApi
             IPAddress = IPAddress.None;
             SubnetMask = IPAddress.None;
             DefaultGateway = IPAddress.None;
+            NameServer1 = IPAddress.None;
+            NameServer2 = IPAddress.None;
          }
 
          public IPAddress IPAddress { get; set; }

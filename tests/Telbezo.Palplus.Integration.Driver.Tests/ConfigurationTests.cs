@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
 using Telbezo.Palplus.Integration.Driver.Modules;
 using Xunit;
 
@@ -32,6 +34,32 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 Assert.Contains(configuration.QueryModules<ITool>(), t => t.Name == "LS1");
                 var teachPoint = configuration.GetTeachPoints(tray, PalPlusResourceType.LeftHead).Single();
                 Assert.Equal(120, teachPoint.X, 3);
+            }
+        }
+
+        [Fact]
+        public void NetworkInformationAnswersOnTheFirstCall()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var network = driver.GetNetworkInformation();
+
+                Assert.Equal("127.0.0.1", network.IPAddress);
+                Assert.Equal(IPAddress.None.ToString(), network.NameServer1);
+            }
+        }
+
+        [Fact]
+        public void TimeZoneRegionAndLanguageComeFromTheMachinesSettings()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                Assert.True(driver.GetSystemInformation().SetSystemTimeZone("Europe/Zurich", false));
+
+                var information = driver.GetSystemInformation();
+                Assert.Equal("Europe/Zurich", information.TimeZone);
+                Assert.Equal(CultureInfo.GetCultureInfo("en-US").DisplayName, information.Region);
+                Assert.Equal(CultureInfo.GetCultureInfo("en-US").DisplayName, information.Language);
             }
         }
 

@@ -69,6 +69,33 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void D1_Remote_ANewConnectionReadsTheSystemNameThatAnotherSet()
+        {
+            using (var instrument = new InstrumentServer(InstrumentServer.LoadShippedMachine()))
+            {
+                instrument.Start("127.0.0.1", -1, Ports.FreePort());
+                using (var driver = ScriptingFactory.CreateDriver())
+                {
+                    driver.Remote.Connect("127.0.0.1", ClientRole.GC1);
+                    Assert.True(driver.GetSystemInformation().SetSystemName("Lab-Robot-9"));
+                    driver.Remote.Disconnect();
+                }
+                using (var driver = ScriptingFactory.CreateDriver())
+                {
+                    driver.Remote.Connect("127.0.0.1", ClientRole.GC1);
+                    try
+                    {
+                        Assert.Equal("Lab-Robot-9", driver.GetSystemInformation().SystemName);
+                    }
+                    finally
+                    {
+                        driver.Remote.Disconnect();
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void D5_Remote_OutputParametersComeBackWithWhatTheMachineComputed()
         {
             using (var instrument = new InstrumentServer(InstrumentServer.LoadShippedMachine()))

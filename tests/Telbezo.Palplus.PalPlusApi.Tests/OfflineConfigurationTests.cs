@@ -22,6 +22,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             var wash = data.GetMachineObjectByName("Wash1").Single().CreateUpdateObject();
             wash.SetQuantity("Volume", new Quantity(8, "mL"));
             data.SaveMachineObject(wash);
+            factory.GetService<IMachineMaintenanceService>().GetSystemSettings().TimeZone = "GMT+02";
 
             var file = Path.GetTempFileName();
             try
@@ -41,6 +42,8 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
                 Assert.Equal(8.0, rereadWash.GetQuantity("Volume").ConvertTo("mL").ValueUnit, 9);
                 Assert.Equal(new[] { "WashStation1", "Wash1" }, rereadData.GetMachineObjectPath(rereadWash.GetReference()));
                 Assert.Equal(data.GetActivityDescriptions().Count(), rereadData.GetActivityDescriptions().Count());
+                var settings = reread.GetService<IMachineMaintenanceService>().GetSystemSettings();
+                Assert.Equal(new[] { "GMT+02", "en-US", "en-US" }, new[] { settings.TimeZone, settings.Culture, settings.UICulture });
             }
             finally
             {

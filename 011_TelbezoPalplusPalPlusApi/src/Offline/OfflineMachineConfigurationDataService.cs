@@ -279,17 +279,34 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 return;
             }
             writer.WriteStartElement("SystemSettings", ConfigurationNamespace);
+            WriteOptionalAttribute(writer, "deviceName", _systemSettings.DeviceName);
+            WriteOptionalAttribute(writer, "timeZone", _systemSettings.TimeZone);
+            writer.WriteAttributeString("autoDst", XmlConvert.ToString(_systemSettings.AutoDst));
+            WriteOptionalAttribute(writer, "culture", _systemSettings.Culture);
+            WriteOptionalAttribute(writer, "uiCulture", _systemSettings.UICulture);
             writer.WriteStartElement("Network", ConfigurationNamespace);
             writer.WriteAttributeString("ipAddress", _systemSettings.Network.IPAddress.ToString());
             writer.WriteAttributeString("subnetMask", _systemSettings.Network.SubnetMask.ToString());
             writer.WriteAttributeString("defaultGateway", _systemSettings.Network.DefaultGateway.ToString());
+            writer.WriteAttributeString("useDhcp", XmlConvert.ToString(_systemSettings.Network.UseDHCP));
+            WriteOptionalAttribute(writer, "macAddress", _systemSettings.Network.MacAddress);
+            writer.WriteAttributeString("nameServer1", _systemSettings.Network.NameServer1.ToString());
+            writer.WriteAttributeString("nameServer2", _systemSettings.Network.NameServer2.ToString());
+            writer.WriteAttributeString("useDynamicNameservers", XmlConvert.ToString(_systemSettings.Network.UseDynamicNameservers));
             writer.WriteEndElement();
             writer.WriteEndElement();
         }
 
         private static SystemSettings ReadSystemSettings(XmlReader reader)
         {
-            var settings = new SystemSettings();
+            var settings = new SystemSettings
+            {
+                DeviceName = reader.GetAttribute("deviceName"),
+                TimeZone = reader.GetAttribute("timeZone"),
+                AutoDst = reader.GetAttribute("autoDst") == "true",
+                Culture = reader.GetAttribute("culture"),
+                UICulture = reader.GetAttribute("uiCulture")
+            };
             if (reader.IsEmptyElement)
             {
                 reader.Read();
@@ -303,6 +320,11 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                     settings.Network.IPAddress = ParseAddress(reader.GetAttribute("ipAddress"));
                     settings.Network.SubnetMask = ParseAddress(reader.GetAttribute("subnetMask"));
                     settings.Network.DefaultGateway = ParseAddress(reader.GetAttribute("defaultGateway"));
+                    settings.Network.UseDHCP = reader.GetAttribute("useDhcp") == "true";
+                    settings.Network.MacAddress = reader.GetAttribute("macAddress");
+                    settings.Network.NameServer1 = ParseAddress(reader.GetAttribute("nameServer1"));
+                    settings.Network.NameServer2 = ParseAddress(reader.GetAttribute("nameServer2"));
+                    settings.Network.UseDynamicNameservers = reader.GetAttribute("useDynamicNameservers") == "true";
                 }
                 reader.Skip();
             }

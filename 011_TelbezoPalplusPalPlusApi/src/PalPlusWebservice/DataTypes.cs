@@ -259,6 +259,36 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice
 
         [XmlAttribute]
         public string defaultGateway { get; set; }
+
+        [XmlAttribute]
+        public bool useDhcp { get; set; }
+
+        [XmlAttribute]
+        public string macAddress { get; set; }
+
+        [XmlAttribute]
+        public string nameServer1 { get; set; }
+
+        [XmlAttribute]
+        public string nameServer2 { get; set; }
+
+        [XmlAttribute]
+        public bool useDynamicNameservers { get; set; }
+
+        [XmlAttribute]
+        public string deviceName { get; set; }
+
+        [XmlAttribute]
+        public string timeZone { get; set; }
+
+        [XmlAttribute]
+        public bool autoDst { get; set; }
+
+        [XmlAttribute]
+        public string culture { get; set; }
+
+        [XmlAttribute]
+        public string uiCulture { get; set; }
     }
 
     [Serializable]

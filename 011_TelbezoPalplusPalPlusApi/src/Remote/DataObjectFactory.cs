@@ -205,6 +205,16 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             result.Network.IPAddress = ParseAddress(settings.ipAddress);
             result.Network.SubnetMask = ParseAddress(settings.subnetMask);
             result.Network.DefaultGateway = ParseAddress(settings.defaultGateway);
+            result.Network.UseDHCP = settings.useDhcp;
+            result.Network.MacAddress = settings.macAddress;
+            result.Network.NameServer1 = ParseAddress(settings.nameServer1);
+            result.Network.NameServer2 = ParseAddress(settings.nameServer2);
+            result.Network.UseDynamicNameservers = settings.useDynamicNameservers;
+            result.DeviceName = settings.deviceName;
+            result.TimeZone = settings.timeZone;
+            result.AutoDst = settings.autoDst;
+            result.Culture = settings.culture;
+            result.UICulture = settings.uiCulture;
             return result;
         }
 

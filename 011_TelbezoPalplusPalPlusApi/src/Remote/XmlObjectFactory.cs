@@ -115,7 +115,17 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             {
                 ipAddress = settings.Network.IPAddress.ToString(),
                 subnetMask = settings.Network.SubnetMask.ToString(),
-                defaultGateway = settings.Network.DefaultGateway.ToString()
+                defaultGateway = settings.Network.DefaultGateway.ToString(),
+                useDhcp = settings.Network.UseDHCP,
+                macAddress = settings.Network.MacAddress,
+                nameServer1 = settings.Network.NameServer1.ToString(),
+                nameServer2 = settings.Network.NameServer2.ToString(),
+                useDynamicNameservers = settings.Network.UseDynamicNameservers,
+                deviceName = settings.DeviceName,
+                timeZone = settings.TimeZone,
+                autoDst = settings.AutoDst,
+                culture = settings.Culture,
+                uiCulture = settings.UICulture
             };
         }
     }
