@@ -351,6 +351,7 @@ namespace ChronosCSVImport
 			{
 				lblSamplesToImport.Enabled = true;
 				numSamplesToImport.Enabled = true;
+				SamplesToImport = (int)numSamplesToImport.Value;
 			}
 		}
 
