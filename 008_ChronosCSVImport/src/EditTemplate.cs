@@ -411,7 +411,7 @@ namespace ChronosCSVImport
 
                 foreach (DataRow row in dataSet1.Tables[2].Rows)
                 {
-                    row.ItemArray[2] = "1";
+                    row["no"] = "1";
                 }
                 dataGridView1.Invalidate();
 
