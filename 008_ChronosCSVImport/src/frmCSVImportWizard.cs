@@ -195,18 +195,22 @@ namespace ChronosCSVImport
         {
             // Only an OK close copies the template, separator and first row back. Any other close
             // keeps the current choice.
-            if (mTemplateEditor.DialogResult == DialogResult.OK)
+            var editor = (frmEditTemplate)sender;
+            if (editor.DialogResult == DialogResult.OK)
             {
-                txMappingTemplate.Text = mTemplateEditor.Template;
-                Template = mTemplateEditor.Template;
-                Separator = mTemplateEditor.Separator;
-                FirstRow = mTemplateEditor.firstRow;
+                txMappingTemplate.Text = editor.Template;
+                Template = editor.Template;
+                Separator = editor.Separator;
+                FirstRow = editor.firstRow;
             }
             // Unhooking and clearing the field lets FormClosing skip an editor that has already
             // closed.
-            mTemplateEditor.FormClosed -= edit_FormClosed;
-            mTemplateEditor.Dispose();
-            mTemplateEditor = null;
+            editor.FormClosed -= edit_FormClosed;
+            editor.Dispose();
+            if (mTemplateEditor == editor)
+            {
+                mTemplateEditor = null;
+            }
         }
 
         private void CompareMethodAndTemplate()
