@@ -86,7 +86,7 @@ namespace Telbezo.Palplus.PalPlusApi
         public void ReadXml(XmlReader reader)
         {
             // Every attribute is required; format and enum parse errors are rethrown as
-            // XmlException. The reader is left on the last attribute.
+            // XmlException. The reader is moved past the element.
             try
             {
                 // Read attributes
@@ -111,6 +111,9 @@ namespace Telbezo.Palplus.PalPlusApi
                 // Version parsing expects two to four dot-separated numeric parts, for example
                 // "1.2.3".
                 version = new Version(reader.ReadContentAsString());
+
+                reader.MoveToElement();
+                reader.Skip();
             }
             catch (FormatException)
             {
