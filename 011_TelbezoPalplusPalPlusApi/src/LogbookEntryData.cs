@@ -113,8 +113,7 @@ namespace Telbezo.Palplus.PalPlusApi
 
         /// <summary>
         /// All five attributes are required and read from the element's attributes only; the reader
-        /// is left on the last attribute and not advanced past the element, so the caller must move
-        /// on.
+        /// is then advanced past the whole element.
         /// </summary>
         public void ReadXml(XmlReader reader)
         {
@@ -133,6 +132,9 @@ namespace Telbezo.Palplus.PalPlusApi
             
             MoveToAttribute(reader, "utcOffsetInHours");
             UtcOffsetInHours = reader.ReadContentAsDouble();
+
+            reader.MoveToElement();
+            reader.Skip();
         }
 
         private void MoveToAttribute(XmlReader reader, string attributeName)
