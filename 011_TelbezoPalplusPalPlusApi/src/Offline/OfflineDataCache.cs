@@ -84,7 +84,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 machineObjectDataObjects.Clear();
             }
             _machineVersion.Clear();
-            children.Clear();
+            lock (children) children.Clear();
         }
 
         public Version GetActivityDataVersion()
@@ -195,7 +195,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 {
                     machineObjectDataObjects[childData.ObjectId] = childData;
                 }
-                children[childData.ObjectId] = parent.ObjectId;
+                lock (children) children[childData.ObjectId] = parent.ObjectId;
             }
         }
 
@@ -246,7 +246,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                             }
 
                             // The link is recorded even when the parent could not be obtained.
-                            children[argsModdified.ObjectId] = args.Parent.ObjectId;
+                            lock (children) children[argsModdified.ObjectId] = args.Parent.ObjectId;
                         }
 
                         // Only direct children are fetched; their own children are not loaded
@@ -395,7 +395,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             {
                 foreach (var child in machineObject.Children)
                 {
-                    children[child.ObjectId] = machineObject.ObjectId;
+                    lock (children) children[child.ObjectId] = machineObject.ObjectId;
                 }
             }
         }
@@ -421,7 +421,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 if (!recurse)
                 {
                     // we're interested in only those without parent
-                    if (children.ContainsKey(machineObjectData.ObjectId))
+                    if (!IsRootMachineObject(machineObjectData))
                         continue;
                 }
 
@@ -451,7 +451,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             {
                 return
                     machineObjectDataObjects.Values.Where(
-                        machineObjectData => machineObjectData.Name == name);
+                        machineObjectData => machineObjectData.Name == name).ToList();
             }
         }
 
@@ -523,7 +523,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 IMachineObjectData parentObject = null;
                 if (parent != null && machineObjectDataObjects.TryGetValue(parent.ObjectId, out parentObject))
                 {
-                    children.Add(newMachineObject.ObjectId, parent.ObjectId);
+                    lock (children) children.Add(newMachineObject.ObjectId, parent.ObjectId);
                     ((MachineObjectData)parentObject).AddChild(newMachineObject.GetReference());
                 }
             }
@@ -553,10 +553,15 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             using (_machineDataObjectsLock.WriteLock())
                 machineObjectDataObjects.Remove(objectId);
 
-            if (children.TryGetValue(objectId, out parent))
+            bool isChild;
+            lock (children)
             {
+                isChild = children.TryGetValue(objectId, out parent);
                 // delete from children list (if it was one)
                 children.Remove(objectId);
+            }
+            if (isChild)
+            {
                 // and delete it from the parent too
                 using (_machineDataObjectsLock.ReadLock())
                 {
@@ -593,7 +598,9 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             // check for parent
             Guid parent;
             // An object with no parent entry is a root, so only its children are updated.
-            if (children.TryGetValue(oldObject.ObjectId, out parent))
+            bool hasParent;
+            lock (children) hasParent = children.TryGetValue(oldObject.ObjectId, out parent);
+            if (hasParent)
             {
                 var parentData = (MachineObjectData)GetMachineObject(parent);
                 if (parentData != null)
@@ -773,7 +780,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
         /// </summary>
         public bool IsRootMachineObject(IMachineObjectData machineObject)
         {
-            return !children.ContainsKey(machineObject.ObjectId);
+            lock (children) return !children.ContainsKey(machineObject.ObjectId);
         }
 
         #endregion
@@ -795,7 +802,9 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 throw new PalInvalidResourceException("The specified MachineObjectReference object need to have a unique ID for the object to be created.");
             }
             Guid parent;
-            if (children.TryGetValue(reference.ObjectId, out parent))
+            bool hasParent;
+            lock (children) hasParent = children.TryGetValue(reference.ObjectId, out parent);
+            if (hasParent)
             {
                 return GetMachineObject(parent);
             }
@@ -812,7 +821,9 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 throw new ArgumentNullException("machineObjectToFind");
             }
             Guid parent;
-            if (children.TryGetValue(machineObjectToFind.ObjectId, out parent))
+            bool hasParent;
+            lock (children) hasParent = children.TryGetValue(machineObjectToFind.ObjectId, out parent);
+            if (hasParent)
             {
                 return GetMachineObject(parent);
             }
