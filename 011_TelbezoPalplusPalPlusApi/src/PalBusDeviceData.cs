@@ -82,9 +82,8 @@ namespace Telbezo.Palplus.PalPlusApi
 
             reader.MoveToElement();
 
-            // An empty element is consumed here; with content the reader stays on the start
-            // element.
-            if (reader.IsEmptyElement) reader.Read();
+            // The whole element is consumed here, whether it is empty or has content.
+            reader.Skip();
         }
 
         /// <summary>
