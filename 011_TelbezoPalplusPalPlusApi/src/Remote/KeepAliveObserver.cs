@@ -103,7 +103,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                     if(cp != null) {
                         if(keepAliveProxy == null || !Equals(lastEndpointAddress, cp.Endpoint.Address)
                             || cp.State == System.ServiceModel.CommunicationState.Faulted) {
-                            keepAliveProxy = ((IClientProxyFactory<PalPlusMachineWebserviceSoapClient>) this.machineService).CreateProxy(lastEndpointAddress = this.machineService.ClientProxy.Endpoint.Address);
+                            keepAliveProxy = ((IClientProxyFactory<PalPlusMachineWebserviceSoapClient>) this.machineService).CreateProxy(lastEndpointAddress = cp.Endpoint.Address);
                             keepAliveProxy.InnerChannel.OperationTimeout = new TimeSpan(0, 0, 0, 10);
                         }
 
