@@ -56,7 +56,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
         /// </summary>
         /// <param name="uri">The URI from which the properties are parsed.</param>
         public PalRemoteAddress(Uri uri)
-            : this(uri.Host, uri.Port, (TransportProtocol) Enum.Parse(typeof(TransportProtocol), uri.Scheme, true)) {}
+            : this(uri.Host, uri.Port, (TransportProtocol) Enum.Parse(typeof(TransportProtocol), uri.Scheme.Replace(".", string.Empty), true)) {}
 
         /// <summary>
         ///     Initializes a new instance of the <see cref="PalRemoteAddress" />.
