@@ -105,6 +105,15 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 					this.lastUpdate = DateTime.Now;
 					logger.Debug("PollingEventReceiver: Check connection done.");
 
+					// A faulted channel cannot be used again, so a new proxy is created.
+					if (this.IsRunning && this.eventChannel.State == CommunicationState.Faulted)
+					{
+						this.eventChannel.Abort();
+						this.eventChannel = this.proxyFactory.CreateProxy();
+						this.eventChannel.Open();
+						this.eventChannel.InnerChannel.OperationTimeout = new TimeSpan(0, 0, 0, 10);
+					}
+
 					DataVersionType dataVersion = this.eventChannel.GetDataVersion();
 					// A changed runtime id means the server restarted, so the old message id means
 					// nothing and is dropped.
