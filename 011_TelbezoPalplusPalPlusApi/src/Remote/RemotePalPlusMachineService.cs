@@ -2303,7 +2303,10 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			{
 				throw new ArgumentNullException("inputSignal");
 			}
-			_configurationMirrorObjectCache.SetSignal(inputSignal, signalOn);
+			if (UseConfigurationMirroring)
+			{
+				_configurationMirrorObjectCache.SetSignal(inputSignal, signalOn);
+			}
 			_remoteConfigurationDataService.SetSignal(inputSignal, signalOn);
 		}
 
