@@ -90,7 +90,12 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
 
             // Workaround: Need to clone the dictionary since it
             // might be modified by TerminateSubscription().
-            foreach (var subscription in subscriptions.ToArray())
+            KeyValuePair<string, IEventingCallback>[] snapshot;
+            lock (subscriptions)
+            {
+                snapshot = subscriptions.ToArray();
+            }
+            foreach (var subscription in snapshot)
             {
                 try
                 {
@@ -189,14 +194,20 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
             if (sessionId != null && callback != null)
             {
                 // Keyed by session id, so each session has one callback.
-                subscriptions.Put(context.SessionId, callback);
+                lock (subscriptions)
+                {
+                    subscriptions.Put(context.SessionId, callback);
+                }
             }
         }
 
         public void Unsubscribe()
         {
             var context = OperationContext.Current;
-            subscriptions.Remove(context.SessionId);
+            lock (subscriptions)
+            {
+                subscriptions.Remove(context.SessionId);
+            }
         }
 
         protected virtual void Dispose(bool disposing)
