@@ -341,7 +341,7 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
 
             // A Message can be read only once, so a buffered copy yields a fresh message to
             // forward.
-            Message bufferedMessage = requestMessage.CreateBufferedCopy(4096).CreateMessage();
+            Message bufferedMessage = requestMessage.CreateBufferedCopy(int.MaxValue).CreateMessage();
 
             return RelayMessage(bufferedMessage);
         }
