@@ -19,7 +19,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 
 		private const BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.GetProperty | BindingFlags.SetProperty;
 		/// <summary>
-		/// Per-type property map used by SetDataMemberValues; the plain Dictionary has no locking.
+		/// Per-type property map used by SetDataMemberValues; access is guarded by locking on the map.
 		/// </summary>
 		private static readonly Dictionary<Type, ReflectorPropertys> infos = new Dictionary<Type, ReflectorPropertys>();
 
@@ -100,12 +100,15 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 		{
 			ReflectorPropertys reflectorPropertys;
 
-			if (!infos.TryGetValue(configuration.GetType(), out reflectorPropertys))
+			lock (infos)
 			{
-				reflectorPropertys = new ReflectorPropertys();
-				// ToDictionary throws if two properties map to the same member name.
-				reflectorPropertys.Properties = configuration.GetType().GetProperties(flags).Where(p => GetPropertyName(p) != null).ToDictionary(p => GetPropertyName(p), p => p);
-				infos[configuration.GetType()] = reflectorPropertys;
+				if (!infos.TryGetValue(configuration.GetType(), out reflectorPropertys))
+				{
+					reflectorPropertys = new ReflectorPropertys();
+					// ToDictionary throws if two properties map to the same member name.
+					reflectorPropertys.Properties = configuration.GetType().GetProperties(flags).Where(p => GetPropertyName(p) != null).ToDictionary(p => GetPropertyName(p), p => p);
+					infos[configuration.GetType()] = reflectorPropertys;
+				}
 			}
 
 			var properties = reflectorPropertys.Properties;
