@@ -159,7 +159,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 
             if (!string.IsNullOrEmpty(typeValue))
             {
-                string[] types = typeValue.Split(new char[] { ',' });
+                string[] types = nodeName == DATACONTRACT ? new string[] { typeValue } : typeValue.Split(new char[] { ',' });
                 genericTypes = new Type[types.Length];
 
                 for (int index = 0; index < types.Length; index++)
@@ -352,7 +352,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                         throw new XmlException("Dictionary Value Element has no Key defined!");
 
                     object value = ReadXmlObject(reader);
-                    dictionary[key] = value;
+                    dictionary[ConvertDictionaryKey(dictionary, key)] = value;
 
                     if (reader.Name != dictionaryName && reader.NodeType == XmlNodeType.EndElement)
                         reader.ReadEndElement();
@@ -771,6 +771,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                     catch (Exception e)
                     {
                         logger.DebugException(e.Message, e);
+                        throw;
                     }
                 }
             }
@@ -821,7 +822,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             if (referencedDictionaryKey != null)
                 writer.WriteAttributeString(keyName ?? "Key", referencedDictionaryKey);
 
-            WriteTypeAttribute(writer, memberType);
+            writer.WriteAttributeString(TYPE, memberType.FullName);
 
             foreach (object key in dictionary.Keys)
             {
@@ -838,7 +839,8 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             if (dictionaryKey != null)
                 writer.WriteAttributeString(keyName ?? "Key", dictionaryKey);
 
-            WriteTypeAttribute(writer, list.GetType());
+            if (list.GetType().IsGenericType)
+                WriteTypeAttribute(writer, list.GetType());
 
             foreach (object obj in list)
             {
@@ -885,6 +887,17 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             }
         }
         #endregion
+        private static object ConvertDictionaryKey(IDictionary dictionary, string key)
+        {
+            Type dictType = dictionary.GetType();
+            if (!dictType.IsGenericType)
+                return key;
+            Type keyType = dictType.GetGenericArguments()[0];
+            if (keyType == typeof(string) || keyType == typeof(object))
+                return key;
+            return System.ComponentModel.TypeDescriptor.GetConverter(keyType).ConvertFromInvariantString(key);
+        }
+
         private static bool HasDefaultConstructor(Type type)
         {
             return type.IsValueType || type.GetConstructor(new Type[0]) != null;
