@@ -30,6 +30,12 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
         private static Assembly _lastAssemblyUsed = null;
 
         /// <summary>
+        /// Objects currently being described on this thread, used to stop at back references.
+        /// </summary>
+        [ThreadStatic]
+        private static List<object> _describing;
+
+        /// <summary>
         /// The output looks like "&lt;Point X='1', Y='2' &gt;". Property values that are objects or
         /// collections are described recursively.
         /// </summary>
@@ -39,6 +45,16 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             {
                 return "null";
             }
+
+            if (_describing == null)
+            {
+                _describing = new List<object>();
+            }
+            if (_describing.Any(d => ReferenceEquals(d, obj)))
+            {
+                return "<" + obj.GetType().Name + " ... >";
+            }
+            _describing.Add(obj);
 
             StringBuilder retVal = new StringBuilder();
 
@@ -134,6 +150,10 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                 retVal.Append(obj);
 
             }
+            finally
+            {
+                _describing.RemoveAt(_describing.Count - 1);
+            }
 
             return retVal.ToString();
         }
@@ -189,10 +209,13 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
         public static Type GetType(string typeName)
         {
             Type retVal = null;
-            if (!_types.TryGetValue(typeName, out retVal))
+            lock (_types)
             {
-                retVal = GetTypeInternal(typeName);
-                _types[typeName] = retVal;
+                if (!_types.TryGetValue(typeName, out retVal))
+                {
+                    retVal = GetTypeInternal(typeName);
+                    _types[typeName] = retVal;
+                }
             }
 
             return retVal;
