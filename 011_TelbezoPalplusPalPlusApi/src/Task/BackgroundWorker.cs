@@ -49,8 +49,8 @@ namespace Telbezo.Palplus.PalPlusApi.Task
         /// <param name="state"></param>
         protected virtual void Start(object state)
         {
-            // A pending abort stops a new run before Running is set.
-            if (IsAbortPending) return;
+            // A pending abort or a disabled worker stops a new run before Running is set.
+            if (IsAbortPending || !Enabled) return;
 
             // Running is set before the callback is posted, so IsBusy is true while the run waits
             // in the queue; if DispatchCallback posts nothing, it stays true.
