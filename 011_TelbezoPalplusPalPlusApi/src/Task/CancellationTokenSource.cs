@@ -23,6 +23,10 @@ namespace Telbezo.Palplus.PalPlusApi.Task
                 if(token.CanBeCanceled && token.Source != null)
                 {
                     token.Source.linkedSources.Add(newToken);
+                    if (token.Source.IsCancellationRequested)
+                    {
+                        newToken.cancelRequested = true;
+                    }
                 }
             }
             return newToken;
