@@ -85,6 +85,14 @@ namespace Telbezo.Palplus.PalPlusApi
 
         public void ReadXml(XmlReader reader)
         {
+            reader.MoveToContent();
+            var isEmptyWrapper = reader.IsEmptyElement;
+            reader.ReadStartElement();
+            if (isEmptyWrapper)
+            {
+                return;
+            }
+            reader.MoveToContent();
             // ReadXml expects the left-head element first and the right-head element second,
             // matching WriteXml; either one may be absent and is then skipped.
             if (reader.NodeType == XmlNodeType.Element && reader.Name == "TeachPositionsLeftHead")
@@ -118,6 +126,7 @@ namespace Telbezo.Palplus.PalPlusApi
                 }
                 reader.Read();
             }
+            reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)
