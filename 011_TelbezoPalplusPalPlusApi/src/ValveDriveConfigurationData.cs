@@ -79,6 +79,8 @@ namespace Telbezo.Palplus.PalPlusApi
             // Reads exactly dataLength decoded bytes; any extra bytes in the attribute are left
             // unread.
             this.Data = ReadBase64Content(reader, streamLength);
+            reader.MoveToElement();
+            reader.Skip();
         }
 
         private static byte[] ReadBase64Content(XmlReader reader, int length)
