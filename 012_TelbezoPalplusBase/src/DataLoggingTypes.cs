@@ -481,9 +481,14 @@ namespace Telbezo.Palplus.Base
 		public static int ReadNextDataPacket(NetworkStream stream, out byte[] buffer)
 		{
 			buffer = new byte[MINIMUMPACKLENGTH + MAXIMUMPARAMETERLENGTH];
-			// One Read may return fewer than 4 bytes even when the header is complete; that case
-			// is rejected here instead of being retried.
-			int bytesRead = stream.Read(buffer, 0, 4);
+			// One Read may return fewer than 4 bytes even when the header is complete, so reads
+			// are repeated until the header is whole or the stream ends.
+			int bytesRead = 0;
+			int headerRead;
+			while (bytesRead < 4 && (headerRead = stream.Read(buffer, bytesRead, 4 - bytesRead)) > 0)
+			{
+				bytesRead += headerRead;
+			}
 
 			if (bytesRead != 4)
 			{
