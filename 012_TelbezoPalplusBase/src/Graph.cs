@@ -146,9 +146,8 @@ namespace Telbezo.Palplus.Base
             if (this.isDirected)
             {
                 // Only directed graphs need this scan; in an undirected graph the loop above
-                // already removed the mirrored edges. The match uses reference equality, not the
-                // comparer.
-                foreach (var v in this.Vertices.Where(v => v.Edges.Any(e => e.ToVertex.Data == vertex)).ToArray())
+                // already removed the mirrored edges. The match uses the dictionary's comparer.
+                foreach (var v in this.Vertices.Where(v => v.Edges.Any(e => this.vertices.Comparer.Equals(e.ToVertex.Data, vertex))).ToArray())
                 {
                     // RemoveAdjacent removes only the first matching edge, so with parallel edges
                     // from v some remain.

@@ -108,9 +108,8 @@ namespace Telbezo.Palplus.Base
             for (int i = 0; i < this.adjacents.Count; i++)
             {
                 var edge = this.adjacents[i];
-                // Uses reference equality, unlike GetEdgeData which honours the comparer, so
-                // equal-but-distinct data will not match here.
-                if (edge.ToVertex.Data == to)
+                // Uses the comparer, as GetEdgeData does, so equal-but-distinct data matches here.
+                if (this.VertexEquals(edge.ToVertex.Data, to))
                 {
                     this.adjacents.RemoveAt(i);
                     return edge;
