@@ -27,10 +27,15 @@ namespace Telbezo.Palplus.Base
             // by catching the constructor's FormatException.
             try
             {
-                // A null input throws ArgumentNullException, which is not caught and escapes this
-                // method.
+                // A null input throws ArgumentNullException, which is caught below and reported as
+                // a failed parse.
                 result = new Guid(input);
                 return true;
+            }
+            catch (ArgumentNullException)
+            {
+                result = Guid.Empty;
+                return false;
             }
             catch (FormatException)
             {
