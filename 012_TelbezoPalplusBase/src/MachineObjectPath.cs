@@ -147,6 +147,8 @@ namespace Telbezo.Palplus.Base
 
             // The value is taken as is, without the prefix checks FromPath applies.
             this.path = reader.ReadContentAsString();
+            reader.MoveToElement();
+            reader.Skip();
         }
 
         public void WriteXml(XmlWriter writer)
