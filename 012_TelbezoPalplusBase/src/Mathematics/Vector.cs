@@ -481,7 +481,7 @@ namespace Telbezo.Palplus.Base.Mathematics
             double xNorm = X * invLength;
             double yNorm = Y * invLength;
             double zNorm = Z * invLength;
-            return new Vector(xNorm, yNorm, zNorm, Unit);
+            return new Vector(xNorm, yNorm, zNorm, Unit.SIUnit);
         }
 
         /// <summary>
@@ -526,7 +526,7 @@ namespace Telbezo.Palplus.Base.Mathematics
         /// </summary>
         public Quantity LengthQuantity
         {
-            get { return new Quantity(Length, Unit); }
+            get { return new Quantity(Unit.ConvertFromSI(Length), Unit); }
         }
 
         /// <summary>
