@@ -8,9 +8,9 @@ namespace Telbezo.Palplus.Base.MotionPlanning
     public class CellMap : SquareArea
     {
         /// <summary>
-        /// The list is static, so every CellMap instance shares the same obstacles.
+        /// Each CellMap instance keeps its own obstacles.
         /// </summary>
-        private static readonly List<Obstacle> obstacles = new List<Obstacle>();
+        private readonly List<Obstacle> obstacles = new List<Obstacle>();
 
         private class DoubleGroupedList<T> : SortedList<double, ICollection<T>> where T : class
         {
@@ -548,6 +548,11 @@ namespace Telbezo.Palplus.Base.MotionPlanning
                 // The lowest key in the SortedList is the smallest known distance. Unreachable
                 // vertices are popped last, still under int.MaxValue.
                 var current = verticesSortedByCost.PopVeryFirstValue();
+                if (current.Data.Distance >= int.MaxValue)
+                {
+                    return false;
+                }
+
                 current.Data.Visited = true;
                 if (current == targetVertex)
                 {
