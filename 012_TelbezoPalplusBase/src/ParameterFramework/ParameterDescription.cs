@@ -535,7 +535,11 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             {
                 if (this.IsEnumeration)
                 {
-                    if (!this.enumeration.Contains((T)value))
+                    if (this.enumeration.IsFlag)
+                    {
+                        this.CheckValue((T)value);
+                    }
+                    else if (!this.enumeration.Contains((T)value))
                     {
                         throw new PalInvalidResourceException(string.Format(CultureInfo.InvariantCulture, "The specified value for parameter {0} is not a valid value of this enumeration parameter: {1}.", this.name, (T)value));
                     }
@@ -554,7 +558,11 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             {
                 if (this.IsEnumeration)
                 {
-                    if (!this.enumeration.Contains((T)value))
+                    if (this.enumeration.IsFlag)
+                    {
+                        this.CheckValue((T)value);
+                    }
+                    else if (!this.enumeration.Contains((T)value))
                     {
                         throw new PalInvalidResourceException(string.Format(CultureInfo.InvariantCulture, "The specified value for parameter {0} is not a valid value of this enumeration parameter: {1}.", this.name, (T)value));
                     }
