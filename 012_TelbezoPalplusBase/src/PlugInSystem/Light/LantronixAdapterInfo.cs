@@ -202,7 +202,10 @@ namespace Telbezo.Palplus.Base.PlugInSystem.Light
             {
                 reader.Skip();
             }
-            reader.Read();
+            else
+            {
+                reader.Read();
+            }
         }
 
         /// <summary>
