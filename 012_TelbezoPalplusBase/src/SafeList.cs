@@ -95,11 +95,11 @@ namespace Telbezo.Palplus.Base
 		{
 			lock (syncObject)
 			{
-				// Resizing makes a new array the caller never sees, so for a small array with
-				// index 0 the copy still goes into the original and fails.
+				// A resized array would never reach the caller, so a small array with
+				// index 0 is reported as an error.
 				if(this.inner.Count > array.Length && arrayIndex == 0)
 				{
-					Array.Resize(ref array, this.inner.Count);
+					throw new ArgumentException("Destination array is too small.", "array");
 				}
 				this.inner.CopyTo(array, arrayIndex);
 			}
