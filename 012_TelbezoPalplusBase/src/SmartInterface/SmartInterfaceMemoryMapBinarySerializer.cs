@@ -17,12 +17,13 @@ namespace Telbezo.Palplus.Base.SmartInterface
             using (var writer = new BinaryWriter(stream, Encoding.ASCII))
             {
                 var start = stream.Position;
-                // Writes stream.Length zero bytes so that any area not covered by the map reads as
-                // 0, then rewinds to the stream start before writing the map. Disposing the writer
+                // Writes zero bytes from the start position up to stream.Length so that any area not covered by the map reads as
+                // 0, then rewinds to the start position before writing the map. Disposing the writer
                 // also closes the stream.
-                var buffer = new Byte[stream.Length]; // Fill stream with 0
+                var buffer = new Byte[stream.Length - start]; // Fill stream with 0
                 writer.Write(buffer);
-                writer.Seek(0, SeekOrigin.Begin);
+                writer.Flush();
+                stream.Seek(start, SeekOrigin.Begin);
                 memoryMap.Serialize(writer);
                 writer.Flush();
                 // Returns the number of bytes the map itself used, not the zero-filled length.
