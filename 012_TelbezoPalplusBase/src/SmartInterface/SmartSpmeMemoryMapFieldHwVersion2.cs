@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base.Exceptions;
@@ -94,7 +95,7 @@ namespace Telbezo.Palplus.Base.SmartInterface
                         value = Convert.ToUInt32(valueString);
                         break;
                     case SmartInterfaceMemoryMapFieldType.Float:
-                        value = Convert.ToSingle(valueString);
+                        value = Convert.ToSingle(valueString, CultureInfo.InvariantCulture);
                         break;
                     case SmartInterfaceMemoryMapFieldType.String:
                         value = valueString;
@@ -120,9 +121,9 @@ namespace Telbezo.Palplus.Base.SmartInterface
                 }
                 return value;
             }
-            // Stores the value's ToString text, which the getter parses again with the current
-            // culture. A Quantity or DateTime stored here must parse back as the field's raw type.
-            set { DefaultValueString = value != null ? value.ToString() : string.Empty; }
+            // Stores the value's invariant-culture text, which the getter parses again. A
+            // Quantity or DateTime stored here must parse back as the field's raw type.
+            set { DefaultValueString = value != null ? Convert.ToString(value, CultureInfo.InvariantCulture) : string.Empty; }
         }
 
         [XmlAttribute(AttributeName = "tag")]
