@@ -59,8 +59,9 @@ namespace Telbezo.Palplus.Base
 
 		public override int GetHashCode()
 		{
-			// Hashes the list by reference, so two equal descriptions can give different hashes.
-			return new { OperationState, ReservationMode, _activityStates, LockedResources, _pendingActions }.GetHashCode();
+			// Hashes the activity states by content, so equal lists give equal hashes.
+			var activityHash = _activityStates == null ? 0 : _activityStates.Aggregate(17, (hash, pair) => unchecked(hash * 31 + pair.Key.GetHashCode() * 7 + pair.Value.GetHashCode()));
+			return new { OperationState, ReservationMode, activityHash, LockedResources, _pendingActions }.GetHashCode();
 		}
 
 		
@@ -82,14 +83,15 @@ namespace Telbezo.Palplus.Base
 				return false; // e.g. one is null and one is not
 			}
 
-			// Pending actions count only through IndicatorState, and only state1's entries are
-			// checked against state2, so extra entries in state2 are ignored.
+			// Pending actions count only through IndicatorState, and both descriptions must hold
+			// the same number of entries with equal values.
 			if (state1.IsMachineIdleOrWaiting == state2.IsMachineIdleOrWaiting
 				&& state1.IsMachineIdle == state2.IsMachineIdle
 				&& state1.IndicatorState == state2.IndicatorState
 				&& state1.OperationState == state2.OperationState
 				&& state1.ReservationMode == state2.ReservationMode
 				&& state1.LockedResources == state2.LockedResources
+				&& state1.ActivityExecutorCount == state2.ActivityExecutorCount
 			    && state1.ActivityExecutorStates.All(keyValuePair => state2._activityStates.ContainsKey(keyValuePair.Key) &&
 																	 state2._activityStates[keyValuePair.Key] == keyValuePair.Value))
 			{
