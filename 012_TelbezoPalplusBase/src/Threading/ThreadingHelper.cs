@@ -76,8 +76,9 @@ namespace Telbezo.Palplus.Base.Threading
             // Look recursively.
             WaitHandle[] remainingWaitHandles = waitHandles.Skip(1).ToArray();
             // The first handle is already signalled here, so an empty remainder ends the recursion
-            // with true; otherwise the rest are waited one by one with the leftover budget.
-            return !remainingWaitHandles.Any() || remainingTime < TimeSpan.Zero || WaitAll(remainingWaitHandles, remainingTime);
+            // with true; otherwise the rest are waited one by one with the leftover budget, or
+            // only checked once the budget is spent.
+            return !remainingWaitHandles.Any() || WaitAll(remainingWaitHandles, remainingTime < TimeSpan.Zero ? TimeSpan.Zero : remainingTime);
         }
 
         /// <summary>
