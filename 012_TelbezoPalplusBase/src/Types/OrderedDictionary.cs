@@ -24,8 +24,8 @@ namespace Telbezo.Palplus.Base.Types {
 		/// Initializes a new instance of the OrderedDictionary class.
 		/// </summary>
 		public OrderedDictionary(IDictionary<TKey, TValue> dictionary) {
+			_innerDictionary = new OrderedDictionary();
 			if (dictionary != null) {
-				_innerDictionary = new OrderedDictionary();
 				// Entries keep the source's enumeration order.
 				foreach (var newEntry in dictionary) {
 					_innerDictionary.Add(newEntry.Key, newEntry.Value);
@@ -274,7 +274,7 @@ namespace Telbezo.Palplus.Base.Types {
 		/// <returns>true if item is found in the Dictionary; otherwise, false.</returns>
 		public bool Contains(KeyValuePair<TKey, TValue> item) {
 			// Values are compared with Equals on the stored value. A null key is never contained.
-			return (item.Key == null || !_innerDictionary.Contains(item.Key)) ? false : _innerDictionary[item.Key].Equals(item.Value);
+			return (item.Key == null || !_innerDictionary.Contains(item.Key)) ? false : Equals(_innerDictionary[item.Key], item.Value);
 		}
 
 		/// <summary>
