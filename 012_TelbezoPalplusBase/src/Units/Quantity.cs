@@ -485,12 +485,14 @@ namespace Telbezo.Palplus.Base.Units
                 return Quantity.Empty;
 
             AssertUnitsCompatible(op1, op2, "Quantity.operator -");
-            // Subtraction follows the same temperature rules as addition.
+            // Subtraction follows the temperature rules of addition, except that the difference of
+            // two absolute temperatures is a temperature difference, "dK".
             if (!(op1.Unit is UnitTemperature) && !(op1.Unit is UnitTemperatureDifference))
             {
                 return new Quantity(op1._value - op2._value, op1._unit.SIUnit);
             }
-            else if ((op1.Unit is UnitTemperatureDifference) && (op2.Unit is UnitTemperatureDifference))
+            else if (((op1.Unit is UnitTemperatureDifference) && (op2.Unit is UnitTemperatureDifference)) ||
+                     (!(op1.Unit is UnitTemperatureDifference) && !(op2.Unit is UnitTemperatureDifference)))
             {
                 return new Quantity(op1._value - op2._value, "dK");
             }
