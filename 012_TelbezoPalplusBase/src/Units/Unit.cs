@@ -383,11 +383,12 @@ namespace Telbezo.Palplus.Base.Units
                 // significant, so cnt only counts precision minus those zeros.
                 if (Math.Abs(value) < 1.0)
                 {
-                    int decPos = valueStr.IndexOf('.');
+                    string decSep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                    int decPos = valueStr.IndexOf(decSep, StringComparison.Ordinal);
                     cnt = precision;
                     if (decPos > 0)
                     {
-                        for (int i = decPos + 1; i < valueStr.Length; i++)
+                        for (int i = decPos + decSep.Length; i < valueStr.Length; i++)
                         {
                             if (cnt <= 0 || valueStr[i] != '0')
                             {
