@@ -39,7 +39,7 @@ namespace Telbezo.Palplus.Base.Units
 
 		protected override double[] Offsets
 		{
-			get { return new double[9]; }
+			get { return new double[10]; }
 		}
 
 		public UnitMass()
