@@ -20,6 +20,7 @@ namespace Telbezo.Palplus.Base.Units
                     {
                         var unit = (UnitParserTree)operands.Pop();
                         unit.NodeUnit.Value = -unit.NodeUnit.Value;
+                        operands.Push(unit);
                         return;
                     }
                     break;
