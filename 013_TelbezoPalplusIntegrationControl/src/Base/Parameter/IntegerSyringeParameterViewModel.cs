@@ -86,11 +86,20 @@ namespace Telbezo.Palplus.Integration.Controls.Base.Parameter
             }
 
             // value has to be a integer
-            string pattern = @"^\d+$";
+            string pattern = @"^-?\d+$";
 
             #region Check if value is integer
             if (Regex.IsMatch(ParameterValue.ToString(), pattern))
             {
+                try
+                {
+                    this.GetValue(); // value must fit an int and lie within the bounds
+                }
+                catch (InvalidCastException)
+                {
+                    return false;
+                }
+
                 return true; // value is integer
             }
             #endregion Check if value is integer
