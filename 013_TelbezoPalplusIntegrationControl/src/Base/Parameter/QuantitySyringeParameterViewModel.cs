@@ -113,9 +113,8 @@ namespace Telbezo.Palplus.Integration.Controls.Base.Parameter
                 }
             }
 
-            // This constructs the quantity from ValueUnit, the formatted "value symbol" text, not
-            // from the unit field.
-            return new Quantity(val, ValueUnit);
+            // This constructs the quantity from the unit field.
+            return new Quantity(val, unit);
         }
 
         public override string GetError()
