@@ -166,11 +166,10 @@ namespace Telbezo.Palplus.Integration.Controls.Base.Parameter
                 }
 
                 // Validation requests fire on every indexer query, for any column, and are
-                // dispatched asynchronously through BeginInvoke, so handlers run off the calling
-                // thread and their exceptions are not observed here.
+                // raised synchronously on the calling thread.
                 if (RequestParameterValidation != null)
                 {
-                    RequestParameterValidation.BeginInvoke(this, EventArgs.Empty, null, null);
+                    RequestParameterValidation(this, EventArgs.Empty);
                 }
 
                 return Error;

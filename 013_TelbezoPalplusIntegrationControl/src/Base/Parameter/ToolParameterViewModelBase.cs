@@ -159,9 +159,9 @@ namespace Telbezo.Palplus.Integration.Controls.Base.Parameter
 				}
 
                 // Update if parameter is valid
-                if (RequestParameterValidation != null) { RequestParameterValidation.BeginInvoke(this, EventArgs.Empty, null, null); }
-				// Listeners are raised asynchronously through BeginInvoke, so they run off the UI
-				// thread and may run after the error is returned.
+                if (RequestParameterValidation != null) { RequestParameterValidation(this, EventArgs.Empty); }
+				// Listeners are raised synchronously on the calling thread, before the error is
+				// returned.
 				return Error;
 			}
 		}
