@@ -125,7 +125,7 @@ namespace Telbezo.Palplus.Integration.Controls.Base
                                               {
                                                   // A null override gives the cursor back to the
                                                   // elements under the mouse.
-                                                  dispatcher.BeginInvoke((Action)(() => { Mouse.OverrideCursor = busy ? Cursors.Wait : null; }),
+                                                  dispatcher.BeginInvoke((Action)(() => { Mouse.OverrideCursor = AnyBlockAlive() ? Cursors.Wait : null; }),
                                                           DispatcherPriority.Normal);
                                               }
                                               else
@@ -133,7 +133,7 @@ namespace Telbezo.Palplus.Integration.Controls.Base
                                                   var form = _dispatcherOrForm as Form;
                                                   if (form != null)
                                                   {
-                                                      form.BeginInvoke((Action)(() => { form.Cursor = busy ? System.Windows.Forms.Cursors.WaitCursor : null; }));
+                                                      form.BeginInvoke((Action)(() => { form.Cursor = AnyBlockAlive() ? System.Windows.Forms.Cursors.WaitCursor : null; }));
                                                   }
                                               }
                                           }
@@ -142,6 +142,14 @@ namespace Telbezo.Palplus.Integration.Controls.Base
                                               logger.Debug("WaitCursorBlock SetState Error:"+e.Message);
                                           }
                                       });
+        }
+
+        private static bool AnyBlockAlive()
+        {
+            lock (_waitCursors)
+            {
+                return _waitCursors.Count > 0;
+            }
         }
 
         public void Dispose()
