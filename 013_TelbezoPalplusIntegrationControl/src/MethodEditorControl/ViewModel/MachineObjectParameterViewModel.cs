@@ -237,7 +237,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                     // None Value
                     if (isNoneAllowed)
                     {
-                        _enumValues.Add(new MachineObjectMapper(null, enumValue as string));
+                        _enumValues.Add(new MachineObjectMapper(null, enumValue as string ?? enumValue.ToString()));
                     }
                     continue;
                 }
