@@ -81,11 +81,11 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 // edits.
                 if (this.Value is double)
                 {
-                    // The initial value must also be a double here, or the cast throws.
-                    isDirty = !NearlyEqual((double)this.initialValue, (double)this.paramValue);
+                    // The initial value may still be text; it is read as a number in the current culture.
+                    isDirty = DoubleDiffers(this.initialValue, this.paramValue);
                     if (IsUsingRightValue)
                     {
-                        var isDirtyRight = !NearlyEqual((double)this.initialRightValue, (double)this.paramRightValue);
+                        var isDirtyRight = DoubleDiffers(this.initialRightValue, this.paramRightValue);
                         isDirty = isDirty || isDirtyRight;
                     }
                 }
@@ -104,6 +104,24 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
         }    
 
+        private static bool TryGetDouble(object v, out double d)
+        {
+            if (v is double)
+            {
+                d = (double)v;
+                return true;
+            }
+            return double.TryParse(v as string, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out d);
+        }
+
+        private static bool DoubleDiffers(object initial, object current)
+        {
+            double a, b;
+            if (TryGetDouble(initial, out a) && TryGetDouble(current, out b))
+                return !NearlyEqual(a, b);
+            return initial != current;
+        }
+
         public override void SetInitialValue(object value)
         {
             // A null value falls back to the description's default. For unit parameters this is
@@ -113,10 +131,9 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 if (this.HasUnit)
                 {
                     var unit = this.Unit;
-                    // The default is wrapped with the display unit and its ValueSI is converted
-                    // back to that unit.
+                    // The default is in SI and is converted to the display unit.
                     Quantity q = new Quantity(Convert.ToDouble(this.parameterDescription.DefaultValue), unit);
-                    this.paramValue = this.Unit.ConvertFromSI(q.ValueSI).ToString(CultureInfo.CurrentCulture);
+                    this.paramValue = this.Unit.ConvertFromSI(Convert.ToDouble(this.parameterDescription.DefaultValue)).ToString(CultureInfo.CurrentCulture);
                 }
                 else
                 {
@@ -151,7 +168,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 {
                     var unit = this.Unit;
                     Quantity q = new Quantity(Convert.ToDouble(this.parameterDescription.DefaultValue), unit);
-                    this.paramRightValue = this.Unit.ConvertFromSI(q.ValueSI).ToString(CultureInfo.CurrentCulture);
+                    this.paramRightValue = this.Unit.ConvertFromSI(Convert.ToDouble(this.parameterDescription.DefaultValue)).ToString(CultureInfo.CurrentCulture);
                 }
                 else
                 {
@@ -291,7 +308,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                         // Parsing here uses the invariant culture, but GetValue parses with the
                         // current culture. Text such as "1,5" can be judged differently by the
                         // two.
-                        if (!Double.TryParse(this.Value.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue))
+                        if (!Double.TryParse(Convert.ToString(this.Value), NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue))
                         {
                             return false;
                         }
@@ -299,8 +316,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                         if (!this.ParameterDescription.HasBounds)
                             return true;
 
-                        // Calling ToString above on a null value would already throw
-                        // NullReferenceException, which neither catch handles.
+                        // A null value already fails the parse above.
                         if (this.paramValue == null)
                             return false;
 
@@ -328,7 +344,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                     else if (this.ParameterDescription.ValueType == typeof(int))
                     {
                         int intValue;
-                        if (!Int32.TryParse(this.Value.ToString(), out intValue))
+                        if (!Int32.TryParse(Convert.ToString(this.Value), out intValue))
                             return false;
 
                         if (!this.ParameterDescription.HasBounds)
@@ -364,7 +380,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                     if (this.ParameterDescription.ValueType == typeof(double))
                     {
                         double doubleValue;
-                        if (!Double.TryParse(this.RightValue.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue))
+                        if (!Double.TryParse(Convert.ToString(this.RightValue), NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue))
                         {
                             return false;
                         }
@@ -396,7 +412,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                     else if (this.ParameterDescription.ValueType == typeof(int))
                     {
                         int intValue;
-                        if (!Int32.TryParse(this.RightValue.ToString(), out intValue))
+                        if (!Int32.TryParse(Convert.ToString(this.RightValue), out intValue))
                             return false;
 
                         if (!this.ParameterDescription.HasBounds)
