@@ -416,19 +416,18 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
         /// </summary>
         public void CheckValueAndSetError()
         {
-            // Every branch sets Error again afterwards, so the result is never left empty here.
+            // Error is cleared first and set again only when a check fails.
             this.Error = string.Empty;
             if (Value == null && parameterDescription.IsMandatory)
             {
                 Error = "Missing Value";
             }
-            else
+            else if (!CheckInputValue())
             {
                 Error = "Value Out of Range";
             }
 
-            // When a right value is in use its result replaces the left one, so only the right
-            // side's error remains.
+            // When a right value is in use its error, if any, replaces the left one.
             if (IsUsingRightValue)
             {
                 if (RightValue == null && parameterDescription.IsMandatory)
@@ -437,7 +436,10 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                     return;
                 }
 
-                Error = "Value Out of Range";
+                if (!CheckInputRightValue())
+                {
+                    Error = "Value Out of Range";
+                }
             } 
         }
 
@@ -511,10 +513,9 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 // checked last.
                 if (RequestParameterValidation != null)
                 {
-                    // BeginInvoke raises the event on a thread-pool thread without waiting, so
-                    // handlers run after this getter returns and must marshal to the UI thread.
-                    // Delegate BeginInvoke works only when the delegate has exactly one target.
-                    RequestParameterValidation.BeginInvoke(this, EventArgs.Empty, null, null);
+                    // Listeners are raised synchronously on the calling thread, before the error
+                    // is returned.
+                    RequestParameterValidation(this, EventArgs.Empty);
                 }
 
                 return this.Error;
