@@ -221,13 +221,15 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             canvas.Children.Clear();
             _robotActionBlockItems.Clear();
             _nonRobotActionBlockItems.Clear();
+            // The size is measured anew, so a smaller zoom can shrink it again.
+            this.MinWidth = 0;
+            this.MinHeight = 0;
 
             _usingBothHeads = _sample.IsUsingBothHeads;
             _isNewScheduler = _sample.IsNewScheduler;
             PrepareActionBlocksAndCalculateSampleSize();
-            // The second call runs after the first and overwrites MinWidth and MinHeight with the
-            // right head's last block, so the left head's size survives only if the right head has
-            // no blocks.
+            // The second call runs after the first and starts from the MinWidth and MinHeight it
+            // left, so the size covers the blocks of both heads.
             PrepareActionBlocksAndCalculateSampleSize(false);
 
             if (_usingBothHeads)
@@ -398,8 +400,8 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 }
 
                 // The two calls share this control's MinWidth and MinHeight, and
-                // CalculateActionBlockSize overwrites the running size with each block's extent,
-                // so the size left by the right-head call is the one that stays.
+                // CalculateActionBlockSize keeps the running size as the largest block extent,
+                // so the size covers the blocks of both heads.
                 this.MinWidth = minCanvasWidth;
                 this.MinHeight = minCanvasHeight;
                 return new Size(minCanvasWidth, minCanvasHeight);
@@ -512,10 +514,10 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 _robotActionBlockItems.Add(new ActionBlockRender(actionBlockItem, actionBlock.Duration, left, top));
             }
 
-            // The size is overwritten rather than kept as a maximum, so it ends up as the extent
-            // of the last block measured. It includes 10 units of vertical padding.
-            minCanvasWidth = left + actionBlockItem.ItemWidth;
-            minCanvasHeight = top + (2 * this.frameTopAndBottomDistanceForUsingBothHeads) + actionBlockItem.ItemHeight;
+            // The size is kept as a maximum, so it ends up as the largest extent of the blocks
+            // measured. It includes 10 units of vertical padding.
+            minCanvasWidth = Math.Max(minCanvasWidth, left + actionBlockItem.ItemWidth);
+            minCanvasHeight = Math.Max(minCanvasHeight, top + (2 * this.frameTopAndBottomDistanceForUsingBothHeads) + actionBlockItem.ItemHeight);
         }
 
         /// <summary>
