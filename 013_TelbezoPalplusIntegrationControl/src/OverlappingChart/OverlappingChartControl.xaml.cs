@@ -31,6 +31,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
         private Line timeline;
         private TextBlock executionTime;
         private bool _usingBothHeads;
+        private bool isFitting;
 
         private Dictionary<string, BarBellSampleItem> sampleItems = new Dictionary<string, BarBellSampleItem>();
         private TimeUiElement executionStartTime = new TimeUiElement();
@@ -229,7 +230,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
 
             // Any manual zoom change turns fit-into-view off, so the next redraw keeps the user's
             // zoom instead of refitting it.
-            if (overlappingChartControl.toggleButtonFitIntoView.IsChecked.HasValue)
+            if (!overlappingChartControl.isFitting && overlappingChartControl.toggleButtonFitIntoView.IsChecked.HasValue)
             {
                 if (overlappingChartControl.toggleButtonFitIntoView.IsChecked.Value)
                 {
@@ -269,6 +270,8 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             // unloaded and loaded again is not subscribed twice.
             this.SizeChanged += OnControlSizeChanged;
             this.DataContextChanged += OnDataContextChanged;
+            if (DataContext is INotifyPropertyChanged viewModel)
+                viewModel.PropertyChanged += OnViewModelPropertyChanged;
             scrollViewer.ScrollChanged += OnScrollChanged;
         }
 
@@ -276,6 +279,8 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
         {
             this.SizeChanged -= OnControlSizeChanged;
             this.DataContextChanged -= OnDataContextChanged;
+            if (DataContext is INotifyPropertyChanged viewModel)
+                viewModel.PropertyChanged -= OnViewModelPropertyChanged;
             scrollViewer.ScrollChanged -= OnScrollChanged;
         }
 
@@ -291,15 +296,24 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             if (oc == null)
                 return;
             
+            var oldJobs = args.OldValue as ObservableCollection<JobViewModel>;
+            if (oldJobs != null)
+            {
+                oldJobs.CollectionChanged -= oc.OnScheduledJobsCollectionChanged;
+                foreach (var oldJob in oldJobs)
+                    oldJob.PropertyChanged -= oc.OnScheduledJobPropertyChanged;
+            }
+
             if (args.NewValue == null)
                 return;
 
             if (oc.ScheduledJobs == null)
                 return;
             
-            // Handlers are only attached to the new collection; the old one keeps its handler, and
-            // jobs already in the new collection get no property handler.
+            // Handlers move from the old collection and its jobs to the new collection and its jobs.
             oc.ScheduledJobs.CollectionChanged += oc.OnScheduledJobsCollectionChanged;
+            foreach (var job in oc.ScheduledJobs)
+                job.PropertyChanged += oc.OnScheduledJobPropertyChanged;
         }
 
         /// <summary>
@@ -356,7 +370,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             if (overlappingChartControl == null)
                 return;
 
-            if (overlappingChartControl.toggleButtonFitIntoView.IsChecked.HasValue)
+            if (!overlappingChartControl.isFitting && overlappingChartControl.toggleButtonFitIntoView.IsChecked.HasValue)
             {
                 if (overlappingChartControl.toggleButtonFitIntoView.IsChecked.Value)
                 {
@@ -643,10 +657,9 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
         /// </summary>
         private BarBellSampleItem DrawSample(JobViewModel sample, double top, double left)
         {
-            // An existing bar is found by a substring match of the job id in its display name, so
-            // one id that is contained in another can match the wrong bar.
+            // An existing bar is found by the job it is bound to.
             var barbell =
-                canvas.Children.OfType<BarBellSampleItem>().FirstOrDefault(x => x.DisplayName.Contains(sample.Id));
+                canvas.Children.OfType<BarBellSampleItem>().FirstOrDefault(x => ReferenceEquals(x.DataContext, sample));
             
             if (barbell != null)
             {
@@ -964,7 +977,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                     // the chosen block then gives the final timestamp from its own start and
                     // duration.
                     if ((actionBlockLastFinished == null) ||
-                        ((actionBlock.AssociatedJob.StartTime + job.EndTime) >
+                        ((actionBlock.AssociatedJob.StartTime + actionBlock.EndTime) >
                          (actionBlockLastFinished.AssociatedJob.StartTime +
                           actionBlockLastFinished.EndTime)))
                         actionBlockLastFinished = actionBlock;
@@ -1008,7 +1021,9 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 var zoomFactor = LogScaleToZoomFactorConverter.ConvertBack(zoomXSliderMaxValue);
                 if (!updateOnlyMaxSlider)
                 {
+                    isFitting = true;
                     ZoomX = zoomFactor;
+                    isFitting = false;
                 }
 
                 // The slider range is only widened above its default maximum, never narrowed, so a
@@ -1023,7 +1038,9 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 var zoomFactor = LogScaleToZoomFactorConverter.ConvertBack(zoomYSliderMaxValue);
                 if (!updateOnlyMaxSlider)
                 {
+                    isFitting = true;
                     ZoomY = zoomFactor;
+                    isFitting = false;
                 }
                 if (zoomFactor > DefaultYSliderValue)
                 {
