@@ -375,7 +375,7 @@ namespace Telbezo.Palplus.Integration.Controls.TemperatureChartControl.ViewModel
                 // exception rejects the format.
                 string dateString = DateTime.Now.ToString(dateFormat);
                 DateTime? parsed;
-                parsed = DateTime.ParseExact(dateString, dateFormat, System.Globalization.CultureInfo.InvariantCulture);
+                parsed = DateTime.ParseExact(dateString, dateFormat, System.Globalization.CultureInfo.CurrentCulture);
                 return true;
             }
             catch (Exception)
