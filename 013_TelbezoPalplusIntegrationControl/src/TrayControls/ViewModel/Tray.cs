@@ -87,7 +87,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                 }
                 else //by row
                 {
-                    index = row + column * TrayType.Rows;
+                    index = column + row * TrayType.Columns;
                     return this[index];
                 }
 
@@ -256,7 +256,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                     // Two lines: tray type name, then vial type name; each is blank when missing.
                     var result = new StringBuilder();
                     result.AppendLine(TrayType != null ? TrayType.Name : string.Empty);
-                    result.Append(this.Slot.VialType != null ? this.Slot.VialType.Name : string.Empty);
+                    result.Append(this.Slot != null && this.Slot.VialType != null ? this.Slot.VialType.Name : string.Empty);
                     return result.ToString();
                 }
                 else
