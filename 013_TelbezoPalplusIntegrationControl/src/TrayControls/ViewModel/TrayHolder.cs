@@ -141,8 +141,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                         int sumSlotSpan = 0;
                         foreach (TraySlot slot in slots)
                         {
-                            sumSlotSpan += slot.TrayType.SlotSpan;
-                            result += slot.TrayType.LengthX;
+                            sumSlotSpan += (slot.TrayType != null) ? slot.TrayType.SlotSpan : 1;
+                            result += (slot.TrayType != null) ? slot.TrayType.LengthX : 0.0d;
                             if (sumSlotSpan >= slots.Count)
                             {
                                 return 0.702; // SlotLengthX 0.351 of Gasbench * SlotCount = 2
@@ -154,7 +154,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                         foreach (TraySlot slot in slots)
                         {
                             // Other holders stack trays, so the width is that of the widest tray.
-                            result = Math.Max(slot.TrayType.LengthX, result);
+                            result = Math.Max((slot.TrayType != null) ? slot.TrayType.LengthX : 0.0d, result);
                         }
                     }
                     return result;
@@ -180,7 +180,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                         {
                             // Gasbench trays sit side by side, so the height is that of the
                             // tallest tray.
-                            result = Math.Max(slot.TrayType.LengthY, result);
+                            result = Math.Max((slot.TrayType != null) ? slot.TrayType.LengthY : 0.0d, result);
                         }
                     }
                     else
@@ -190,8 +190,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                         // after the second.
                         foreach (TraySlot slot in slots)
                         {
-                            sumSlotSpan += slot.TrayType.SlotSpan;
-                            result += slot.TrayType.LengthY;
+                            sumSlotSpan += (slot.TrayType != null) ? slot.TrayType.SlotSpan : 1;
+                            result += (slot.TrayType != null) ? slot.TrayType.LengthY : 0.0d;
                             if (sumSlotSpan >= slots.Count)
                             {
                                 return result;
