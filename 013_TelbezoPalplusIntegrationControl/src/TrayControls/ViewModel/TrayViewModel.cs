@@ -521,6 +521,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
 
             this.history.Clear();
             this.Notify("History");
+            this.SelectedHistoryEntry = null;
         }
 
         /// <summary>
