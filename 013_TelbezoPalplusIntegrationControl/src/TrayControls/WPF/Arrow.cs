@@ -42,8 +42,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.WPF
         }
 
         /// <summary>
-        /// Shared change callback for all four parameters. It only drops the cached geometry, and
-        /// DefiningGeometry rebuilds it on its next read.
+        /// Shared change callback for all four parameters. It drops the cached geometry and
+        /// invalidates measure and render, and DefiningGeometry rebuilds it on its next read.
         /// </summary>
         private static void HandleParametersUpdated(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -51,6 +51,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.WPF
             if (arrow != null)
             {
                 arrow.arrowGeometry = null;
+                arrow.InvalidateMeasure();
+                arrow.InvalidateVisual();
             }
         }
 
