@@ -2814,14 +2814,14 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                                     if (isFirst)//needed for arrow
                                     {
                                         // 1 Search for valve drive line
-                                        currentLine = connection1.Lines.FirstOrDefault(x => (x.Type.Equals("Pump") || x.Type.Equals("Sampler")) && !x.StartPointFromInOrOutput.X.Equals(0));
+                                        currentLine = connection1.Lines.FirstOrDefault(x => (x.Type == "Pump" || x.Type == "Sampler") && !x.StartPointFromInOrOutput.X.Equals(0));
                                         if (currentLine == null && connection1.StartChildObject == 99)// 2 Search for valve drive connection line which top (99)
                                         {
                                             currentLine = connection1.Lines.FirstOrDefault(x => x.PortFromTo == 99);
                                         }
                                         if (currentLine == null) //2 Search for valve drive line which has waste/detector/column+detector
                                         {
-                                            currentLine = connection1.Lines.FirstOrDefault(x => (x.Type.Equals("Waste") || x.Type.Equals("Detector") || x.Type.Equals("Column+Detector")) && x.StartPointFromInOrOutput.X.Equals(0));
+                                            currentLine = connection1.Lines.FirstOrDefault(x => (x.Type == "Waste" || x.Type == "Detector" || x.Type == "Column+Detector") && x.StartPointFromInOrOutput.X.Equals(0));
                                         }
                                         if (currentLine == null) //finally find the correct line
                                         {
