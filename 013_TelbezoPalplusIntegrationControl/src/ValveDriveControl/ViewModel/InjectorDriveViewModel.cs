@@ -25,7 +25,7 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.ViewModel
 		{
 			// If any of the three position parameters is missing the constructor stops early,
 			// leaving all positions at 0 and Name and TypeName unset.
-			if (!valve.MachineObjectDescription.HasParameter(ActualPositionParameterName) || !valve.MachineObjectDescription.HasParameter(ActiveLoadPositionParameterName) || !valve.MachineObjectDescription.HasParameter(StandbyInjectPositionParameterName))
+			if (!valve.MachineObjectDescription.HasParameter(ActualPositionParameterName) || !injectorValve.MachineObjectDescription.HasParameter(ActiveLoadPositionParameterName) || !injectorValve.MachineObjectDescription.HasParameter(StandbyInjectPositionParameterName))
 			{
 				return;
 			}
