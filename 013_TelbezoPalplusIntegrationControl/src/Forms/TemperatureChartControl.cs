@@ -31,7 +31,10 @@ namespace Telbezo.Palplus.Integration.Controls.Forms
             base.OnHandleDestroyed(e);
             // The control is disposed as soon as its window handle goes, so it cannot be shown
             // again after that.
-            this.Dispose();
+            if (!this.RecreatingHandle)
+            {
+                this.Dispose();
+            }
         }
 
         public void MeasureDesiredSize()

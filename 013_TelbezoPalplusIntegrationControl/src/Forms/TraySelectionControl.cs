@@ -27,7 +27,10 @@ namespace Telbezo.Palplus.Integration.Controls.Forms
         {
             base.OnHandleDestroyed(e);
 
-            Dispose();
+            if (!RecreatingHandle)
+            {
+                Dispose();
+            }
         }
 
         public void SetConfiguration(UserControlDataPacket configurationPackage)

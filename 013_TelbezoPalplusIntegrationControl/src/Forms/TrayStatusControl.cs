@@ -31,7 +31,10 @@ namespace Telbezo.Palplus.Integration.Controls.Forms
         {
             base.OnHandleDestroyed(e);
 
-            Dispose();
+            if (!RecreatingHandle)
+            {
+                Dispose();
+            }
         }
 
         public bool ShowConcecutiveSampleIndex

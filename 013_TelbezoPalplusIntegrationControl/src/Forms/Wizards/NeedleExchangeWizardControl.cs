@@ -25,7 +25,10 @@ namespace Telbezo.Palplus.Integration.Controls.Forms.Wizards
         {
             base.OnHandleDestroyed(e);
 
-            Dispose();
+            if (!RecreatingHandle)
+            {
+                Dispose();
+            }
         }
 
         /// <summary>

@@ -38,7 +38,10 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.Forms
         {
             base.OnHandleDestroyed(e);
             // The control disposes itself once its window handle is destroyed.
-            this.Dispose();
+            if (!this.RecreatingHandle)
+            {
+                this.Dispose();
+            }
         }
 
         /// <summary>

@@ -39,7 +39,10 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.Forms
             base.OnHandleDestroyed(e);
             // Disposing here ties the control's lifetime to its window handle; the host does not
             // dispose it separately.
-            this.Dispose();
+            if (!this.RecreatingHandle)
+            {
+                this.Dispose();
+            }
         }
 
         /// <summary>
