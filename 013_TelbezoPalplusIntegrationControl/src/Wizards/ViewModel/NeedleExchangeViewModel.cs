@@ -447,11 +447,11 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
         /// </returns>
         private bool GetNextStep()
         {
-            // The first call (no step yet, index -1) always moves to step 0. After that it
+            // The first call (no step yet, index -1) moves to step 0 if a step exists. After that it
             // advances only if the current step shows Next and another step exists. Example: with
             // 4 steps at index 3, 4 > 4 is false, so the wizard finishes.
-            if ((this.CurrentStep == null && this.stepIndex == -1)
-                || this.CurrentStep != null && this.CurrentStep.IsNextVisible && this.WizardSteps.Count() > this.stepIndex + 1)
+            if (((this.CurrentStep == null && this.stepIndex == -1)
+                || this.CurrentStep != null && this.CurrentStep.IsNextVisible) && this.WizardSteps.Count() > this.stepIndex + 1)
             {
                 // CurrentStep is assigned before stepIndex is incremented; both must move together
                 // so that index and list position match.
@@ -625,7 +625,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
             if (this.CurrentStep != null)
             {
-                // This path never calls EnableButtons.
+                // The buttons come back only when the step refuses the cancel.
                 Thread thread = new Thread(this.DoLongRunningCancelOrCloseDeactivationProcess);
                 thread.Start();
             }
@@ -655,7 +655,14 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
         {
             // Deactivate(CancelOrClose) and then FinalStepCompleted both run on a thread-pool
             // thread. OnFinalStateDone is therefore raised off the UI thread in this path.
-            this.BeginClosing(() => this.FinalStepCompleted());
+            this.BeginClosing(() =>
+            {
+                this.FinalStepCompleted();
+                if (closed != null)
+                {
+                    closed();
+                }
+            });
         }
 
         /// <summary>
@@ -701,6 +708,11 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
                             this.IsConnecting = true;
                             this.FinalStepCompleted();
                         });
+            }
+            else
+            {
+                this.isCancelled = false;
+                this.EnableButtons();
             }
         }
 
