@@ -292,11 +292,15 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
         /// <summary>
         /// The current step is deactivated with CancelOrClose, and FinalStepCompleted follows
-        /// whatever the outcome. The passed-in action is not used.
+        /// whatever the outcome, then the passed-in action.
         /// </summary>
         public void ProcessClosing(System.Action closed = null)
         {
-            BeginClosing(FinalStepCompleted);
+            BeginClosing(() =>
+            {
+                FinalStepCompleted();
+                if (closed != null) closed();
+            });
         }
 
         #endregion
@@ -355,8 +359,8 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
             // After the first step, advancing needs the current step to show Next and a following
             // step to exist. With 3 steps at index 2, 3 > 3 fails and the wizard ends with
             // HasFinished true. A step with IsNextVisible false also ends it as finished.
-            if ((CurrentStep == null && stepIndex == -1) ||
-                (CurrentStep != null && CurrentStep.IsNextVisible && WizardSteps.Count() > stepIndex + 1))
+            if (((CurrentStep == null && stepIndex == -1) ||
+                (CurrentStep != null && CurrentStep.IsNextVisible)) && WizardSteps.Count() > stepIndex + 1)
             {
                 CurrentStep = WizardSteps[stepIndex + 1];
                 stepIndex++;
@@ -470,6 +474,10 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
                     FinalStepCompleted();
                 });
             }   
+            else
+            {
+                EnableButtons();
+            }
         }
 
         private void GoToPreviousStep()
