@@ -164,8 +164,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
                 WizardSteps.Add(changeToolViewmodel);
             }
 
-            // This needs at least one step. With an empty list, the first lookup in GetNextStep
-            // indexes past the end.
+            // With an empty list, GetNextStep finishes the wizard at once.
             StartNextStep();
         }
 
@@ -259,7 +258,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
             // The first call takes step 0. After that, the wizard advances only if the current
             // step shows Next and another step exists. For example, with 3 steps at index 2, 3 > 3
             // is false, so the wizard finishes.
-            if ((CurrentStep == null && stepIndex == -1) || (CurrentStep != null && CurrentStep.IsNextVisible && WizardSteps.Count() > stepIndex + 1))
+            if (((CurrentStep == null && stepIndex == -1) || (CurrentStep != null && CurrentStep.IsNextVisible)) && WizardSteps.Count() > stepIndex + 1)
             {
                 CurrentStep = WizardSteps[stepIndex + 1];
                 stepIndex++;
@@ -518,7 +517,11 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
         {
             // Closing deactivates the current step on a pool thread with CancelOrClose. The
             // callback sits in finally, so the wizard still completes if Deactivate throws.
-            BeginClosing(FinalStepCompleted);
+            BeginClosing(() =>
+                             {
+                                 FinalStepCompleted();
+                                 if (closed != null) closed();
+                             });
         }
 
         /// <summary>
@@ -571,8 +574,8 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
         {
             DisableAllButtons();
             // Marking the wizard cancelled before deactivation makes CanSave and IsWorkflowRunable
-            // report false from now on. The wizard closes only if the step's Deactivate returns
-            // true.
+            // report false unless the step refuses deactivation. The wizard closes only if the
+            // step's Deactivate returns true.
             isCancelled = true;
             if (CurrentStep != null)
             {
@@ -596,6 +599,11 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
                             IsConnecting = true;
                             FinalStepCompleted();
                         });
+            }
+            else
+            {
+                isCancelled = false;
+                EnableAllButtons();
             }
         }
 
