@@ -53,6 +53,15 @@ namespace Telbezo.Palplus.Integration.Controls.WPF
         }
 
         /// <summary>
+        /// Unsubscribes and detaches the current view model before it is replaced.
+        /// </summary>
+        private void ReleaseViewModel()
+        {
+            viewModel.Unsubscribe();
+            viewModel.UpdateCanSaveEventHandler -= ViewModel_UpdateCanSaveEventHandler1;
+        }
+
+        /// <summary>
         /// Sets the configuration from the given data packet.
         /// </summary>
         /// <param name="configurationPackage">The configuration package.</param>
@@ -94,12 +103,13 @@ namespace Telbezo.Palplus.Integration.Controls.WPF
             }
             set
             {
-                // A non-null configuration without a tool clears the view model and returns at
-                // once, so DataContext still holds the previous one and every member that reads
-                // viewModel throws until a configuration with a tool is set.
+                // A non-null configuration without a tool releases the view model and replaces it
+                // with an empty one, as the constructor does, and returns at once.
                 if (value != null && value.Tool == null)
                 {
-                    viewModel = null;
+                    ReleaseViewModel();
+                    viewModel = new ToolUpdateSourceViewModel();
+                    DataContext = viewModel;
                     return;
                 }
 
@@ -113,9 +123,10 @@ namespace Telbezo.Palplus.Integration.Controls.WPF
                 // Save configuration settings
                 bool? showUserDescriptions = this.viewModel?.ShowUserDescriptions;
                 // Both settings are read before the view model is replaced so the new instance
-                // starts with the user's display choices; the null-conditional reads leave them
-                // unset when the previous assignment cleared the view model.
+                // starts with the user's display choices.
                 bool? hideSamplesLeft = this.viewModel?.HideSamplesLeft;
+
+                ReleaseViewModel();
 
                 // A fresh view model is built on every assignment, so callers and tests must read
                 // ViewModel again after setting Configuration rather than keep an earlier
@@ -137,8 +148,8 @@ namespace Telbezo.Palplus.Integration.Controls.WPF
 
                 this.DataContext = viewModel;
 
-                // Handlers go on the new instance only; the replaced view model is neither
-                // unsubscribed nor detached here, so Dispose covers just the current one.
+                // Handlers go on the new instance only; the replaced view model was unsubscribed
+                // and detached above, so Dispose covers just the current one.
                 viewModel.OnFinishInput = OnFinishInputExe;
                 viewModel.UpdateCanSaveEventHandler += ViewModel_UpdateCanSaveEventHandler1;
             }
