@@ -125,11 +125,11 @@ namespace Telbezo.Palplus.Integration.Controls.WPF
 
             set
             {
-                // A configuration without a tool drops the view model and returns, so later
-                // members that use the view model will fail until a valid configuration is set.
+                // A configuration without a tool is ignored, so the current view model and data
+                // context stay in place until a valid configuration is set.
                 if (value != null && value.Tool == null)
                 {
-                    viewModel = null;
+                    logger.Warn("Configuration without a tool was ignored.");
                     return;
                 }
 
