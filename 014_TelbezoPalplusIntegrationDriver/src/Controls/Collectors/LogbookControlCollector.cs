@@ -20,8 +20,15 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
         {
             base.Activate();
 
-            // This type overrides no Deactivate, so the subscription stays after deactivation.
+            // Deactivate removes this subscription again.
             _logbookDataService.NewEntryAdded += _logbookDataService_NewEntryAdded;
+        }
+
+        public override void Deactivate()
+        {
+            _logbookDataService.NewEntryAdded -= _logbookDataService_NewEntryAdded;
+
+            base.Deactivate();
         }
 
         private void _logbookDataService_NewEntryAdded(object sender, Telbezo.Palplus.Base.Logbook.LogbookEntryCreatedEventArgs e)
