@@ -131,6 +131,12 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors.Scheduler
                         return;
                     }
 
+                    if (!RunProcessor.IsStarted)
+                    {
+                        logger.Trace("Run is not started, collector not started!");
+                        return;
+                    }
+
                     _started = true;
                     logger.Debug("Collector started");
                     Add("StartSchedule", new CollectorStartDto()
