@@ -184,11 +184,11 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
 
             var description = module.DataObject.MachineObjectDescription;
 
-            // SPME data is always forwarded. Syringe data is forwarded only when the tool has a
-            // parent as well, because its ObjectId is read below.
-            if (description.DescriptionName.Equals("SmartSpmeDescription")
-                || (description.DescriptionName.Equals("SmartSyringeDescription")
-                    && module.ParentObject.ParentObject != null))
+            // SPME and syringe data are forwarded only when the tool has a parent as well,
+            // because its ObjectId is read below.
+            if ((description.DescriptionName.Equals("SmartSpmeDescription")
+                || description.DescriptionName.Equals("SmartSyringeDescription"))
+                    && module.ParentObject.ParentObject != null)
             {
                 Dictionary<object, object> dictionary = new Dictionary<object, object>();
 
@@ -373,9 +373,9 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
 
                 this.Add(dictionary, "ConfigurationService_ModuleDataUpdated");
             }
-            else if (description.DescriptionName.Equals("SmartSpmeDescription")
-                || (description.DescriptionName.Equals("SmartSyringeDescription")
-                    && module.ParentObject.ParentObject != null))
+            else if ((description.DescriptionName.Equals("SmartSpmeDescription")
+                || description.DescriptionName.Equals("SmartSyringeDescription"))
+                    && module.ParentObject.ParentObject != null)
             {
                 Dictionary<object, object> dictionary = new Dictionary<object, object>();
 
