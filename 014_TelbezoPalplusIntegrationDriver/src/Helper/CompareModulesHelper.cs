@@ -193,6 +193,11 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
                         foreach (var mChild in module2.Children)
                         {
                             var child = _driver2.Services.GetConfigurationService().GetModule(mChild);
+                            if (child == null)
+                            {
+                                diffList.Add(new DiffObjectRemovedAdded(DiffReason.Removed, mChild.Name, mChild.ModuleTypeName));
+                                continue;
+                            }
 
                             // During the module pass, child tools are skipped because the tool
                             // pass reports them separately.
