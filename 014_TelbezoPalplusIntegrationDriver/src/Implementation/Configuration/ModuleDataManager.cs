@@ -437,12 +437,17 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             }
 
             Module module = null;
-            // The lock is per machine object instance. Two different instances with the same
-            // ObjectId can still both miss the cache and race on moduleCache, which has no lock of
-            // its own.
+            // The lock is per machine object instance. Each access to moduleCache takes a short
+            // lock of its own that encloses no other lock, so instances with the same ObjectId
+            // never change it at the same time.
             lock (machineObject)
             {
-                if (!this.moduleCache.TryGetValue(machineObject.ObjectId, out module))
+                bool isCached;
+                lock (this.moduleCache)
+                {
+                    isCached = this.moduleCache.TryGetValue(machineObject.ObjectId, out module);
+                }
+                if (!isCached)
                 {
                     var moduleClassName = DefinitionsManager.ToModuleClassName(machineObject, true);
                     if (machineObject.DescriptionName == TraySlotCustom.TypeName)
@@ -486,7 +491,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     // reader would wait for the machine object locked here while holding the module.
                     lock (module)
                     {
-                        moduleCache[machineObject.ObjectId] = module;
+                        lock (this.moduleCache)
+                        {
+                            moduleCache[machineObject.ObjectId] = module;
+                        }
 
                         ApplyMachineDataToModule(module, machineObject, machineObjectHasParameterLoaded);
                     }
@@ -740,7 +748,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 // Parameters are applied only when the requested fragment loads some.
                 bool hasParaLoaded = fragment != ParameterFragment.None;
                 ApplyMachineDataToModule(module, updatedObject, hasParaLoaded);
-                moduleCache[module.ObjectId] = module;
+                lock (this.moduleCache)
+                {
+                    moduleCache[module.ObjectId] = module;
+                }
 
                 if (NotifyMachineObjectReloaded != null)
                 {
@@ -1169,9 +1180,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 {
                     lock (this.traySystemConfiguration)
                     {
-                        // TraySystem is dereferenced without the null check used in
-                        // ApplyMachineDataToModule.
-                        TraySlot trayInTraySystem = this.traySystemConfiguration.TraySystem.GetSlotOfTray(machineObject.GetReference());
+                        // TraySystem is null until the tray system has been loaded.
+                        TraySystem traySystem = this.traySystemConfiguration.TraySystem;
+                        TraySlot trayInTraySystem = traySystem != null ? traySystem.GetSlotOfTray(machineObject.GetReference()) : null;
                         if (trayInTraySystem != null)
                         {
                             parameters.SetValue("Description", string.Format("{0} / slot {1}", trayInTraySystem.TrayContainer.ContainerReference.ObjectName, trayInTraySystem.Index));
