@@ -670,11 +670,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 }
             }
 
-            // Gasbench tools also get left and right needle types. The second name is compared
-            // without the "Description" suffix, so it matches only a description named exactly
-            // that.
+            // Gasbench tools also get left and right needle types.
             if (toolData2.DescriptionName.Equals("ToolDRANONOGasbench_55Description") || 
-                toolData2.DescriptionName.Equals("ToolDRANONOGasbench_120"))
+                toolData2.DescriptionName.Equals("ToolDRANONOGasbench_120Description"))
             {
                 foreach (var matchingTypes in _moduleManager.Robot.GetMatchingTypes(MachineObjectReference.FromAddress(toolUpdateConfiguration.Tool), "LeftNeedleType"))
                 {
@@ -1608,8 +1606,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     {
                         CheckConnected();
 
-                        _networkInformation = new NetworkInformation();
                         var systemSettings = MachineMaintenanceService.GetSystemSettings();
+                        _networkInformation = new NetworkInformation();
 
                         if (systemSettings != null)
                         {
