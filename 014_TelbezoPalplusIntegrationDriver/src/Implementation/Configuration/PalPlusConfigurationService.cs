@@ -700,7 +700,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     this._machineControlService.EnterActivityExecutionMode(this.Driver.ClientId);
 
                     var state = this._machineControlService.GetStateDescription();
-                    if (state.ReservationMode != AccessMode.Exclusive)
+                    if (state.ReservationMode == AccessMode.Exclusive)
                     {
                         this._machineControlService.SetSharedAccess(this.Driver.ClientId);
                     }
