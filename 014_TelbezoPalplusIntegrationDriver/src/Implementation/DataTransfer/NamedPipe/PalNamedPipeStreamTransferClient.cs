@@ -38,16 +38,22 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.NamedPi
             _client.Close();
             _client.Dispose();
             _client = new NamedPipeClientStream(".", Name, PipeDirection.Out);
+            _currentWriteOperation = null;
         }
 
         public bool Write(int timeout, byte[] buffer, int bytesToWrite)
         {
             try
             {
-                _currentWriteOperation = _client.BeginWrite(buffer, 0, bytesToWrite, null, null);
+                // A write that timed out stays pending; the next call, which the sender makes with
+                // the same bytes, waits for it instead of writing them again.
+                if (_currentWriteOperation == null)
+                    _currentWriteOperation = _client.BeginWrite(buffer, 0, bytesToWrite, null, null);
                 if (_currentWriteOperation.AsyncWaitHandle.WaitOne(timeout))
                 {
-                    _client.EndWrite(_currentWriteOperation);
+                    var completedOperation = _currentWriteOperation;
+                    _currentWriteOperation = null;
+                    _client.EndWrite(completedOperation);
                     return true;
                 }
                 return false;

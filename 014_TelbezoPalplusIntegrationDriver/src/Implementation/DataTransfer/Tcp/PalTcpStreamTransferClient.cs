@@ -75,10 +75,15 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.Tcp
         {
             try
             {
-                _currentWriteOperation = _networkStream.BeginWrite(buffer, 0, bytesToWrite, null, null);
+                // A write that timed out stays pending; the next call, which the sender makes with
+                // the same bytes, waits for it instead of writing them again.
+                if (_currentWriteOperation == null)
+                    _currentWriteOperation = _networkStream.BeginWrite(buffer, 0, bytesToWrite, null, null);
                 if (_currentWriteOperation.AsyncWaitHandle.WaitOne(timeout))
                 {
-                    _networkStream.EndWrite(_currentWriteOperation);
+                    var completedOperation = _currentWriteOperation;
+                    _currentWriteOperation = null;
+                    _networkStream.EndWrite(completedOperation);
                     return true;
                 }
                 return false;
@@ -95,6 +100,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.Tcp
             {
                 _client = new TcpClient(_hostname, _port);
                 _networkStream = _client.GetStream();
+                _currentWriteOperation = null;
             }
             catch(SocketException)
             {
