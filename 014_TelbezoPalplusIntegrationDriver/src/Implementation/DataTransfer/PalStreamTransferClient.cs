@@ -106,9 +106,6 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer
                                 if (datum == -1)
                                 {
                                     _buffer[i] = 0XFF;
-                                    lock (_lockObject)
-                                        _messages.Dequeue();
-                                    DataSent?.Invoke(this, new PalDataTransferEventArgs<Stream> {Data = stream});
                                     loop = false;
                                     i++;
                                     break;
@@ -129,10 +126,16 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer
                             }
                         }
 
-                        if (!_client.Write(WRITETIMEOUT, _buffer, i))
+                        bool written = _client.Write(WRITETIMEOUT, _buffer, i);
+                        while (!written && IsConnected)
+                            written = _client.Write(WRITETIMEOUT, _buffer, i);
+                        if (!written)
+                            loop = false;
+                        else if (!loop)
                         {
-                            if (!IsConnected)
-                                loop = false;
+                            lock (_lockObject)
+                                _messages.Dequeue();
+                            DataSent?.Invoke(this, new PalDataTransferEventArgs<Stream> {Data = stream});
                         }
                         Array.Clear(_buffer, 0, _buffer.Length);
                     }
