@@ -74,8 +74,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer
                         break;
                     }
                 }//end while not connected do..
-                // Only the position is reset here. A partial message is kept across reconnects
-                // unless a terminator flushed it.
+                // A partial message left by a dropped connection is discarded here.
+                _received.SetLength(0);
                 _received.Position = 0;
                 var valueBeginning = false;
 
