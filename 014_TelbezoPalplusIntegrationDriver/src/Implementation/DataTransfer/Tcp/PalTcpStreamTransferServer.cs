@@ -61,6 +61,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.Tcp
 
         public bool WaitForConnection(int timeout)
         {
+            if (!_listener.Server.Poll(timeout < 0 ? -1 : (int)Math.Min(timeout * 1000L, int.MaxValue), SelectMode.SelectRead))
+                return false;
             _server = _listener.AcceptTcpClient();
             _networkStream = _server.GetStream();
             return true;
