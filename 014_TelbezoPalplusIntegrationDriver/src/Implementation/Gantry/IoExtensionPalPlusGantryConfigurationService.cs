@@ -442,12 +442,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Gantry
         #region PAL Event Handling
         private void _CheckAndFireStateChanged(DataLogMachineObjectEventArgs e) {
             if (e.Topic == SubscriptionTopics.Signals) {
-                // Matching is case-insensitive and works on substrings of the object name.
+                // Matching is case-insensitive and compares the whole object name.
                 var name = e.ObjectReference.ObjectName.ToUpper();
-                if (name.Contains("FAN")) {
-                    // Any fan object name containing "1" maps to Fan1, and every other fan name
-                    // maps to Fan2.
-                    var fan = name.Contains("1") ? FanResource.Fan1 : FanResource.Fan2;
+                if (_fanToInput.Values.Any(x => x.ToUpper() == name)) {
+                    // The fan is looked up from its feedback input channel name.
+                    var fan = _fanToInput.First(x => x.Value.ToUpper() == name).Key;
 
                     // Only Voltage parameter updates carrying a Quantity are evaluated. Other
                     // parameters of a fan input are ignored.
@@ -462,7 +461,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Gantry
                         }
                     }
                 }
-                else if (name.Contains("DOOR")) {
+                else if (name == LOCK_DOOR_READ.ToUpper()) {
                     // The door state is re-read from the data service rather than taken from the
                     // event payload.
                     var doorState = DoorStatus;
