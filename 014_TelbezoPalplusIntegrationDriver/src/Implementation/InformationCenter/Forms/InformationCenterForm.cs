@@ -65,11 +65,17 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.InformationCenter.Fo
         }
 
         /// <summary>
-        /// Closing only hides the window and cancels the close, so the form survives and can be
-        /// shown again from the tray; it ends only through disposal.
+        /// A user close only hides the window and cancels the close, so the form survives and can be
+        /// shown again from the tray; other closes such as application exit or session end proceed.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
+            base.OnClosing(e);
+            FormClosingEventArgs closingArgs = e as FormClosingEventArgs;
+            if (closingArgs != null && closingArgs.CloseReason != CloseReason.UserClosing)
+            {
+                return;
+            }
             Hide();
             e.Cancel = true;
         }
