@@ -143,6 +143,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 }
 
                 model.PanelVisibility = visibility;
+                if (this._driverSettingsCache.ContainsKey(robotInformationPanel))
+                {
+                    this._driverSettingsCache[robotInformationPanel] = visibility;
+                }
                 return true;
             }
 
