@@ -236,7 +236,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             if (Driver.IsConnected)
                 Disconnect();
 
-            PreConnect(serverExchangeDataPackage);
+            if (!PreConnect(serverExchangeDataPackage))
+                throw new DriverException("Pre-connect from the configuration failed!");
             var clientConfiguration = serverExchangeDataPackage.ToClientConfiguration();
             var hasValidHost = !string.IsNullOrEmpty(clientConfiguration?.HostAddress?.Host);
             // With no host in the package, IPAddress.None's text stands in as the host, because
@@ -269,6 +270,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             {
                 // Every failure is turned into false, so callers cannot tell a bad stream from a
                 // refused pre-connect.
+                logger.TraceException("PreConnect", ex);
                 return false;
             }
             finally
