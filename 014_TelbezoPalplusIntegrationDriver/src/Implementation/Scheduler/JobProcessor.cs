@@ -972,7 +972,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
         {
             Stopwatch stopW = new Stopwatch();
             stopW.Start();
-            foreach (JobBatch batch in _batches)
+            List<JobBatch> batchesToWait;
+            lock (_batches)
+            {
+                batchesToWait = _batches.ToList();
+            }
+            foreach (JobBatch batch in batchesToWait)
             {
                 // Batches are waited for one after another, so the worst-case delay grows with the
                 // number of batches.
