@@ -207,6 +207,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler {
 					// release fails, or no service is attached, both flags stay as they were.
 					maintenanceLock = false;
 					operationLock = false;
+					HasMaintenanceLock = false;
 					return true;
 				}
 			} else if(IsSameLock(lockObject, PalPlusLockType.SchedulerLock)) {
@@ -390,6 +391,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler {
 			}
 			catch(PalException e) {
 				logger.ErrorException("Unlock operation failed.",e);
+				throw;
 			}
 		}
 
