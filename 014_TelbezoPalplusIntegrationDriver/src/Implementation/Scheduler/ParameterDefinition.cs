@@ -114,7 +114,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 		{
 			// Without a unit symbol the stored value is returned as is; otherwise it is converted
 			// to the parameter's own unit.
-			get { return string.IsNullOrEmpty(UnitSymbol) ? minValue : UnitConverter.ConvertTo(minValue, UnitSymbol); }
+			get { return Unit == null || string.IsNullOrEmpty(UnitSymbol) ? minValue : UnitConverter.ConvertTo(minValue, UnitSymbol); }
 			internal set { minValue = value; }
 		}
 
@@ -126,7 +126,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 
 		public object MaxValue
 		{
-			get { return string.IsNullOrEmpty(UnitSymbol) ? maxValue : UnitConverter.ConvertTo(maxValue, UnitSymbol); }
+			get { return Unit == null || string.IsNullOrEmpty(UnitSymbol) ? maxValue : UnitConverter.ConvertTo(maxValue, UnitSymbol); }
 			internal set { maxValue = value; }
 		}
 
@@ -137,7 +137,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 
 		public object DefaultValue
 		{
-			get { return string.IsNullOrEmpty(UnitSymbol) ? defaultValue : UnitConverter.ConvertTo(defaultValue, UnitSymbol); }
+			get { return Unit == null || string.IsNullOrEmpty(UnitSymbol) ? defaultValue : UnitConverter.ConvertTo(defaultValue, UnitSymbol); }
 			internal set { defaultValue = value; }
 		}
 
