@@ -281,9 +281,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3
                 foreach (var actionBlock in sample.ActionBlocks)
                 {
                    
-                    // Plain string concatenation, so block "1" of sample "23" and block "12" of
-                    // sample "3" both give "123" and share one entry.
-                    var key = actionBlock.Id + sample.SampleId;
+                    // The block id is prefixed with its length, so block "1" of sample "23" and
+                    // block "12" of sample "3" give different entries.
+                    var key = BlockKey(actionBlock.Id, sample.SampleId);
                     ActionBlockDataDto actionBlockDataDto;
                     if (_allActionBlocksBySampleActionBlockId.TryGetValue(key, out actionBlockDataDto))
                     {
@@ -360,7 +360,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3
                             foreach (var actionBlock in sampleState.ActionBlocks)
                             {
 
-                                var key = actionBlock.Id + sampleState.SampleId;
+                                var key = BlockKey(actionBlock.Id, sampleState.SampleId);
 
                                 ActionBlockDataDto actionBlockDataDto;
                                 if (_allActionBlocksBySampleActionBlockId.TryGetValue(key, out actionBlockDataDto))
@@ -503,6 +503,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V3
             }
         }
 
+
+        private static string BlockKey(object blockId, string sampleId)
+        {
+            var id = Convert.ToString(blockId);
+            return id.Length + ":" + id + sampleId;
+        }
 
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
     }
