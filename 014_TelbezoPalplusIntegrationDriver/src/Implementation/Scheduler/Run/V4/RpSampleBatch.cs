@@ -68,7 +68,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
         {
             // A scheduler event for a block not held by this batch leaves the batch unchanged and
             // returns false with a null block.
-            if (_actionBlocksByBlockId.TryGetValue(e.Guid, out actionBlock))
+            bool found;
+            lock (_samples)
+            {
+                found = _actionBlocksByBlockId.TryGetValue(e.Guid, out actionBlock);
+            }
+            if (found)
             {
                 // Only the block is updated here. Batch timing is recomputed separately through
                 // UpdateDuration.
@@ -163,11 +168,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
         {
             var endMax = 0;
             var startMin = Int32.MaxValue;
-            foreach (var sd in _samples)
+            lock (_samples)
             {
-                // Example: samples spanning 10..40 and 25..90 give StartTime 10 and EndTime 90.
-                if (sd.StartTime < startMin) { startMin = sd.StartTime;}
-                if (sd.EndTime > endMax) { endMax = sd.EndTime;}
+                foreach (var sd in _samples)
+                {
+                    // Example: samples spanning 10..40 and 25..90 give StartTime 10 and EndTime 90.
+                    if (sd.StartTime < startMin) { startMin = sd.StartTime;}
+                    if (sd.EndTime > endMax) { endMax = sd.EndTime;}
+                }
             }
 
             var isDirty = false;
