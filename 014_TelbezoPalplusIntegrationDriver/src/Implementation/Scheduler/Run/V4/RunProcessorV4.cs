@@ -108,7 +108,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
         logger.Trace("ProcessorOnJobUpdated Completed:" + e.JobInfo);
         var jobId = e.JobInfo.JobId;
         // A completed job leaves the active timings, so the next sample becomes the current one.
-        ActiveSequenceTimingJobStates.Remove(jobId);
+        lock (SyncSequenceTimingObject)
+        {
+          ActiveSequenceTimingJobStates.Remove(jobId);
+        }
         UpdateCurrentSampleTiming();
       }
     }
@@ -180,7 +183,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
       else
       {
         // The active sample with the lowest JobId is taken as the current one.
-        var jobTimingStatus = ActiveSequenceTimingJobStates.Values.OrderBy(j => j.JobId).FirstOrDefault();
+        JobTimingStatus jobTimingStatus;
+        lock (SyncSequenceTimingObject)
+        {
+          jobTimingStatus = ActiveSequenceTimingJobStates.Values.OrderBy(j => j.JobId).FirstOrDefault();
+        }
         if (jobTimingStatus != null)
         {
           // A sample still active with zero remaining time means its timing has stalled, so a new
