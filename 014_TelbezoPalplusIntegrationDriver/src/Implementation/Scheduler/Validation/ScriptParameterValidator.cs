@@ -243,7 +243,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
                     }
                     else if (parameterDefinition.ValueType == typeof(IModule))
                     {
-                        if (currentValueType != typeof(Uri))
+                        if (!(valueObject is Uri) && !(valueObject is IModule) && !(valueObject is MachineObjectReference))
                         {
                             result.Report(new ValidationFinding(ValidationFindingSeverity.Error, parameterDefinition, ControlsResources.ScriptValidation_ValidateType_Module));
                         }
@@ -433,12 +433,19 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
                     if (valueObject is IConvertible && optionValue is IConvertible)
                     {
                         // We have to use roundings at this point, the test parameter optimization introduced rounding errors ...
-                        double valueDouble = Convert.ToDouble(valueObject, System.Globalization.CultureInfo.InvariantCulture);
-                        double optionDouble = Convert.ToDouble(optionValue, System.Globalization.CultureInfo.InvariantCulture);
-                        if (NearlyEqual(valueDouble, optionDouble, 1e-13))
+                        try
                         {
-                            optionMatchFailed = false;
-                            break;
+                            double valueDouble = Convert.ToDouble(valueObject, System.Globalization.CultureInfo.InvariantCulture);
+                            double optionDouble = Convert.ToDouble(optionValue, System.Globalization.CultureInfo.InvariantCulture);
+                            if (NearlyEqual(valueDouble, optionDouble, 1e-13))
+                            {
+                                optionMatchFailed = false;
+                                break;
+                            }
+                        }
+                        catch (FormatException)
+                        {
+                            // not numeric; the generic comparison below is used ...
                         }
                     }
                     
@@ -514,6 +521,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
                 {
                     moduleReferenceUri = (Uri)valueObject;
                 }
+                else if (valueObject is MachineObjectReference)
+                {
+                    moduleReferenceUri = ((MachineObjectReference)valueObject).Address;
+                }
                 else
                 {
                     result.Report(new ValidationFinding(ValidationFindingSeverity.Error, parameterDefinition, ControlsResources.ScriptValidation_ValidateModules_InvalidParameter));
@@ -549,7 +560,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
                     }
 
                     // check if the module supports the specified functionality ...
-                    if (machineObject != null && parameterDefinition.ParameterOptions != null)
+                    if (machineObject != null && parameterDefinition.ParameterOptions != null && parameterDefinition.ParameterOptions.Any())
                     {
                         // The flag becomes true when an option's capability or description name
                         // matches the module, and that ends the loop. Options that are not Uris,
@@ -578,8 +589,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Validation
                             }
                         }
 
-                        // A finding is reported whenever no option set the flag. This includes an
-                        // empty option collection.
+                        // A finding is reported whenever no option set the flag. An empty option
+                        // collection is not checked.
                         if (!moduleMatchFailed)
                         {
                             result.Report(new ValidationFinding(ValidationFindingSeverity.Error, parameterDefinition, ControlsResources.ScriptValidation_ValidateModules_InvalidModule));
