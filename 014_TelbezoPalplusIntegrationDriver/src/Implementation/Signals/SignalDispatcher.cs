@@ -35,8 +35,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
         private readonly Dictionary<Guid, MachineObjectReference> _signals = new Dictionary<Guid, MachineObjectReference>();
 
         /// <summary>
-        /// Accessed by the dispatch callback without a lock, while it is rebuilt under its own lock
-        /// on a background task.
+        /// Accessed by the dispatch callback under its own lock, while it is rebuilt under the same
+        /// lock on a background task.
         /// </summary>
         private readonly HashSet<MachineObjectReference> _injectSignalList = new HashSet<MachineObjectReference>(); 
 
@@ -219,8 +219,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
             }
             // Resetting the id to MinValue makes a second Detach skip the removal call.
             _subscriptionId = int.MinValue;
-            _injectSignalList.Clear();
-            _signals.Clear();
+            lock (_injectSignalList)
+            {
+                _injectSignalList.Clear();
+            }
+            lock (_signals)
+            {
+                _signals.Clear();
+            }
         }
 
         private void MachineDataService_MachineObjectChanged(object sender, MachineObjectEventArgs e)
@@ -252,7 +258,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
             {
                 var packet = (Base.DataLoggingPacket)packetObject;
                 MachineObjectReference machineObjRef;
-                if (!_signals.TryGetValue(packet.ObjectId, out machineObjRef))
+                bool cached;
+                lock (_signals)
+                {
+                    cached = _signals.TryGetValue(packet.ObjectId, out machineObjRef);
+                }
+                if (!cached)
                 {
                     var machineObject = _machineDataService.GetMachineObject(packet.ObjectId, Base.ParameterFramework.ParameterFragment.All);
                     if (machineObject == null)
@@ -261,7 +272,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                         return;
                     }
                     machineObjRef = machineObject.GetReference();
-                    _signals[packet.ObjectId] = machineObjRef;
+                    lock (_signals)
+                    {
+                        _signals[packet.ObjectId] = machineObjRef;
+                    }
                 }
                 // A non-boolean or missing payload counts as processed = false.
                 var data = packet.Data as bool?;
@@ -277,7 +291,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                 }
                 else
                 {
-                    isInjected = _injectSignalList.Any(s => (s.ObjectId == packet.ObjectId));
+                    lock (_injectSignalList)
+                    {
+                        isInjected = _injectSignalList.Any(s => (s.ObjectId == packet.ObjectId));
+                    }
                 }
                 SignalChanged?.Invoke(this, new SignalEventArgs(machineObjRef.Address, isInjected, processed, DateTime.Now));
                 if (isInjected)
@@ -299,7 +316,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
         {
             _injectSignalList.Add(injectedSignal);
             // Pre-seeds the dispatch cache, so inject packets need no lookup.
-            _signals[injectedSignal.ObjectId] = injectedSignal;
+            lock (_signals)
+            {
+                _signals[injectedSignal.ObjectId] = injectedSignal;
+            }
         }
 
         /// <summary>
