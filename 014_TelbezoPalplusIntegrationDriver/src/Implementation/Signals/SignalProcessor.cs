@@ -85,7 +85,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
                 SignalWaitingChanged?.Invoke(this, new EventArgs());
                 // Only a pulse that comes after the wait begins wakes the caller. A packet that
                 // arrived earlier is not remembered.
-                if (Monitor.Wait(signalInfo, timeout))
+                if (signalInfo.Canceled || Monitor.Wait(signalInfo, timeout))
                 {
                     // Canceled is never reset on this instance. Cancels clear the dictionary, so
                     // later waits get a fresh SignalInfo.
@@ -108,10 +108,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
             {
                 return false;
             }
-            lock (signalInfo)
+            lock (_signals)
             {
-                signalInfo.Canceled = true;
-                Monitor.PulseAll(signalInfo);
+                lock (signalInfo)
+                {
+                    signalInfo.Canceled = true;
+                    Monitor.PulseAll(signalInfo);
+                }
+                _signals.Remove(signalReference.ObjectId);
             }
             return true;
         }
