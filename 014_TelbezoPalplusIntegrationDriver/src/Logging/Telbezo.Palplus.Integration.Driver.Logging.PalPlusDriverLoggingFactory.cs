@@ -68,8 +68,11 @@ namespace Telbezo.Palplus.Integration.Driver.Logging
             {
                 // The stream is read again here because the Configuration getter returns a fresh
                 // stream each time.
-                LogManager.Configuration = MergeConfigurations(StreamToXmlLoggingConfiguration(loggingSettings.Configuration),
-                    LogManager.Configuration);
+                if (driverConfiguration != null)
+                {
+                    LogManager.Configuration = MergeConfigurations(StreamToXmlLoggingConfiguration(loggingSettings.Configuration),
+                        LogManager.Configuration);
+                }
 
             }
             else
