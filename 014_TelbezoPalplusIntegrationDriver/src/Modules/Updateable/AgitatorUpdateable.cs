@@ -50,9 +50,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
                 
                 var vialTypeParameter = ((IParameterContainer)module.DataObject).GetParameter<MachineObjectReference>(vialTypePropertyName);
                 // Slots are added in position order, so the indexer can use position - 1. A vial
-                // type with no reference value fails here, because its address is read without a
-                // null check.
-                slots.Add(new AgitatorUpdateableSlot(i, ((IParameterContainer)module.DataObject).GetParameter<bool>(reservedPropertyName).Value, ModuleReference.FromAddress(vialTypeParameter.Value.Address)));
+                // type with no reference value gives a slot without a vial type.
+                slots.Add(new AgitatorUpdateableSlot(i, ((IParameterContainer)module.DataObject).GetParameter<bool>(reservedPropertyName).Value, vialTypeParameter.Value == null ? null : ModuleReference.FromAddress(vialTypeParameter.Value.Address)));
             }
         }
 
