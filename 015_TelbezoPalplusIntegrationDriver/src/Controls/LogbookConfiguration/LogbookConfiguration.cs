@@ -30,20 +30,19 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.LogbookConfiguration
         }
         
         /// <summary>
-        /// Auto-properties with only a getter are never assigned here, so both always return null
-        /// rather than an empty sequence.
+        /// Both return an empty sequence, since this configuration has no parameters.
         /// </summary>
         public override IEnumerable<string> RequiredParameterNames
         {
-            get;
+            get { yield break; }
         }
 
         /// <summary>
-        /// Returns null, unlike the other configurations, which yield an empty sequence.
+        /// Returns an empty sequence, like the other configurations.
         /// </summary>
         public override IEnumerable<MachineObjectReference> RequestMachineDataObjects
         {
-            get;
+            get { yield break; }
         }
 
         /// <summary>
