@@ -185,11 +185,12 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations
                 byte[] bytes = Convert.FromBase64String(this.IconAsBase64String);
                 // The stream is built over the decoded bytes; Write then overwrites them with the
                 // same values and moves the position to the end.
-                using (MemoryStream ms = new MemoryStream(bytes, 0, bytes.Length))
+                MemoryStream ms = new MemoryStream(bytes, 0, bytes.Length);
                 {
                     ms.Write(bytes, 0, bytes.Length);
+                    ms.Position = 0;
                     // The image is created while the stream is open; GDI+ may need that stream for
-                    // the image's whole lifetime, and the using block disposes it on return.
+                    // the image's whole lifetime, so the stream is left open for the image.
                     return System.Drawing.Image.FromStream(ms, true);
                 }
             }
