@@ -291,9 +291,8 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations
         /// <returns>A collection of references.</returns>
         public IEnumerable<MachineObjectReference> GetEnumMachineObjectReferenceList(string parameterDescription)
         {
-            // Reads the field, not the ToolData property, so it throws unless ToolData has already
-            // been loaded or set.
-            return this.DataService.GetMatchingObjects(this.toolData.GetReference(), (ParameterDescription<MachineObjectReference>)((IParameterContainer)this.toolData).GetParameter<MachineObjectReference>(parameterDescription).Description);
+            // Reads the ToolData property, so the tool data is loaded on first use.
+            return this.DataService.GetMatchingObjects(this.ToolData.GetReference(), (ParameterDescription<MachineObjectReference>)((IParameterContainer)this.ToolData).GetParameter<MachineObjectReference>(parameterDescription).Description);
         }
 
         /// <summary>
@@ -416,14 +415,15 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations
                 this.ToolData = robotArmIdentifier.ToolData;
 
                 // update the smart object machine object data
+                this.SmartObjectMachineObjectData = null;
                 if (this.ToolData != null)
                 {
                     var smartObjectID = this.ToolData.Children.FirstOrDefault(p => p.DescriptionName == "SmartSyringeDescription" || p.DescriptionName == "SmartSpmeDescription");
 
                     if (smartObjectID != null)
                     {
-                        // Loaded from the given data service; if no smart child is found, any
-                        // previously cached smart object is kept.
+                        // Loaded from the given data service; if no smart child is found, no
+                        // smart object is cached.
                         this.SmartObjectMachineObjectData = dataService.GetMachineObject(smartObjectID);
                     }
                 }
