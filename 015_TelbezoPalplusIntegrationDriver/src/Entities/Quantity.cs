@@ -534,6 +534,10 @@ namespace Telbezo.Palplus.Integration.Driver.Entities {
 			catch ( FormatException ) {
 				return false;
 			}
+			catch ( Exception ) {
+				// Argument and unit conversion errors from the parser also mean the expression is not valid.
+				return false;
+			}
 		}
 
 		#endregion static methods		
