@@ -98,7 +98,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
         public override int GetHashCode()
         {
-            return ReferenceObject.ObjectId.GetHashCode();
+            return ReferenceObject.Address == null ? 0 : ReferenceObject.Address.GetHashCode();
         }
 
         public override string ToString()

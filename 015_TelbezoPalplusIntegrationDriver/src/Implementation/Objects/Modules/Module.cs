@@ -223,7 +223,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
 
         public override int GetHashCode()
         {
-            return this.ObjectId.GetHashCode();
+            return this.Address == null ? 0 : this.Address.GetHashCode();
         }
 
         public override string ToString()
