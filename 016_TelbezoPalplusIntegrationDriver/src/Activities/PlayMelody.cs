@@ -149,10 +149,10 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                // Goes through the string form of the nullable int, so an unset PlaybackMode gives
-                // an empty string and Enum.Parse throws. A number with no member, such as 5,
+                // Goes through the string form of the int, with an unset PlaybackMode read as
+                // WaitForCompletion. A number with no member, such as 5,
                 // parses without error and yields an undefined enum value.
-                return (PlaybackModeOptions)Enum.Parse(typeof(PlaybackModeOptions), PlaybackMode.ToString());
+                return (PlaybackModeOptions)Enum.Parse(typeof(PlaybackModeOptions), (PlaybackMode ?? (int)PlaybackModeOptions.WaitForCompletion).ToString());
             }
             set
             {
