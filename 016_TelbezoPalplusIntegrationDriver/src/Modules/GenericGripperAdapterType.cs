@@ -209,7 +209,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
           {
             // Parses the decimal text of the stored integer, so 0 gives Inward and 1 gives
             // Outward. This depends on the implicit numbering of the enum.
-            return (DefaultGripDirectionOptions) Enum.Parse(typeof(DefaultGripDirectionOptions), DefaultGripDirection.ToString());
+            return (DefaultGripDirectionOptions) Enum.Parse(typeof(DefaultGripDirectionOptions), DefaultGripDirection.GetValueOrDefault().ToString());
           }
         }
 
