@@ -156,10 +156,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         /// </summary>
         public RobotArmOptions RobotArm_Enum
         {
-            // A null RobotArm gives an empty string, and Enum.Parse throws on that. Values such as
+            // A null RobotArm is read as None. Values such as
             // 3 parse without error into a combination of flag values, because the arm values are
             // powers of two.
-            get { return (RobotArmOptions)Enum.Parse(typeof(RobotArmOptions), this.RobotArm.ToString()); }
+            get { return (RobotArmOptions)Enum.Parse(typeof(RobotArmOptions), (this.RobotArm ?? 0).ToString()); }
         }
 
         /// <summary>
