@@ -161,10 +161,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                // This round-trips through a string. A null ToolMountingState gives an empty
-                // string, which Enum.Parse rejects with ArgumentException. A numeric string is
+                // This round-trips through a string. A null ToolMountingState is reported as
+                // Unknown, since no status could be found. A numeric string is
                 // accepted even when it names no member, so a reported 7 comes back as
                 // (ToolMountingStateOptions)7 with no error.
+                if (!ToolMountingState.HasValue)
+                {
+                    return ToolMountingStateOptions.Unknown;
+                }
                 return (ToolMountingStateOptions)Enum.Parse(typeof(ToolMountingStateOptions), ToolMountingState.ToString());
             }
         }

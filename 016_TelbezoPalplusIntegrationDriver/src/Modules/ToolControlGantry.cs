@@ -161,8 +161,13 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                // Parsing goes through ToString. A null reading gives an empty string and an
-                // ArgumentException, while a value such as 7 parses into an undefined enum member.
+                // Parsing goes through ToString. A null reading is reported as Unknown, since no
+                // status could be found, while a value such as 7 parses into an undefined enum
+                // member.
+                if (!ToolMountingState.HasValue)
+                {
+                    return ToolMountingStateOptions.Unknown;
+                }
                 return (ToolMountingStateOptions)Enum.Parse(typeof(ToolMountingStateOptions), ToolMountingState.ToString());
             }
         }

@@ -161,9 +161,13 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                // A null ToolMountingState becomes an empty string, and Enum.Parse throws
-                // ArgumentException on it. A numeric string outside 0 to 3, such as 7, parses
+                // A null ToolMountingState is reported as Unknown, since no status could be
+                // found. A numeric string outside 0 to 3, such as 7, parses
                 // without error into an undefined value.
+                if (!ToolMountingState.HasValue)
+                {
+                    return ToolMountingStateOptions.Unknown;
+                }
                 return (ToolMountingStateOptions)Enum.Parse(typeof(ToolMountingStateOptions), ToolMountingState.ToString());
             }
         }
