@@ -111,6 +111,8 @@ namespace Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation.DurationCal
                     throw new PalOperationFailedException(string.Format("{0}: Reading {1} failed!", this.ActivityName, "duration"));
                 }
             }
+            reader.MoveToElement();
+            reader.Skip();
         }
 
         public void WriteXml(XmlWriter writer) {
