@@ -41,8 +41,8 @@ namespace Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation {
 			var keySerialiser = new XmlSerializer(typeof(TKey));
 			var valueSerialiser = new XmlSerializer(typeof(TValue));
 
-			// Loops until the closing items tag; each value element's end is skipped by
-			// ReadToFollowing rather than read explicitly.
+			// Loops until the closing items tag; each value and item element's end is read
+			// explicitly.
 			while(reader.NodeType != XmlNodeType.EndElement) {
 				reader.ReadStartElement("item");
 
@@ -56,12 +56,13 @@ namespace Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation {
 				// dictionary.
 				Add(k, v);
 
-				// Jumps to the next item anywhere after this point; when none remains the loop
-				// ends with the reader past the items.
-				if (!reader.ReadToFollowing("item")) {
-					break; // end of items
-				}
+				// Closes value and item, then moves to the next item or the closing items tag.
+				reader.ReadEndElement();
+				reader.ReadEndElement();
+				reader.MoveToContent();
 			}
+
+			reader.ReadEndElement(); // closing items tag
 		}
 
 		/// <summary>
