@@ -183,6 +183,8 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
                     OverlappingMethods.CheckOverlapping(job);
                     OverlappingMethods.AllocateResources(job);
                 }
+
+                this.scheduledActionBlocksSorted = false;
             }
         }
 
@@ -199,6 +201,7 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
                 if (algorithm != null)
                 {
                     algorithm(this.jobs);
+                    this.scheduledActionBlocksSorted = false;
                 }
             }
         }
