@@ -29,6 +29,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
     private Clock clock;
     private IActivitySession activitySession;
     private bool abortRequested;
+    private readonly object runLock = new object();
 
     #endregion Fields
 
@@ -136,15 +137,14 @@ namespace Telbezo.Palplus.Scheduler.Execution
         {
           logger.ErrorException(String.Format("Runtime error while running activity '{1}': {0}", activityError.Message, aCall.Name), activityError);
 
-          // A failing call stops the rest of this tick; the remaining due calls are already
-          // dequeued and are not retried.
-          break;
+          // A failing call is not retried; the remaining due calls of this tick still run.
+          continue;
         }
         catch (PalIllegalStateException be)
         {
           logger.ErrorException(string.Format("An error occured when invoking activity '{0}: {1}'", aCall.Name, be.Message), be);
 
-          break;
+          continue;
         }
       }
 
@@ -159,23 +159,34 @@ namespace Telbezo.Palplus.Scheduler.Execution
     private void Run()
     {
       // The flag keeps repeated Add calls from restarting the clock or logging a start each time.
-      if (!IsRunning)
+      lock (runLock)
       {
-        IsRunning = true;
+        if (!IsRunning)
+        {
+          IsRunning = true;
 
-        clock.Start();
+          clock.Start();
 
-        logger.Info(String.Format("Activity Scheduler started at {0}.", DateTime.Now.ToLongTimeString()));
+          logger.Info(String.Format("Activity Scheduler started at {0}.", DateTime.Now.ToLongTimeString()));
+        }
       }
     }
 
     private void Pause()
     {
-      clock.Stop();
+      lock (runLock)
+      {
+        if (asyncCalls.Any())
+        {
+          return;
+        }
 
-      IsRunning = false;
+        clock.Stop();
 
-      logger.Info(String.Format("Activity Scheduler paused at {0}.", DateTime.Now.ToLongTimeString()));
+        IsRunning = false;
+
+        logger.Info(String.Format("Activity Scheduler paused at {0}.", DateTime.Now.ToLongTimeString()));
+      }
     }
 
     #endregion implementation
