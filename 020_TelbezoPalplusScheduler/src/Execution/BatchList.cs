@@ -171,9 +171,8 @@ namespace Telbezo.Palplus.Scheduler.Execution
     {
       lock (syncObject)
       {
-        // The lock covers only creating the enumerator; iterating while another thread changes the
-        // list throws.
-        return batchList.GetEnumerator();
+        // Enumerates a copy taken under the lock, so other threads may change the list meanwhile.
+        return batchList.ToList().GetEnumerator();
       }
     }
 
