@@ -134,7 +134,11 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 cdsDescription = "Unknown";
             }
 
-            var locked = LockInternal(clientId, cdsDescription, out lockingStateHasChanged);
+            bool locked;
+            lock (syncObject)
+            {
+                locked = LockInternal(clientId, cdsDescription, out lockingStateHasChanged);
+            }
             ReportAllStoredClients();
 
             return locked;
@@ -395,7 +399,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
         {
             lock(syncObject)
             {
-                return clientsWithLock.Select(clientWithLock => clientWithLock.Description);
+                return clientsWithLock.Select(clientWithLock => clientWithLock.Description).ToList();
             }
         }
 
@@ -403,7 +407,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
         {
             lock (syncObject)
             {
-                return clientsWithLock.Select(clientWithLock => clientWithLock.ClientId);
+                return clientsWithLock.Select(clientWithLock => clientWithLock.ClientId).ToList();
             }
         }
 
