@@ -46,7 +46,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
         {
             lock (syncObject)
             {
-                return sampleListQueue;
+                return sampleListQueue.ToArray();
             }
         }
 
