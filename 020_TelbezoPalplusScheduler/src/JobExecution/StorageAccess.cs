@@ -222,10 +222,10 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
             string filePath = this.BuildFilePath(fileName);
             lock (syncObject)
             {
-                // A missing folder makes Save return without writing and without any error.
+                // A missing folder makes Save throw without writing.
                 if (!Directory.Exists(this.storageDirectory))
                 {
-                    return;
+                    throw new PalInvalidResourceException(string.Format("Storage directory {0} does not exists.", this.storageDirectory));
                 }
 
                 // The old file is removed first because Delete clears read-only, which would
