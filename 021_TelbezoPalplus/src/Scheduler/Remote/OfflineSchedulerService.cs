@@ -260,8 +260,8 @@ namespace Telbezo.Palplus.Scheduler.Remote
                 throw new ArgumentNullException("samples");
             }
 
-            // The lock only covers the check and the id increment; the run itself happens on the
-            // started task.
+            // The lock only covers the check, the running flag and the id increment; the run itself
+            // happens on the started task.
             lock (this.executeSampleLock)
             {
                 if (this._executingSamples)
@@ -271,6 +271,12 @@ namespace Telbezo.Palplus.Scheduler.Remote
 
                 // The returned id is the one callers pass to AddSampleToRunningBatch.
                 _batchId++;
+                this._executingSamples = true;
+                // Samples added for this batch right after this call returns are kept.
+                lock (_addSamplesLock)
+                {
+                    _addedSamples.Clear();
+                }
 
                 // A batch started while the previous one ends (from the final state change of its
                 // last sample) runs once that batch has finished.
@@ -289,10 +295,6 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     // A new waiter per batch, so time carried over from the last batch is not
                     // reused; it is disposed in the finally block.
                     _waiter = new ShortIntervalWaiter();
-                    lock (_addSamplesLock)
-                    {
-                        _addedSamples.Clear();
-                    }
 
                     // Logs from the previous batch are dropped, so GetExecutionLogAsDto only finds
                     // samples of the current or last batch.
@@ -393,7 +395,11 @@ namespace Telbezo.Palplus.Scheduler.Remote
                         _currentSequenceStatus = SequenceStatus.Empty;
                         SequenceFinished?.Invoke(this, new SequenceEventArgs(currentBatchId));
                         abort = false;
-                        _executingSamples = false;
+                        // A batch started meanwhile keeps its running flag.
+                        if (currentBatchId == _batchId)
+                        {
+                            _executingSamples = false;
+                        }
                         // Disposing sets the wait event, which releases a wait still in progress.
                         _waiter.Dispose();
                     }
