@@ -89,10 +89,9 @@ namespace Telbezo.Palplus.SchedulerInterface.Interface.DtoImplementation
             {
                 lock(_syncObject)
                 {
-                    // The list itself is returned, so the lock covers only the read of the field;
-                    // a caller enumerating it while AddSampleTimingInfo or DeleteTimingInfo runs
-                    // can get an InvalidOperationException.
-                    return _sampleTimings;
+                    // A copy of the list is returned, so callers can enumerate it while
+                    // AddSampleTimingInfo or DeleteTimingInfo runs.
+                    return _sampleTimings.ToList();
                 }
             }
         }
@@ -273,6 +272,7 @@ namespace Telbezo.Palplus.SchedulerInterface.Interface.DtoImplementation
                         throw new XmlException("unexpected xml-structure!");
                     }
                 }
+                reader.Read();
             }
         }
 
