@@ -368,6 +368,8 @@ namespace Telbezo.Palplus.SchedulerInterface.Sample {
 			// Trimmed because WriteXml puts a line break before the text and after every list
 			// line.
 			_executionLog = _executionLog.Trim();
+			// move past the end tag of the wrapper element
+			reader.ReadEndElement();
 		}
 
 		public void WriteXml(XmlWriter writer)
