@@ -135,7 +135,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
             if (!reader.IsEmptyElement)
             {
                 reader.MoveToElement();
-                if (reader.ReadToDescendant("SampleParameterDescriptions"))
+                if ((reader.NodeType == XmlNodeType.Element && reader.LocalName == "SampleParameterDescriptions") || reader.ReadToDescendant("SampleParameterDescriptions"))
                 {
                     if (!reader.IsEmptyElement)
                     {
