@@ -535,7 +535,8 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                 if (targetMachineObject == null)
                 {
                     // check derivation within the capabilities
-                    return systemDataProvider.GetCapabilityDescription(sourceType).InheritsFrom(targetType);
+                    var sourceCapability = systemDataProvider.GetCapabilityDescription(sourceType);
+                    return sourceCapability != null && sourceCapability.InheritsFrom(targetType);
                 }
 
                 // A capability source fits a machine-object target that has that capability.
@@ -645,7 +646,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                 return candidateObjectDescription.HasCapability(objectType);
             }
 
-            var candidateType2 = systemDataProvider.GetMachineObjectDescription(candiateType);
+            var candidateType2 = systemDataProvider.GetMachineObjectDescription(candiateType + DescriptionSuffix);
             if (candidateType2 == null)
             {
                 return objectTypeObjectDescription.HasCapability(candiateType);
