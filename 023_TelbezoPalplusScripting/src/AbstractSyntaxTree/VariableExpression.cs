@@ -16,7 +16,13 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
         public VariableExpression(Variable variable)
             : base("Dummy", false, variable.Bounds)
         {
+            Variable = variable;
         }
+
+        /// <summary>
+        /// The variable read by this expression.
+        /// </summary>
+        public Variable Variable { get; private set; }
 
         /// <summary>
         /// Visit method comment.
@@ -29,7 +35,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
         /// </param>
         public override object Visit(IVisitor visitor, object argument)
         {
-            // The wrapped variable is not stored, only its bounds, and the "Dummy" data type is
+            // The wrapped variable is stored along with its bounds, and the "Dummy" data type is
             // replaced during context analysis.
             return visitor.VisitVariableExpression(this, argument);
         }
