@@ -67,6 +67,11 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
     /// </summary>
     public void CloseScope()
     {
+      string closedScopeName = GetQualifiedScopeName();
+      foreach (var identifier in CurrentScope.Keys)
+      {
+        _identifiers[identifier].RemoveAll(val => val.Scope == closedScopeName);
+      }
       _scopeLevels.RemoveAt(_scopeLevels.Count - 1);
       _scopeLevelNames.RemoveAt(_scopeLevels.Count - 1);
     }
