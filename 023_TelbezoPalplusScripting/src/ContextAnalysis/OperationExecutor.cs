@@ -630,7 +630,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
                     if (rightIsQuantity)
                     {
                         var rightValue = (Quantity) rightOperand;
-                        return new Quantity(leftValue/rightValue.ValueSI*100.0, rightValue.Unit.UnitSymbol == PercentSign ? PercentSign : rightValue.Unit.UnitSymbol);
+                        return new Quantity(rightValue.Unit.UnitSymbol == PercentSign ? leftValue/rightValue.ValueSI*100.0 : leftValue/rightValue.ValueUnit, rightValue.Unit.UnitSymbol == PercentSign ? PercentSign : rightValue.Unit.UnitSymbol);
                     }
                 }
                 // Dividing a quantity by a number divides its displayed value and keeps its unit
