@@ -674,14 +674,19 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 
             if (Type.IsObjectType(type1, systemDataProvider) && Type.IsObjectType(type2, systemDataProvider)) 
             {
-                // When the two object types are not compatible, the first type is returned and not
-                // Error.
-                if (!Type.IsObjectTypeCompatible(type1, type2, systemDataProvider))
+                // The base type of the two is returned; when the two object types are not
+                // compatible in either direction, Error is returned.
+                if (Type.IsObjectTypeCompatible(type1, type2, systemDataProvider))
                 {
                     return type1;
                 }
 
-                return type2; // Superset determination. 
+                if (Type.IsObjectTypeCompatible(type2, type1, systemDataProvider))
+                {
+                    return type2; // Superset determination. 
+                }
+
+                return "Error";
             }
 
             if (type1 != type2)
