@@ -45,7 +45,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 
             // Only a type that can be assigned to the directive's value type is accepted; on
             // mismatch the declaration is not registered, typed or evaluated any further.
-            if (!OperationTypeChecker.IsAssignCompatible(dataType, expectedDataType, SystemDataProvider))
+            if (!OperationTypeChecker.IsAssignCompatible(expectedDataType, dataType, SystemDataProvider))
             {
                 _environment.ErrorLogger.AddIncompatibleTypesError(declaration.Bounds, expectedDataType, dataType, name);
                 return null;
