@@ -149,6 +149,8 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 					_parameterDescriptionsRegistry.ObjectParameterDescriptions[expression.Id] = parameter;
 					if (parameter == null)
 					{
+						if (mod.Children.Any())
+							_environment.ErrorLogger.AddNoSuchMachineObjectError(identifier.Bounds, UnescapeIdentifier(identifier));
 						_dataTypeRegistry.SetDataType(expression, "Error");
 						return null;
 					}
@@ -210,10 +212,8 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 			switch (candidates.Count)
 			{
 				case 0:
-					// A missing child is reported only when the object has children. Either way
-					// null is returned, and the caller then looks for a parameter of that name.
-					if (mod.Children.Any())
-						_environment.ErrorLogger.AddNoSuchMachineObjectError(identifier.Bounds, moName);
+					// A missing child is not reported here. Null is returned, and the caller then
+					// looks for a parameter of that name.
 					return null;
 				case 1:
 					// Exactly one matching child reference is resolved to its running object.
