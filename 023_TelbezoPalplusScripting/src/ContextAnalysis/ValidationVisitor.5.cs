@@ -632,13 +632,13 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
             foreach (IParameterDescription param in activityDescription.ParameterDescriptions)
             {
                 // Description names are compared with their first letter lowered, e.g. "Speed"
-                // becomes "speed". Because of this, an argument spelled "Speed" is not counted as
-                // supplying the parameter.
+                // becomes "speed". The comparison ignores case, so an argument spelled "Speed" also
+                // counts as supplying the parameter.
                 string paramName = param.Name.ToLowerFirstLetter();
                 // Only mandatory Input parameters are required here. An unknown or output argument
                 // never counts as supplying one.
                 if (param.Direction == ParameterDirection.Input && param.IsMandatory &&
-                    !activityDescriptionsArguments.Contains(paramName))
+                    !activityDescriptionsArguments.Contains(paramName, StringComparer.InvariantCultureIgnoreCase))
                 {
                     _environment.ErrorLogger.AddNoArgumentForMandatoryParameterError(call.Identifier.Bounds, activityDescription.ActivityName, paramName);
                 }
@@ -827,7 +827,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
                 else
                 {
                     // Type style
-                    if (typedElements.Count() == set.Elements.List.Where(p => (p.IsType)).Count())
+                    if (typedElements.Count() == set.Elements.List.Count)
                     {
                         _styles[set] = SetStyle.Type;
                     }
