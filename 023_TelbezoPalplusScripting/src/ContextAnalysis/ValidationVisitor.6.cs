@@ -122,7 +122,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 
                 if (Type.IsObjectType(declarationDataType, SystemDataProvider) && Type.IsObjectType(_dataTypeRegistry.GetDataType(element.Expression), SystemDataProvider))
                 {
-                    _environment.ErrorLogger.AddIncompatibleTypesError(element.OptionalName.Bounds, declarationDataType, _dataTypeRegistry.GetDataType(element.Expression));
+                    _environment.ErrorLogger.AddIncompatibleTypesError(element.OptionalName != null ? element.OptionalName.Bounds : element.Expression.Bounds, declarationDataType, _dataTypeRegistry.GetDataType(element.Expression));
                     _dataTypeRegistry.SetDataType(declaration, "Error");
                     return;
                 }
