@@ -61,8 +61,10 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis {
             _variableDescriptions.Add(variableDescription);
 
             // Builds a parameter from the default value so the description is usable straight
-            // away; the result is not stored here.
-            variableDescription.CreateParameterFromObject(variableDescription.DefaultValue);
+            // away; the result replaces any variable of the same name.
+            var parameter = variableDescription.CreateParameterFromObject(variableDescription.DefaultValue);
+            _variables.RemoveAll(v => v.Name == parameter.Name);
+            _variables.Add(parameter);
         }
 
         public string DescriptionName {
@@ -131,7 +133,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis {
                 return false;
             }
 
-            if (parameter == null || parameter.GetType() == typeof(T) || parameter.Value.GetType() != typeof(T)) {
+            if (parameter == null || parameter.Value == null || parameter.Value.GetType() != typeof(T)) {
                 return false;
             }
 
