@@ -68,9 +68,18 @@ namespace Telbezo.Palplus.Scripting
             writer.WriteValue(this.Name);
             writer.WriteEndAttribute();
 
-            writer.WriteStartAttribute("value");
-            writer.WriteValue(this.Value);
-            writer.WriteEndAttribute();
+            if (this.Value != null)
+            {
+                writer.WriteStartAttribute("value");
+                writer.WriteValue(this.Value);
+                writer.WriteEndAttribute();
+            }
+            else if (this.ParameterName != null)
+            {
+                writer.WriteStartAttribute("parameterName");
+                writer.WriteValue(this.ParameterName);
+                writer.WriteEndAttribute();
+            }
         }
     }
 
@@ -143,6 +152,8 @@ namespace Telbezo.Palplus.Scripting
         {
             if(!IsDefined(declarationName))
                 _schedulerDeclarations.Add(declarationName, Create(declarationName, value));
+            else if (value != null)
+                _schedulerDeclarations[declarationName] = Create(declarationName, value);
             else
                 _schedulerDeclarations[declarationName].Value = value;
         }
