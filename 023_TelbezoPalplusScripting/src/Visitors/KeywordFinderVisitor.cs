@@ -25,6 +25,7 @@ namespace Telbezo.Palplus.Scripting.Visitors
         private readonly ICallDataRegistry _callDataRegistry;
         private readonly MemoryUsageEstimator _memoryUsageEstimator;
         private readonly string _entryPoint;
+        private readonly HashSet<ProcedureDeclaration> _activeProcedures = new HashSet<ProcedureDeclaration>();
 
         // Internal calls that cannot be redefined.
         private readonly List<string> _internalCalls = new List<string>
@@ -120,9 +121,13 @@ namespace Telbezo.Palplus.Scripting.Visitors
                 // The declaration is stored against the call's node id so later passes can look up
                 // which procedure this call resolved to.
                 _callDataRegistry.ProcedureDeclarations[call.Id] = procedureDeclaration;
-                // The called procedure's body is walked again at every call site, so a procedure
-                // that calls itself, directly or through another, keeps recursing here.
-                DoVisitProcedureCall(call);
+                // The called procedure's body is walked again at every call site, except while that
+                // procedure is already being walked further up, directly or through another.
+                if (_activeProcedures.Add(procedureDeclaration))
+                {
+                    DoVisitProcedureCall(call);
+                    _activeProcedures.Remove(procedureDeclaration);
+                }
             }
         }
 
