@@ -230,7 +230,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
             {
                 // The remainder is counted only after the job is Done, so a running job shows no
                 // deleted placeholders.
-                if (JobStatus != JobStates.Done)
+                if (JobStatus != JobStates.Done || !HasSampleIndex)
                 {
                     return 0;
                 }
