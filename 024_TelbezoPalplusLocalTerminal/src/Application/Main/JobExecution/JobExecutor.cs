@@ -102,11 +102,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
             if (createdJob != null) //something is created, that means i can start with that one
             {
                 Logger.Debug("Start processing of job list {0}", createdJob.Name);
+                var robotPrepared = false;
                 try
                 {
                     // The session must be opened and the scheduler locked before the first sample
                     // is started.
                     PrepareRobotForSampleExecution(createdJob.ConnectionRole);
+                    robotPrepared = true;
                     ExecuteSingleJob(createdJob);
                 }
                 catch (Exception ex)
@@ -117,6 +119,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
                     foreach (var job in _jobLists)
                     {
                         job.JobStatus = JobData.JobStates.Done;
+                    }
+                    if (robotPrepared)
+                    {
+                        ReleaseRobotAfterSampleExecution();
                     }
                     Logger.Debug("Error in ExecuteJobs(..). {0}", ex.Message);
                     throw;
@@ -208,7 +214,21 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
                         ReleaseRobotAfterSampleExecution();
                         PrepareRobotForSampleExecution(createdJob.ConnectionRole);
                     }
-                    ExecuteSingleJob(createdJob);
+                    try
+                    {
+                        ExecuteSingleJob(createdJob);
+                    }
+                    catch (Exception ex)
+                    {
+                        foreach (var queuedJob in _jobLists)
+                        {
+                            queuedJob.JobStatus = JobData.JobStates.Done;
+                        }
+                        ReleaseRobotAfterSampleExecution();
+                        Logger.Debug("Error in UpdateStatus(..). {0}", ex.Message);
+                        FireJobExecutionFinishedEvent();
+                        throw;
+                    }
                 }
                 else
                 {
