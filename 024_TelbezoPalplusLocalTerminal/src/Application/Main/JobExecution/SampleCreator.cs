@@ -162,16 +162,16 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
                 return new ScriptParameterFactory<double>()
                            {
                                Name = parameterDescription.Name,
-                               DefaultValue = (double)parameterDescription.DefaultValue,
-                               MinValue = (double)parameterDescription.MinValue,
-                               MaxValue = (double)parameterDescription.MaxValue,
+                               DefaultValue = Convert.ToDouble(parameterDescription.DefaultValue),
+                               MinValue = Convert.ToDouble(parameterDescription.MinValue),
+                               MaxValue = Convert.ToDouble(parameterDescription.MaxValue),
                                AccessLevel = parameterDescription.AccessLevel,
                                Attributes = parameterDescription.Attributes,
                                Direction = parameterDescription.Direction,
                                DisplayName = parameterDescription.DisplayName,
                                Contract = parameterDescription.Contract,
                                Enumeration = (Enumeration<double>)parameterDescription.EnumValues,
-                               IncrementValue = (double)parameterDescription.IncrementValue,
+                               IncrementValue = Convert.ToDouble(parameterDescription.IncrementValue),
                                HasBounds = parameterDescription.HasBounds,
                                Unit = parameterDescription.Unit
                            }.Create(parameterDescription.Name);
