@@ -1242,6 +1242,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                 machineServices.StatusService.StatusMessageChanged -= HandleStatusMessageChanged;
                 machineServices.StatusService.NotificationReceived -= HandleNotificationReceived;
                 machineServices.SampleExecutionService.SampleStateChanged -= HandleSampleStateChangedReceived;
+                machineServices.DataService.MachineObjectChanged -= HandleMachineObjectChangedReceived;
+
+                var oldRemoteService = machineServices.DataService as IMachineRemoteService;
+                if (oldRemoteService != null)
+                {
+                    oldRemoteService.ConnectionStateChanged -= HandleConnectionFailed;
+                }
             }
             else
             {
@@ -1429,10 +1436,14 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                     // Any pending clear is cancelled first. A message with non-null Message text
                     // is then cleared once, after DisplayDurationMs. A message with null text
                     // stays until the next status message.
-                    cleanMessageTimer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
-                    if (message.Message != null)
+                    var timer = cleanMessageTimer;
+                    if (timer != null)
                     {
-                        cleanMessageTimer.Change(message.DisplayDurationMs, System.Threading.Timeout.Infinite);
+                        timer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
+                        if (message.Message != null)
+                        {
+                            timer.Change(message.DisplayDurationMs, System.Threading.Timeout.Infinite);
+                        }
                     }
                 }
             }
