@@ -46,6 +46,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                             () => this.StartCalibrating(),
                             () => true,
                             () => (this.IsUtilityActivityRunning == false));                
+            this.actions.Add(this.CalibrateCouplingUserAction);
         }
         
         /// <summary>

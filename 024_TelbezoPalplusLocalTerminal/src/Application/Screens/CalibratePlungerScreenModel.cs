@@ -39,6 +39,7 @@ using Telbezo.Palplus.Base.Exceptions;
                () => StartCalibrating(),
                () => true,
                () => !IsUtilityActivityRunning);
+              this.actions.Add(CalibratePlungerUserAction);
           }
 
         #region ICalibrateDrivesScreenModel implementation
