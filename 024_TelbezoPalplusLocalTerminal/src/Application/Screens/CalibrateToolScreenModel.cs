@@ -350,7 +350,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                         TeachPoint = currentPosition;
                         MoveRobotArm();
                     }
-                    SaveChangedTeachPoint();
+                    if (!SaveChangedTeachPoint())
+                    {
+                        RestoreToolCompensation();
+                    }
                 }
                 else
                 {
