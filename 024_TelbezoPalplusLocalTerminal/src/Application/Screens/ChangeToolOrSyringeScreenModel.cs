@@ -340,7 +340,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
 						this.UpdateMountingState(ToolMountingState.MountingSucceeded);
 					},
-					OnTerminate = task => { }
+					OnTerminate = task =>
+					{
+						if (this.CancellationToken.IsCancellationRequested)
+							controller.AbortWorkflow();
+					}
 				}, uiTaskScheduler);
 
 				// If the arm cannot be acquired, the task is never started and the workflow is
