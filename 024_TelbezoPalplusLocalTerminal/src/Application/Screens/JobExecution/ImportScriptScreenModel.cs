@@ -220,6 +220,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.JobExecution
                     // A PalException while entering maintenance mode or starting the task is
                     // reported as the robot being busy, and maintenance mode is ended again.
                     ImportScriptScreenModel.logger.Debug("Robot ist busy. Import script is not possible. {0}", ex.Message);
+                    this.IsImportRunning = false;
                     this.EndMaintenanceMode();
                     ScreenHelper.ShowErrorDialog(controller.TerminalShell, controller.DefaultDialogTitle, ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
                 }
