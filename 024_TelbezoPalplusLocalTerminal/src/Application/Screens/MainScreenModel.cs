@@ -267,7 +267,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             // Cancelling first makes a pending plausibility continuation skip its service-issue
             // update.
             this.CancellationToken.Source.Cancel();
-            this.moduleUpdater.Enabled = false;
+            if (this.moduleUpdater != null)
+            {
+                this.moduleUpdater.Enabled = false;
+            }
         }
 
         protected override void HandleScreenCreated(object sender, EventArgs e)
