@@ -656,7 +656,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
                     // Boxed values are compared with Equals, so 37.0 compared with 37.0 is equal
                     // and no redundant refresh is raised.
-                    if (!value.Equals(temperature))
+                    if (!Equals(value, temperature))
                     {
                         ParameterContainer.SetValue(parameterName, value);
                         Controller.TerminalShell.RunInUIThread(() => OnPropertyChanged(ParametersChanged));
