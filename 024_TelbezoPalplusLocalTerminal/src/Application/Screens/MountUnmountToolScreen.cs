@@ -200,6 +200,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             // screen was inactive.
             OnPropertyChanged(TitleChanged);
             OnPropertyChanged(InfoTextChanged);
+            OnPropertyChanged(TeachingImageChanged);
         }
 
         /// <summary>
@@ -715,13 +716,24 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     TaskScheduler syncScheduler = TaskScheduler.FromCurrentSynchronizationContext();
                     MoveToMinRetrHeight activity = ActivityFactory.Create<MoveToMinRetrHeight>();
                     Telbezo.Palplus.PalPlusApi.Task.Task task = new Telbezo.Palplus.PalPlusApi.Task.Task(() => { }, activity, TaskCreationOptions.LongRunning);
+                    var moveFailed = false;
                     task.ContinueWith(new Continuation()
                     {
+                        OnFail = delegate
+                        {
+                            moveFailed = true;
+                        },
                         OnTerminate = delegate
                         {
                             if (CancellationToken.IsCancellationRequested)
                             {
                                 CleanupAndCloseWorkflowAsync(true);
+                                return;
+                            }
+
+                            if (moveFailed)
+                            {
+                                terminalController.AbortWorkflow();
                                 return;
                             }
 
