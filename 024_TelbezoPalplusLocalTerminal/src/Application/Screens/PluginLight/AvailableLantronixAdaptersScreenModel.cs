@@ -147,10 +147,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens.PluginLight
         {
             get
             {
-                // In Current mode the mapped adapter is yielded first, ahead of the full list, so
-                // it heads the display.
+                // In Current mode the mapped adapter is yielded alone, so it is the only one
+                // displayed.
                 if ((this.DisplayMode == AdapterDisplayMode.Current) && (_currentMappedAdapter != null))
+                {
                     yield return _currentMappedAdapter;
+                    yield break;
+                }
 
                 foreach (LantronixAdapterInfo adapterInfo in this._adapters)
                     yield return adapterInfo;
