@@ -220,6 +220,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 				// busy.
 				if (controller.TryAcquireMaintenanceMode())
 				{
+					try
+					{
 					foreach (var entry in this.UnavailableTools)
 					{
 						// Only entries with a chosen replacement are processed.
@@ -236,7 +238,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 						}
 					}
 
-					this.EndMaintenanceMode();
+					}
+					finally
+					{
+						this.EndMaintenanceMode();
+					}
 				}
 				else
 				{
