@@ -104,8 +104,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions.JobExecution
         {
             get
             {
-                // Offered only while the name can be edited and edit mode is on.
-                return (this.setMethodNameScreenModel.CanBeEdited && this.setMethodNameScreenModel.IsInEditMode);
+                // Offered as OK outside edit mode, and in edit mode only while the name can be edited.
+                return (!this.setMethodNameScreenModel.IsInEditMode || this.setMethodNameScreenModel.CanBeEdited);
             }
         }
 
