@@ -32,10 +32,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 return;
             }
 
-            double engValue = Math.Round(unit.ConvertToENG(value, out engUnit), precision);
+            double engValue = unit.ConvertToENG(value, out engUnit);
             // Decimals shift by the engineering unit's power of ten and never drop below zero;
             // precision 3 with factor 1000 gives 6, with factor 0.001 gives 0.
             int automaticPrecision = Math.Max(precision + (int)Math.Log10(engUnit.Factor), 0);
+            engValue = Math.Round(engValue, Math.Min(automaticPrecision, 15));
             numberString = string.Format(AppEnvironment.CurrentCulture, "{0:f" + automaticPrecision + "}", engValue);
             unitString = engUnit.ToUnitLabel();
         }
