@@ -187,9 +187,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                         {
                             ChangeSlot parkSlot = dataService.GetMachineObject(reference, ParameterFragment.All).ToModelObject<ChangeSlot>();
                             toolSlotModel.Add(new ToolSlotModel(parkStation, parkSlot, null));
-                            // Dictionary.Add throws on a duplicate key, so a passive station with
-                            // more than one child fails here.
-                            parkStationsAndTeachPoints.Add(parkStation,parkSlot.DockingPositionLeftHead.Value);
+                            // Only the first child sets the teach point of a passive station.
+                            if (!parkStationsAndTeachPoints.ContainsKey(parkStation))
+                            {
+                                parkStationsAndTeachPoints.Add(parkStation,parkSlot.DockingPositionLeftHead.Value);
+                            }
                             if (parkSlot.UsableWithLeftArm())
                             {
                                 availableToolSlots++;
