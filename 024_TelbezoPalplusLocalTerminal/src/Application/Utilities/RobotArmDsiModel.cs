@@ -320,6 +320,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     upperAxisLimits.Add(linearDrive.UpperAxisLimit.QuantityValue);
                     lowerAxisLimits.Add(linearDrive.LowerAxisLimit.QuantityValue);
                 }
+
+                if (upperAxisLimits.Count != 3)
+                {
+                    SetDefaultAxesLimits();
+                }
             }
             catch (PalException e)
             {

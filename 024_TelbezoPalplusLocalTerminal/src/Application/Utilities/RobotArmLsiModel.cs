@@ -92,8 +92,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         /// </value>
         public Vector UpperAxesLimit
         {
-            // Throws if the limits have not been retrieved yet, or if a drive description failed
-            // to load, because the list then holds fewer than three entries. Index 0 is X, 1 is Y
+            // Throws if the limits have not been retrieved yet, because the list then holds fewer
+            // than three entries. Index 0 is X, 1 is Y
             // and 2 is Z.
             get { return new Vector(this.upperAxisLimits[0], this.upperAxisLimits[1], this.upperAxisLimits[2]); }
         }
@@ -324,8 +324,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
 
             try
             {
-                // Both lists are cleared first so that X, Y and Z are appended in that order. A
-                // null drive description skips its axis and shifts the later ones down.
+                // Both lists are cleared first so that X, Y and Z are appended in that order. If
+                // any drive description is null, all three axes fall back to the defaults.
                 this.lowerAxisLimits.Clear();
                 this.upperAxisLimits.Clear();
 
@@ -354,6 +354,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 {
                     this.upperAxisLimits.Add(lDriveZDescription.UpperAxisLimit.QuantityValue);
                     this.lowerAxisLimits.Add(lDriveZDescription.LowerAxisLimit.QuantityValue);
+                }
+
+                if (this.upperAxisLimits.Count != 3)
+                {
+                    this.SetDefaultAxesLimits();
                 }
             }
             catch (PalException ex)

@@ -61,8 +61,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         /// </summary>
         public Vector UpperAxesLimit
         {
-            // Throws if fewer than three limits are held, for example before any retrieval or when
-            // a drive was skipped as null.
+            // Throws if fewer than three limits are held, for example before any retrieval.
             get { return new Vector(upperAxisLimits[0], upperAxisLimits[1], upperAxisLimits[2]); }
         }
 
@@ -120,8 +119,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             // which has no limit.
             Quantity result = new Quantity(0.0, "m");
 
-            // A non-empty list with fewer than three entries can still throw here when one drive
-            // was skipped during retrieval.
             if (upperAxisLimits.Count != 0)
             {
                 switch (axis)
@@ -365,6 +362,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 {
                     upperAxisLimits.Add(tempDriveZ.UpperAxisLimit.QuantityValue);
                     lowerAxisLimits.Add(tempDriveZ.LowerAxisLimit.QuantityValue);
+                }
+
+                if (upperAxisLimits.Count != 3)
+                {
+                    this.SetDefaultAxesLimits();
                 }
             }
             catch (PalException exception)

@@ -363,8 +363,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             try
             {
                 this.lowerAxisLimits.Clear();
-                // If a drive fails to load, its entries are skipped and later axes shift to lower
-                // indices.
+                // If a drive fails to load, all three axes fall back to the defaults.
                 this.upperAxisLimits.Clear();
 
                 var driveX =
@@ -392,6 +391,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 {
                     this.upperAxisLimits.Add(driveZ.UpperAxisLimit.QuantityValue);
                     this.lowerAxisLimits.Add(driveZ.LowerAxisLimit.QuantityValue);
+                }
+
+                if (this.upperAxisLimits.Count != 3)
+                {
+                    this.SetDefaultAxesLimits();
                 }
             }
             catch (PalException ex)
