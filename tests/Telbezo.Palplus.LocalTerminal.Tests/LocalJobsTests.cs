@@ -125,6 +125,41 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
+        /// A method with a float parameter is carried to the machine as a double, and its job runs.
+        /// </summary>
+        [Fact]
+        public void AMethodWithAFloatParameterRunsItsJob()
+        {
+            using (var terminal = new LocalTerminal())
+            {
+                File.WriteAllText(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Dilute.xml"), "<MethodDefinition xmlns=\"http://telbezo.ch/pal3/integration/v1/\"><Cycle name=\"Dilute\" version=\"1.0.0\" entryPoint=\"Dilute\"><MethodParameters>"
+                    + "<FloatParameterDescription name=\"dilution\" defaultValue=\"1.5\" minValue=\"1\" maxValue=\"10\" hasBounds=\"true\" hasDefault=\"true\" />"
+                    + "</MethodParameters><SampleParameters /><Script>module Dilute procedure Dilute(dilution: Float) begin end end</Script></Cycle></MethodDefinition>");
+                try
+                {
+                    terminal.ImportScript("Dilute");
+                    terminal.Back();
+                    terminal.Back();
+                    terminal.Open(TerminalResources.MenuItem_Methods);
+                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_NewMethod));
+                    ((IListScreenModel)terminal.Screen).SelectedIndex = 0;
+                    terminal.Run(terminal.Screen.DefaultUserAction);
+                    terminal.Open(TerminalResources.MenuItem_JobQueue);
+                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_NewJob));
+                    var methodTypes = Assert.IsType<MethodTypeListScreenModel>(terminal.Screen);
+                    methodTypes.SelectedMethodType = methodTypes.MethodTypeList.Single();
+                    methodTypes.CreateJob();
+                    terminal.Pump();
+                    Assert.Equal(new[] { "Dilute: Done (1/1)" }, terminal.StartJobs(0, string.Format(TerminalResources.MenuItem_StartJob, string.Empty)));
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Dilute.xml"));
+                }
+            }
+        }
+
+        /// <summary>
         /// A file on the USB disk that is no script definition, or whose script does not parse, is
         /// refused as an invalid script and not stored.
         /// </summary>

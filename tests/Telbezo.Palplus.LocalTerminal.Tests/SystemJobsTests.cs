@@ -407,6 +407,36 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         [Fact]
+        public void PlugInLightListShowsTheAdapterInUseOnceAndAllOnRequest()
+        {
+            using (var terminal = new Terminal())
+            {
+                terminal.UseRole(AccessLevels.LaboratorySupervisor);
+                terminal.OpenModule("PlugInLight", "PlugInLight1");
+                terminal.Act(TerminalResources.MenuItem_PLL_SetupNetworkAdapter);
+                var adapters = Assert.IsType<PluginLight.AvailableLantronixAdaptersScreenModel>(terminal.Screen);
+                terminal.Pump(() => adapters.LantronixAdaptersInfos.Count() == 2);
+                ((Control)terminal.Shell.ContentControl).Controls.OfType<FormattedListView>().Single().SelectedIndex = 0;
+                terminal.Act(TerminalResources.MenuItem_PLL_UseAdapter);
+
+                // Opened again, only the adapter in use is listed; Show all lists both, the one in use marked.
+                terminal.ActivateHome();
+                terminal.OpenModule("PlugInLight", "PlugInLight1");
+                terminal.Act(TerminalResources.MenuItem_PLL_SetupNetworkAdapter);
+                var list = ((Control)terminal.Shell.ContentControl).Controls.OfType<FormattedListView>().Single();
+                terminal.Pump(() => list.Items.Any());
+                Assert.Equal(new[] { "XPort-1" }, list.Items.Select(item => item.Caption));
+                terminal.Act(TerminalResources.MenuItem_PLL_ShowAllAdapters);
+                terminal.Pump(() => list.Items.Count() == 2);
+                Assert.Equal(new[] { "XPort-1 (Current)", "XPort-2" }, list.Items.Select(item => item.Caption));
+
+                terminal.ActivateHome();
+                terminal.OpenModule("PlugInLight", "PlugInLight1");
+                terminal.Act(TerminalResources.MenuItem_PLL_RemoveNetworkAdapter);
+            }
+        }
+
+        [Fact]
         public void PlugInLightNetworkIsEnteredOnItsScreenAndSaved()
         {
             using (var terminal = new Terminal())
