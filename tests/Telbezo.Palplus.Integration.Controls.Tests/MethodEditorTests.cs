@@ -59,5 +59,22 @@ namespace Telbezo.Palplus.Integration.Controls.Tests
                 Assert.Equal("Wash2", scheduler.GetMethodParameters(methodName).GetValue<IModuleReference>("washTarget").Name);
             }
         }
+
+        [Fact]
+        public void MethodEditor_ValidationLeavesNoErrorOnAValidValue()
+        {
+            using (var driver = SimulatedMachine.CreateDriver())
+            {
+                var methodName = SimulatedMachine.LoadMethod(driver, Method);
+                var configuration = driver.Services.GetService<IPalPlusUserControlsService>().GetMethodEditorConfigurationPacket(methodName).CreateConfiguration<MethodEditorConfiguration>();
+                var editor = new MethodViewModel();
+                editor.Load(configuration);
+
+                var repeats = editor.Parameters.Single(p => p.DisplayName == "repeats");
+                repeats.Value = "5";
+                Assert.DoesNotContain(editor.Validate(), r => r.DisplayName == "repeats");
+                Assert.Equal(string.Empty, repeats.Error);
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Controls;
@@ -36,6 +37,24 @@ namespace Telbezo.Palplus.Integration.Controls.Tests
                 Assert.True(confirmed);
                 Assert.Equal(viewModel.SelectedSyringeType.MachineObject.GetReference().Address, configuration.NewSyringe);
                 controls.SaveUserControlData(configuration.SaveResult(false));
+            }
+        }
+
+        [Fact]
+        public void ToolParameters_VolumeIsReadInItsUnit()
+        {
+            using (var driver = SimulatedMachine.CreateDriver())
+            {
+                var tool = driver.Services.GetService<IPalPlusConfigurationService>().QueryModules<ITool>().Single(t => t.Name == "LS1");
+                var viewModel = new ToolUpdateSourceViewModel();
+                viewModel.ControlConfiguration = driver.Services.GetService<IPalPlusUserControlsService>().GetToolConfigurationPacket(tool.Address).CreateConfiguration<ToolUpdateConfiguration>();
+
+                var volume = viewModel.GeneralParameters.Single(p => p.ParameterDescription.Name == "Volume");
+                volume.ParameterValue = "2";
+
+                var quantity = (Quantity)volume.GetValue();
+                Assert.Equal(volume.ParameterDescription.Unit.UnitSymbol, quantity.Unit.UnitSymbol);
+                Assert.Equal(2.0, quantity.ValueUnit, 6);
             }
         }
     }
