@@ -38,5 +38,16 @@ namespace Telbezo.Palplus.Base.Tests
             Assert.False(map.Dijkstra(10, 10, 85, 15));
             map.ClearObstacles();
         }
+
+        [Fact]
+        public void NoPathToACellBehindAWall()
+        {
+            var map = new CellMap(0, 100, 0, 100);
+            // A wall over the whole height between source and target.
+            map.AddObstacle(new Obstacle(40, 60, 0, 100));
+            map.BuildRegularMap(10);
+
+            Assert.False(map.Dijkstra(15, 15, 85, 15));
+        }
     }
 }

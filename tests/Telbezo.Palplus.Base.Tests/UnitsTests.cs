@@ -55,5 +55,31 @@ namespace Telbezo.Palplus.Base.Tests
             Assert.Equal(373.15, boiling.ValueSI, 9);
             Assert.Equal(212, boiling.ConvertTo("°F").ValueUnit, 6);
         }
+
+        [Fact]
+        public void DifferenceOfTwoTemperaturesIsATemperatureDifference()
+        {
+            var rise = new Quantity(30, "°C") - new Quantity(20, "°C");
+
+            Assert.Equal("dK", rise.Unit.UnitSymbol);
+            Assert.Equal(10, rise.ValueSI, 9);
+        }
+
+        [Fact]
+        public void OuncesConvertToGrams()
+        {
+            var mass = new Quantity(1, "oz");
+
+            Assert.Equal(28.349523125, mass.ConvertTo("g").ValueUnit, 9);
+        }
+
+        [Fact]
+        public void VectorInMillimetresKeepsItsLengthAndNormalizesToOne()
+        {
+            var vector = new Telbezo.Palplus.Base.Mathematics.Vector(3, 4, 0, "mm");
+
+            Assert.Equal(5, vector.LengthQuantity.ConvertTo("mm").ValueUnit, 9);
+            Assert.Equal(1, vector.Normalize().Length, 9);
+        }
     }
 }
