@@ -43,9 +43,9 @@ namespace Telbezo.Palplus.Base.Pairing
                 case PairingPossibility.Denied:
                     return PairingPossibility.Allowed;
                 default:
-                    // A rule built with NotSpecified throws here whenever the subject matches and
-                    // no candidate pattern does.
-                    throw new ArgumentOutOfRangeException("possibility");
+                    // A rule built with NotSpecified abstains whenever the subject matches and no
+                    // candidate pattern does.
+                    return PairingPossibility.NotSpecified;
             }
         }
     }
