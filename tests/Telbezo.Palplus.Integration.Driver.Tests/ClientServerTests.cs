@@ -1,5 +1,7 @@
 using System.Linq;
 using Telbezo.Palplus.Integration.Driver.ClientServer;
+using Telbezo.Palplus.Integration.Driver.DataExchange;
+using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Driver.Tests
@@ -24,6 +26,14 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                     Assert.Equal("LS1", configuration.GetMountedToolForHead(PalPlusResourceType.LeftHead).Name);
                 }
             }
+        }
+
+        [Fact]
+        public void D7_ClientDriverIsRefusedForAPackageWithoutAReadableConfiguration()
+        {
+            var package = ExchangeDataPackage.FromByteArray(new byte[] { 1, 2, 3, 4 });
+
+            Assert.Throws<DriverException>(() => ScriptingFactory.CreateClientDriver(package).Dispose());
         }
     }
 }

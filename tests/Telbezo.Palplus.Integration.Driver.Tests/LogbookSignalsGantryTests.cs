@@ -55,6 +55,27 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void D6_AWaitAfterACanceledWaitReceivesTheSignal()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var signals = driver.Services.GetSignalsService();
+                var ready = signals.GetChromatographReadySignals(ChromatographType.GC).Single();
+                Assert.True(signals.CancelWaitingSignal(ready));
+
+                var wait = System.Threading.Tasks.Task.Run(() => signals.WaitForSignal(ready, TimeSpan.FromSeconds(30)));
+                var state = false;
+                while (!wait.Wait(TimeSpan.FromMilliseconds(200)))
+                {
+                    state = !state;
+                    signals.SetSignal(ready, state);
+                }
+
+                Assert.Equal(Implementation.WaitForSignalResult.SignalReceived, wait.Result);
+            }
+        }
+
+        [Fact]
         public void D6_SwitchesFansLightAndDoorOfTheGantry()
         {
             using (var driver = Drivers.CreateSimulation())

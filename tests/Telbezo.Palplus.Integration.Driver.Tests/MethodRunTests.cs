@@ -86,6 +86,67 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void D4_ValidationAcceptsAStringParameterSetToOneOfItsOptions()
+        {
+            const string method =
+                "<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Wash\" version=\"1.0.0\" entryPoint=\"Wash\">" +
+                "<MethodParameters><StringParameterDescription name=\"solvent\" defaultValue=\"water\" hasBounds=\"false\">" +
+                "<Enumeration><Option name=\"Water\"><String>water</String></Option><Option name=\"Methanol\"><String>methanol</String></Option></Enumeration>" +
+                "</StringParameterDescription></MethodParameters>" +
+                "<Script>module Wash procedure Wash(solvent: String) begin end end</Script></Cycle>";
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var scheduler = driver.Services.GetSchedulerService();
+                Load(scheduler, method);
+                var parameters = scheduler.GetMethodParameters("Wash");
+                parameters.SetValue("solvent", "methanol");
+                scheduler.SetMethodParameters("Wash", parameters);
+
+                Assert.Empty(scheduler.ValidateMethod("Wash"));
+            }
+        }
+
+        [Fact]
+        public void D4_ValidationAcceptsAModuleParameterWithoutOptionsSetToATray()
+        {
+            const string method =
+                "<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Rinse\" version=\"1.0.0\" entryPoint=\"Rinse\">" +
+                "<MethodParameters><ReferenceParameterDescription name=\"rinseTray\" /></MethodParameters>" +
+                "<Script>module Rinse procedure Rinse(rinseTray: Reference) begin end end</Script></Cycle>";
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var scheduler = driver.Services.GetSchedulerService();
+                Load(scheduler, method);
+                var configuration = driver.Services.GetConfigurationService();
+                var parameters = scheduler.GetMethodParameters("Rinse");
+                parameters.SetValue("rinseTray", configuration.GetTraysForContainerName("TrayHolder1").First().Address);
+                scheduler.SetMethodParameters("Rinse", parameters);
+
+                Assert.Empty(scheduler.ValidateMethod("Rinse"));
+            }
+        }
+
+        [Fact]
+        public void D4_ValidationAcceptsAModuleParameterSetToATrayModule()
+        {
+            const string method =
+                "<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Rinse\" version=\"1.0.0\" entryPoint=\"Rinse\">" +
+                "<MethodParameters><ReferenceParameterDescription name=\"rinseTray\" /></MethodParameters>" +
+                "<Script>module Rinse procedure Rinse(rinseTray: Reference) begin end end</Script></Cycle>";
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var scheduler = driver.Services.GetSchedulerService();
+                Load(scheduler, method);
+                var configuration = driver.Services.GetConfigurationService();
+                var parameters = scheduler.GetMethodParameters("Rinse");
+                parameters.SetValue("rinseTray", configuration.GetTraysForContainerName("TrayHolder1").First());
+                scheduler.SetMethodParameters("Rinse", parameters);
+
+                Assert.Empty(scheduler.ValidateMethod("Rinse"));
+            }
+        }
+
+        [Fact]
         public void MethodWithoutACycleIsRefused()
         {
             using (var driver = Drivers.CreateSimulation())
@@ -106,6 +167,21 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 Queue(driver, 1);
 
                 Assert.Throws<DriverAccessDeniedException>(() => scheduler.StartRun());
+            }
+        }
+
+        [Fact]
+        public void ReleasingTheMaintenanceLockEndsTheMaintenanceState()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var scheduler = driver.Services.GetSchedulerService();
+                Assert.True(scheduler.Lock(PalPlusLockType.Maintenance));
+                Assert.Equal(PalPlusDriverState.EquipmentBeingMaintained, driver.DriverStatus);
+
+                Assert.True(scheduler.Unlock());
+
+                Assert.Equal(PalPlusDriverState.Ready, driver.DriverStatus);
             }
         }
 
