@@ -51,6 +51,30 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void D8_LogbookCollectorActivatedAgainCollectsEachEntryOnce()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D8"))
+            {
+                var collector = driver.Services.GetService<IPalPlusUserControlsService>().GetLogbookControlCollector(false);
+                collector.Activate();
+                collector.Deactivate();
+                var collected = WaitFor(collector, row => "NewLogbookEntry".Equals(row.Data));
+                var move = session.CreateActivity("MoveToObject");
+                move["Target"] = driver.Services.GetConfigurationService().GetModuleByName("Tray1");
+
+                session.Execute(move);
+
+                Assert.True(collected.Wait(TimeSpan.FromSeconds(10)));
+                // Entries of the activity that arrive later are collected too.
+                Thread.Sleep(1000);
+                var ids = collector.CollectedData.Where(row => "NewLogbookEntry".Equals(row.Data))
+                    .Select(row => ((IDictionary<object, object>)row.Key)["Id"]).ToList();
+                Assert.Equal(ids.Distinct().Count(), ids.Count);
+            }
+        }
+
+        [Fact]
         public void D8_TemperatureCollectorGetsTheTemperaturesOfTheSyringeHeater()
         {
             using (var driver = Drivers.CreateSimulation())

@@ -3,6 +3,8 @@ using System.Linq;
 using System.Threading;
 using Telbezo.Palplus.Integration.Driver.Gantry;
 using Telbezo.Palplus.Integration.Driver.Signals;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Simulation;
 using Xunit;
 
 namespace Telbezo.Palplus.Integration.Driver.Tests
@@ -72,6 +74,31 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 }
 
                 Assert.Equal(Implementation.WaitForSignalResult.SignalReceived, wait.Result);
+            }
+        }
+
+        [Fact]
+        public void D6_GantryReportsTheDoorOpenedOnItsInput()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var gantry = driver.Services.GetGantryConfigurationService();
+                gantry.Initialize();
+                Assert.Equal(DoorState.Closed, gantry.DoorStatus);
+                var opened = new ManualResetEventSlim();
+                gantry.DoorStateChanged += (sender, e) =>
+                {
+                    if (e.DoorStatus == DoorState.Open)
+                    {
+                        opened.Set();
+                    }
+                };
+                var machine = (IServiceFactory)driver.GetType().GetProperty("PalPlusServices").GetValue(driver);
+
+                // The simulation sends the signal of the door input TTLIn1 of the shipped machine.
+                machine.GetService<ISimulationService>().TestEmitSignal(new Guid("9660e4db-6c62-5685-aa60-b80ccccfac84"), false);
+
+                Assert.True(opened.Wait(TimeSpan.FromSeconds(10)));
             }
         }
 
