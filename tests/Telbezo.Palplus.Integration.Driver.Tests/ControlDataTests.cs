@@ -1,7 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
+using Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Controls.Collectors;
 using Telbezo.Palplus.Integration.Driver.Controls.LogbookConfiguration;
@@ -68,6 +71,18 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 Assert.Equal(ControlCollectorDataTypes.TrayStatus, package.Type);
                 Assert.False(collectors[0].HasData);
             }
+        }
+
+        [Fact]
+        public void D8_TrayStatusEntryOfAProcessedVialIsSerialized()
+        {
+            var serializer = new DataContractSerializer(typeof(SamplePositionHistory));
+            var stream = new MemoryStream();
+
+            serializer.WriteObject(stream, SamplePositionHistory.Create(VialStates.Processed, "Batch1", "Job1"));
+            stream.Position = 0;
+
+            Assert.Equal(VialStates.Processed, ((SamplePositionHistory)serializer.ReadObject(stream)).State);
         }
 
         [Fact]

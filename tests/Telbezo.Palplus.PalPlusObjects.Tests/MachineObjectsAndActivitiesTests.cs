@@ -94,6 +94,28 @@ namespace Telbezo.Palplus.PalPlusObjects.Tests
         }
 
         [Fact]
+        public void LearnedDurationsAreReadBackFromWithinALargerDocument()
+        {
+            var document = new XmlDocument();
+            using (var writer = document.CreateNavigator().AppendChild())
+            {
+                writer.WriteStartElement("settings");
+                DurationCalculatorRegistry.SaveToXml(writer);
+                writer.WriteElementString("after", "kept");
+                writer.WriteEndElement();
+            }
+
+            using (var reader = XmlReader.Create(new StringReader(document.OuterXml)))
+            {
+                reader.ReadStartElement("settings");
+                DurationCalculatorRegistry.LoadFromXml(reader);
+
+                // The content after the durations is still there to be read.
+                Assert.Equal("kept", reader.ReadElementString("after"));
+            }
+        }
+
+        [Fact]
         public void ActivityUnknownToTheMachineOrOfAnotherKindIsRefused()
         {
             var data = SimulatedMachine().GetService<IMachineDataService>();

@@ -40,6 +40,22 @@ namespace Telbezo.Palplus.SampleLibrary.Tests
         }
 
         [Fact]
+        public void Overlap_ActionBlocksFollowTheNewStartTimes()
+        {
+            var jobs = new JobList();
+            jobs.AddSubsequent(CreateJob("Incubator1"));
+            jobs.AddSubsequent(CreateJob("Incubator2"));
+            Assert.Equal(new[] { "Prepare", "Incubate", "Inject", "Prepare", "Incubate", "Inject" },
+                         jobs.ActionBlocks.Select(ab => ab.Name));
+
+            // The second job now starts at 10, inside the first job's incubation.
+            jobs.Overlap();
+
+            Assert.Equal(new[] { "Prepare", "Incubate", "Prepare", "Incubate", "Inject", "Inject" },
+                         jobs.ActionBlocks.Select(ab => ab.Name));
+        }
+
+        [Fact]
         public void AddOverlapped_RefusesAJobWhoseBlocksCollideOnAResource()
         {
             var jobs = new JobList();

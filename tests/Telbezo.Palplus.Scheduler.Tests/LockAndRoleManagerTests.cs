@@ -58,6 +58,25 @@ namespace Telbezo.Palplus.Scheduler.Tests
         }
 
         [Fact]
+        public void ConnectedClientsCanBeListedWhileAClientUnlocks()
+        {
+            var first = Connect("CDS1");
+            var second = Connect("CDS2");
+            bool changed;
+            manager.Lock(first, "first", out changed);
+            manager.Lock(second, "second", out changed);
+
+            using (var ids = manager.GetConnectedClientsId().GetEnumerator())
+            {
+                Assert.True(ids.MoveNext());
+                Assert.True(manager.Unlock(second));
+
+                Assert.True(ids.MoveNext());
+                Assert.Equal(second, ids.Current);
+            }
+        }
+
+        [Fact]
         public void ExclusiveAccessLetsOnlyOneClientLock()
         {
             settings.ReadSettings().AccessMode = SchedulerAccessMode.Exclusive;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Scheduler.JobExecution;
 using Xunit;
 
@@ -26,6 +27,15 @@ namespace Telbezo.Palplus.Scheduler.Tests
 
             Assert.Equal(new[] { "Dilute" }, storage.GetFileNames());
             Assert.Equal("<MethodDefinition/>", storage.Load("Dilute"));
+        }
+
+        [Fact]
+        public void SaveReportsAStorageFolderThatWasRemoved()
+        {
+            var storage = new StorageAccess(directory, ".xml");
+            Directory.Delete(directory, true);
+
+            Assert.Throws<PalInvalidResourceException>(() => storage.Save("Dilute", "<MethodDefinition/>"));
         }
 
         [Fact]
