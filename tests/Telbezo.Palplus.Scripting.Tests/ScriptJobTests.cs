@@ -129,5 +129,34 @@ namespace Telbezo.Palplus.Scripting.Tests
             Assert.Equal(new[] { 1, 0, 2 }, statement.HeadSpecificStatements.Select(head => head.Statements == null ? 0 : head.Statements.List.Count));
             Assert.Equal(printed, reparsed.Script.Print());
         }
+
+        [Fact]
+        public void BlockStatementWithTwoExceptionHandlersParses()
+        {
+            var run = new ScriptRun(ScriptRun.S1.Replace("  on exception do\n    raise\n", "  on OverflowException do\n    n = 1\n  on exception do\n    raise\n"));
+
+            Assert.True(run.Parsed, run.Logger.ToString());
+            var block = Assert.IsType<BlockStatement>(run.Root.StatementBody.Statements.List[7]);
+            Assert.Equal(2, block.ExceptionHandlers.List.Count);
+        }
+
+        [Fact]
+        public void ParameterOfAnObjectWithChildrenIsRead()
+        {
+            var run = new ScriptRun("program Wash()\n  var\n    n: Integer\nbegin\n  n = pal.WashStation1.WashVialCount\nend", ShippedSystem());
+
+            Assert.True(run.Script.Validate(run.Context), run.Logger.ToString());
+        }
+
+        private static StaticSystemDataProvider ShippedSystem()
+        {
+            var machine = PalPlusMachineServiceFactory.CreateSimulatedOffline();
+            using (var stream = typeof(PalPlusMachineServiceFactory).Assembly.GetManifestResourceStream("Telbezo.Palplus.PalPlusApi.Configuration.moduleConfig.xml"))
+            using (var provider = new StreamPalPlusDataProvider(stream))
+            {
+                machine.GetService<IMachineOfflineService>().ReadConfiguration(provider);
+            }
+            return new StaticSystemDataProvider(machine.GetService<IMachineDataService>());
+        }
     }
 }

@@ -73,5 +73,17 @@ namespace Telbezo.Palplus.Tests
             Assert.Equal(lifecycle, StatesOf("S2"));
             Assert.Equal("S1", changes.First().SampleId);
         }
+
+        [Fact]
+        public void ASampleAddedRightAfterTheBatchStartsRunsInThatBatch()
+        {
+            var batchId = scheduler.ExecuteSampleBatch("client", new[] { CreateSample(ValidScript, "S1") });
+            scheduler.AddSampleToRunningBatch("client", CreateSample(ValidScript, "S2"), batchId);
+
+            Assert.True(finished.Wait(TimeSpan.FromSeconds(30)));
+            var lifecycle = new[] { SampleState.Created, SampleState.Queued, SampleState.Running, SampleState.Done };
+            Assert.Equal(lifecycle, StatesOf("S1"));
+            Assert.Equal(lifecycle, StatesOf("S2"));
+        }
     }
 }
