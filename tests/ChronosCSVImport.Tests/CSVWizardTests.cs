@@ -102,6 +102,19 @@ namespace ChronosCSVImport.Tests
         }
 
         [Fact]
+        public void UncheckingUseAllSamplesImportsOnlyTheShownCount()
+        {
+            Task job = StartWizard(Template("Vial"), true);
+            Form wizard = WaitForForm(f => f is CSVImportWizardForm);
+            // The spinner keeps the value it shows (1).
+            OnGui(() => ((CheckBox)wizard.Controls["ckUseAllSamples"]).Checked = false);
+            Click(wizard, "btnImport");
+
+            Assert.True(job.Wait(TimeSpan.FromSeconds(20)));
+            Assert.Equal(new[] { "A" }, mList.Lines.Select(l => l.Cells["Sample Name"].Value));
+        }
+
+        [Fact]
         public void TemplateLackingAMethodColumnIsRefused()
         {
             Task job = StartWizard(Template("Volume"), true);

@@ -87,5 +87,25 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
                 Assert.ThrowsAny<System.Exception>(() => depth.CheckValueObject(0.2));
             }
         }
+
+        [Fact]
+        public void DataContractSerializerKeepsIntegerKeysAndArrayListsThroughXml()
+        {
+            var values = new System.Collections.Generic.Dictionary<string, object>
+            {
+                { "Ports", new System.Collections.Generic.Dictionary<int, string> { { 1, "Waste" }, { 2, "Sample" } } },
+                { "Volumes", new System.Collections.ArrayList { 10, 20 } }
+            };
+            var serializer = new Telbezo.Palplus.PalPlusApi.Serialization.PalPlusDataContractSerializer();
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, values);
+                stream.Position = 0;
+                var read = (System.Collections.IDictionary)serializer.ReadObject(stream);
+
+                Assert.Equal("Sample", ((System.Collections.Generic.Dictionary<int, string>)read["Ports"])[2]);
+                Assert.Equal(new object[] { 10, 20 }, ((System.Collections.IList)read["Volumes"]).Cast<object>());
+            }
+        }
     }
 }

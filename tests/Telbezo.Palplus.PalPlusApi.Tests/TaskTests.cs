@@ -44,5 +44,21 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             Assert.True(task.Cancelled);
             Assert.False(ran);
         }
+
+        [Fact]
+        public void TaskLinkedToAnAlreadyCancelledTokenDoesNotRun()
+        {
+            var source = new CancellationTokenSource();
+            source.Cancel();
+            var linked = CancellationTokenSource.CreateLinkedTokenSource(source.Token);
+            var ran = false;
+            var task = new PalTask(() => ran = true, null, linked.Token);
+
+            task.Start();
+
+            Assert.True(task.Wait(30000));
+            Assert.True(task.Cancelled);
+            Assert.False(ran);
+        }
     }
 }
