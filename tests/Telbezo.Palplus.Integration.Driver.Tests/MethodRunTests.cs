@@ -107,27 +107,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_ValidationAcceptsAModuleParameterWithoutOptionsSetToATray()
-        {
-            const string method =
-                "<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Rinse\" version=\"1.0.0\" entryPoint=\"Rinse\">" +
-                "<MethodParameters><ReferenceParameterDescription name=\"rinseTray\" /></MethodParameters>" +
-                "<Script>module Rinse procedure Rinse(rinseTray: Reference) begin end end</Script></Cycle>";
-            using (var driver = Drivers.CreateSimulation())
-            {
-                var scheduler = driver.Services.GetSchedulerService();
-                Load(scheduler, method);
-                var configuration = driver.Services.GetConfigurationService();
-                var parameters = scheduler.GetMethodParameters("Rinse");
-                parameters.SetValue("rinseTray", configuration.GetTraysForContainerName("TrayHolder1").First().Address);
-                scheduler.SetMethodParameters("Rinse", parameters);
-
-                Assert.Empty(scheduler.ValidateMethod("Rinse"));
-            }
-        }
-
-        [Fact]
-        public void D4_ValidationAcceptsAModuleParameterSetToATrayModule()
+        public void D4_ValidationAcceptsAModuleParameterWithoutOptionsSetToATrayOrItsAddress()
         {
             const string method =
                 "<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Rinse\" version=\"1.0.0\" entryPoint=\"Rinse\">" +
@@ -140,6 +120,11 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 var configuration = driver.Services.GetConfigurationService();
                 var parameters = scheduler.GetMethodParameters("Rinse");
                 parameters.SetValue("rinseTray", configuration.GetTraysForContainerName("TrayHolder1").First());
+                scheduler.SetMethodParameters("Rinse", parameters);
+
+                Assert.Empty(scheduler.ValidateMethod("Rinse"));
+
+                parameters.SetValue("rinseTray", configuration.GetTraysForContainerName("TrayHolder1").First().Address);
                 scheduler.SetMethodParameters("Rinse", parameters);
 
                 Assert.Empty(scheduler.ValidateMethod("Rinse"));

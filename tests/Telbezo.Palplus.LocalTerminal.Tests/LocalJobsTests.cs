@@ -74,7 +74,8 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
 
         /// <summary>
         /// T11: the reference parameter of a method is chosen on its row as a number is edited
-        /// (Enter, Up to step from none through Wash1 to Wash2, Enter), saved, and its job runs.
+        /// (Enter, Up to step from none through Wash1 to Wash2, Enter), saved, and its job runs (its
+        /// float parameter carried to the machine as a double).
         /// </summary>
         [Fact]
         public void T11_AReferenceParameterIsChosenOnItsRowAndItsMethodRuns()
@@ -83,8 +84,9 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             {
                 File.WriteAllText(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "WashAt.xml"), "<MethodDefinition xmlns=\"http://telbezo.ch/pal3/integration/v1/\"><Cycle name=\"WashAt\" version=\"1.0.0\" entryPoint=\"WashAt\"><MethodParameters>"
                     + "<IntParameterDescription name=\"washCycles\" defaultValue=\"2\" minValue=\"0\" maxValue=\"10\" hasBounds=\"true\" hasDefault=\"true\" />"
+                    + "<FloatParameterDescription name=\"dilution\" defaultValue=\"1.5\" minValue=\"1\" maxValue=\"10\" hasBounds=\"true\" hasDefault=\"true\" />"
                     + "<ReferenceParameterDescription name=\"washTarget\"><Enumeration><Option name=\"Wash vials\"><Reference>description?name=WashVialDescription</Reference></Option></Enumeration></ReferenceParameterDescription>"
-                    + "</MethodParameters><SampleParameters /><Script>module WashAt procedure WashAt(washCycles: Integer, washTarget: WashVial) begin end end</Script></Cycle></MethodDefinition>");
+                    + "</MethodParameters><SampleParameters /><Script>module WashAt procedure WashAt(washCycles: Integer, dilution: Float, washTarget: WashVial) begin end end</Script></Cycle></MethodDefinition>");
                 try
                 {
                     terminal.ImportScript("WashAt");
@@ -120,41 +122,6 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 finally
                 {
                     File.Delete(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "WashAt.xml"));
-                }
-            }
-        }
-
-        /// <summary>
-        /// A method with a float parameter is carried to the machine as a double, and its job runs.
-        /// </summary>
-        [Fact]
-        public void AMethodWithAFloatParameterRunsItsJob()
-        {
-            using (var terminal = new LocalTerminal())
-            {
-                File.WriteAllText(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Dilute.xml"), "<MethodDefinition xmlns=\"http://telbezo.ch/pal3/integration/v1/\"><Cycle name=\"Dilute\" version=\"1.0.0\" entryPoint=\"Dilute\"><MethodParameters>"
-                    + "<FloatParameterDescription name=\"dilution\" defaultValue=\"1.5\" minValue=\"1\" maxValue=\"10\" hasBounds=\"true\" hasDefault=\"true\" />"
-                    + "</MethodParameters><SampleParameters /><Script>module Dilute procedure Dilute(dilution: Float) begin end end</Script></Cycle></MethodDefinition>");
-                try
-                {
-                    terminal.ImportScript("Dilute");
-                    terminal.Back();
-                    terminal.Back();
-                    terminal.Open(TerminalResources.MenuItem_Methods);
-                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_NewMethod));
-                    ((IListScreenModel)terminal.Screen).SelectedIndex = 0;
-                    terminal.Run(terminal.Screen.DefaultUserAction);
-                    terminal.Open(TerminalResources.MenuItem_JobQueue);
-                    terminal.Run(terminal.Screen.UserActions.Single(action => action.Text == TerminalResources.MenuItem_NewJob));
-                    var methodTypes = Assert.IsType<MethodTypeListScreenModel>(terminal.Screen);
-                    methodTypes.SelectedMethodType = methodTypes.MethodTypeList.Single();
-                    methodTypes.CreateJob();
-                    terminal.Pump();
-                    Assert.Equal(new[] { "Dilute: Done (1/1)" }, terminal.StartJobs(0, string.Format(TerminalResources.MenuItem_StartJob, string.Empty)));
-                }
-                finally
-                {
-                    File.Delete(Path.Combine(LocalTerminal.StorageDirectory, "UsbDisk", "Dilute.xml"));
                 }
             }
         }
