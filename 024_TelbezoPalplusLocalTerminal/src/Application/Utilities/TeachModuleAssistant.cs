@@ -72,8 +72,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             var current = teachPositions[otherArm].ToList();
 
             // An all-zero list counts as no teach points, so the operator is told only when the
-            // other arm still has real points that differ from the stored ones.
-            if (current.Any(vector => !vector.IsZero) && !current.SequenceEqual(previousTeachPoints))
+            // other arm had real points stored and the new ones are all zero.
+            if (previousTeachPoints.Any(vector => !vector.IsZero) && current.All(vector => vector.IsZero))
                 ScreenHelper.ShowInfoDialog(controller.TerminalShell, controller.DefaultDialogTitle,
                     ModelTranslations.FormatMessage(MessagesKeys.ObsoleteTeachPointsForOtherArmDeleted));
         }
