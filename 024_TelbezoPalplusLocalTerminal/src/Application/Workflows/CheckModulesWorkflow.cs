@@ -61,10 +61,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
             pageCount++;
             foreach ( IMachineObjectData module2 in modulesWithPositions ) {
                 RobotResources resource2=((robotArmModel.IsLeftArm) ? RobotResources.LeftHead : RobotResources.RightHead);
-                Vector[] teachPoints=module2.GetTeachPoints(resource2).Where((Vector tp) => !IsDefault(tp)).ToArray();
-                // The index counts only non-zero teach points, so a module whose first point is
-                // zero gets its first shown point labelled as the first TeachPoints value.
+                Vector[] teachPoints=module2.GetTeachPoints(resource2).ToArray();
+                // The index counts all teach points and zero points are skipped, so each page
+                // selects the TeachPoints value of its own position.
                 for ( int n=0 ; n<teachPoints.Count() ; n++ ) {
+                    if (IsDefault(teachPoints[n])) {
+                        continue;
+                    }
                     CheckTeachingScreenViewBase view=new CheckTeachingScreenViewBase();
                     CheckModuleScreenModel model=new CheckModuleScreenModel(this);
                     model.MachineObject=module2;
@@ -144,8 +147,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
                 List<IMachineObjectData> modules=GetOrderedModules().ToList();
                 if (!modules.Any()) {
                     ScreenHelper.ShowInfoDialog(controller.TerminalShell, controller.DefaultDialogTitle, ModelTranslations.FormatMessage(MessagesKeys.ActivitiyMessage_NoTeachableModules));
-                    // Maintenance mode has already started here and is not ended on this return,
-                    // nor on the not-taught return below.
+                    // Maintenance mode has already started here, so it is ended on this return
+                    // and on the not-taught return below.
+                    controller.EndMaintenanceMode();
                     return false;
                 }
                 if (!modules.Any(HasAnyTeaching)) {
@@ -154,6 +158,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
                     string moduleName=ModelTranslations.FormatMessage(MessagesKeys.RobotArm_ObjectNotTaught, new object[] { modules.First().Name });
                     string message=string.Format(TerminalResources.ErrorMessage_Layout, 1089, moduleName);
                     ScreenHelper.ShowErrorDialog(controller.TerminalShell, controller.DefaultDialogTitle, message);
+                    controller.EndMaintenanceMode();
                     return false;
                 }
                 if (!controller.LockRoboterResources(robotArmModel)) {
