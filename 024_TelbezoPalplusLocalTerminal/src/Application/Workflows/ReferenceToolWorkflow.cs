@@ -196,12 +196,12 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
                     }
                     else
                     {
-                        // The single head path indexes the reference tool name directly, so it
-                        // expects a non-null reference tool here.
+                        // The single head path shows the reference tool name, which is left
+                        // empty when no reference tool was given.
                         var screen = new ChangeToolScreenModel(TerminalResources.StatusText_ReferenceTool)
                         {
                             Title = nextReferenceToolScreenModel.Title,
-                            TitleDescription = string.Format(TerminalResources.TitleDescription_ReferenceTool, this.referenceTool.Name),
+                            TitleDescription = string.Format(TerminalResources.TitleDescription_ReferenceTool, this.referenceTool?.Name),
                             InstructionText = this.robotArmModel.IsToolMounted ? TerminalResources.InfoText_ChangeTool : TerminalResources.InfoText_PickTool,
                             Tool = this.referenceTool,
                             RobotArmModel = this.robotArmModel,
