@@ -531,6 +531,7 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls {
     public void Clear() {
       _items.Clear();
       _selectedIndex = -1;
+      _yOffset = 0;
       UpdateScrollBars();
       Invalidate();
     }
