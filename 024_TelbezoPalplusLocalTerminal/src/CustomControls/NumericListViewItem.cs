@@ -516,8 +516,8 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
                 Logger.Debug("Error while calculating dynamic increment. {0}", e1.Message);
             }
             double newValue = TerminalHelper.Direction == KnobDirection.Down
-                                  ? _value + dynamicIncrement
-                                  : _value - dynamicIncrement;
+                                  ? _value - dynamicIncrement
+                                  : _value + dynamicIncrement;
 
             SetValueInternal(newValue);
         }
