@@ -275,6 +275,7 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
                 {
                     // Handle special keys here. Passes the function button combination to the screen.
                     this.screenModel.HandleBothFunctionButtonsPressed();
+                    e.Handled = true;
                     return;
                 }
 
