@@ -297,6 +297,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 // Retrieve limits
                 lowerAxisLimits.Clear();
                 upperAxisLimits.Clear();
+                if (driveX == null || driveY == null || driveZ == null)
+                {
+                    SetDefaultAxesLimits();
+                    return;
+                }
                 IPalDriveLinear linearDrive =
                     dataService.GetMachineObject(driveX.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                 if (linearDrive != null)
@@ -355,7 +360,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         public override void RetrieveCalibrationAndHomingFlags()
 
         {
-            if (IsValid)
+            if (IsValid && driveX != null && driveY != null && driveZ != null)
             {
                 try
                 {

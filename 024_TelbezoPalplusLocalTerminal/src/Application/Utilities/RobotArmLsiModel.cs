@@ -325,12 +325,17 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             try
             {
                 // Both lists are cleared first so that X, Y and Z are appended in that order. If
-                // any drive description is null, all three axes fall back to the defaults.
+                // any drive is missing or its description is null, all three axes fall back to
+                // the defaults.
                 this.lowerAxisLimits.Clear();
                 this.upperAxisLimits.Clear();
 
-                // Throws NullReferenceException, which the catch does not handle, if driveX was
-                // never loaded.
+                if (this.driveX == null || this.driveY == null || this.driveZLsiRsi == null)
+                {
+                    this.SetDefaultAxesLimits();
+                    return;
+                }
+
                 IPalDriveLinear lDriveXDescription = this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
 
                 if (lDriveXDescription != null)
@@ -406,7 +411,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         public override void RetrieveCalibrationAndHomingFlags()
         {
             // An invalid instance reports every axis as neither calibrated nor homed.
-            if (this.IsValid)
+            if (this.IsValid && this.driveX != null && this.driveY != null && this.driveZLsiRsi != null)
             {
                 try
                 {

@@ -335,6 +335,12 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                 lowerAxisLimits.Clear();
                 upperAxisLimits.Clear();
 
+                if (driveX == null || driveY == null || driveZLsiRsi == null)
+                {
+                    this.SetDefaultAxesLimits();
+                    return;
+                }
+
                 // The drives are read again with the full fragment because ReloadInternal loads
                 // them only with the configured fragment.
                 IPalDriveLinear tempDriveX =
@@ -408,7 +414,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
         /// </summary>
         public override void RetrieveCalibrationAndHomingFlags()
         {
-            if (this.IsValid)
+            if (this.IsValid && driveX != null && driveY != null && driveZLsiRsi != null)
             {
                 try
                 {

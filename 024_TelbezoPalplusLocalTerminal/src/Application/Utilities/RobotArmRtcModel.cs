@@ -363,8 +363,14 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             try
             {
                 this.lowerAxisLimits.Clear();
-                // If a drive fails to load, all three axes fall back to the defaults.
+                // If a drive is missing or fails to load, all three axes fall back to the defaults.
                 this.upperAxisLimits.Clear();
+
+                if (this.driveX == null || this.driveY == null || this.driveZ == null)
+                {
+                    this.SetDefaultAxesLimits();
+                    return;
+                }
 
                 var driveX =
                     this.dataService.GetMachineObject(this.driveX.GetReference(), ParameterFragment.MemoryRead)
@@ -431,11 +437,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
 
         /// <summary>
         /// Each flag is updated only when its drive loads; a drive returning null keeps its
-        /// previous flags.
+        /// previous flags, and a drive that was not found keeps all of them.
         /// </summary>
         public override void RetrieveCalibrationAndHomingFlags()
         {
-            if (this.IsValid)
+            if (this.IsValid && this.driveX != null && this.driveY != null && this.driveZ != null && this.driveV != null)
             {
                 try
                 {
