@@ -177,6 +177,24 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
+        /// T5: with no module taught, Check Teaching Modules does not start, says so, and leaves
+        /// the machine out of maintenance mode.
+        /// </summary>
+        [Fact]
+        public void CheckingWithNoTaughtModuleEndsTheMaintenanceMode()
+        {
+            Run(() =>
+            {
+                var controller = Home.Controller;
+                controller.MachineServices.DataService.ResetTeachPoints();
+                Home.MaintenanceCheckTeachingMenuAction.Execute();
+                Pump(500);
+                Assert.Contains(dialogs, text => text.Contains(string.Format(TerminalResources.ErrorMessage_Layout, 1089, string.Empty)));
+                Assert.Equal(RobotResources.None, controller.MachineServices.ControlService.GetLockResource(controller.ClientId));
+            });
+        }
+
+        /// <summary>
         /// The machine refuses a standby position beyond the X drive's upper limit; nothing is
         /// stored.
         /// </summary>
