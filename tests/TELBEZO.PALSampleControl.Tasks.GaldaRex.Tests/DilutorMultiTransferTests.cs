@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TELBEZO.PALSampleControl.Tasks.GaldaRex.Tests
 {
-    /// <summary>P2: the dilutor multi-transfer task on the simulated machine, as the host example runs it.</summary>
+    /// <summary>The dilutor multi-transfer task on the simulated machine, as the host example runs it.</summary>
     public class DilutorMultiTransferTests
     {
         [Fact]

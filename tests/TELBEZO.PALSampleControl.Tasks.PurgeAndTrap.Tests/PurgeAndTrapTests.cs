@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap.Tests
 {
-    /// <summary>P3: the purge-and-trap tasks on the simulated machine's purge-and-trap unit, as the host example runs them.</summary>
+    /// <summary>The purge-and-trap tasks on the simulated machine's purge-and-trap unit, as the host example runs them.</summary>
     public sealed class PurgeAndTrapTests : IDisposable
     {
         private readonly PluginHost mHost = new PluginHost();

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TELBEZO.PALSampleControl.Tasks.SolriLin.Tests
 {
-    /// <summary>P4: the flip-tube task on the simulated machine, as the host example runs it.</summary>
+    /// <summary>The flip-tube task on the simulated machine, as the host example runs it.</summary>
     public class HoldFlipTubeTaskTests
     {
         [Fact]

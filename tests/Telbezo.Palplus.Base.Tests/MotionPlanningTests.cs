@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Base.Tests
     public class MotionPlanningTests
     {
         [Fact]
-        public void B3_PathGoesAroundAnObstacle()
+        public void PathGoesAroundAnObstacle()
         {
             var map = new CellMap(0, 100, 0, 100);
             map.ClearObstacles();

@@ -51,7 +51,7 @@ namespace Telbezo.Palplus.Base.Tests
         }
 
         [Fact]
-        public void B2_ParameterWithRangeAndUnitRoundTripsThroughXmlAndRefusesOutOfRange()
+        public void ParameterWithRangeAndUnitRoundTripsThroughXmlAndRefusesOutOfRange()
         {
             var description = VolumeDescription();
             var parameter = description.CreateParameterFromQuantity(new Quantity(2500, "µL"));

@@ -10,7 +10,7 @@ namespace Telbezo.Palplus.Base.Tests
     public class SmartInterfaceTests
     {
         [Fact]
-        public void B4_FieldsOfTheSpmeMapAreWrittenAndReadBack()
+        public void FieldsOfTheSpmeMapAreWrittenAndReadBack()
         {
             var map = new SmartInterfaceMemoryMapProvider().GetSmartInterfaceMemoryMap(2);
             map.Validate();

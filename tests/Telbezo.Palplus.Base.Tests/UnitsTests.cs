@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Base.Tests
     public class UnitsTests
     {
         [Fact]
-        public void B1_ParseConvertAndFormatVolume()
+        public void ParseConvertAndFormatVolume()
         {
             var volume = Quantity.Parse("1.5 mL");
 

@@ -18,7 +18,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Controls.Tests
 {
     /// <summary>
-    /// C1 Gantt chart: a remote driver has the instrument stand-in on 127.0.0.1 calculate the
+    /// Gantt chart: a remote driver has the instrument stand-in on 127.0.0.1 calculate the
     /// schedule of a queued job; the overlapping chart of the scheduler status shows it.
     /// </summary>
     public class GanttChartTests

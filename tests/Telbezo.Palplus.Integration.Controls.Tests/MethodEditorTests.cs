@@ -9,7 +9,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Controls.Tests
 {
     /// <summary>
-    /// C1 method editor: the parameters of a method in the driver's method store are edited and
+    /// Method editor: the parameters of a method in the driver's method store are edited and
     /// saved back through the driver.
     /// </summary>
     public class MethodEditorTests

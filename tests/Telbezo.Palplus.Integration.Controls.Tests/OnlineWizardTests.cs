@@ -17,7 +17,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Controls.Tests
 {
     /// <summary>
-    /// C1 plunger exchange wizard online: a remote driver on the instrument stand-in (127.0.0.1)
+    /// Plunger exchange wizard online: a remote driver on the instrument stand-in (127.0.0.1)
     /// gives the wizard the shipped tool-change (RTC) head, so it starts with parking the tool in a
     /// park station; the step connects to the instrument and cancelling it resets the robot there.
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Controls.Tests
 {
     /// <summary>
-    /// C1 scheduler status: a job runs on the simulated machine; the driver's scheduler status
+    /// Scheduler status: a job runs on the simulated machine; the driver's scheduler status
     /// collector feeds the status view model.
     /// </summary>
     public class SchedulerStatusTests

@@ -13,7 +13,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Controls.Tests
 {
     /// <summary>
-    /// C1 temperature chart and valve-drive diagram on the collectors of the driver's simulated machine.
+    /// Temperature chart and valve-drive diagram on the collectors of the driver's simulated machine.
     /// </summary>
     public class TemperatureValveTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Controls.Tests
 {
     /// <summary>
-    /// C1 tool parameters: the parameters and syringe type of the machine's liquid tool.
+    /// Tool parameters: the parameters and syringe type of the machine's liquid tool.
     /// </summary>
     public class ToolParametersTests
     {

@@ -14,7 +14,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Controls.Tests
 {
     /// <summary>
-    /// C1 tray selection and set-up, and the syringe and plunger exchange wizards: 013's view
+    /// Tray selection and set-up, and the syringe and plunger exchange wizards: 013's view
     /// models on the simulated machine (the wizards' offline branch), under Mono on the WPF
     /// stand-ins in stubs/ (WindowsBase, PresentationCore, PresentationFramework).
     /// </summary>

@@ -18,7 +18,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Controls.Tests
 {
     /// <summary>
-    /// C1 view models that hold WPF types (images, brushes, commands): they run under Mono on the
+    /// View models that hold WPF types (images, brushes, commands): they run under Mono on the
     /// PresentationCore stand-in in stubs/.
     /// </summary>
     public class WpfViewModelTests

@@ -5,13 +5,13 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D7: the apps launcher of the driver finds the terminal and checks installations against the
+    /// The apps launcher of the driver finds the terminal and checks installations against the
     /// firmware of the simulated machine.
     /// </summary>
     public class AppsLauncherTests
     {
         [Fact]
-        public void D7_FindsTheTerminalAndChecksTheInstallationsAgainstTheFirmware()
+        public void FindsTheTerminalAndChecksTheInstallationsAgainstTheFirmware()
         {
             // The terminal (024) as the solution builds it, beside the tests.
             var terminalFolder = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(AppsLauncherTests).Assembly.CodeBase).LocalPath),

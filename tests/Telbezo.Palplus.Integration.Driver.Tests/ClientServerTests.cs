@@ -7,12 +7,12 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D7: a client driver made from the configuration package of a server driver.
+    /// A client driver made from the configuration package of a server driver.
     /// </summary>
     public class ClientServerTests
     {
         [Fact]
-        public void D7_ClientDriverRunsOnTheConfigurationPackageOfTheServer()
+        public void ClientDriverRunsOnTheConfigurationPackageOfTheServer()
         {
             using (var server = Drivers.CreateSimulation())
             {
@@ -29,7 +29,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D7_ClientDriverIsRefusedForAPackageWithoutAReadableConfiguration()
+        public void ClientDriverIsRefusedForAPackageWithoutAReadableConfiguration()
         {
             var package = ExchangeDataPackage.FromByteArray(new byte[] { 1, 2, 3, 4 });
 

@@ -9,7 +9,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D8: the collectors of the tool, temperature and valve-drive controls on the simulated machine.
+    /// The collectors of the tool, temperature and valve-drive controls on the simulated machine.
     /// </summary>
     public class CollectorsTests
     {
@@ -31,10 +31,10 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D8_ToolCollectorGetsTheToolChangeOfTheArm()
+        public void ToolCollectorGetsTheToolChangeOfTheArm()
         {
             using (var driver = Drivers.CreateSimulation())
-            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D8"))
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("Collectors"))
             {
                 var configuration = driver.Services.GetConfigurationService();
                 var collector = driver.Services.GetService<IPalPlusUserControlsService>().GetToolStatusControlCollector(false);
@@ -51,10 +51,10 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D8_LogbookCollectorActivatedAgainCollectsEachEntryOnce()
+        public void LogbookCollectorActivatedAgainCollectsEachEntryOnce()
         {
             using (var driver = Drivers.CreateSimulation())
-            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D8"))
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("Collectors"))
             {
                 var collector = driver.Services.GetService<IPalPlusUserControlsService>().GetLogbookControlCollector(false);
                 collector.Activate();
@@ -75,7 +75,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D8_TemperatureCollectorGetsTheTemperaturesOfTheSyringeHeater()
+        public void TemperatureCollectorGetsTheTemperaturesOfTheSyringeHeater()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -91,7 +91,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D8_ValveDrivesCollectorGetsAChangeOfTheValveDrive()
+        public void ValveDrivesCollectorGetsAChangeOfTheValveDrive()
         {
             using (var driver = Drivers.CreateSimulation())
             {

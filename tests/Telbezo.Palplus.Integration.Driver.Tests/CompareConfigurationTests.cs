@@ -8,7 +8,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D3: two configurations compared, their differences listed.
+    /// Two configurations compared, their differences listed.
     /// </summary>
     public class CompareConfigurationTests
     {
@@ -45,7 +45,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D3_ListsAChangedParameterAndARemovedModule()
+        public void ListsAChangedParameterAndARemovedModule()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -54,7 +54,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D3_ComparesTheCurrentConfigurationWithTheExchangePackageOfAnother()
+        public void ComparesTheCurrentConfigurationWithTheExchangePackageOfAnother()
         {
             using (var other = ScriptingFactory.CreateSimpleSimulationDriver(ToStream(ChangedText()), false))
             using (var driver = Drivers.CreateSimulation())

@@ -8,13 +8,13 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D2: the configuration the driver reads from the simulated machine, its backup and an
+    /// The configuration the driver reads from the simulated machine, its backup and an
     /// offline configuration changed and saved.
     /// </summary>
     public class ConfigurationTests
     {
         [Fact]
-        public void D2_ReadsModulesTraysVialsRackTypesParkStationsAndTools()
+        public void ReadsModulesTraysVialsRackTypesParkStationsAndTools()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -64,7 +64,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D2_SetsTheRackTypeOfATraySlot()
+        public void SetsTheRackTypeOfATraySlot()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -80,7 +80,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D2_WritesABackup()
+        public void WritesABackup()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -91,7 +91,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D2_ChangesAndSavesAnOfflineConfiguration()
+        public void ChangesAndSavesAnOfflineConfiguration()
         {
             using (var driver = Drivers.CreateSimulation())
             {

@@ -17,12 +17,12 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D8: the data the controls get from the driver, and the information-center form.
+    /// The data the controls get from the driver, and the information-center form.
     /// </summary>
     public class ControlDataTests
     {
         [Fact]
-        public void D8_GivesTheConfigurationPacketsOfTheControls()
+        public void GivesTheConfigurationPacketsOfTheControls()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -38,7 +38,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D8_CollectorsGatherTheUpdatesOfARun()
+        public void CollectorsGatherTheUpdatesOfARun()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -59,7 +59,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
                 MethodRunTests.Queue(driver, 4);
                 scheduler.StartRun();
                 Assert.True(completed.Wait(TimeSpan.FromSeconds(60)));
-                using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D8"))
+                using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("ControlData"))
                 {
                     var move = session.CreateActivity("MoveToObject");
                     move["Target"] = driver.Services.GetConfigurationService().GetModuleByName("Tray1");
@@ -74,7 +74,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D8_TrayStatusEntryOfAProcessedVialIsSerialized()
+        public void TrayStatusEntryOfAProcessedVialIsSerialized()
         {
             var serializer = new DataContractSerializer(typeof(SamplePositionHistory));
             var stream = new MemoryStream();
@@ -86,7 +86,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D8_InformationCenterFormShowsTheDriverStatus()
+        public void InformationCenterFormShowsTheDriverStatus()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
             {

@@ -15,7 +15,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D7: data transfer between two endpoints of the driver, over a named pipe and over TCP on 127.0.0.1.
+    /// Data transfer between two endpoints of the driver, over a named pipe and over TCP on 127.0.0.1.
     /// </summary>
     public class DataTransferTests
     {
@@ -85,7 +85,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D7_TransfersDataOverANamedPipe()
+        public void TransfersDataOverANamedPipe()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -95,7 +95,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D7_ClientWritesAChunkAgainWhoseWriteTimedOut()
+        public void ClientWritesAChunkAgainWhoseWriteTimedOut()
         {
             var stream = new FirstWriteTimesOutStreamClient();
             var client = new PalStreamTransferClient(stream);
@@ -116,7 +116,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D7_ServerDropsAPartialMessageWhenTheClientConnectsAgain()
+        public void ServerDropsAPartialMessageWhenTheClientConnectsAgain()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -154,7 +154,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D7_TransfersDataOverTcp()
+        public void TransfersDataOverTcp()
         {
             using (var driver = Drivers.CreateSimulation())
             {

@@ -7,15 +7,15 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D5: direct execution of activities in a session on the simulated machine.
+    /// Direct execution of activities in a session on the simulated machine.
     /// </summary>
     public class DirectExecutionTests
     {
         [Fact]
-        public void D5_ValidatesAndExecutesAnActivityAndABatch()
+        public void ValidatesAndExecutesAnActivityAndABatch()
         {
             using (var driver = Drivers.CreateSimulation())
-            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D5"))
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("DirectExecution"))
             {
                 var tray = driver.Services.GetConfigurationService().GetModuleByName("Tray1");
                 var move = session.CreateActivity("MoveToObject");
@@ -28,7 +28,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
 
                 var position = session.CreateActivity("GetObjectPosition");
                 position["Target"] = tray;
-                var results = session.Execute(new ActivityBatch("D5 batch", new[] { session.CreateActivity("ReadBarcode"), position })).ToArray();
+                var results = session.Execute(new ActivityBatch("DirectExecution batch", new[] { session.CreateActivity("ReadBarcode"), position })).ToArray();
                 Assert.Equal(2, results.Length);
                 Assert.All(results, r => Assert.False(r.HasRuntimeError));
                 Assert.True(results[1].HasOutput);
@@ -36,7 +36,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D5_OutputParametersComeBackWithWhatTheMachineComputed()
+        public void OutputParametersComeBackWithWhatTheMachineComputed()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -49,7 +49,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         /// </summary>
         internal static void AssertOutputsComputed(IPalPlusDriver driver)
         {
-            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D5"))
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("DirectExecution"))
             {
                 var position = session.CreateActivity("GetObjectPosition");
                 position["Target"] = driver.Services.GetConfigurationService().GetModuleByName("Tray1");
@@ -59,10 +59,10 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D5_AllocatesAVialOfATray()
+        public void AllocatesAVialOfATray()
         {
             using (var driver = Drivers.CreateSimulation())
-            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D5"))
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("DirectExecution"))
             {
                 var vial = session.AllocateVial(driver.Services.GetConfigurationService().GetVial("TrayHolder1:Slot1:7"));
 
@@ -75,7 +75,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         public void ActivityValueOutOfItsBoundsDoesNotValidate()
         {
             using (var driver = Drivers.CreateSimulation())
-            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D5"))
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("DirectExecution"))
             {
                 // The reservoir of the purge-and-trap unit is one of 1 to 4.
                 var insert = session.CreateActivity("PTInsertISTD");

@@ -16,7 +16,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D4 timing forecast: a remote driver has the instrument stand-in on 127.0.0.1 calculate the
+    /// Timing forecast: a remote driver has the instrument stand-in on 127.0.0.1 calculate the
     /// schedule of its queued jobs; the scheduler status collector hands the sample timings on.
     /// </summary>
     public class ForecastTests
@@ -38,7 +38,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_Remote_ForecastGivesEachQueuedJobItsShareOfTheRunOneAfterTheOther()
+        public void Remote_ForecastGivesEachQueuedJobItsShareOfTheRunOneAfterTheOther()
         {
             var machine = InstrumentServer.LoadShippedMachine();
             machine.GetService<ISimulationService>().ScriptExecutionSimulationTime = TimeSpan.FromSeconds(30);
@@ -87,7 +87,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_Remote_ForecastsTheRemainingTimeOfARunningBatch()
+        public void Remote_ForecastsTheRemainingTimeOfARunningBatch()
         {
             var machine = InstrumentServer.LoadShippedMachine();
             machine.GetService<ISimulationService>().ScriptExecutionSimulationTime = TimeSpan.FromSeconds(30);

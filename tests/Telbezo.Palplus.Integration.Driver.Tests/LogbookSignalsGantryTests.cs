@@ -10,15 +10,15 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D6: the logbook a run writes, the chromatograph signals and the gantry of the shipped machine.
+    /// The logbook a run writes, the chromatograph signals and the gantry of the shipped machine.
     /// </summary>
     public class LogbookSignalsGantryTests
     {
         [Fact]
-        public void D6_AnExecutedActivityWritesALogbookEntry()
+        public void AnExecutedActivityWritesALogbookEntry()
         {
             using (var driver = Drivers.CreateSimulation())
-            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("D6"))
+            using (var session = driver.Services.GetDirectExecutionService().CreateExecutionSession("LogbookSignalsGantry"))
             {
                 var logbook = driver.Services.GetService<LogBook.IPalPlusLogbookDataService>();
                 var added = new ManualResetEventSlim();
@@ -34,7 +34,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D6_SetsTheReadySignalAndListsTheInjectSignalOfTheChromatograph()
+        public void SetsTheReadySignalAndListsTheInjectSignalOfTheChromatograph()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -57,7 +57,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D6_AWaitAfterACanceledWaitReceivesTheSignal()
+        public void AWaitAfterACanceledWaitReceivesTheSignal()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -78,7 +78,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D6_GantryReportsTheDoorOpenedOnItsInput()
+        public void GantryReportsTheDoorOpenedOnItsInput()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -103,7 +103,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D6_SwitchesFansLightAndDoorOfTheGantry()
+        public void SwitchesFansLightAndDoorOfTheGantry()
         {
             using (var driver = Drivers.CreateSimulation())
             {

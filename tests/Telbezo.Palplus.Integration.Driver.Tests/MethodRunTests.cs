@@ -11,7 +11,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D4: methods and runs through the driver's scheduler on the simulated machine.
+    /// Methods and runs through the driver's scheduler on the simulated machine.
     /// </summary>
     public class MethodRunTests
     {
@@ -41,7 +41,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_RunsAQueuedMethodAndReportsTheJobEvents()
+        public void RunsAQueuedMethodAndReportsTheJobEvents()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -70,7 +70,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_ValidationReportsAMethodParameterOutOfRange()
+        public void ValidationReportsAMethodParameterOutOfRange()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -86,7 +86,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_ValidationAcceptsAStringParameterSetToOneOfItsOptions()
+        public void ValidationAcceptsAStringParameterSetToOneOfItsOptions()
         {
             const string method =
                 "<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Wash\" version=\"1.0.0\" entryPoint=\"Wash\">" +
@@ -107,7 +107,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_ValidationAcceptsAModuleParameterWithoutOptionsSetToATrayOrItsAddress()
+        public void ValidationAcceptsAModuleParameterWithoutOptionsSetToATrayOrItsAddress()
         {
             const string method =
                 "<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Rinse\" version=\"1.0.0\" entryPoint=\"Rinse\">" +
@@ -171,7 +171,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_AbortEndsARunningBatch()
+        public void AbortEndsARunningBatch()
         {
             using (var driver = Drivers.CreateSimulation())
             {
@@ -196,7 +196,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D4_ForecastsTheRemainingTimeOfARunningBatch()
+        public void ForecastsTheRemainingTimeOfARunningBatch()
         {
             using (var driver = Drivers.CreateSimulation())
             {

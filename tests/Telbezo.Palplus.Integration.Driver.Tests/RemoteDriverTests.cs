@@ -14,7 +14,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D1 remote: a driver connects to the instrument stand-in on 127.0.0.1 (on the driver's own
+    /// Remote: a driver connects to the instrument stand-in on 127.0.0.1 (on the driver's own
     /// port, HTTP 64000), reads its configuration and runs a method through the remote scheduler.
     /// </summary>
     public class RemoteDriverTests
@@ -26,7 +26,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             "<Script>module Remote procedure Remote() begin end end</Script></Cycle>";
 
         [Fact]
-        public void D1_Remote_ConnectsReadsTheConfigurationAndRunsAMethodThroughTheRemoteScheduler()
+        public void Remote_ConnectsReadsTheConfigurationAndRunsAMethodThroughTheRemoteScheduler()
         {
             var machine = InstrumentServer.LoadShippedMachine();
             machine.GetService<ISimulationService>().ScriptExecutionSimulationTime = TimeSpan.FromSeconds(1);
@@ -69,7 +69,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D1_Remote_ANewConnectionReadsTheSystemNameThatAnotherSet()
+        public void Remote_ANewConnectionReadsTheSystemNameThatAnotherSet()
         {
             using (var instrument = new InstrumentServer(InstrumentServer.LoadShippedMachine()))
             {
@@ -96,7 +96,7 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
-        public void D5_Remote_OutputParametersComeBackWithWhatTheMachineComputed()
+        public void Remote_OutputParametersComeBackWithWhatTheMachineComputed()
         {
             using (var instrument = new InstrumentServer(InstrumentServer.LoadShippedMachine()))
             using (var driver = ScriptingFactory.CreateDriver())

@@ -4,7 +4,7 @@ using Xunit;
 namespace Telbezo.Palplus.Integration.Driver.Tests
 {
     /// <summary>
-    /// D1: a simulation driver on the machine configuration that ships with the driver.
+    /// A simulation driver on the machine configuration that ships with the driver.
     /// </summary>
     public class SimulationDriverTests
     {

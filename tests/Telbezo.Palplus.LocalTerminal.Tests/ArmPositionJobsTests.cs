@@ -20,8 +20,8 @@ using PressableForm = Telbezo.Palplus.LocalTerminal.Tests.SystemJobsTests.Pressa
 namespace Telbezo.Palplus.LocalTerminal.Tests
 {
     /// <summary>
-    /// T4 park station, standby / eject / shutdown positions, T5 teach adapter, T7 reference tool,
-    /// T8 penetration depth and T9 robot-arm chooser, reached as a user does: on the shipped
+    /// Park station, standby / eject / shutdown positions, teach adapter, reference tool,
+    /// penetration depth and robot-arm chooser, reached as a user does: on the shipped
     /// machine, or on the dual-head DSI machine that the user restores from the USB disk.
     /// </summary>
     public class ArmPositionJobsTests
@@ -29,7 +29,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         // ---- shipped machine (single-head RTC) ----
 
         /// <summary>
-        /// T4: the tool guided into the park slot is sensed there and the slot's docking position
+        /// The tool guided into the park slot is sensed there and the slot's docking position
         /// is stored; away from the slot the save is refused.
         /// </summary>
         [Fact]
@@ -53,7 +53,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T7: the installation wizard's reference tool task stores the position the arm was
+        /// The installation wizard's reference tool task stores the position the arm was
         /// guided to as the arm's teaching reference.
         /// </summary>
         [Fact]
@@ -72,7 +72,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T8: on the tray's screen the laboratory supervisor checks the needle penetration at the
+        /// On the tray's screen the laboratory supervisor checks the needle penetration at the
         /// depth entered; the depth is saved on the tray.
         /// </summary>
         [Fact]
@@ -98,7 +98,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         // ---- the dual-head DSI machine restored from the USB disk ----
 
         /// <summary>
-        /// T4: on the DSI arm's screen the eject and shutdown positions are taught; the positions
+        /// On the DSI arm's screen the eject and shutdown positions are taught; the positions
         /// the arm was guided to are stored on the machine.
         /// </summary>
         [Fact]
@@ -123,7 +123,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T9: teaching the park station on the dual-head machine first asks for the arm; the
+        /// Teaching the park station on the dual-head machine first asks for the arm; the
         /// chosen right arm is the one that teaches.
         /// </summary>
         [Fact]
@@ -143,7 +143,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T5: on the gripper's screen the teach adapter is mounted and unmounted (the tool reports
+        /// On the gripper's screen the teach adapter is mounted and unmounted (the tool reports
         /// it); checking the tray holder's teaching with the gripper's arm has the adapter mounted
         /// first.
         /// </summary>

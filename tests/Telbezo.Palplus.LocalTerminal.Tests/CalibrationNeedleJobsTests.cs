@@ -16,7 +16,7 @@ using Xunit;
 namespace Telbezo.Palplus.LocalTerminal.Tests
 {
     /// <summary>
-    /// T7 calibration and T8 needle and SPME jobs, started from the main menu on the simulated
+    /// Calibration and needle and SPME jobs, started from the main menu on the simulated
     /// machine as a user does (Setup, Modules, a category, a module, its option, the workflow's
     /// pages). Drives, check tool calibration, temperature control and the stack's magnet plates
     /// are in ToolCalibrationJobsTests. Message dialogs are answered with their default button and
@@ -32,7 +32,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T7 tool: the user guides the head onto the reference point; the offset is stored on the
+        /// Tool: the user guides the head onto the reference point; the offset is stored on the
         /// tool for the left head.
         /// </summary>
         [Fact]
@@ -51,7 +51,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T7 coupling and plunger: calibrating the drives of the arm goes on with its needle guide
+        /// Coupling and plunger: calibrating the drives of the arm goes on with its needle guide
         /// and plunger couplings; the positions found are stored on the drives V and W.
         /// </summary>
         [Fact]
@@ -67,7 +67,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Equal(0.0034, Data.GetMachineObjectByName("DriveW").Single().GetValue<double>("HallSensorRefDistMounted"), 6);
         }
 
-        /// <summary>T7 de-capper: the de-capper is calibrated with the mounted tool.</summary>
+        /// <summary>De-capper: the de-capper is calibrated with the mounted tool.</summary>
         [Fact]
         public void CalibratesTheDeCapper()
         {
@@ -81,7 +81,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T8 needle: the arm moves to the exchange position, the user removes the needle, mounts
+        /// Needle: the arm moves to the exchange position, the user removes the needle, mounts
         /// the new one and the needle guide goes home.
         /// </summary>
         [Fact]
@@ -99,7 +99,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Empty(dialogs);
         }
 
-        /// <summary>T8 SPME: the fiber alignment of the SPME tool is set and stored on the tool.</summary>
+        /// <summary>SPME: the fiber alignment of the SPME tool is set and stored on the tool.</summary>
         [Fact]
         public void SetsTheFiberAlignmentOfTheSpmeTool()
         {

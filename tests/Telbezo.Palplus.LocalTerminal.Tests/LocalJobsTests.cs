@@ -19,14 +19,14 @@ using Xunit;
 namespace Telbezo.Palplus.LocalTerminal.Tests
 {
     /// <summary>
-    /// T11 local jobs, from the main menu of the terminal on the simulated machine: the script of
+    /// Local jobs, from the main menu of the terminal on the simulated machine: the script of
     /// the machine's USB disk (ScriptStorage/UsbDisk beside the program) is imported, a method is
     /// made of it and its parameters set, jobs are added and started.
     /// </summary>
     public class LocalJobsTests
     {
         [Fact]
-        public void T11_ImportScriptSetMethodParametersAndRunJobsToTheirEnd()
+        public void ImportScriptSetMethodParametersAndRunJobsToTheirEnd()
         {
             using (var terminal = new LocalTerminal())
             {
@@ -73,12 +73,12 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T11: the reference parameter of a method is chosen on its row as a number is edited
+        /// The reference parameter of a method is chosen on its row as a number is edited
         /// (Enter, Up to step from none through Wash1 to Wash2, Enter), saved, and its job runs (its
         /// float parameter carried to the machine as a double).
         /// </summary>
         [Fact]
-        public void T11_AReferenceParameterIsChosenOnItsRowAndItsMethodRuns()
+        public void AReferenceParameterIsChosenOnItsRowAndItsMethodRuns()
         {
             using (var terminal = new LocalTerminal())
             {

@@ -19,7 +19,7 @@ using Xunit;
 namespace Telbezo.Palplus.LocalTerminal.Tests
 {
     /// <summary>
-    /// T2 module tree, T3 child modules, T4 teaching, T5 checking: each reached from the main menu
+    /// Module tree, child modules, teaching, checking: each reached from the main menu
     /// of the terminal on the simulated machine, as a user does it.
     /// </summary>
     public class ModuleTeachingJobsTests
@@ -28,7 +28,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         private TerminalShell shell;
 
         /// <summary>
-        /// T2: Setup > Modules lists the categories, a category its modules and the module types
+        /// Setup > Modules lists the categories, a category its modules and the module types
         /// that can be added; an edited parameter is saved on the machine, an out-of-range value is
         /// refused with a message and leaves the machine's value.
         /// </summary>
@@ -58,7 +58,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T2: Edit sets the string parameter Function back to its empty default, which its row
+        /// Edit sets the string parameter Function back to its empty default, which its row
         /// shows empty and the machine stores as it is.
         /// </summary>
         [Fact]
@@ -76,7 +76,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T3: on a module's screen a child is added (named on the name screen) with its parameters, copied and
+        /// On a module's screen a child is added (named on the name screen) with its parameters, copied and
         /// unassigned; from the module list the rename wizard renames a child.
         /// </summary>
         [Fact]
@@ -125,7 +125,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T4: a module and the robot arm's standby position are taught with the arm guided to the
+        /// A module and the robot arm's standby position are taught with the arm guided to the
         /// position; the taught values are stored on the machine.
         /// </summary>
         [Fact]
@@ -150,7 +150,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T5: Maintenance > Check Teaching Modules moves to each taught module in turn; Check
+        /// Maintenance > Check Teaching Modules moves to each taught module in turn; Check
         /// Vial Positions and the park station's check walk their pages to the end.
         /// </summary>
         [Fact]
@@ -177,7 +177,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
-        /// T5: with no module taught, Check Teaching Modules does not start, says so, and leaves
+        /// With no module taught, Check Teaching Modules does not start, says so, and leaves
         /// the machine out of maintenance mode.
         /// </summary>
         [Fact]

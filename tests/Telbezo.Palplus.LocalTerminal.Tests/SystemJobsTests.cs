@@ -22,8 +22,8 @@ using Xunit.Abstractions;
 namespace Telbezo.Palplus.LocalTerminal.Tests
 {
     /// <summary>
-    /// T9 system set-up, T10 configuration files, T12 logbook, T13 messages, T14 PlugIn-Light,
-    /// T15 about, keys, shutdown and the other main-menu jobs, each reached from the main menu
+    /// System set-up, configuration files, logbook, messages, PlugIn-Light,
+    /// about, keys, shutdown and the other main-menu jobs, each reached from the main menu
     /// of the terminal on the simulated machine.
     /// </summary>
     public class SystemJobsTests
@@ -35,7 +35,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             this.output = output;
         }
 
-        // ---- T9 system set-up ----
+        // ---- System set-up ----
 
         [Fact]
         public void CollisionAvoidanceScreenShowsTheModuleAndTheOverrideIsKept()
@@ -189,7 +189,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             }
         }
 
-        // ---- T10 configuration files ----
+        // ---- Configuration files ----
 
         [Fact]
         public void DeviceConfigIsExportedImportedAndPersisted()
@@ -314,7 +314,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             }
         }
 
-        // ---- T12 logbook, T13 messages ----
+        // ---- Logbook, messages ----
 
         [Fact]
         public void LogbookShowsTheEntriesOfTheDay()
@@ -361,7 +361,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             }
         }
 
-        // ---- T14 PlugIn-Light ----
+        // ---- PlugIn-Light ----
 
         [Fact]
         public void PlugInLightAdaptersAreListedUsedShownAndRemoved()
@@ -463,7 +463,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             }
         }
 
-        // ---- T15 about, keys, shutdown, exit, reset, firmware, service lock, idle drift, screenshot ----
+        // ---- About, keys, shutdown, exit, reset, firmware, service lock, idle drift, screenshot ----
 
         [Fact]
         public void AboutListsTheMachineVersionsAndHelpTheKeys()

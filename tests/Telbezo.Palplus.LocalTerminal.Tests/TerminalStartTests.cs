@@ -10,7 +10,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
     public class TerminalStartTests
     {
         /// <summary>
-        /// T1: the terminal starts on the simulated machine as Program starts it; the home screen
+        /// The terminal starts on the simulated machine as Program starts it; the home screen
         /// shows the machine's arm and offers the main menu.
         /// </summary>
         [Fact]

@@ -13,14 +13,14 @@ using Xunit;
 namespace Telbezo.Palplus.LocalTerminal.Tests
 {
     /// <summary>
-    /// T6-T8: tools, calibration and maintenance jobs, started from the main menu on the simulated
+    /// Tools, calibration and maintenance jobs, started from the main menu on the simulated
     /// machine as a user does: Setup, Modules, a category, a module (and its children), then the
     /// module's option, then the workflow's pages. Message dialogs are answered with their default
     /// button and recorded.
     /// </summary>
     public sealed class ToolCalibrationJobsTests : MenuJobsTestBase
     {
-        /// <summary>T7 drives: the robot arm's drives are calibrated and the workflow ends on the arm's screen.</summary>
+        /// <summary>Drives: the robot arm's drives are calibrated and the workflow ends on the arm's screen.</summary>
         [Fact]
         public void CalibratesTheDrivesOfTheRobotArm()
         {
@@ -33,7 +33,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Empty(dialogs);
         }
 
-        /// <summary>T7 check tool calibration (Maintenance menu): the mounted tool is checked at the reference point.</summary>
+        /// <summary>Check tool calibration (Maintenance menu): the mounted tool is checked at the reference point.</summary>
         [Fact]
         public void ChecksTheCalibrationOfTheMountedToolFromTheMaintenanceMenu()
         {
@@ -45,7 +45,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Empty(dialogs);
         }
 
-        /// <summary>T7 temperature control: the agitator's temperature control is calibrated.</summary>
+        /// <summary>Temperature control: the agitator's temperature control is calibrated.</summary>
         [Fact]
         public void CalibratesTheTemperatureControlOfTheAgitator()
         {
@@ -56,7 +56,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Empty(dialogs);
         }
 
-        /// <summary>T6 change syringe: the arm moves to the eject position, the user changes the syringe, the plunger and arm go home.</summary>
+        /// <summary>Change syringe: the arm moves to the eject position, the user changes the syringe, the plunger and arm go home.</summary>
         [Fact]
         public void ChangesTheSyringeOfTheMountedTool()
         {
@@ -69,7 +69,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Empty(dialogs);
         }
 
-        /// <summary>T6 release tool: the tool is taken off the head by hand; the tool control no longer holds it.</summary>
+        /// <summary>Release tool: the tool is taken off the head by hand; the tool control no longer holds it.</summary>
         [Fact]
         public void ReleasesTheToolOfTheArmManually()
         {
@@ -81,7 +81,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.False(Data.GetMachineObjectByName("ToolControl1").Single().GetValue<bool>("ToolPresent"));
         }
 
-        /// <summary>T6 rename syringe type: the new name is written into the tool's smart syringe.</summary>
+        /// <summary>Rename syringe type: the new name is written into the tool's smart syringe.</summary>
         [Fact]
         public void RenamesTheSyringeTypeOfTheSmartSyringe()
         {
@@ -94,7 +94,7 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Equal("10uL 26G Bevel", Data.GetMachineObjectByName("SmartSyringe1").Single().GetValue<string>("ProductNumber"));
         }
 
-        /// <summary>T8 stack magnet plate: the option moves the plates of all drawers to the other side.</summary>
+        /// <summary>Stack magnet plate: the option moves the plates of all drawers to the other side.</summary>
         [Fact]
         public void MovesTheMagnetPlatesOfTheStack()
         {

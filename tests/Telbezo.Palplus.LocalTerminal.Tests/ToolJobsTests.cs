@@ -12,7 +12,7 @@ using Xunit;
 namespace Telbezo.Palplus.LocalTerminal.Tests
 {
     /// <summary>
-    /// T6 tools on the simulated machine, started from the main menu as a user does: change, park
+    /// Tools on the simulated machine, started from the main menu as a user does: change, park
     /// and mount a tool, change the dilutor syringe, set the syringe adapter, replace unavailable
     /// tools. (Change syringe, release tool and rename syringe type: ToolCalibrationJobsTests.)
     /// </summary>

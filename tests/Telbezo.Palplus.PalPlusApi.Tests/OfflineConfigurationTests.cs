@@ -12,7 +12,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
     public class OfflineConfigurationTests
     {
         [Fact]
-        public void A3_OfflineServiceReadsChangesAndWritesTheConfiguration()
+        public void OfflineServiceReadsChangesAndWritesTheConfiguration()
         {
             var factory = ShippedMachine.Load(PalPlusMachineServiceFactory.CreateOffline());
             var offline = factory.GetService<IMachineOfflineService>();

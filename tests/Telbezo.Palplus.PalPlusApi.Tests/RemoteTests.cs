@@ -23,7 +23,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         }
 
         [Fact]
-        public void A2_RemoteClientConnectsListsExecutesAndReceivesStatusEvents()
+        public void RemoteClientConnectsListsExecutesAndReceivesStatusEvents()
         {
             var port = Ports.FreePort();
             using (var instrument = new InstrumentServer())
@@ -35,7 +35,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
                 var messages = new BlockingCollection<StatusMessage>();
                 factory.GetService<IMachineStatusService>().StatusMessageChanged += (s, e) => messages.Add(e.StatusMessage);
 
-                remote.Connect("127.0.0.1", port, "A2", "remote test");
+                remote.Connect("127.0.0.1", port, "RemoteTest", "remote test");
                 try
                 {
                     Assert.Equal(ConnectionState.Connected, remote.ConnectionState);
@@ -43,12 +43,12 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
 
                     var tray = data.GetMachineObjectByName("Tray1").Single();
                     var execution = factory.GetService<IMachineExecutionService>();
-                    using (var session = execution.BeginActivitySession(factory.GetService<IMachineControlService>().ClientId, RobotResources.LeftHead, "A2"))
+                    using (var session = execution.BeginActivitySession(factory.GetService<IMachineControlService>().ClientId, RobotResources.LeftHead, "RemoteTest"))
                     {
                         var activity = new ActivityData(data.GetActivityDescription("GetObjectPosition"));
                         activity.SetValue("Target", tray.GetReference());
                         Assert.False(session.ExecuteActivity(activity).HasFailed);
-                        session.EmitStatusMessage(new StatusMessage("A2.Done", "position read"));
+                        session.EmitStatusMessage(new StatusMessage("RemoteTest.Done", "position read"));
                     }
 
                     StatusMessage message;
@@ -67,7 +67,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         /// killed): the client leaves the connected state instead of failing on its polling thread.
         /// </summary>
         [Fact]
-        public void A2_RemoteClientThatLosesItsInstrumentLeavesTheConnectedState()
+        public void RemoteClientThatLosesItsInstrumentLeavesTheConnectedState()
         {
             var port = Ports.FreePort();
             // The program's own folder, not a shadow copy of the assembly.
@@ -87,7 +87,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
                 var factory = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.NetTcp);
                 var remote = factory.GetService<IMachineRemoteService>();
                 remote.AutoReconnect = false;
-                remote.Connect("127.0.0.1", port, "A2", "remote test");
+                remote.Connect("127.0.0.1", port, "RemoteTest", "remote test");
                 var left = new ManualResetEventSlim();
                 remote.ConnectionStateChanged += (sender, e) => left.Set();
                 factory.GetService<IMachineStatusService>().AddDataLoggingSubscription(factory.GetService<IMachineControlService>().ClientId,
@@ -105,7 +105,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         {
             var remote = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.Http).GetService<IMachineRemoteService>();
 
-            var error = Assert.Throws<CommunicationException>(() => remote.Connect("127.0.0.1", Ports.FreePort(), "A2", "remote test"));
+            var error = Assert.Throws<CommunicationException>(() => remote.Connect("127.0.0.1", Ports.FreePort(), "RemoteTest", "remote test"));
 
             Assert.Contains("not responding", error.Message);
             Assert.False(remote.IsConnected);

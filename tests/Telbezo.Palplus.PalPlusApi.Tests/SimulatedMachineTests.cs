@@ -12,7 +12,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
     public class SimulatedMachineTests
     {
         [Fact]
-        public void A1_SimulatedMachineListsSavesTeachesExecutesAndReportsStatus()
+        public void SimulatedMachineListsSavesTeachesExecutesAndReportsStatus()
         {
             var factory = ShippedMachine.Load(PalPlusMachineServiceFactory.CreateSimulatedOffline());
             var data = factory.GetService<IMachineDataService>();
@@ -40,14 +40,14 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             var taught = data.Teach(RobotResources.LeftHead, tray.GetReference(), new[] { position });
             Assert.Equal(position, taught.TeachPointsLeftHead.Single());
 
-            using (var session = execution.BeginActivitySession(factory.GetService<IMachineControlService>().ClientId, RobotResources.LeftHead, "A1"))
+            using (var session = execution.BeginActivitySession(factory.GetService<IMachineControlService>().ClientId, RobotResources.LeftHead, "SimulationTest"))
             {
                 var activity = new ActivityData(data.GetActivityDescription("GetObjectPosition"));
                 activity.SetValue("Target", tray.GetReference());
                 var result = session.ExecuteActivity(activity);
                 Assert.False(result.HasFailed);
                 Assert.Equal(position, result.GetValue<Vector>("ReturnValue"));
-                session.EmitStatusMessage(new StatusMessage("A1.Done", "position read"));
+                session.EmitStatusMessage(new StatusMessage("SimulationTest.Done", "position read"));
             }
 
             Assert.Equal(new[] { "Tray1", "Tray1" }, changes.Select(c => ((IParameterContainer)c.ModifiedMachineObject).Name));

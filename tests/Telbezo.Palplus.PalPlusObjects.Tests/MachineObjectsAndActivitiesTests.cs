@@ -33,7 +33,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Tests
         }
 
         [Fact]
-        public void O1_TypedMachineObjectsGiveTheirParameters()
+        public void TypedMachineObjectsGiveTheirParameters()
         {
             var data = SimulatedMachine().GetService<IMachineDataService>();
 
@@ -47,12 +47,12 @@ namespace Telbezo.Palplus.PalPlusObjects.Tests
         }
 
         [Fact]
-        public void O1_ActivityFromTheFactoryRunsOnTheSimulatedMachine()
+        public void ActivityFromTheFactoryRunsOnTheSimulatedMachine()
         {
             var helper = new ActivityExecutorHelper(SimulatedMachine());
 
             var readBarcode = helper.Create<ReadBarcode>();
-            var result = helper.ExecuteActivity(readBarcode, RobotResources.LeftHead, "O1");
+            var result = helper.ExecuteActivity(readBarcode, RobotResources.LeftHead, "ActivityTest");
 
             Assert.False(result.HasFailed);
             Assert.StartsWith("TELBEZO_", result.GetValue<string>("ReturnValue"));

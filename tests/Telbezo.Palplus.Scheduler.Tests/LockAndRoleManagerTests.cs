@@ -39,7 +39,7 @@ namespace Telbezo.Palplus.Scheduler.Tests
         }
 
         [Fact]
-        public void S2_LockIsGrantedToTheAllowedNumberOfClientsAndRefusedToTheNext()
+        public void LockIsGrantedToTheAllowedNumberOfClientsAndRefusedToTheNext()
         {
             var first = Connect("CDS1");
             var second = Connect("CDS2");

@@ -19,7 +19,7 @@ namespace Telbezo.Palplus.Scheduler.Tests
         }
 
         [Fact]
-        public void S2_StoresAScriptAndReadsItBack()
+        public void StoresAScriptAndReadsItBack()
         {
             var storage = new StorageAccess(directory, ".xml");
 

@@ -34,7 +34,7 @@ namespace Telbezo.Palplus.Scripting.Tests
         }
 
         [Fact]
-        public void S1_Import_PlainScriptMethodBecomesASampleDescription()
+        public void Import_PlainScriptMethodBecomesASampleDescription()
         {
             var sample = CreateSample(3, "B2");
 

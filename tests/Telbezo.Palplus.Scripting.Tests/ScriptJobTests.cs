@@ -11,9 +11,9 @@ namespace Telbezo.Palplus.Scripting.Tests
     public class ScriptJobTests
     {
         [Fact]
-        public void S1_Parse_BuildsTheSyntaxTree()
+        public void Parse_BuildsTheSyntaxTree()
         {
-            var run = new ScriptRun(ScriptRun.S1);
+            var run = new ScriptRun(ScriptRun.Demo);
 
             Assert.True(run.Parsed, run.Logger.ToString());
             var program = run.Root;
@@ -39,7 +39,7 @@ namespace Telbezo.Palplus.Scripting.Tests
         }
 
         [Fact]
-        public void S1_Parse_ReportsASyntaxErrorWithLineAndColumn()
+        public void Parse_ReportsASyntaxErrorWithLineAndColumn()
         {
             var run = new ScriptRun("program Broken()\nbegin\n  x = 1 +\nend");
 
@@ -52,12 +52,12 @@ namespace Telbezo.Palplus.Scripting.Tests
         }
 
         [Fact]
-        public void S1_Validate_AcceptsTheScriptAndReportsAVolumeAddedToATime()
+        public void Validate_AcceptsTheScriptAndReportsAVolumeAddedToATime()
         {
-            var run = new ScriptRun(ScriptRun.S1);
+            var run = new ScriptRun(ScriptRun.Demo);
             Assert.True(run.Script.Validate(run.Context), run.Logger.ToString());
 
-            run = new ScriptRun(ScriptRun.S1.Replace("t = t + 30 s", "t = t + 30 uL"));
+            run = new ScriptRun(ScriptRun.Demo.Replace("t = t + 30 s", "t = t + 30 uL"));
             Assert.True(run.Parsed);
             Assert.False(run.Script.Validate(run.Context));
             var error = Assert.Single(run.Errors);
@@ -71,7 +71,7 @@ namespace Telbezo.Palplus.Scripting.Tests
         /// PalPlusApi: a wash vial is a teach target and a syringe tool a tool; a tray is no tool.
         /// </summary>
         [Fact]
-        public void S1_Validate_ChecksObjectArgumentsOfActivitiesOnTheShippedMachine()
+        public void Validate_ChecksObjectArgumentsOfActivitiesOnTheShippedMachine()
         {
             var machine = PalPlusMachineServiceFactory.CreateSimulatedOffline();
             using (var stream = typeof(PalPlusMachineServiceFactory).Assembly.GetManifestResourceStream("Telbezo.Palplus.PalPlusApi.Configuration.moduleConfig.xml"))
@@ -94,7 +94,7 @@ namespace Telbezo.Palplus.Scripting.Tests
         [Fact]
         public void FunctionProcedureWithoutReturnStatementIsRejected()
         {
-            var run = new ScriptRun(ScriptRun.S1.Replace("return volume * 2", ";"));
+            var run = new ScriptRun(ScriptRun.Demo.Replace("return volume * 2", ";"));
 
             Assert.False(run.Script.Validate(run.Context));
             var error = Assert.Single(run.Errors);
@@ -103,9 +103,9 @@ namespace Telbezo.Palplus.Scripting.Tests
         }
 
         [Fact]
-        public void S1_Print_PrintedTextParsesAgainToTheSameTree()
+        public void Print_PrintedTextParsesAgainToTheSameTree()
         {
-            var printed = new ScriptRun(ScriptRun.S1).Script.Print();
+            var printed = new ScriptRun(ScriptRun.Demo).Script.Print();
 
             var reparsed = new ScriptRun(printed);
             Assert.True(reparsed.Parsed, reparsed.Logger.ToString());
@@ -133,7 +133,7 @@ namespace Telbezo.Palplus.Scripting.Tests
         [Fact]
         public void BlockStatementWithTwoExceptionHandlersParses()
         {
-            var run = new ScriptRun(ScriptRun.S1.Replace("  on exception do\n    raise\n", "  on OverflowException do\n    n = 1\n  on exception do\n    raise\n"));
+            var run = new ScriptRun(ScriptRun.Demo.Replace("  on exception do\n    raise\n", "  on OverflowException do\n    n = 1\n  on exception do\n    raise\n"));
 
             Assert.True(run.Parsed, run.Logger.ToString());
             var block = Assert.IsType<BlockStatement>(run.Root.StatementBody.Statements.List[7]);

@@ -14,12 +14,12 @@ using Telbezo.Palplus.Scripting.Visitors;
 namespace Telbezo.Palplus.Scripting.Tests
 {
     /// <summary>
-    /// The S1 script, and a script parsed with its own error logger against a system that holds
+    /// The demo script, and a script parsed with its own error logger against a system that holds
     /// one tray, "Tray1", or against the given system.
     /// </summary>
     internal sealed class ScriptRun
     {
-        public const string S1 = @"program Demo()
+        public const string Demo = @"program Demo()
   const
     MaxVolume: Volume = 10 mL
   var

@@ -62,7 +62,7 @@ namespace Telbezo.Palplus.Tests
         }
 
         [Fact]
-        public void S2_RunsABatchOfTwoSamplesToCompletion()
+        public void RunsABatchOfTwoSamplesToCompletion()
         {
             var batchId = scheduler.ExecuteSampleBatch("client", new[] { CreateSample(ValidScript, "S1"), CreateSample(ValidScript, "S2") });
 

@@ -7,7 +7,7 @@ using Xunit;
 namespace Telbezo.Tests
 {
     /// <summary>
-    /// P1: the PAL# scripting host runs an activity on the simulated machine through the driver.
+    /// The PAL# scripting host runs an activity on the simulated machine through the driver.
     /// </summary>
     public class PalTaskPluginTests
     {
