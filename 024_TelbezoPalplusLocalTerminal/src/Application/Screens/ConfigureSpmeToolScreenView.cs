@@ -59,7 +59,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens {
                 this.parameterList.SuspendUpdates();
                 // store value before changing minimum, because minimum influnces value when combo mode is used
                 double value = ((NumericListViewItem)this.parameterList.ItemAt(0)).Value;
-                ((NumericListViewItem)this.parameterList.ItemAt(0)).MinValue = (double)this.SpmeConfigurationModel.FiberAlignmentMinimum;
+                ((NumericListViewItem)this.parameterList.ItemAt(0)).MinValue = this.SpmeConfigurationModel.FiberAlignmentMinimum;
                 ((NumericListViewItem)this.parameterList.ItemAt(0)).Value = value;
                 // re-enable list box updates and invalidate GUI
                 this.parameterList.ResumeUpdates(true);
@@ -68,7 +68,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens {
                 // toggle update suspension to avoid redundant list box rendering
                 this.parameterList.SuspendUpdates();
 
-                ((NumericListViewItem)this.parameterList.ItemAt(1)).MaxValue = (double)this.SpmeConfigurationModel.StandbyPositionOffsetMaximum;
+                ((NumericListViewItem)this.parameterList.ItemAt(1)).MaxValue = this.SpmeConfigurationModel.StandbyPositionOffsetMaximum;
 
                 // re-enable list box updates and invalidate GUI
                 this.parameterList.ResumeUpdates(true);
@@ -149,9 +149,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens {
                 fiberAlignmentLengthItem.Tag = "fiberAlignmentLength";
                 // The range is assigned before Value, because changing a bound can alter the
                 // value; setting Value last keeps the model's value.
-                fiberAlignmentLengthItem.MinValue = (double)this.SpmeConfigurationModel.FiberAlignmentMinimum;
-                fiberAlignmentLengthItem.MaxValue = (double)this.SpmeConfigurationModel.FiberAlignmentDescription.MaxValue;
-                fiberAlignmentLengthItem.IncrementValue = (double)this.SpmeConfigurationModel.FiberAlignmentDescription.IncrementValue;
+                fiberAlignmentLengthItem.MinValue = this.SpmeConfigurationModel.FiberAlignmentMinimum;
+                fiberAlignmentLengthItem.MaxValue = this.SpmeConfigurationModel.FiberAlignmentDescription.MaxValue;
+                fiberAlignmentLengthItem.IncrementValue = this.SpmeConfigurationModel.FiberAlignmentDescription.IncrementValue;
                 fiberAlignmentLengthItem.Unit = this.SpmeConfigurationModel.FiberAlignmentUnit;
                 fiberAlignmentLengthItem.Value = this.SpmeConfigurationModel.FiberAlignment.ValueSI;
                 // Handlers are attached after the initial Value is set, so filling the row neither
@@ -168,9 +168,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens {
                 standbyPositionOffsetItem.DataObject = this.SpmeConfigurationModel.StandbyPositionOffset;
                 standbyPositionOffsetItem.Caption = this.SpmeConfigurationModel.StandbyPositionOffsetFieldName;
                 standbyPositionOffsetItem.Tag = "standbyPositionOffset";
-                standbyPositionOffsetItem.MinValue = (double)this.SpmeConfigurationModel.StandbyPositionOffsetDescription.MinValue;
-                standbyPositionOffsetItem.MaxValue = (double)this.SpmeConfigurationModel.StandbyPositionOffsetMaximum;
-                standbyPositionOffsetItem.IncrementValue = (double)this.SpmeConfigurationModel.StandbyPositionOffsetDescription.IncrementValue;
+                standbyPositionOffsetItem.MinValue = this.SpmeConfigurationModel.StandbyPositionOffsetDescription.MinValue;
+                standbyPositionOffsetItem.MaxValue = this.SpmeConfigurationModel.StandbyPositionOffsetMaximum;
+                standbyPositionOffsetItem.IncrementValue = this.SpmeConfigurationModel.StandbyPositionOffsetDescription.IncrementValue;
                 standbyPositionOffsetItem.Unit = this.SpmeConfigurationModel.StandbyPositionUnit;
                 standbyPositionOffsetItem.Value = this.SpmeConfigurationModel.StandbyPositionOffset.ValueSI;
                 standbyPositionOffsetItem.EditModeChanged += HandlePositionEdited;
