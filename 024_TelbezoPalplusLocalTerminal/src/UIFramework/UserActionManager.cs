@@ -79,7 +79,7 @@ namespace Telbezo.Palplus.LocalTerminal.UIFramework
             {
                 // The controller is expected to be a TerminalController. Any other ControllerBase
                 // makes this cast throw InvalidCastException, which is not caught.
-                state = ((TerminalController)(object)controller).MachineState;
+                state = ((TerminalController)controller).MachineState;
             }
             catch (PalOperationFailedException)
             {
