@@ -72,7 +72,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Extensions
             }
             // The cast assumes every module machine object is an IParameterContainer; any other
             // type throws InvalidCastException before a menu item is decided.
-            string moduleName = ((IParameterContainer)moduleScreenModel.MachineObject).Name;
+            string moduleName = moduleScreenModel.MachineObject.Name;
             // A module counts as supporting smart syringes only if some child has the description
             // name exactly "SmartSyringeDescription"; the comparison is ordinal and
             // case-sensitive, and a tool with no children gets no menu item.

@@ -52,7 +52,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Extensions
                 // The class name is joined into the format string, so it must never contain braces
                 // or string.Format will throw.
                 Logger.Debug(CultureInfo.InvariantCulture, "Adding an extension " + nameof(SetStackMagnetPlateLocationMenuOption) + " to module screen for {0}.",
-                    ((IParameterContainer)moduleScreenModel.MachineObject).Name);
+                    moduleScreenModel.MachineObject.Name);
                 // An empty array rather than null keeps the action's argument list non-null.
                 return new SetStackMagnetPlateLocationUserAction(moduleScreenModel, new string []{});       // We don't need any parameters for action.
             }

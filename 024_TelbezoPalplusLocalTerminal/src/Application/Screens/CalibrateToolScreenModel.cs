@@ -151,7 +151,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     referenceIdKey = ReferencePointIdRightHead;
                 }
 
-                IParameter attParam = ((IParameterContainer)tool).GetParameter(attributeKey);
+                IParameter attParam = tool.GetParameter(attributeKey);
                 // Starts from zero so a tool without a stored compensation parameter gets a zero
                 // offset rather than the previous tool's value.
                 this.toolCompensationValue = new Vector(0, 0, 0, "m");
@@ -160,7 +160,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     this.toolCompensationValue = (Vector)attParam.Value;
                 }
 
-                IParameter paramRefMid = ((IParameterContainer)tool).GetParameter(referenceIdKey);
+                IParameter paramRefMid = tool.GetParameter(referenceIdKey);
                 if (paramRefMid != null)
                 {
                     referencePointId = (int)paramRefMid.Value;
@@ -206,7 +206,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         {
             get
             {
-                string description = string.Format(culture, TerminalResources.TitleDescription_CalibrateTool, ((IParameterContainer)tool).Name) + RobotArmSuffix;
+                string description = string.Format(culture, TerminalResources.TitleDescription_CalibrateTool, tool.Name) + RobotArmSuffix;
                 return description;
             }
         }
@@ -467,7 +467,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 this.referencePointId = RobotArmModel.ReferencePointId;
 
                 ActualTeachPoint = TeachPoint;
-                logger.Info(string.Format("new tool compensation saved for tool {0}", ((IParameterContainer)tool).Name));
+                logger.Info(string.Format("new tool compensation saved for tool {0}", tool.Name));
                 return true;
             }
             catch (PalException pex)

@@ -110,7 +110,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 }
 
                 // Names are shortened with TrimString(20) so that the status banner stays short.
-                string machineObjectName = MachineObject != null ? ((IParameterContainer)MachineObject).Name.TrimString(20) : string.Empty;
+                string machineObjectName = MachineObject != null ? MachineObject.Name.TrimString(20) : string.Empty;
 
                 return string.Format(CultureInfo.InvariantCulture, TerminalResources.StatusText_Module,
                                      machineObjectName);
@@ -330,7 +330,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         {
             if (Controller != null)
             {
-                var parameter = ((IParameterContainer)parameterContainer).GetParameter(parameterName);
+                var parameter = parameterContainer.GetParameter(parameterName);
                 if (parameter == null)
                 {
                     throw new ArgumentException("The specified parameter name " + parameterName + " is invalid.");
@@ -353,7 +353,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                             // whole object.
                             IMachineObjectData data = new MachineObjectData(
                                 parameterContainer.MachineObjectDescription, parameterContainer.ObjectId,
-                                ((IParameterContainer)parameterContainer).Name,
+                                parameterContainer.Name,
                                 new List<IParameter>(1) {SelectedParameter},
                                 parameterContainer.Children,
                                 new Vector[0],
@@ -968,10 +968,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             // Only the parameters that the current user role may see and that are marked for
             // presentation are placed in the displayed container.
-            var visibleParameters = ((IParameterContainer)MachineObject).Parameters.Where(
+            var visibleParameters = MachineObject.Parameters.Where(
                 x => (x.ParameterDescription.HasPermission(controller.UserRole) && x.ParameterDescription.Visibility.HasComponent(VisibilityComponents.Terminal)));
             ParameterContainer = new MachineObjectData(MachineObject.MachineObjectDescription, MachineObject.ObjectId,
-                                                       ((IParameterContainer)MachineObject).Name, visibleParameters,
+                                                       MachineObject.Name, visibleParameters,
                                                        MachineObject.Children, MachineObject.Parent);
         }
 

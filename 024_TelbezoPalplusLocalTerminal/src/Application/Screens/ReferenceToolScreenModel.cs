@@ -153,13 +153,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 _toolCompensationVector = new Vector(0, 0, 0, "m");
                 if (Tool.MachineObjectDescription.HasCapability("ICalibratable"))
                 {
-                    var toolComp = ((IParameterContainer) Tool).GetParameter<Vector>(toolCompensation);
+                    var toolComp = Tool.GetParameter<Vector>(toolCompensation);
                     if (toolComp != null)
                     {
                         _toolCompensationVector = toolComp.Value;
                     }
 
-                    var refId = ((IParameterContainer) Tool).GetParameter<int>(referencePointId);
+                    var refId = Tool.GetParameter<int>(referencePointId);
                     if (refId != null)
                     {
                         _referencePointId = refId.Value;
@@ -204,7 +204,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             get
             {
                 return String.Format(_culture, TerminalResources.TitleDescription_ReferenceTool,
-                    ((IParameterContainer) Tool).Name) + RobotArmSuffix;
+                    Tool.Name) + RobotArmSuffix;
             }
         }
 

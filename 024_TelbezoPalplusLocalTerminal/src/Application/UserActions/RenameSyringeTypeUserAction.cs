@@ -109,7 +109,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
 		/// <summary>This method opens an Edit Text screen with the user interface for entering a new syringe type</summary>
 		public override void Execute()
 		{
-			IToolWithSmartInterface tool = ((IMachineObjectData)screenModel.MachineObject).ToModelObject<IToolWithSmartInterface>();
+			IToolWithSmartInterface tool = screenModel.MachineObject.ToModelObject<IToolWithSmartInterface>();
 			EnterTextScreenModel editTextScreen = new EnterTextScreenModel();
 			editTextScreen.OverrideStatusText(TerminalResources.StatusText_EnterNewName);
 			editTextScreen.DescriptionText = String.Format(TerminalResources.DescriptionText_RenameSyringeType, SMART_INTERFACE_FIELD_MAX_CHARS);
