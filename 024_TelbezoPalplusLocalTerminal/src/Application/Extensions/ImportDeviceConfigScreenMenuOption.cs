@@ -70,9 +70,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Extensions
 
                 // A new action is created on each call, bound to the screen model that asked for
                 // it.
-                var action = new ImportDeviceConfigUserAction(moduleScreenModel);
-
-                return action;
+                return new ImportDeviceConfigUserAction(moduleScreenModel);
             }
 
             // Null means no action for this screen. Callers must accept it.

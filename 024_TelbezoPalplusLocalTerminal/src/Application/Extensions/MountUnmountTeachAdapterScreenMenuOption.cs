@@ -68,9 +68,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Extensions
 
                 // A fresh mount/unmount action each call, tied to this screen model rather than
                 // shared.
-                var action = new MountUnmountTeachAdapterUserAction(moduleScreenModel);
-
-                return action;
+                return new MountUnmountTeachAdapterUserAction(moduleScreenModel);
             }
 
             // Reached for every screen model that is not a module screen. Callers must handle

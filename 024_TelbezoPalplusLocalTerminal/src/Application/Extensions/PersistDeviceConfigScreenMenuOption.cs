@@ -66,9 +66,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Extensions
                 logger.Debug(CultureInfo.InvariantCulture, "Adding an extension PersistDeviceConfigScreenMenuOption to module screen for {0}.", machineObject.Name);
 
                 // Built per call around this screen model, so each screen gets its own action.
-                var action = new PersistDeviceConfigUserAction(moduleScreenModel);
-
-                return action;
+                return new PersistDeviceConfigUserAction(moduleScreenModel);
             }
 
             // Null signals no action for this screen. Callers must tolerate it.

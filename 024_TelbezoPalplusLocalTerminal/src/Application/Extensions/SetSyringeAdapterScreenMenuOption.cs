@@ -67,9 +67,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Extensions
                 logger.Debug(CultureInfo.InvariantCulture, "Adding an extension SetSyringeAdapterScreenMenuOption to module screen for {0}.", machineObject.Name);
 
                 // A new action on every call, bound to the requesting screen model.
-                var action = new SetSyringeAdapterUserAction(moduleScreenModel);
-
-                return action;
+                return new SetSyringeAdapterUserAction(moduleScreenModel);
             }
 
             // Reached for non-module screens. Callers must accept null.
