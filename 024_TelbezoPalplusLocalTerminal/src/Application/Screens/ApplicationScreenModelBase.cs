@@ -514,8 +514,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 return false;
             }
 
-            bool armLocked = controller.LockRoboterResources(controller.RobotArmModels.ToArray());
-            return armLocked;
+            return controller.LockRoboterResources(controller.RobotArmModels.ToArray());
         }
 
         private bool IsHeadless()
@@ -528,8 +527,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             // With an empty list, All returns true, so a controller with zero arm models counts as
             // headless.
-            bool headless = controller.RobotArmModels.All(m => m == null);
-            return headless;
+            return controller.RobotArmModels.All(m => m == null);
         }
 
         private void RunResetModulesActivityAndUnlockRobotArmsAsync()

@@ -206,8 +206,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         {
             get
             {
-                string description = string.Format(culture, TerminalResources.TitleDescription_CalibrateTool, tool.Name) + RobotArmSuffix;
-                return description;
+                return string.Format(culture, TerminalResources.TitleDescription_CalibrateTool, tool.Name) + RobotArmSuffix;
             }
         }
 

@@ -154,8 +154,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
         {
             var sampleCreator = new SampleCreator();
             var builders = sampleCreator.CreateSampleBuilders(job);
-            var descriptions = sampleCreator.GetSampleDescriptionsFrom(builders);
-            return descriptions;
+            return sampleCreator.GetSampleDescriptionsFrom(builders);
         }
 
         #endregion
