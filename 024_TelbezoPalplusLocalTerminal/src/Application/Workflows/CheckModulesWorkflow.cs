@@ -59,32 +59,32 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
             // The extra page is the closing instruction page, so the total shown in each title is
             // teach pages plus one.
             pageCount++;
-            foreach ( IMachineObjectData module2 in modulesWithPositions ) {
-                RobotResources resource2=((robotArmModel.IsLeftArm) ? RobotResources.LeftHead : RobotResources.RightHead);
-                Vector[] teachPoints=module2.GetTeachPoints(resource2).ToArray();
+            foreach ( IMachineObjectData module in modulesWithPositions ) {
+                RobotResources resource=((robotArmModel.IsLeftArm) ? RobotResources.LeftHead : RobotResources.RightHead);
+                Vector[] teachPoints=module.GetTeachPoints(resource).ToArray();
                 // The index counts all teach points and zero points are skipped, so each page
                 // selects the TeachPoints value of its own position.
-                for ( int n=0 ; n<teachPoints.Count() ; n++ ) {
-                    if (IsDefault(teachPoints[n])) {
+                for ( int teachPointIndex=0 ; teachPointIndex<teachPoints.Count() ; teachPointIndex++ ) {
+                    if (IsDefault(teachPoints[teachPointIndex])) {
                         continue;
                     }
                     CheckTeachingScreenViewBase view=new CheckTeachingScreenViewBase();
                     CheckModuleScreenModel model=new CheckModuleScreenModel(this);
-                    model.MachineObject=module2;
+                    model.MachineObject=module;
                     model.RobotArmModel=robotArmModel;
                     // base.PageCount grows with each AddPage, so titles number the pages
                     // 1..pageCount in the order they are added.
                     model.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, base.PageCount+1, pageCount);
-                    model.SelectedTeachPoint=(TeachPoints)n;
+                    model.SelectedTeachPoint=(TeachPoints)teachPointIndex;
                     AddPage(view, model);
                 }
             }
             {
-                InstructionScreenViewBase view2=new InstructionScreenViewBase();
-                InstructionScreenModelBase model2=new InstructionScreenModelBase(this, TerminalResources.TitleDescription_CheckTeachingWorkflowFinished, TerminalResources.StatusText_CheckTeaching);
-                model2.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, base.PageCount+1, pageCount);
-                model2.RobotArmModel=robotArmModel;
-                AddPage(view2, model2);
+                InstructionScreenViewBase finishScreenView=new InstructionScreenViewBase();
+                InstructionScreenModelBase finishScreenModel=new InstructionScreenModelBase(this, TerminalResources.TitleDescription_CheckTeachingWorkflowFinished, TerminalResources.StatusText_CheckTeaching);
+                finishScreenModel.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, base.PageCount+1, pageCount);
+                finishScreenModel.RobotArmModel=robotArmModel;
+                AddPage(finishScreenView, finishScreenModel);
             }
         }
 

@@ -57,11 +57,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
                 AddPage(view, model);
             }
             currentPage++;
-            InstructionScreenViewBase view2=new InstructionScreenViewBase();
-            InstructionScreenModelBase model2=new InstructionScreenModelBase(this, TerminalResources.TitleDescription_CheckTeachingWorkflowFinished, TerminalResources.StatusText_CheckTeaching);
-            model2.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, currentPage, totalPageCount);
-            model2.RobotArmModel=robotArmModel;
-            AddPage(view2, model2);
+            InstructionScreenViewBase finishScreenView=new InstructionScreenViewBase();
+            InstructionScreenModelBase finishScreenModel=new InstructionScreenModelBase(this, TerminalResources.TitleDescription_CheckTeachingWorkflowFinished, TerminalResources.StatusText_CheckTeaching);
+            finishScreenModel.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, currentPage, totalPageCount);
+            finishScreenModel.RobotArmModel=robotArmModel;
+            AddPage(finishScreenView, finishScreenModel);
         }
 
         public override NavigateAction NavigateNext()
