@@ -39,23 +39,23 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
         internal Size MeasureSize(Graphics g, String title, String text)
         {
             Size size = new Size();
-            SizeF szff;
+            SizeF measuredSize;
             var content = GetContent(title, text);
             switch (content)
             {
                 case Content.TitleAndText:
-                    szff = g.MeasureString(title, _titleFont);
+                    measuredSize = g.MeasureString(title, _titleFont);
                     // The title gets padding above and below. The text gets it only below, because
                     // the gap between them is added on line 65. Example: heights 14.2 and 12.6
                     // give 15+8=23 and 13+4=17, so 23+4+17=44.
-                    Int32 titleHeight = (Int32)Math.Ceiling(szff.Height) + Padding + Padding;
-                    Int32 titleWidth = (Int32)Math.Ceiling(szff.Width) + Padding + Padding;
+                    Int32 titleHeight = (Int32)Math.Ceiling(measuredSize.Height) + Padding + Padding;
+                    Int32 titleWidth = (Int32)Math.Ceiling(measuredSize.Width) + Padding + Padding;
 
                     size.Width = titleWidth;
 
-                    szff = g.MeasureString(text, _textFont);
-                    Int32 textHeight = (Int32)Math.Ceiling(szff.Height) + Padding;
-                    Int32 textWidth = (Int32)Math.Ceiling(szff.Width) + Padding + Padding;
+                    measuredSize = g.MeasureString(text, _textFont);
+                    Int32 textHeight = (Int32)Math.Ceiling(measuredSize.Height) + Padding;
+                    Int32 textWidth = (Int32)Math.Ceiling(measuredSize.Width) + Padding + Padding;
                     if (size.Width < textWidth)
                     {
                         size.Width = textWidth;
@@ -64,17 +64,17 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
                     size.Height = titleHeight + Padding + textHeight;
                     break;
                 case Content.TitleOnly:
-                    szff = g.MeasureString(title, _titleFont);
-                    titleHeight = (Int32)Math.Ceiling(szff.Height) + Padding + Padding;
-                    titleWidth = (Int32)Math.Ceiling(szff.Width) + Padding + Padding;
+                    measuredSize = g.MeasureString(title, _titleFont);
+                    titleHeight = (Int32)Math.Ceiling(measuredSize.Height) + Padding + Padding;
+                    titleWidth = (Int32)Math.Ceiling(measuredSize.Width) + Padding + Padding;
 
                     size.Height = titleHeight;
                     size.Width = titleWidth;
                     break;
                 case Content.TextOnly:
-                    szff = g.MeasureString(text, _textFont);
-                    textHeight = (Int32)Math.Ceiling(szff.Height) + Padding + Padding;
-                    textWidth = (Int32)Math.Ceiling(szff.Width) + Padding + Padding;
+                    measuredSize = g.MeasureString(text, _textFont);
+                    textHeight = (Int32)Math.Ceiling(measuredSize.Height) + Padding + Padding;
+                    textWidth = (Int32)Math.Ceiling(measuredSize.Width) + Padding + Padding;
 
                     size.Height = textHeight;
                     size.Width = textWidth;
@@ -151,8 +151,8 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
                 {
                     case Content.TitleAndText:
                         g.DrawString(title, _titleFont, brush, rect.X + Padding, rect.Y + Padding);
-                        SizeF titleSfs = g.MeasureString(title, _titleFont);
-                        Int32 titleHeight = (Int32)Math.Round(titleSfs.Height) + Padding + Padding;
+                        SizeF titleSize = g.MeasureString(title, _titleFont);
+                        Int32 titleHeight = (Int32)Math.Round(titleSize.Height) + Padding + Padding;
                         // The divider uses 75% of the back color above 125% of it, clamped to 255.
                         // Example: R=220 gives 165 and 255, since 275 is clamped.
                         Color colorUp = Color.FromArgb((int)Math.Round(0.75 * _backColor.R),

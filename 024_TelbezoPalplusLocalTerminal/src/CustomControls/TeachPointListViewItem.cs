@@ -45,13 +45,13 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
         /// </summary>
         protected override void UpdateDisplayNumber()
         {
-            String num;
+            String number;
             String unit;
-            Formatter.Format(Value, MinValue, MaxValue, IncrementValue, Unit, out num, out unit);
-            cachedNumberString = num;
+            Formatter.Format(Value, MinValue, MaxValue, IncrementValue, Unit, out number, out unit);
+            cachedNumberString = number;
             cachedUnitString = unit;
-            Formatter.Format(SavedValue, MinValue, MaxValue, IncrementValue, Unit, out num, out unit);
-            cachedRestoreNumberString = num;
+            Formatter.Format(SavedValue, MinValue, MaxValue, IncrementValue, Unit, out number, out unit);
+            cachedRestoreNumberString = number;
             cachedRestoreUnitString = unit;
         }
 
