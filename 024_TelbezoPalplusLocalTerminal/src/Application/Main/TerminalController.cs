@@ -939,15 +939,15 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             // Existing names are compared only up to their first dot. For example, "Prep 1.xyz"
             // blocks the candidate "Prep 1". The comparison ignores case and uses the invariant
             // culture.
-            IEnumerable<string> x = methodNames.ToList().Select(p => p.Split('.').ElementAt(0));
+            IEnumerable<string> existingNames = methodNames.ToList().Select(p => p.Split('.').ElementAt(0));
             // Only the suffixes 1 to 9 are tried, in that order, and the first free one wins. If
             // all nine are taken, the method returns an empty string instead of a name.
             for (int i = 1; i <= 9; i++)
             {
-                string n = desiredMethodName + " " + i;
-                if (x.FirstOrDefault(p => p.Equals(n, StringComparison.InvariantCultureIgnoreCase)) == null)
+                string candidateName = desiredMethodName + " " + i;
+                if (existingNames.FirstOrDefault(p => p.Equals(candidateName, StringComparison.InvariantCultureIgnoreCase)) == null)
                 {
-                    return n;
+                    return candidateName;
                 }
             }
 
@@ -1490,8 +1490,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
                             //check if severity of current sys msg is different from the severity at the 
                             //beginning of the loop (see below)
-                            var tmpImmSysMsg = systemMessages.ImmediateMessages.FirstOrDefault();
-                            if (tmpImmSysMsg != null && pendingSystemMessage.MessageSeverity != tmpImmSysMsg.MessageSeverity)
+                            var firstImmediateMessage = systemMessages.ImmediateMessages.FirstOrDefault();
+                            if (firstImmediateMessage != null && pendingSystemMessage.MessageSeverity != firstImmediateMessage.MessageSeverity)
                             {
                                 //severity is different: close the dialog
                                 TerminalShell.CloseDialog(systemMessageDialog);
@@ -2075,10 +2075,10 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
             private bool RunInternal(IEnumerable<IActivityData> activities, RuntimeErrorBehaviour errorBehaviour)
             {
-                var array = activities.ToArray();
+                var batch = activities.ToArray();
                 // An empty batch counts as success and is not run. No lock is taken and no session
                 // is opened for it.
-                if (array.Length == 0)
+                if (batch.Length == 0)
                 {
                     return true;
                 }
@@ -2090,7 +2090,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
                 if (controller.locking.LockRoboterResource(robotResource))
                 {
                     this.worker.StartSession("Terminal Utility Task");
-                    RunAll(array,errorBehaviour);
+                    RunAll(batch,errorBehaviour);
                     return true;
                 }
 

@@ -155,7 +155,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             // The error code is converted to an integer before it is inserted into the layout, so
             // it needs a numeric value; the text is localized.
-            string message1 = string.Format(
+            string messageText = string.Format(
                 TerminalResources.SystemMessage_Layout, // Defines the alarm message layout in terminal.
                 Convert.ToInt32(this.pendingSystemMessage.ErrorCode),
                 pendingSystemMessage.GetLocalizedMessage());
@@ -165,7 +165,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
             MessageAction actionTaken =
                 controller.TerminalShell.ShowMessageDialog(
                     this.systemMessageDialog,
-                    message1,
+                    messageText,
                     controller.DefaultDialogTitle,
                     this.pendingSystemMessage.AvailableActions,
                     icon,
