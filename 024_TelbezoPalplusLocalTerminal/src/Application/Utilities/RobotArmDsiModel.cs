@@ -231,31 +231,31 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                     HomingStrategy = (HomingStrategy)robotArmGantry.HomingStrategy.Value;
 
                     // Load drives
-                    foreach (MachineObjectReference mor in robotArm.Children)
+                    foreach (MachineObjectReference childReference in robotArm.Children)
                     {
                         // Gantry
-                        if (mor.DescriptionName.Equals(TypeProvider.DriveXTypeName))
+                        if (childReference.DescriptionName.Equals(TypeProvider.DriveXTypeName))
                         {
                             // The drives are loaded with the Basic fragment. Limits and flags are
                             // fetched again later with the Limits fragment by reference.
-                            driveX = dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
+                            driveX = dataService.GetMachineObject(childReference, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
-                        else if (mor.DescriptionName.Equals(TypeProvider.DriveYTypeName))
+                        else if (childReference.DescriptionName.Equals(TypeProvider.DriveYTypeName))
                         {
-                            driveY = dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
+                            driveY = dataService.GetMachineObject(childReference, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
-                        else if (mor.DescriptionName.Equals(TypeProvider.DriveZTypeName))
+                        else if (childReference.DescriptionName.Equals(TypeProvider.DriveZTypeName))
                         {
-                            driveZ = dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
+                            driveZ = dataService.GetMachineObject(childReference, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
-                        else if (mor.DescriptionName.Equals(TypeProvider.DriveVTypeName))
+                        else if (childReference.DescriptionName.Equals(TypeProvider.DriveVTypeName))
                         {
-                            driveV = dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
+                            driveV = dataService.GetMachineObject(childReference, ParameterFragment.MemoryRead).ToModelObject<IPalDriveLinear>();
                         }
-                        else if (mor.DescriptionName.Equals(TypeProvider.AdapterControlTypeName))
+                        else if (childReference.DescriptionName.Equals(TypeProvider.AdapterControlTypeName))
                         {
                             adapterControl =
-                                dataService.GetMachineObject(mor, ParameterFragment.MemoryRead).ToModelObject<AdapterControl>();
+                                dataService.GetMachineObject(childReference, ParameterFragment.MemoryRead).ToModelObject<AdapterControl>();
                             if (adapterControl != null)
                             {
                                 // The tool is cleared again before the search so no tool from an
@@ -264,8 +264,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                                 MountedTool = null;
                                 foreach (MachineObjectReference toolRef in adapterControl.Children)
                                 {
-                                    var md = dataService.GetMachineObjectDescription(toolRef.DescriptionName);
-                                    if (md != null && md.HasCapability("ITool"))
+                                    var description = dataService.GetMachineObjectDescription(toolRef.DescriptionName);
+                                    if (description != null && description.HasCapability("ITool"))
                                     {
                                         MountedTool = dataService.GetMachineObject(toolRef, ParameterFragment.MemoryRead);
 

@@ -283,13 +283,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
                                 // The first child whose description has the ITool capability
                                 // becomes the mounted tool. With none, it stays null.
                                 this.MountedTool = null;
-                                foreach (MachineObjectReference child2 in this.adapterControl.Children)
+                                foreach (MachineObjectReference toolReference in this.adapterControl.Children)
                                 {
-                                    IMachineObjectDescriptionData description = this.dataService.GetMachineObjectDescription(child2.DescriptionName);
+                                    IMachineObjectDescriptionData description = this.dataService.GetMachineObjectDescription(toolReference.DescriptionName);
 
                                     if (description != null && description.HasCapability("ITool"))
                                     {
-                                        this.MountedTool = this.dataService.GetMachineObject(child2, ParameterFragment.MemoryRead);
+                                        this.MountedTool = this.dataService.GetMachineObject(toolReference, ParameterFragment.MemoryRead);
 
                                         break;
                                     }
