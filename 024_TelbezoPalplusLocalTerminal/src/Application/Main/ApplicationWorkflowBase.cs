@@ -64,13 +64,13 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
 
                     foreach (var childReference in mainModule.Children)
                     {
-                        var md = Controller.MachineServices.DataService.GetMachineObject(childReference);
+                        var child = Controller.MachineServices.DataService.GetMachineObject(childReference);
                         // A child whose name equals ChildNameZeroOffsetToParent is left out of the
                         // list and the count. When that value is absent the name stays "", so
                         // every child with a non-empty name is added.
-                        if (childOffsetFromParentObjectName != md.Name)
+                        if (childOffsetFromParentObjectName != child.Name)
                         {
-                            list.Add(md);
+                            list.Add(child);
                             teachPointCount++;
                         }
                     }

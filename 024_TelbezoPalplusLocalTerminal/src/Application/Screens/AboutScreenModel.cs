@@ -169,20 +169,20 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 
             // A PalException while reading settings only logs a warning and leaves the IP row out;
             // other exceptions propagate.
-            SystemSettings ss = null;
+            SystemSettings systemSettings = null;
             try
             {
-                ss = controller.MachineServices.MaintenanceService.GetSystemSettings();
+                systemSettings = controller.MachineServices.MaintenanceService.GetSystemSettings();
             }
             catch (PalException ex)
             {
                 logger.Warn(string.Format("GetSystemSettings failed: Message: {0}, Stack: {1}", ex.Message, ex.StackTrace));
             }
 
-            if (ss != null)
+            if (systemSettings != null)
             {
                 // The IP address row always comes last, after the version rows.
-                string ipAddress = ss.Network.IPAddress.ToString();
+                string ipAddress = systemSettings.Network.IPAddress.ToString();
                 this.versionInformations.Add(new AboutScreenVersionInfo() { VersionDescription = TerminalResources.FieldName_IpAddress, VersionInfo = ipAddress });
             }
 
