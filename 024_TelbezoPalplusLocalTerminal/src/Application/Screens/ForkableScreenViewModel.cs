@@ -71,8 +71,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
 			// IndexOf gives -1 when whichWay is not among the items, and handlers receive that -1.
 			// Calling this before SelectorItems has been set throws, because selectorItems is
 			// still null.
-			var x = selectorItems.IndexOf(whichWay);
-			if( OnItemSelected != null ) { OnItemSelected(x);}
+			var selectedIndex = selectorItems.IndexOf(whichWay);
+			if( OnItemSelected != null ) { OnItemSelected(selectedIndex);}
 			}
         #endregion
 
