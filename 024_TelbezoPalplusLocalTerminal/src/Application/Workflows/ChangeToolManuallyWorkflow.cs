@@ -52,7 +52,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
             ChangeToolOrSyringeScreenView view=new ChangeToolOrSyringeScreenView();
             ChangeToolOrSyringeScreenModel model=new ChangeToolOrSyringeScreenModel(this, TerminalResources.StatusText_ChangeTool, robotArmModel.IsToolMounted ? TerminalResources.TitleDescription_ChangeTool : TerminalResources.TitleDescription_MountTool);
             // The total is fixed at 2 even when page 2 is never added.
-            model.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, PageCount+1, 2);
+            model.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, PageCount+1, totalPageCount);
             model.RobotArmModel=robotArmModel;
             AddPage(view, model);
         }
@@ -131,7 +131,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Workflows
                 if (robotArmModel.IsToolMounted) {
                     SetToolParameterScreenView view=new SetToolParameterScreenView();
                     SetToolParameterScreenModel model=new SetToolParameterScreenModel(this, TerminalResources.StatusText_ChangeTool, robotArmModel.MountedTool, adaptivePanoramaParams: true);
-                    model.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, PageCount+1, 2);
+                    model.Title=string.Format(culture, TerminalResources.Title_WorkflowPage, PageCount+1, totalPageCount);
                     model.RobotArmModel=robotArmModel;
                     AddPage(view, model);
                 }
