@@ -21,8 +21,8 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
         {
             // Column start offsets in pixels. Column 0 is the caption at 0 and column 1 is the
             // value at 120. Paint requires at least these two entries in ascending order.
-            tq.Add(0);
-            tq.Add(120);
+            columnStarts.Add(0);
+            columnStarts.Add(120);
 
             leftAlignedFormat = new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near };
             leftAlignedFormat.FormatFlags |= StringFormatFlags.NoWrap;
@@ -207,7 +207,7 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
         /// <summary>
         /// Column start offsets, read through GetColumnStart, GetColumnEnd and GetColumnWidth.
         /// </summary>
-        protected List<int> tq = new List<int>();
+        protected List<int> columnStarts = new List<int>();
 
         private bool textFitsInRectangle = true;
 
@@ -259,30 +259,30 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
         {
             get
             {
-                return tq.Count;
+                return columnStarts.Count;
             }
         }
 
         public int GetColumnStart(int columnIndex)
         {
-            if (columnIndex >= tq.Count)
+            if (columnIndex >= columnStarts.Count)
             {
                 throw new ArgumentOutOfRangeException("columnIndex");
             }
 
-            return tq[columnIndex];
+            return columnStarts[columnIndex];
         }
 
         public int GetColumnEnd(int columnIndex)
         {
-            if (columnIndex >= tq.Count)
+            if (columnIndex >= columnStarts.Count)
             {
                 throw new ArgumentOutOfRangeException("columnIndex");
             }
 
-            if ((columnIndex + 1) < tq.Count)
+            if ((columnIndex + 1) < columnStarts.Count)
             {
-                return tq[columnIndex + 1];
+                return columnStarts[columnIndex + 1];
             }
             // The last column extends to the item's full width.
             return Width;
@@ -290,7 +290,7 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
 
         public int GetColumnWidth(int columnIndex)
         {
-            if (columnIndex >= tq.Count)
+            if (columnIndex >= columnStarts.Count)
             {
                 throw new ArgumentOutOfRangeException("columnIndex");
             }
@@ -326,7 +326,7 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
                 graphics.DrawLine(Control.GridPen, 0, rectangle.Bottom, Width, rectangle.Bottom);
 
                 // Separators go at each column start except the first, at x 0.
-                for(int idx = 1; idx < tq.Count; idx++)
+                for(int idx = 1; idx < columnStarts.Count; idx++)
                 {
                     graphics.DrawLine(Control.GridPen, GetColumnStart(idx), args.ClipRectangle.Y, GetColumnStart(idx), args.ClipRectangle.Bottom);
                 }
