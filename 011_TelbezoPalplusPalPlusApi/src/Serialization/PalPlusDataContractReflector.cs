@@ -67,12 +67,12 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 		internal static Dictionary<string, object> GetDataMemberValues(object configuration)
 		{
 			var parameters = new Dictionary<string, object>();
-			foreach (var s in configuration.GetType().GetProperties(flags))
+			foreach (var property in configuration.GetType().GetProperties(flags))
 			{
-				var parameterKey = GetPropertyName(s);
+				var parameterKey = GetPropertyName(property);
 				if (parameterKey != null)
 				{
-					parameters[parameterKey] = s.GetValue(configuration, null);
+					parameters[parameterKey] = property.GetValue(configuration, null);
 				}
 			}
 

@@ -421,14 +421,14 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
         private object ReadXmlConvertableObject(XmlReader reader, Type type)
         {
             TypeCode convType;
-            string str = reader.ReadString();
+            string elementText = reader.ReadString();
             if (type != null)
                 convType = Type.GetTypeCode(type);
             else
             {
-                string nname = reader.Name;
+                string elementName = reader.Name;
                 string typeValue = reader.GetAttribute(TYPE);
-                convType = (TypeCode)Enum.Parse(typeof(TypeCode), nname, true);
+                convType = (TypeCode)Enum.Parse(typeof(TypeCode), elementName, true);
             }
 
             try
@@ -436,41 +436,41 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                 switch (convType)
                 {
                     case TypeCode.Boolean:
-                        return Convert.ToBoolean(str);
+                        return Convert.ToBoolean(elementText);
                     case TypeCode.Byte:
-                        return Convert.ToByte(str);
+                        return Convert.ToByte(elementText);
                     case TypeCode.Char:
-                        return Convert.ToChar(str);
+                        return Convert.ToChar(elementText);
                     case TypeCode.DBNull:
                         return null;
                     case TypeCode.DateTime:
-                        return Convert.ToDateTime(str);
+                        return Convert.ToDateTime(elementText);
                     case TypeCode.Decimal:
-                        return Convert.ToDecimal(str, CultureInfo.InvariantCulture);
+                        return Convert.ToDecimal(elementText, CultureInfo.InvariantCulture);
                     case TypeCode.Double:
-                        return Convert.ToDouble(str, CultureInfo.InvariantCulture);
+                        return Convert.ToDouble(elementText, CultureInfo.InvariantCulture);
                     case TypeCode.Empty:
                         return null;
                     case TypeCode.Int16:
-                        return Convert.ToInt16(str);
+                        return Convert.ToInt16(elementText);
                     case TypeCode.Int32:
-                        return Convert.ToInt32(str);
+                        return Convert.ToInt32(elementText);
                     case TypeCode.Int64:
-                        return Convert.ToInt64(str);
+                        return Convert.ToInt64(elementText);
                     case TypeCode.Object:
-                        return str;
+                        return elementText;
                     case TypeCode.SByte:
-                        return Convert.ToSByte(str);
+                        return Convert.ToSByte(elementText);
                     case TypeCode.Single:
-                        return Convert.ToSingle(str, CultureInfo.InvariantCulture);
+                        return Convert.ToSingle(elementText, CultureInfo.InvariantCulture);
                     case TypeCode.String:
-                        return str;
+                        return elementText;
                     case TypeCode.UInt16:
-                        return Convert.ToUInt16(str);
+                        return Convert.ToUInt16(elementText);
                     case TypeCode.UInt32:
-                        return Convert.ToUInt32(str);
+                        return Convert.ToUInt32(elementText);
                     case TypeCode.UInt64:
-                        return Convert.ToUInt64(str);
+                        return Convert.ToUInt64(elementText);
                     default:
                         return null;
                 }
@@ -741,8 +741,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                 writer.WriteStartElement(BYTEARRAY);
                 if (key != null)
                     writer.WriteAttributeString(keyName, key);
-                string str = Convert.ToBase64String((byte[])value);
-                writer.WriteString(str);
+                writer.WriteString(Convert.ToBase64String((byte[])value));
                 writer.WriteEndElement();
             }
             else if (value is IConvertible || (value is Guid))
@@ -807,8 +806,8 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             WriteTypeAttribute(writer, dictionary.GetType());
             foreach (object key in dictionary.Keys)
             {
-                object obj = dictionary[key];
-                WriteXmlObject(writer, obj, key.ToString(), null);
+                object entryValue = dictionary[key];
+                WriteXmlObject(writer, entryValue, key.ToString(), null);
             }
             writer.WriteEndElement();
         }
@@ -826,9 +825,9 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 
             foreach (object key in dictionary.Keys)
             {
-                object obj = dictionary[key];
-                if (obj != null)
-                    WriteXmlObject(writer, obj, key.ToString(), "Member");
+                object memberValue = dictionary[key];
+                if (memberValue != null)
+                    WriteXmlObject(writer, memberValue, key.ToString(), "Member");
             }
             writer.WriteEndElement();
         }
@@ -842,9 +841,9 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             if (list.GetType().IsGenericType)
                 WriteTypeAttribute(writer, list.GetType());
 
-            foreach (object obj in list)
+            foreach (object item in list)
             {
-                WriteXmlObject(writer, obj);
+                WriteXmlObject(writer, item);
             }
             writer.WriteEndElement();
         }
@@ -855,17 +854,17 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 
             using (MemoryStream stream = new MemoryStream(buffer))
             {
-                using (GZipStream stream2 = new GZipStream(stream, CompressionMode.Decompress))
+                using (GZipStream gzipStream = new GZipStream(stream, CompressionMode.Decompress))
                 {
-                    byte[] bytes = new byte[4];
-                    stream2.Read(bytes, 0, 4);
-                    int count = BitConverter.ToInt32(bytes, 0);
-                    byte[] buffer2 = new byte[count];
+                    byte[] lengthBytes = new byte[4];
+                    gzipStream.Read(lengthBytes, 0, 4);
+                    int count = BitConverter.ToInt32(lengthBytes, 0);
+                    byte[] decompressed = new byte[count];
                     int offset = 0;
                     int read;
-                    while (offset < count && (read = stream2.Read(buffer2, offset, count - offset)) > 0)
+                    while (offset < count && (read = gzipStream.Read(decompressed, offset, count - offset)) > 0)
                         offset += read;
-                    return buffer2;
+                    return decompressed;
                 }
             }
         }
@@ -877,11 +876,11 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 
             using (MemoryStream stream = new MemoryStream())
             {
-                using (GZipStream stream2 = new GZipStream(stream, CompressionMode.Compress))
+                using (GZipStream gzipStream = new GZipStream(stream, CompressionMode.Compress))
                 {
-                    byte[] bytes = BitConverter.GetBytes(data.Length);
-                    stream2.Write(bytes, 0, 4);
-                    stream2.Write(data, 0, data.Length);
+                    byte[] lengthBytes = BitConverter.GetBytes(data.Length);
+                    gzipStream.Write(lengthBytes, 0, 4);
+                    gzipStream.Write(data, 0, data.Length);
                 }
                 return stream.ToArray();
             }

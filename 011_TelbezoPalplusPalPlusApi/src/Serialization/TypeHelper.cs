@@ -65,13 +65,13 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 
                 // The flag becomes true after the first property is written, so every later
                 // property is preceded by a comma.
-                bool firstProp = false;
+                bool propertyWritten = false;
                 foreach (PropertyInfo info in objType.GetProperties(BindingFlags.Instance | BindingFlags.Public))
                 {
-                    object val = null;
+                    object propertyValue = null;
 
                     // If a getter or the formatting throws, that property is still written, using
-                    // whatever val held at that point, or "null".
+                    // whatever propertyValue held at that point, or "null".
                     try
                     {
                         if (info.GetGetMethod() == null)
@@ -84,28 +84,28 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                             continue;
                         }
 
-                        val = info.GetValue(obj, null);
+                        propertyValue = info.GetValue(obj, null);
 
                         // Strings are IEnumerable of char, so they are excluded here to keep them
                         // printed as plain text.
-                        if (val is IEnumerable && !(val is String))
+                        if (propertyValue is IEnumerable && !(propertyValue is String))
                         {
                             StringBuilder arrayVal = new StringBuilder();
                             arrayVal.Append("[");
-                            foreach (object o in (val as IEnumerable))
+                            foreach (object element in (propertyValue as IEnumerable))
                             {
                                 arrayVal.Append("'");
-                                if (o == null)
+                                if (element == null)
                                 {
                                     arrayVal.Append("null");
                                 }
-                                else if (Type.GetTypeCode(o.GetType()) == TypeCode.Object)
+                                else if (Type.GetTypeCode(element.GetType()) == TypeCode.Object)
                                 {
-                                    arrayVal.Append(DescribeObject(o));
+                                    arrayVal.Append(DescribeObject(element));
                                 }
                                 else
                                 {
-                                    arrayVal.Append(o);
+                                    arrayVal.Append(element);
                                 }
                                 arrayVal.Append("'");
                                 arrayVal.Append(",");
@@ -118,27 +118,27 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                             }
                             arrayVal.Append("]");
 
-                            val = arrayVal.ToString();
+                            propertyValue = arrayVal.ToString();
                         }
-                        else if(val != null && Type.GetTypeCode(val.GetType()) == TypeCode.Object)
+                        else if(propertyValue != null && Type.GetTypeCode(propertyValue.GetType()) == TypeCode.Object)
                         {
-                            val = DescribeObject(val);
+                            propertyValue = DescribeObject(propertyValue);
                         }
                     } 
                     catch (Exception)
                     {
                     }
                     
-                    if (firstProp)
+                    if (propertyWritten)
                     {
                         retVal.Append(",");
                     } 
                     else
                     {
-                        firstProp = true;
+                        propertyWritten = true;
                     }
 
-                    retVal.AppendFormat(" {0}='{1}'", info.Name, val ?? "null");
+                    retVal.AppendFormat(" {0}='{1}'", info.Name, propertyValue ?? "null");
                 }
 
                 retVal.Append(" >");
