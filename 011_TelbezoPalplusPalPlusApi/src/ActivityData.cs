@@ -255,13 +255,13 @@ namespace Telbezo.Palplus.PalPlusApi
         {
             CheckParameter(parameterName, typeof(T));
 
-            object tmp;
+            object storedValue;
 
-            if (this.TryGetValueInternal(parameterName, out tmp))
+            if (this.TryGetValueInternal(parameterName, out storedValue))
             {
                 // The cast can fail if a default or stored value is not exactly of type T, even
                 // after the declared type check.
-                value = (T)tmp;
+                value = (T)storedValue;
                 return true;
             }
 
@@ -552,8 +552,7 @@ namespace Telbezo.Palplus.PalPlusApi
                 // lower case the first letter of the name as a convention
                 if (Char.IsUpper(argumentName[0]))
                 {
-                    var tmp = Char.ToLower(argumentName[0]).ToString();
-                    argumentName = tmp + argumentName.Substring(1, argumentName.Length - 1);
+                    argumentName = Char.ToLower(argumentName[0]).ToString() + argumentName.Substring(1, argumentName.Length - 1);
                 }
 
                 builder.Append(argumentName);

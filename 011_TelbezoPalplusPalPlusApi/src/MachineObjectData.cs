@@ -396,10 +396,10 @@ namespace Telbezo.Palplus.PalPlusApi
         {
             CheckParameter(parameterName, typeof(T));
 
-            object tmp;
-            if (TryGetValueInternal(parameterName, out tmp))
+            object storedValue;
+            if (TryGetValueInternal(parameterName, out storedValue))
             {
-                value = (T)tmp;
+                value = (T)storedValue;
                 return true;
             }
 

@@ -221,20 +221,20 @@ namespace Telbezo.Palplus.PalPlusApi
         /// </summary>
         public override string ToString()
         {
-            var str = new StringBuilder();
-            str.AppendFormat("<ToolEntry [{0}]", this.Name);
+            var builder = new StringBuilder();
+            builder.AppendFormat("<ToolEntry [{0}]", this.Name);
             if (this.CurrentTool != null)
             {
-                str.AppendFormat(" Tool={0}", this.CurrentTool.Name);
+                builder.AppendFormat(" Tool={0}", this.CurrentTool.Name);
             }
 
             if (this.PreviousTool != null)
             {
-                str.AppendFormat("  PreviousTool={0}", this.PreviousTool.Name);
+                builder.AppendFormat("  PreviousTool={0}", this.PreviousTool.Name);
             }
 
-            str.Append(">");
-            return str.ToString();
+            builder.Append(">");
+            return builder.ToString();
         }
 
         #endregion

@@ -703,18 +703,18 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                     // Deserialize moves the reader past the element, which is what advances this
                     // loop. An object whose description is not cached stays partially
                     // deserialized.
-                    var obj = ((MachineObjectData.XmlSerializer.Deserialize(reader) as MachineObjectData));
-                    if (obj != null)
+                    var machineObject = MachineObjectData.XmlSerializer.Deserialize(reader) as MachineObjectData;
+                    if (machineObject != null)
                     {
                         IMachineObjectDescriptionData dataObjDesc =
-                            _descriptionDataCache.GetMachineObjectDescription(obj.DescriptionName);
+                            _descriptionDataCache.GetMachineObjectDescription(machineObject.DescriptionName);
 
                         if (dataObjDesc != null)
                         {
-                            ((IPartialSerialized)obj).CompleteDeserialization(dataObjDesc);
+                            ((IPartialSerialized)machineObject).CompleteDeserialization(dataObjDesc);
                         }
                     }
-                    machineObjectList.Add(obj);
+                    machineObjectList.Add(machineObject);
                 }
                 // The child-to-parent map is not serialized; it is rebuilt here from each loaded
                 // object's Children list. Objects already cached are not cleared, and loaded ones

@@ -599,15 +599,15 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			line = reader.ReadLine();
 			if (line == null)
 				return false;
-			var array = line.Split(':');
-			if (array.Length < 2)
+			var versionFields = line.Split(':');
+			if (versionFields.Length < 2)
 				return false;
 			// Only FormatException is handled here. A value with a single component, an empty
 			// value or a component that overflows throws ArgumentException or OverflowException,
 			// and CheckAvailabilityInternal turns that into ServerOffline.
 			try
 			{
-				version = new Version(array[1]);
+				version = new Version(versionFields[1]);
 			}
 			catch (FormatException)
 			{

@@ -846,11 +846,11 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
                                     try
                                     {
                                         var target = activity.GetParameter<MachineObjectReference>("Target");
-                                        var obj = this.GetMachineObject(target.Value);
+                                        var targetObject = this.GetMachineObject(target.Value);
                                         // FirstOrDefault yields null when the object has no
                                         // left head teach points, and that null is returned
                                         // as the result.
-                                        point = obj.GetTeachPoints(RobotResources.LeftHead).FirstOrDefault();
+                                        point = targetObject.GetTeachPoints(RobotResources.LeftHead).FirstOrDefault();
                                     }
                                     catch (Exception) { /* noop */ }
 
