@@ -50,8 +50,8 @@ namespace Telbezo.Palplus.PalPlusApi
 
     public static PalVersion Parse(string version)
     {
-      PalVersion ret = new PalVersion();
-      if (version == null) return ret;
+      PalVersion parsedVersion = new PalVersion();
+      if (version == null) return parsedVersion;
       int[] numbers = new int[4];
       int index = 0;
       StringBuilder sb = new StringBuilder();
@@ -69,7 +69,7 @@ namespace Telbezo.Palplus.PalPlusApi
         }
         else if (char.IsLetter(c))
         {
-          ret.PostFix = c;
+          parsedVersion.PostFix = c;
           break;
         }
       }
@@ -77,8 +77,8 @@ namespace Telbezo.Palplus.PalPlusApi
       {
         numbers[index] = int.Parse(sb.ToString());
       }
-      ret.Version = new Version(numbers[0], numbers[1], numbers[2], numbers[3]);
-      return ret;
+      parsedVersion.Version = new Version(numbers[0], numbers[1], numbers[2], numbers[3]);
+      return parsedVersion;
     }
 
     #region IComparable Members
@@ -88,10 +88,10 @@ namespace Telbezo.Palplus.PalPlusApi
       var other = obj as PalVersion;
       // A non-PalVersion or null sorts as greater than this instance.
       if (other == null) return -1;
-      var res = Version.CompareTo(other.Version);
-      if (res != 0) return res;
-      res = PostFix.CompareTo(other.PostFix);
-      if (res != 0) return res;
+      var comparison = Version.CompareTo(other.Version);
+      if (comparison != 0) return comparison;
+      comparison = PostFix.CompareTo(other.PostFix);
+      if (comparison != 0) return comparison;
       return 0;
     }
 

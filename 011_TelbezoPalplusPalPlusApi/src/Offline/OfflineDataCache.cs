@@ -410,13 +410,13 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
         public IEnumerable<IMachineObjectData> GetMachineObjects(bool includeParameters, bool recurse)
         {
 
-            List<MachineObjectData> tmp;
+            List<MachineObjectData> cachedObjects;
             using (_machineDataObjectsLock.ReadLock())
             {
-                tmp = machineObjectDataObjects.Values.OfType<MachineObjectData>().ToList();
+                cachedObjects = machineObjectDataObjects.Values.OfType<MachineObjectData>().ToList();
             }
 
-            foreach (var machineObjectData in tmp)
+            foreach (var machineObjectData in cachedObjects)
             {
                 if (!recurse)
                 {

@@ -3287,14 +3287,14 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 			var results = new List<ActivityEventData>();
 
-			foreach (ActivityEventDataType e in Call(() => soapClient.GetActivityEvents(scopeId)))
+			foreach (ActivityEventDataType activityEvent in Call(() => soapClient.GetActivityEvents(scopeId)))
 			{
 				var eventArgs = new List<ActivityEventArgumentData>();
-				foreach (ActivityEventArgumentDataType a in e.EventArguments)
+				foreach (ActivityEventArgumentDataType argument in activityEvent.EventArguments)
 				{
-					eventArgs.Add(new ActivityEventArgumentData(a.name, a.value));
+					eventArgs.Add(new ActivityEventArgumentData(argument.name, argument.value));
 				}
-				results.Add(new ActivityEventData(e.eventName, eventArgs, e.timeStamp));
+				results.Add(new ActivityEventData(activityEvent.eventName, eventArgs, activityEvent.timeStamp));
 			}
 
 			return results;

@@ -165,10 +165,10 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
             machineServiceProxy = factory.CreateChannel();
             ((IContextChannel)MachineServiceProxy).OperationTimeout = new System.TimeSpan(0, 20, 0);
 
-            EndpointAddress address2 = new EndpointAddress(transport.GetEndpointUri(host, port, "PalPlusSchedulerWebservice"));
-            ChannelFactory<IRouterService> factory2 = new ChannelFactory<IRouterService>(binding, address2);
-            factory2.Endpoint.Behaviors.Add(new MustUnderstandClientBehavior(false));
-            schedulerServiceProxy = factory2.CreateChannel();
+            EndpointAddress schedulerAddress = new EndpointAddress(transport.GetEndpointUri(host, port, "PalPlusSchedulerWebservice"));
+            ChannelFactory<IRouterService> schedulerFactory = new ChannelFactory<IRouterService>(binding, schedulerAddress);
+            schedulerFactory.Endpoint.Behaviors.Add(new MustUnderstandClientBehavior(false));
+            schedulerServiceProxy = schedulerFactory.CreateChannel();
              
             // ProcessMessage checks this flag, so relaying needs SetEndpoint and not only Start.
             started = true;

@@ -417,8 +417,8 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
         #region IResourceProvider implementation
         public bool LockResource(Guid clientId, RobotResources resource)
         {
-            Client c = (Client)GetClientSession(clientId);
-            if (c == null)
+            Client client = (Client)GetClientSession(clientId);
+            if (client == null)
                 return false;
 
             // The requested resource is recorded only when nothing is locked on the machine. A
@@ -427,16 +427,16 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
             // None.
             if (LockedResources == RobotResources.None)
             {
-                c.LockedResources = resource;
+                client.LockedResources = resource;
             }
-            else if (c.LockedResources != RobotResources.None)
+            else if (client.LockedResources != RobotResources.None)
             {
                 return true;
             }
 
             // The machine-wide lock is whatever this state description carries, because the
             // LockedResources property below reads from it.
-            _stateDescription = new StateDescription(MachineOperationState.Operational, AccessMode.Shared, c.LockedResources, MachineStatePendingAction.None);
+            _stateDescription = new StateDescription(MachineOperationState.Operational, AccessMode.Shared, client.LockedResources, MachineStatePendingAction.None);
             if (OperationModeChanged != null)
             {
                 OperationModeChanged(this, new StateDescriptionEventArgs(_stateDescription));
@@ -446,18 +446,18 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public bool UnlockResource(Guid clientId, RobotResources resource)
         {
-            Client c = (Client)GetClientSession(clientId);
-            if(c == null)
+            Client client = (Client)GetClientSession(clientId);
+            if(client == null)
                 return false;
 
             // Unlocking clears the locks of every client, not only the caller. The resource
             // argument is not used.
-            c.LockedResources = RobotResources.None;
+            client.LockedResources = RobotResources.None;
 
             foreach(var session in this.GetClients()) {
                 ((Client)session).LockedResources = RobotResources.None;
             }
-            _stateDescription = new StateDescription(MachineOperationState.Operational, AccessMode.Shared, c.LockedResources, MachineStatePendingAction.None);
+            _stateDescription = new StateDescription(MachineOperationState.Operational, AccessMode.Shared, client.LockedResources, MachineStatePendingAction.None);
             if (OperationModeChanged != null)
             {
                 OperationModeChanged(this, new StateDescriptionEventArgs(_stateDescription));
@@ -467,14 +467,14 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public bool CanLockResource(Guid clientId, RobotResources resources)
         {
-            Client c = null;
+            Client client = null;
             try
             {
-                c = (Client)GetClientSession(clientId);
+                client = (Client)GetClientSession(clientId);
             }
             catch (Exception) { }
 
-            if (c == null)
+            if (client == null)
                 return false;
 
             return true;
@@ -482,19 +482,19 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
         public RobotResources GetLockResource(Guid clientId)
         {
-            Client c = null;
+            Client client = null;
             try
             {
-                c = (Client)GetClientSession(clientId);
+                client = (Client)GetClientSession(clientId);
                 // Unknown clients throw inside the try and end up with None below.
-                return c.LockedResources;
+                return client.LockedResources;
             }
             catch (Exception) { }
 
-            if (c == null)
+            if (client == null)
                 return RobotResources.None;
 
-            return c.LockedResources;
+            return client.LockedResources;
         }
 
         /// <summary>
