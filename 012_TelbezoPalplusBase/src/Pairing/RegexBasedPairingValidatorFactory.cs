@@ -25,15 +25,15 @@ namespace Telbezo.Palplus.Base.Pairing
 			// Only elements named exactly like subjectItem become rules; the match is
 			// case-sensitive and ignores namespaces, at any depth.
 			List<XElement> nodelist = rootnode.DescendantNodes().OfType<XElement>().Where(node => node.Name.LocalName.Equals(subjectItem)).ToList();
-			foreach (XElement node2 in nodelist) {
-				string ruleName = node2.Attribute("name")?.Value ?? string.Empty;
+			foreach (XElement ruleElement in nodelist) {
+				string ruleName = ruleElement.Attribute("name")?.Value ?? string.Empty;
 				// Elements without a name attribute or with an empty one are skipped without any
 				// error.
 				if (string.IsNullOrEmpty(ruleName)) {
 					continue;
 				}
-				PairingPossibility ruleType = GetRuleTypeFromString(node2.Attribute("rule")?.Value ?? string.Empty);
-				IEnumerable<string> designators = from desc in node2.Descendants()
+				PairingPossibility ruleType = GetRuleTypeFromString(ruleElement.Attribute("rule")?.Value ?? string.Empty);
+				IEnumerable<string> designators = from desc in ruleElement.Descendants()
 				where desc.Name.LocalName.Equals(candidateItem)
 				select desc.Value;
 				yield return new RegexBasedPairingRule(ruleType, ruleName, designators);

@@ -90,30 +90,30 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             var names = new string[value.EnumNames.Count() + enumOptionNames.Count];
             var values = new T[value.EnumValues.Count() + enumValues.Count];
 
-            int y = 0;
-            int z = 0;
-            foreach (string tmp in enumOptionNames)
+            int nameIndex = 0;
+            int valueIndex = 0;
+            foreach (string optionName in enumOptionNames)
             {
-                names[y] = tmp;
-                y++;
+                names[nameIndex] = optionName;
+                nameIndex++;
             }
 
-            foreach (T tmp in enumValues)
+            foreach (T optionValue in enumValues)
             {
-                values[z] = tmp;
-                z++;
+                values[valueIndex] = optionValue;
+                valueIndex++;
             }
 
             foreach (string name in value.EnumNames)
             {
-                names[y] = name;
-                y++;
+                names[nameIndex] = name;
+                nameIndex++;
             }
 
             foreach (T val in value.EnumValues)
             {
-                values[z] = val;
-                z++;
+                values[valueIndex] = val;
+                valueIndex++;
             }
 
             return new Enumeration<T>(values, names);

@@ -14,27 +14,27 @@ namespace Telbezo.Palplus.Base.SmartInterface
         {
             var bytesAppended = 0;
             var data = new StringBuilder();
-            var str = "";
+            var printableText = "";
             foreach (var dumpByte in dumpBytes)
             {
                 bytesAppended++;
                 data.AppendFormat("{0:X2} ", dumpByte);
-                str = str + GetString(dumpByte);
+                printableText = printableText + GetString(dumpByte);
                 if (bytesAppended == bytesPerLine)
                 {
-                    data.Append("- " + str + "\n");
+                    data.Append("- " + printableText + "\n");
                     bytesAppended = 0;
-                    str = "";
+                    printableText = "";
                 }
             }
 
-            if (!string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(printableText))
             {
                 for (int i = 0; i < (bytesPerLine - bytesAppended); i++)
                 {
                     data.Append("   ");
                 }
-                data.Append("- " + str + "\n");
+                data.Append("- " + printableText + "\n");
             }
 
             return data.ToString();

@@ -93,16 +93,16 @@ namespace Telbezo.Palplus.Base.Units
             while ((stack.Count != 0) && (i != tokens.Count))
             {
                 var isNumber = true;
-                double num;
+                double numericValue;
                 // Any token that parses as a number in the current culture becomes a constant
                 // operand.
-                if (!double.TryParse((string)tokens[i], NumberStyles.Any, CultureInfo.CurrentCulture, out num))
+                if (!double.TryParse((string)tokens[i], NumberStyles.Any, CultureInfo.CurrentCulture, out numericValue))
                 {
                     isNumber = false;
                 }
                 if (isNumber)
                 {
-                    treeBuilder.Add(num);
+                    treeBuilder.Add(numericValue);
                     i++;
                 }
                 else

@@ -42,16 +42,16 @@ namespace Telbezo.Palplus.Base.Units
             if (precision > 15)
                 throw new ArgumentOutOfRangeException("precision");
             unit = unit ?? string.Empty;
-            var unitObject1 = FindInPool(unit, 15, precision);
-            Unit unitObject2;
-            if (unitObject1 != null)
-                unitObject2 = unitObject1;
+            var pooledUnit = FindInPool(unit, 15, precision);
+            Unit unitObject;
+            if (pooledUnit != null)
+                unitObject = pooledUnit;
             else
             {
-                unitObject2 = Create(unit, 15, precision);
-                AddToPool(unitObject2);
+                unitObject = Create(unit, 15, precision);
+                AddToPool(unitObject);
             }
-            return unitObject2;
+            return unitObject;
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Telbezo.Palplus.Base.Units
 
         static Unit FindInPool(string unit, short digits, short precision)
         {
-            Unit unit1;
+            Unit pooledUnit;
             var stringBuilder = new StringBuilder();
             stringBuilder.Append(unit);
             stringBuilder.Append('|');
@@ -87,31 +87,31 @@ namespace Telbezo.Palplus.Base.Units
             stringBuilder.Append('|');
             stringBuilder.Append(precision);
             lock (unitPool)
-                unitPool.TryGetValue(stringBuilder.ToString(), out unit1);
-            return unit1;
+                unitPool.TryGetValue(stringBuilder.ToString(), out pooledUnit);
+            return pooledUnit;
         }
 
         static Unit Create(string unit, short digits, short precision)
         {
-            Unit pair;
+            Unit createdUnit;
             // A single known symbol comes straight from UnitFactory, and anything else is parsed
             // as an expression.
             if (UnitFactory.ContainsUnit(unit))
             {
-                pair = UnitFactory.GetUnit(unit);
-                pair.UnitSymbol = unit;
-                pair.Precision = precision;
-                pair.Digits = digits;
+                createdUnit = UnitFactory.GetUnit(unit);
+                createdUnit.UnitSymbol = unit;
+                createdUnit.Precision = precision;
+                createdUnit.Digits = digits;
             }
             else
             {
                 var expressionParser = new UnitParserEval(unit);
-                pair = expressionParser.Evaluate;
-                pair.UnitSymbol = unit;
-                pair.Precision = precision;
-                pair.Digits = digits;
+                createdUnit = expressionParser.Evaluate;
+                createdUnit.UnitSymbol = unit;
+                createdUnit.Precision = precision;
+                createdUnit.Digits = digits;
             }
-            return pair;
+            return createdUnit;
         }
     }
 }

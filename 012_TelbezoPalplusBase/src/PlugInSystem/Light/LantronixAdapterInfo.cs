@@ -273,13 +273,13 @@ namespace Telbezo.Palplus.Base.PlugInSystem.Light
         /// <param name="obj">The object to compare with the current object. </param>
         public override bool Equals(object obj)
         {
-            var tmp = obj as LantronixAdapterInfo;
-            if (tmp == null)
+            var other = obj as LantronixAdapterInfo;
+            if (other == null)
             {
                 return false;
             }
 
-            return object.Equals(this.AdapterId, tmp.AdapterId); 
+            return object.Equals(this.AdapterId, other.AdapterId); 
 
         }
     }
