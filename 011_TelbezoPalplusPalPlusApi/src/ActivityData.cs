@@ -629,7 +629,7 @@ namespace Telbezo.Palplus.PalPlusApi
                         // element and spins or reads past it.
                         while (reader.NodeType != XmlNodeType.EndElement)
                         {
-                            var parameter = ((ParameterXmlSerializer)serializer).ReadXml(reader);
+                            var parameter = serializer.ReadXml(reader);
                             // Parameters are added without CheckParameter because no description
                             // exists at this point; they stay partial until
                             // CompleteDeserialization attaches their descriptions.

@@ -75,7 +75,7 @@ namespace Telbezo.Palplus.PalPlusApi
             _description = other.MachineObjectDescription;
             _descriptionName = other.DescriptionName;
             _objectId = other.ObjectId;
-            _name = ((IParameterContainer)other).Name;
+            _name = other.Name;
             _parent = other.Parent;
             _objectState = other.ObjectState;
             _children.AddRange(other.Children);
@@ -647,7 +647,7 @@ namespace Telbezo.Palplus.PalPlusApi
                                 reader.Read();
                                 continue;
                             }
-                            _parameters.Add(((ParameterXmlSerializer)serializer).ReadXml(reader));
+                            _parameters.Add(serializer.ReadXml(reader));
                         }
                         reader.ReadEndElement();
                         break;

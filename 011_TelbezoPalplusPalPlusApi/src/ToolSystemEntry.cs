@@ -108,7 +108,7 @@ namespace Telbezo.Palplus.PalPlusApi
 
             // The held object is replaced so later reads of Name and Parameters in Process see the
             // freshly loaded data.
-            this.ControllerOrSlot = (IMachineObjectData)currentController;
+            this.ControllerOrSlot = currentController;
             // Only the first child counts as the mounted tool.
             var curTool = currentController.Children.FirstOrDefault();
 

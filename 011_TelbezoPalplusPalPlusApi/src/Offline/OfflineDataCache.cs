@@ -744,7 +744,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                     foreach (IMachineObjectData machineObjectData in machineObjectDataObjects.Values)
                     {
                         writer.WriteStartElement("MachineObject");
-                        ((IXmlSerializable)machineObjectData).WriteXml(writer);
+                        machineObjectData.WriteXml(writer);
                         writer.WriteEndElement();
                     }
                 }

@@ -181,8 +181,8 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             _objectDataCache.Clear();
             _objectDataCache.UpdateDescriptions(
                 dataService.GetMachineObjectDescriptions(),
-                ((IActivityDataService)dataService).GetActivityDescriptions(SynchronizeInactiveActivities),
-                ((ICapabilityDataService)dataService).GetCapabilityDescriptions());
+                dataService.GetActivityDescriptions(SynchronizeInactiveActivities),
+                dataService.GetCapabilityDescriptions());
 
             var objects = new List<IMachineObjectData>();
             if (distinctReferencesToLoad == null)
@@ -528,7 +528,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             }
             // Without any parameter fragment only the object's identity and structure are given.
             return new MachineObjectData(machineObject.MachineObjectDescription, machineObject.ObjectId,
-                ((IParameterContainer)machineObject).Name, new IParameter[0], machineObject.Children, machineObject.Parent);
+                machineObject.Name, new IParameter[0], machineObject.Children, machineObject.Parent);
         }
 
         public bool HasMachineObject(MachineObjectReference reference)
@@ -581,7 +581,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             var path = new List<string>();
             while (machineObject != null)
             {
-                path.Insert(0, ((IParameterContainer)machineObject).Name);
+                path.Insert(0, machineObject.Name);
                 machineObject = _objectDataCache.GetParentFromMachineObject(machineObject);
             }
             return path;
@@ -632,7 +632,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 throw new PalResourceNotAvailableException("Unknown machine object " + machineObjectData.GetReference());
             }
 
-            var newName = ((IParameterContainer)machineObjectData).Name;
+            var newName = machineObjectData.Name;
             if (!string.IsNullOrEmpty(newName) && newName != stored.Name)
             {
                 _objectDataCache.RenameMachineObject(stored.GetReference(), newName);
@@ -952,7 +952,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 throw new ArgumentNullException("descriptionReference");
             }
             var baseName = descriptionReference.DescriptionName.Replace("Description", string.Empty);
-            var names = new HashSet<string>(AllObjects().Select(o => ((IParameterContainer)o).Name));
+            var names = new HashSet<string>(AllObjects().Select(o => o.Name));
             var index = 1;
             while (names.Contains(baseName + index))
             {

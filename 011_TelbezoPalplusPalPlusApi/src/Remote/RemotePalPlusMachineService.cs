@@ -1565,7 +1565,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 		public IConnectionContext ConnectionContext
 		{
-			get { return (IConnectionContext)this; }
+			get { return this; }
 		}
 
 		public bool IsDisposed
@@ -3711,7 +3711,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			{
 				try
 				{
-					return (RenameMode)Call(() => soapClient.GetRenameMode(XmlObjectFactory.CreateMachineObjectReference(machineObject)));
+					return Call(() => soapClient.GetRenameMode(XmlObjectFactory.CreateMachineObjectReference(machineObject)));
 				}
 				catch (Exception)
 				{

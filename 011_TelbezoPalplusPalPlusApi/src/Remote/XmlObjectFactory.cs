@@ -74,7 +74,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             return new MachineObjectType
             {
                 descriptionName = machineObject.DescriptionName,
-                name = ((Base.ParameterFramework.IParameterContainer)machineObject).Name,
+                name = machineObject.Name,
                 objectId = machineObject.ObjectId.ToString("D"),
                 Data = WriteXml("MachineObject", machineObject)
             };
