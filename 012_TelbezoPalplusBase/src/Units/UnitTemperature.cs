@@ -77,7 +77,7 @@ namespace Telbezo.Palplus.Base.Units
 		#region Overridable Methods
         public override bool IsUnitCompatible(Unit unit)
 		{
-			if ((object) unit is UnitTemperatureDifference) return true;
+			if (unit is UnitTemperatureDifference) return true;
 			return base.IsUnitCompatible(unit);
 		}
 		#endregion

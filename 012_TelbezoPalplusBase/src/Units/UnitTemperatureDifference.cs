@@ -70,7 +70,7 @@ namespace Telbezo.Palplus.Base.Units
         /// </summary>
         public override bool IsUnitCompatible(Unit unit)
 		{
-			if ((object) unit is UnitTemperature) return true;
+			if (unit is UnitTemperature) return true;
 			return base.IsUnitCompatible(unit);
 		}
 		#endregion

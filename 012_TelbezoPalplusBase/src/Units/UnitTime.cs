@@ -91,7 +91,7 @@ namespace Telbezo.Palplus.Base.Units
             var delta = Math.Pow(10, -(Precision + 3));
             if (Math.Abs((int) moveToTheSameUnitAsInput - moveToTheSameUnitAsInput) < delta)
             {
-                engUnit = (Unit)this;
+                engUnit = this;
                 return moveToTheSameUnitAsInput;
             }
             return base.ConvertToENG(value, out engUnit);
