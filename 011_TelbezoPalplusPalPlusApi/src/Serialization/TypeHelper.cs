@@ -197,8 +197,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                 }
             }
 
-            Assembly[] myAssemblyList = AppDomain.CurrentDomain.GetAssemblies();
-            return myAssemblyList;
+            return AppDomain.CurrentDomain.GetAssemblies();
         }
 
         private static readonly Dictionary<string, Type> _types = new Dictionary<string, Type>();

@@ -1041,8 +1041,7 @@ namespace Telbezo.Palplus.Base.Mathematics
                 schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
             }
 
-            XmlQualifiedName typeName = new XmlQualifiedName("Vector", "http://telbezo.ch/pal3/api/v1/");
-            return typeName;
+            return new XmlQualifiedName("Vector", "http://telbezo.ch/pal3/api/v1/");
         }
 
         /// <summary>

@@ -130,8 +130,7 @@ namespace Telbezo.Palplus.Base.Units
                 // Invariant culture with NumberStyles.Any: "1.5" parses the same on every machine,
                 // and thousands separators are accepted too.
                 double value = double.Parse(valPart, NumberStyles.Any, CultureInfo.InvariantCulture);
-                Quantity quantity = new Quantity(value, unitPart);
-                return quantity;
+                return new Quantity(value, unitPart);
             }
             catch (UnitException exc)
             {
