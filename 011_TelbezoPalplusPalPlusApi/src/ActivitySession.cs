@@ -76,10 +76,10 @@ namespace Telbezo.Palplus.PalPlusApi
             Logger.Trace($"Execute activity '{activityData.ActivityName}' Begin");
             // Synchronous wrapper: it begins with no callback and waits in EndExecuteActivity, so
             // a runtime error is thrown.
-            var r = this.BeginExecuteActivity(activityData, null);
-            var i = this.EndExecuteActivity(r);
+            var asyncResult = this.BeginExecuteActivity(activityData, null);
+            var activityResult = this.EndExecuteActivity(asyncResult);
             Logger.Trace($"Execute activity '{activityData.ActivityName}' End");
-            return i;
+            return activityResult;
         }
 
         /// <summary>

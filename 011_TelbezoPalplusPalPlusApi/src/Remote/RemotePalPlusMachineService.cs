@@ -4201,8 +4201,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 				// The UDP address uses the local interface that reaches the instrument, with port
 				// 0. A null reply counts as no endpoints, and a single malformed endpoint URI
 				// makes the whole result empty.
-				IPAddress local_address = GetLocalAddress();
-				var uri = new UriBuilder { Scheme = "udp", Host = local_address.ToString(), Port = 0, Path = "dataLogging/receiver" }.Uri;
+				IPAddress localAddress = GetLocalAddress();
+				var uri = new UriBuilder { Scheme = "udp", Host = localAddress.ToString(), Port = 0, Path = "dataLogging/receiver" }.Uri;
 
 				var requestObject = new StatusSubscriptionType { address = uri.ToString(), topicId = (int)subscription.Topic };
 

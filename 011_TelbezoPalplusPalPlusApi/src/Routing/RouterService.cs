@@ -108,8 +108,8 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
                                                "/PalPlusSchedulerWebservice");
 
                 // Faults sent to clients carry exception details.
-                var smb = serviceHost.Description.Behaviors.Find<ServiceDebugBehavior>();
-                smb.IncludeExceptionDetailInFaults = true;
+                var debugBehavior = serviceHost.Description.Behaviors.Find<ServiceDebugBehavior>();
+                debugBehavior.IncludeExceptionDetailInFaults = true;
 
                 // host the EventingService at the same address
                 eventingService.Start(listeningEndpoint);
