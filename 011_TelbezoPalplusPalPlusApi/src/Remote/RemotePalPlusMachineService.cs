@@ -4106,7 +4106,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			address = null;
 			if (statusDispatcher.Receivers.FirstOrDefault(candidate => candidate is TcpStatusSubscriptionReceiver) is TcpStatusSubscriptionReceiver)
 			{
-				address = new UriBuilder {Scheme = "tcp", Host = connectionEndpoint.Host, Port = 8194, Path = "dataLogging/receiver"}.Uri;
+				address = new UriBuilder {Scheme = "tcp", Host = connectionEndpoint.Host, Port = TcpStatusSubscriptionReceiver.DataLoggingPort, Path = "dataLogging/receiver"}.Uri;
 				var requestObject = new StatusSubscriptionType {address = address.ToString(), topicId = (int) subscription.Topic};
 				subscriptionId = soapClient.AddDataLoggingSubscription(ClientId, requestObject);
 			}
