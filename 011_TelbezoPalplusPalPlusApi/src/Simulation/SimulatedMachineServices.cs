@@ -1486,11 +1486,11 @@ namespace Telbezo.Palplus.PalPlusApi.Simulation
 
                         double range = maxV - minV;
                         // Step size grows with how far the value sits above the minimum. For
-                        // example, with min 300 K, max 400 K and actual 350 K, nnn = 10 / 100 * 50
+                        // example, with min 300 K, max 400 K and actual 350 K, stepSpread = 10 / 100 * 50
                         // = 5, so the step is between 1 and 6 K. At the minimum the step is
                         // exactly 1 K plus nothing.
-                        double nnn = 10.0 / range * (actualV - minV);
-                        double step = 1.0 + rnd.NextDouble() * nnn;
+                        double stepSpread = 10.0 / range * (actualV - minV);
+                        double step = 1.0 + rnd.NextDouble() * stepSpread;
                         double change = dirV * step;
 
                         actualV = actualV + change;
