@@ -113,9 +113,9 @@ namespace Telbezo.Palplus.Resources
                 // The key list is read once from the invariant culture set and reused on later
                 // calls.
                 var resourceSet = _manager.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true);
-                foreach (var i in resourceSet)
+                foreach (var entry in resourceSet)
                 {
-                    _keys.Add((string)((System.Collections.DictionaryEntry)i).Key);
+                    _keys.Add((string)((System.Collections.DictionaryEntry)entry).Key);
                 }
             }
             return _keys;
