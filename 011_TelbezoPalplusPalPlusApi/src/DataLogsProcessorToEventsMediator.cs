@@ -117,22 +117,22 @@ namespace Telbezo.Palplus.PalPlusApi
         internal static object UpdateAndGetValue(IMachineObjectData mobjToUpdate, DataLoggingPacket packet, ToolHandlingTypes toolHandlingMode)
         {
             string paramName = packet.ParameterName;
-            object pval = null;
+            object storedValue = null;
             try
             {
 
                 var paramDescr = mobjToUpdate.DescriptionContainer.GetParameterDescription(paramName);
                 if (paramDescr.HasUnit)
                 {
-                    double cval = (double)packet.Data;
+                    double siValue = (double)packet.Data;
                     // The data service implementation shall ensure that the quantity passed with this event carries a unit which is compatible with the parameter unit definition in the datasource!
-                    var quantity = new Telbezo.Palplus.Base.Units.Quantity(paramDescr.Unit.ConvertFromSI(cval), paramDescr.Unit);
+                    var quantity = new Telbezo.Palplus.Base.Units.Quantity(paramDescr.Unit.ConvertFromSI(siValue), paramDescr.Unit);
                     mobjToUpdate.SetQuantity(paramName, quantity);
-                    pval = quantity;
+                    storedValue = quantity;
                 }
                 else
                 {
-                    var vvalue = packet.Data;
+                    var newValue = packet.Data;
                     try
                     {
                         // V.2.2 Irrelevant information for status smartIf grippers
@@ -144,24 +144,24 @@ namespace Telbezo.Palplus.PalPlusApi
                             if (packet.DataType == DataLoggingType.valueInt && packet.Topic == SubscriptionTopics.States 
                                 && packet.ParameterName != ParametersNames.ToolMountingState)
                             {
-                                if ((int)vvalue == 2)
+                                if ((int)newValue == 2)
                                 {
-                                    vvalue = true;
+                                    newValue = true;
                                 }
                                 else
                                 {
-                                    vvalue = false;
+                                    newValue = false;
                                 }
                             }
 
                         }
 
-                        mobjToUpdate.SetValue(paramName, vvalue);
-                        pval = vvalue;
+                        mobjToUpdate.SetValue(paramName, newValue);
+                        storedValue = newValue;
                     }
                     catch (Exception ex)
                     {
-                        logger.Error("Cannot set parameter value [{0}] [{1}]! {2}", packet.ParameterName, vvalue, ex.Message);
+                        logger.Error("Cannot set parameter value [{0}] [{1}]! {2}", packet.ParameterName, newValue, ex.Message);
                         return null;
                     }
                 }
@@ -172,7 +172,7 @@ namespace Telbezo.Palplus.PalPlusApi
                 return null;
             }
 
-            return pval;
+            return storedValue;
         }
         /// <summary>
         /// Without any event subscriber, packets are dropped before any object is updated, tool
@@ -260,9 +260,9 @@ namespace Telbezo.Palplus.PalPlusApi
 
 
                         // ToolHandlingTypes.None keeps integer state values as they arrive.
-                        var pval = UpdateAndGetValue(mobject, packet, ToolHandlingTypes.None);
+                        var parameterValue = UpdateAndGetValue(mobject, packet, ToolHandlingTypes.None);
 
-                        if (pval == null)
+                        if (parameterValue == null)
                         {
 
                             logger.Warn("No valid DataPacket value found!");
@@ -275,7 +275,7 @@ namespace Telbezo.Palplus.PalPlusApi
                             var e = new DataLogMachineObjectEventArgs(
                                 mobject.GetReference(),
                                 topic,
-                                packet.ParameterName) { ParameterValue = pval };
+                                packet.ParameterName) { ParameterValue = parameterValue };
                             this.MachineObjectChangedDataLogReceive(this, e);
                         }
                     });

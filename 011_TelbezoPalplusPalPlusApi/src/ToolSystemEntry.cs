@@ -357,20 +357,20 @@ namespace Telbezo.Palplus.PalPlusApi
             // Writes the value into ControllerOrSlot. In tool mode, integer state values other
             // than ToolMountingState come back as bool, which selects the ToolPresent branch
             // below.
-            var pval = DataLogsProcessorToEventsMediator.UpdateAndGetValue(toolEntry.ControllerOrSlot, packet, toolEntry.ToolHandling);
-            if (pval == null)
+            var parameterValue = DataLogsProcessorToEventsMediator.UpdateAndGetValue(toolEntry.ControllerOrSlot, packet, toolEntry.ToolHandling);
+            if (parameterValue == null)
             {
                 return null;
             }
 
             DataLogToolHandlingMachineObjectEventArgs evargs;
 
-            if (pval is bool)
+            if (parameterValue is bool)
             {
-                var toolpresent = (bool)pval;
+                var toolPresent = (bool)parameterValue;
                 try
                 {
-                    if (!toolEntry.Update(toolpresent))
+                    if (!toolEntry.Update(toolPresent))
                     {
                         return null;
                     }
@@ -386,7 +386,7 @@ namespace Telbezo.Palplus.PalPlusApi
                 }
 
                 IMachineObjectData tool = null;
-                if (toolpresent)
+                if (toolPresent)
                 {
                     bool hasToolMS =
                         toolEntry.ControllerOrSlot.Parameters.Any(x => x.Name == ParametersNames.ToolMountingState);
@@ -410,7 +410,7 @@ namespace Telbezo.Palplus.PalPlusApi
                         packet.Topic,
                         packet.ParameterName)
                     {
-                        ParameterValue = pval,
+                        ParameterValue = parameterValue,
                         ToolHandling = toolEntry.ToolHandling
                     };
                 }
@@ -445,7 +445,7 @@ namespace Telbezo.Palplus.PalPlusApi
                         packet.Topic,
                         packet.ParameterName)
                     {
-                        ParameterValue = pval,
+                        ParameterValue = parameterValue,
                         ToolHandling = toolEntry.ToolHandling
                     };
                 }
@@ -458,9 +458,9 @@ namespace Telbezo.Palplus.PalPlusApi
             }
             else if (packet.ParameterName == ParametersNames.ToolMountingState
                 && packet.DataType == DataLoggingType.valueInt
-                && pval is int)
+                && parameterValue is int)
             {
-                var mstateval = (int)pval;
+                var mountingState = (int)parameterValue;
 
                 // ToolHandling is set to ToolMountingState instead of the entry's type, so
                 // receivers can tell this event from ToolPresent events.
@@ -470,7 +470,7 @@ namespace Telbezo.Palplus.PalPlusApi
                     packet.Topic,
                     packet.ParameterName)
                 {
-                    ParameterValue = mstateval,
+                    ParameterValue = mountingState,
                     ToolHandling = ToolHandlingTypes.ToolMountingState
                 };
 
