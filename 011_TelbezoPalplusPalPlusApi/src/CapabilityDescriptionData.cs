@@ -159,10 +159,10 @@ namespace Telbezo.Palplus.PalPlusApi
                 throw new PalResourceNotAvailableException(parameterName);
             }
             // Requires an exact ValueType match; a derived or convertible type is rejected.
-            var t = GetParameterDescription(parameterName).ValueType;
-            if (t != type)
+            var valueType = GetParameterDescription(parameterName).ValueType;
+            if (valueType != type)
             {
-                throw new PalInvalidResourceException(String.Format("Parameter {0} is not of the specified type {1}, but {2}", parameterName, type, t));
+                throw new PalInvalidResourceException(String.Format("Parameter {0} is not of the specified type {1}, but {2}", parameterName, type, valueType));
             }
         }
 

@@ -58,11 +58,11 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
                 serviceHost = new ServiceHost(this, transportFactory.GetEndpointUri(listeningEndpoint.Address.ToString(), listeningEndpoint.Port, string.Empty));
                 serviceHost.AddServiceEndpoint(typeof(IEventingService), binding, "/EventingService");
 
-                var smb = serviceHost.Description.Behaviors.Find<ServiceMetadataBehavior>();
-                if (smb == null)
+                var metadataBehavior = serviceHost.Description.Behaviors.Find<ServiceMetadataBehavior>();
+                if (metadataBehavior == null)
                 {
-                    smb = new ServiceMetadataBehavior();
-                    serviceHost.Description.Behaviors.Add(smb);
+                    metadataBehavior = new ServiceMetadataBehavior();
+                    serviceHost.Description.Behaviors.Add(metadataBehavior);
                 }
 
                 serviceHost.Open();

@@ -275,12 +275,12 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                     if (baseType == null)
                         throw new XmlException("Cannot find Type " + typeValue);
 
-                    int d = reader.Depth;
+                    int startDepth = reader.Depth;
                     object iObject = CreateDataContractObject(baseType);
                     IXmlSerializable serializer = iObject as IXmlSerializable;
                     if (serializer != null)
                         serializer.ReadXml(reader);
-                    if (reader.Depth > d)
+                    if (reader.Depth > startDepth)
                         reader.Read();
                     return iObject;
 
