@@ -75,7 +75,7 @@ namespace Telbezo.Palplus.PalPlusApi
             _description = other.MachineObjectDescription;
             _descriptionName = other.DescriptionName;
             _objectId = other.ObjectId;
-            _name = ((IParameterContainer)other).Name;
+            _name = other.Name;
             _parent = other.Parent;
             _objectState = other.ObjectState;
             _children.AddRange(other.Children);
@@ -396,10 +396,10 @@ namespace Telbezo.Palplus.PalPlusApi
         {
             CheckParameter(parameterName, typeof(T));
 
-            object tmp;
-            if (TryGetValueInternal(parameterName, out tmp))
+            object storedValue;
+            if (TryGetValueInternal(parameterName, out storedValue))
             {
-                value = (T)tmp;
+                value = (T)storedValue;
                 return true;
             }
 
@@ -647,7 +647,7 @@ namespace Telbezo.Palplus.PalPlusApi
                                 reader.Read();
                                 continue;
                             }
-                            _parameters.Add(((ParameterXmlSerializer)serializer).ReadXml(reader));
+                            _parameters.Add(serializer.ReadXml(reader));
                         }
                         reader.ReadEndElement();
                         break;

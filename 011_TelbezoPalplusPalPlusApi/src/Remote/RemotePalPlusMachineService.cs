@@ -599,15 +599,15 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			line = reader.ReadLine();
 			if (line == null)
 				return false;
-			var array = line.Split(':');
-			if (array.Length < 2)
+			var versionFields = line.Split(':');
+			if (versionFields.Length < 2)
 				return false;
 			// Only FormatException is handled here. A value with a single component, an empty
 			// value or a component that overflows throws ArgumentException or OverflowException,
 			// and CheckAvailabilityInternal turns that into ServerOffline.
 			try
 			{
-				version = new Version(array[1]);
+				version = new Version(versionFields[1]);
 			}
 			catch (FormatException)
 			{
@@ -1565,7 +1565,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 		public IConnectionContext ConnectionContext
 		{
-			get { return (IConnectionContext)this; }
+			get { return this; }
 		}
 
 		public bool IsDisposed
@@ -3287,14 +3287,14 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 			var results = new List<ActivityEventData>();
 
-			foreach (ActivityEventDataType e in Call(() => soapClient.GetActivityEvents(scopeId)))
+			foreach (ActivityEventDataType activityEvent in Call(() => soapClient.GetActivityEvents(scopeId)))
 			{
 				var eventArgs = new List<ActivityEventArgumentData>();
-				foreach (ActivityEventArgumentDataType a in e.EventArguments)
+				foreach (ActivityEventArgumentDataType argument in activityEvent.EventArguments)
 				{
-					eventArgs.Add(new ActivityEventArgumentData(a.name, a.value));
+					eventArgs.Add(new ActivityEventArgumentData(argument.name, argument.value));
 				}
-				results.Add(new ActivityEventData(e.eventName, eventArgs, e.timeStamp));
+				results.Add(new ActivityEventData(activityEvent.eventName, eventArgs, activityEvent.timeStamp));
 			}
 
 			return results;
@@ -3711,7 +3711,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			{
 				try
 				{
-					return (RenameMode)Call(() => soapClient.GetRenameMode(XmlObjectFactory.CreateMachineObjectReference(machineObject)));
+					return Call(() => soapClient.GetRenameMode(XmlObjectFactory.CreateMachineObjectReference(machineObject)));
 				}
 				catch (Exception)
 				{
@@ -4106,7 +4106,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			address = null;
 			if (statusDispatcher.Receivers.FirstOrDefault(candidate => candidate is TcpStatusSubscriptionReceiver) is TcpStatusSubscriptionReceiver)
 			{
-				address = new UriBuilder {Scheme = "tcp", Host = connectionEndpoint.Host, Port = 8194, Path = "dataLogging/receiver"}.Uri;
+				address = new UriBuilder {Scheme = "tcp", Host = connectionEndpoint.Host, Port = TcpStatusSubscriptionReceiver.DataLoggingPort, Path = "dataLogging/receiver"}.Uri;
 				var requestObject = new StatusSubscriptionType {address = address.ToString(), topicId = (int) subscription.Topic};
 				subscriptionId = soapClient.AddDataLoggingSubscription(ClientId, requestObject);
 			}
@@ -4201,8 +4201,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 				// The UDP address uses the local interface that reaches the instrument, with port
 				// 0. A null reply counts as no endpoints, and a single malformed endpoint URI
 				// makes the whole result empty.
-				IPAddress local_address = GetLocalAddress();
-				var uri = new UriBuilder { Scheme = "udp", Host = local_address.ToString(), Port = 0, Path = "dataLogging/receiver" }.Uri;
+				IPAddress localAddress = GetLocalAddress();
+				var uri = new UriBuilder { Scheme = "udp", Host = localAddress.ToString(), Port = 0, Path = "dataLogging/receiver" }.Uri;
 
 				var requestObject = new StatusSubscriptionType { address = uri.ToString(), topicId = (int)subscription.Topic };
 
