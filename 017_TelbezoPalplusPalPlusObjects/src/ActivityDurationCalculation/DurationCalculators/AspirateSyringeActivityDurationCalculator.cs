@@ -23,24 +23,24 @@ namespace Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation.DurationCal
 		/// <returns>Duration of current activity object in seconds. Returns zero in case of missing parameter values.</returns>
 		public override int CalculateDuration(IActivityData activityData, int currentTime) {
 			var activity = ActivityFactory.Create<AspirateSyringe>(activityData);
-			var visPull = activity.Volume;
-			var pullDel = activity.PullupDelay;
-			var visDos = activity.FlowRate;
+			var volume = activity.Volume;
+			var pullupDelay = activity.PullupDelay;
+			var flowRate = activity.FlowRate;
 
 			// Any missing parameter makes the duration zero.
-			if (!ParameterUtils.AllParametersHaveValues(visPull, pullDel, visDos)) {
+			if (!ParameterUtils.AllParametersHaveValues(volume, pullupDelay, flowRate)) {
 				return 0;
 			}
 
-			var fracVolDos = visDos.QuantityValue;
+			var flowRateValue = flowRate.QuantityValue;
             // A zero flow rate returns zero instead of dividing by zero.
-            if (fracVolDos.IsZero()) return 0;
+            if (flowRateValue.IsZero()) return 0;
 
-			var volumen = visPull.QuantityValue;
-			var delay = pullDel.QuantityValue;
+			var volumeValue = volume.QuantityValue;
+			var delay = pullupDelay.QuantityValue;
 			// Volume over flow rate plus pull-up delay, rounded up: 10 µL at 4 µL/s with a 1 s
 			// delay gives 2.5 + 1, so 4 s.
-			return ConvertToSeconds(Math.Ceiling(volumen.ValueSI / fracVolDos.ValueSI + delay.ValueSI));
+			return ConvertToSeconds(Math.Ceiling(volumeValue.ValueSI / flowRateValue.ValueSI + delay.ValueSI));
 		}
 	}
 }

@@ -23,19 +23,19 @@ namespace Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation.DurationCal
 		/// <returns>Duration of current activity object in seconds. Returns zero in case of missing parameter values.</returns>
 		public override int CalculateDuration(IActivityData activityData, int currentTime) {
             var activity = ActivityFactory.Create<DispenseSyringe>(activityData);
-		    var visDos = activity.Volume;
-			var fracVolDos = activity.FlowRate;
+		    var volume = activity.Volume;
+			var flowRate = activity.FlowRate;
 			// Any missing parameter makes the duration zero.
-			if (!ParameterUtils.AllParametersHaveValues(visDos, fracVolDos)) {
+			if (!ParameterUtils.AllParametersHaveValues(volume, flowRate)) {
                 return 0;
 			}
 
-			var volumen = visDos.QuantityValue;
-			var frec = fracVolDos.QuantityValue;
+			var volumeValue = volume.QuantityValue;
+			var flowRateValue = flowRate.QuantityValue;
             // A zero flow rate returns zero instead of dividing by zero.
-            if (frec.IsZero()) return 0;
+            if (flowRateValue.IsZero()) return 0;
 			// Volume over flow rate, rounded up: 10 µL at 4 µL/s gives 2.5, so 3 s.
-			return ConvertToSeconds(Math.Ceiling(volumen.ValueSI / frec.ValueSI));
+			return ConvertToSeconds(Math.Ceiling(volumeValue.ValueSI / flowRateValue.ValueSI));
 		}
 	}
 }

@@ -24,32 +24,32 @@ namespace Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation.DurationCal
         public override int CalculateDuration(IActivityData activityData, int currentTime) {
             var activity = ActivityFactory.Create<FillingStrokes>(activityData);
 			var vol = activity.Volume;
-			var fracVolPul = activity.AspirateFlowRate;
-			var fracVolDos = activity.DispenseFlowRate;
-			var tPull = activity.PullupDelay;
-			var tDosSyr = activity.DispenseDelay;
+			var aspirateFlowRate = activity.AspirateFlowRate;
+			var dispenseFlowRate = activity.DispenseFlowRate;
+			var pullupDelay = activity.PullupDelay;
+			var dispenseDelay = activity.DispenseDelay;
 			// Any missing parameter makes the duration zero; Count is not checked here and is read
 			// directly below.
-			if (!ParameterUtils.AllParametersHaveValues(vol,fracVolPul,fracVolDos,tPull,tDosSyr)) {
+			if (!ParameterUtils.AllParametersHaveValues(vol,aspirateFlowRate,dispenseFlowRate,pullupDelay,dispenseDelay)) {
                 return 0;
 			}
 
-			var tTotPul = tPull.QuantityValue;
+			var pullupDelayValue = pullupDelay.QuantityValue;
 		
-			var tTotDosSyr = tDosSyr.QuantityValue;
-            var volumen = vol.QuantityValue;
-			var frecPul = fracVolPul.QuantityValue;
-			var frecDos = fracVolDos.QuantityValue;
+			var dispenseDelayValue = dispenseDelay.QuantityValue;
+            var volumeValue = vol.QuantityValue;
+			var aspirateFlowRateValue = aspirateFlowRate.QuantityValue;
+			var dispenseFlowRateValue = dispenseFlowRate.QuantityValue;
 			// Either flow rate being zero returns zero instead of dividing by zero.
-			if (frecPul.IsZero() || frecDos.IsZero()) return 0;
+			if (aspirateFlowRateValue.IsZero() || dispenseFlowRateValue.IsZero()) return 0;
 			// One stroke is an aspirate plus a dispense, each volume over its flow rate plus its
 			// delay.
-			var aspTime = volumen.ValueSI / frecPul.ValueSI + tTotPul.ValueSI;
-			var dosTime = volumen.ValueSI / frecDos.ValueSI + tTotDosSyr.ValueSI;
-			var cantPul = activity.Count.Value;
+			var aspirateTime = volumeValue.ValueSI / aspirateFlowRateValue.ValueSI + pullupDelayValue.ValueSI;
+			var dispenseTime = volumeValue.ValueSI / dispenseFlowRateValue.ValueSI + dispenseDelayValue.ValueSI;
+			var strokeCount = activity.Count.Value;
 			// Count times one stroke, rounded to the nearest integer rather than up as elsewhere:
 			// 3 strokes of 2.5 + 1 and 2.5 + 0.5 give 19.5, which becomes 20.
-			return Convert.ToInt32(cantPul * (aspTime + dosTime));
+			return Convert.ToInt32(strokeCount * (aspirateTime + dispenseTime));
 		}
 	}
 }
