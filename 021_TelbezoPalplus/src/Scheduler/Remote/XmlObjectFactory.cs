@@ -48,8 +48,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
             else
             {
                     newScript.MethodParameters = new ScriptTypeMethodParameters();
-                    var convertScriptParameters = ConvertScriptParameters(sample.MethodParameterValues);
-                    newScript.MethodParameters.Items = convertScriptParameters;
+                    newScript.MethodParameters.Items = ConvertScriptParameters(sample.MethodParameterValues);
             }
 
             // Samples without a return value send an empty type name rather than null.
@@ -86,26 +85,26 @@ namespace Telbezo.Palplus.Scheduler.Remote
             }
             else if (sample.ScriptSource is EncryptedScriptSource)
             {
-                var data2 = ((EncryptedScriptSource)sample.ScriptSource).Data;
+                var encryptedData = ((EncryptedScriptSource)sample.ScriptSource).Data;
                 // Without payload the encrypted data becomes a one-element array. The key ids,
                 // versions, signatures, hash and session key are still copied from the source.
                 byte[] data = new byte[1];
                 if (withPayload)
                 {
-                    data = data2.Data;
+                    data = encryptedData.Data;
                 }
                 newScript.ScriptSource = new EncryptedSourceCodeType
                 {
-                    keyId = data2.EncryptionInfo.KeyId,
-                    encryptionKeyType = data2.EncryptionInfo.EncryptionKeyType,
-                    encryptionKeyVersion = data2.EncryptionInfo.EncryptionKeyVersion,
-                    signatureKeyVersion = data2.EncryptionInfo.SignatureKeyVersion,
+                    keyId = encryptedData.EncryptionInfo.KeyId,
+                    encryptionKeyType = encryptedData.EncryptionInfo.EncryptionKeyType,
+                    encryptionKeyVersion = encryptedData.EncryptionInfo.EncryptionKeyVersion,
+                    signatureKeyVersion = encryptedData.EncryptionInfo.SignatureKeyVersion,
                     Data = data,
-                    DataSignature = data2.DataSignature,
-                    Hash = data2.EncryptedHash,
-                    HashSignature = data2.EncryptedHashSignature,
-                    SessionKey = data2.EncryptedSessionKey,
-                    SessionKeySignature = data2.SessionKeySignature
+                    DataSignature = encryptedData.DataSignature,
+                    Hash = encryptedData.EncryptedHash,
+                    HashSignature = encryptedData.EncryptedHashSignature,
+                    SessionKey = encryptedData.EncryptedSessionKey,
+                    SessionKeySignature = encryptedData.SessionKeySignature
                 };
             }
             // This runs for both source kinds, so the entry point is sent even when the payload is
@@ -121,7 +120,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
         /// </summary>
         private static ParameterType[] ConvertScriptParameters(IEnumerable<IScriptParameter> dtoSampleParameters)
         {
-            var samples = new List<ParameterType>();
+            var parameters = new List<ParameterType>();
 
             foreach (var dtoParameter in dtoSampleParameters)
             {
@@ -136,7 +135,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     // so every branch sets it.
                     par.assignedheadSpecified = true;
                     par.assignedhead = (int)dtoParameter.Head;
-                    samples.Add(par);
+                    parameters.Add(par);
                 }
                 else if (dtoParameter.Value.GetType().Equals(typeof(int)))
                 {
@@ -145,7 +144,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     par.value = (int)dtoParameter.Value;
                     par.assignedheadSpecified = true;
                     par.assignedhead = (int)dtoParameter.Head;
-                    samples.Add(par);
+                    parameters.Add(par);
                 }
                 else if (dtoParameter.Value.GetType().Equals(typeof(float)))
                 {
@@ -154,7 +153,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     par.value = (float)dtoParameter.Value;
                     par.assignedheadSpecified = true;
                     par.assignedhead = (int)dtoParameter.Head;
-                    samples.Add(par);
+                    parameters.Add(par);
                 }
                 else if (dtoParameter.Value.GetType().Equals(typeof(double)))
                 {
@@ -168,7 +167,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                         par.unit = dtoParameter.Unit;
                         par.assignedheadSpecified = true;
                         par.assignedhead = (int)dtoParameter.Head;
-                        samples.Add(par);
+                        parameters.Add(par);
                     }
                     else
                     {
@@ -177,7 +176,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                         par.value = (double)dtoParameter.Value;
                         par.assignedheadSpecified = true;
                         par.assignedhead = (int)dtoParameter.Head;
-                        samples.Add(par);
+                        parameters.Add(par);
                     }
                 }
                 else if (dtoParameter.Value.GetType().Equals(typeof(bool)))
@@ -187,7 +186,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     par.value = (bool)dtoParameter.Value;
                     par.assignedheadSpecified = true;
                     par.assignedhead = (int)dtoParameter.Head;
-                    samples.Add(par);
+                    parameters.Add(par);
                 }
                 else if (dtoParameter.Value.GetType().Equals(typeof(string)))
                 {
@@ -196,32 +195,32 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     par.value = (string)dtoParameter.Value;
                     par.assignedheadSpecified = true;
                     par.assignedhead = (int)dtoParameter.Head;
-                    samples.Add(par);
+                    parameters.Add(par);
                 }
                 else if (dtoParameter.Value.GetType().Equals(typeof(Telbezo.Palplus.Base.MachineObjectPath)))
                 {
                     var par = new MachineObjectPathParameterType();
                     par.name = dtoParameter.Name;
-                    var obj = (dtoParameter.Value as Telbezo.Palplus.Base.MachineObjectPath);
+                    var objectPath = (dtoParameter.Value as Telbezo.Palplus.Base.MachineObjectPath);
                     // Paths are sent as their escaped string form.
-                    par.value = obj.ToEscapedString();
+                    par.value = objectPath.ToEscapedString();
                     par.assignedheadSpecified = true;
                     par.assignedhead = (int)dtoParameter.Head;
-                    samples.Add(par);
+                    parameters.Add(par);
                 }
                 else if (dtoParameter.Value.GetType().Equals(typeof(Telbezo.Palplus.Base.MachineObjectReference)))
                 {
                     var par = new ReferenceParameterType();
                     par.name = dtoParameter.Name;
-                    var mor = ((Telbezo.Palplus.Base.MachineObjectReference)((object)dtoParameter.Value));
+                    var reference = (Telbezo.Palplus.Base.MachineObjectReference)dtoParameter.Value;
                     par.Reference = new ReferenceType();
-                    par.Reference.descriptionName = mor.DescriptionName;
-                    par.Reference.name = mor.ObjectName;
+                    par.Reference.descriptionName = reference.DescriptionName;
+                    par.Reference.name = reference.ObjectName;
                     // The object id is sent as text.
-                    par.Reference.objectId = mor.ObjectId.ToString();
+                    par.Reference.objectId = reference.ObjectId.ToString();
                     par.assignedheadSpecified = true;
                     par.assignedhead = (int)dtoParameter.Head;
-                    samples.Add(par);
+                    parameters.Add(par);
                 }
                 else if (dtoParameter.Value.GetType().Equals(typeof(Telbezo.Palplus.Base.Units.Quantity)))
                 {
@@ -231,11 +230,11 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     par.unit = ((Telbezo.Palplus.Base.Units.Quantity)dtoParameter.Value).Unit.UnitSymbol;
                     par.assignedheadSpecified = true;
                     par.assignedhead = (int)dtoParameter.Head;
-                    samples.Add(par);
+                    parameters.Add(par);
                 }
             }
 
-            return samples.ToArray();
+            return parameters.ToArray();
         }
         #endregion
     }
