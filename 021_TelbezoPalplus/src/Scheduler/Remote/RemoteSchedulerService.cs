@@ -1168,8 +1168,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
             {
                 var result = this.Call(() => this.ClientProxy.CurrentlyRunningSample(clientId));
 
-                var output = new SampleExecutionInformation(result.clientId, result.sampleId, result.Value);
-                return output;
+                return new SampleExecutionInformation(result.clientId, result.sampleId, result.Value);
             }
             catch (CommunicationException communicationException)
             {
@@ -1378,14 +1377,14 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     logger.Error("Error occurred while parsing enum {0}", content.eventType);
                     return;
                 }
-                var args2 = new ScheduleEventArgs(eventType,
+                var scheduleEventArgs = new ScheduleEventArgs(eventType,
                                                   content.actionblockId,
                                                   content.guid != null ? new Guid(content.guid) : Guid.Empty,
                                                   content.timestamp,
                                                   content.startTime,
                                                   content.duration,
                                                   (ActionBlockState) Enum.ToObject(typeof(ActionBlockState), content.state));
-                this.ScheduleExecutionEvent(this, args2);
+                this.ScheduleExecutionEvent(this, scheduleEventArgs);
             }
         }
 
