@@ -18,26 +18,26 @@ namespace Telbezo.Palplus.Scripting
     {
         public static IEnumerable<string> ExtractTypes(IEnumerable<object> list)
         {
-            var myList = new List<string>();
+            var types = new List<string>();
             foreach (var item in list)
             {
                 if (item == null)
                     continue;
 
-                var cast = (ADMachineObjectReference)item;
+                var reference = (ADMachineObjectReference)item;
 
-                myList.Add(cast.IsCapabilityReference
-                    ? cast.CapabilityName
-                    : Type.GetScriptObjectTypeDenoter(cast.DescriptionName));
+                types.Add(reference.IsCapabilityReference
+                    ? reference.CapabilityName
+                    : Type.GetScriptObjectTypeDenoter(reference.DescriptionName));
             }
-            return myList;
+            return types;
         }
 
         public static bool AreAssignmentMembersCompatible(this Assignment assignment, IStaticSystemDataProvider systemDataProvider, ICommonNodeDataRegistry dataRegistry, IParameterDescriptionsRegistry parameterDescriptionsRegistry, IDataTypeRegistry dataTypeRegistry)
         {
             // get lhs type
-            var rhsIdentifier = dataRegistry.Declarations[assignment.Variable.Id];
-            var lhsType = dataTypeRegistry.GetDataType(rhsIdentifier.TypeDenoter);
+            var lhsDeclaration = dataRegistry.Declarations[assignment.Variable.Id];
+            var lhsType = dataTypeRegistry.GetDataType(lhsDeclaration.TypeDenoter);
             
             // get rhs type
             var rhsType = dataTypeRegistry.GetDataType(assignment.Expression);
@@ -51,8 +51,8 @@ namespace Telbezo.Palplus.Scripting
                     // only object reference is handled - stop
                     // or we are assigning str to str %= asd(&x)
 
-                    var unaryExpression = assignment.Expression as QualifiedIdentifierExpression;
-                    if(unaryExpression != null)
+                    var identifierExpression = assignment.Expression as QualifiedIdentifierExpression;
+                    if(identifierExpression != null)
                     {
                         if (rhsType == "Polymorphic" ||    // assign polymorphic parameter to whatever lhs we have
                             lhsType == "Polymorphic" ||

@@ -784,9 +784,9 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                 <FormalParameterListOpt> ::=
                     <FormalParameterListOpt> 'Comma' <FormalParameterDeclaration> */
             var listOrElement = Get<Node>(0);
-            var elememtet = Get<FormalParameterDeclaration>(2);
+            var element = Get<FormalParameterDeclaration>(2);
 
-            return CreateOrUpdateList<FormalParameterDeclaration>(listOrElement, elememtet);
+            return CreateOrUpdateList<FormalParameterDeclaration>(listOrElement, element);
         }
 
         /// <summary>
@@ -2342,9 +2342,9 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                         <NumericLiteral> ::= 'IntegerLiteral'
             */
 
-            var toke = Get<Token>(0);
+            var token = Get<Token>(0);
 
-            return new IntegerLiteralExpression(toke);
+            return new IntegerLiteralExpression(token);
         }
 
         /// <summary>

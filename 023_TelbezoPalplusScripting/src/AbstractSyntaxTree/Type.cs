@@ -646,8 +646,8 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                 return candidateObjectDescription.HasCapability(objectType);
             }
 
-            var candidateType2 = systemDataProvider.GetMachineObjectDescription(candiateType + DescriptionSuffix);
-            if (candidateType2 == null)
+            var candidateTypeDescription = systemDataProvider.GetMachineObjectDescription(candiateType + DescriptionSuffix);
+            if (candidateTypeDescription == null)
             {
                 return objectTypeObjectDescription.HasCapability(candiateType);
             }

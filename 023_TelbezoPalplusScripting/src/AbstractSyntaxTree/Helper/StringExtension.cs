@@ -26,11 +26,11 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree.Helper
             }
 
             // convert string to array of chars for indexed assignment
-            var strArray = source.ToCharArray();
+            var characters = source.ToCharArray();
             // Only the first character is lowered, using the invariant culture, so "Name" becomes
             // "name".
-            strArray[0] = System.Char.ToLower(strArray[0], CultureInfo.InvariantCulture);
-            return new string(strArray);
+            characters[0] = System.Char.ToLower(characters[0], CultureInfo.InvariantCulture);
+            return new string(characters);
         }
     }
 }
