@@ -182,11 +182,9 @@ namespace Telbezo.Palplus.Scripting
         // IXmlSerializable interface support
         public static XmlQualifiedName GenerateSchema(XmlSchemaSet schemaSet)
         {
-            var complexISchemaTypeTypeElement = XmlSerialization.PalPlusApiSchema;
-            schemaSet.Add(complexISchemaTypeTypeElement);
+            schemaSet.Add(XmlSerialization.PalPlusApiSchema);
 
-            var schemaType = new XmlQualifiedName("ErrorEntryType", "http://vendor.example/pal3/api/v1/");
-            return schemaType;
+            return new XmlQualifiedName("ErrorEntryType", "http://vendor.example/pal3/api/v1/");
         }
 
         public XmlSchema GetSchema()

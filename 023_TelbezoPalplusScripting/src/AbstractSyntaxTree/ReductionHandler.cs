@@ -84,8 +84,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
             //Create / Initialize new syntax tree instance with position reference (1st param.)
             var sourceBounds = new SourceBounds(identifier, rightParenthesisToken);
 
-            var call = new Call(identifier, argument, sourceBounds);
-            return call;
+            return new Call(identifier, argument, sourceBounds);
         }
 
         /// <summary>
@@ -241,9 +240,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
 
             var bounds = new SourceBounds(head, body);
 
-            var program = new Program(head, section, body, bounds);
-
-            return program;
+            return new Program(head, section, body, bounds);
         }
 
         /// <summary>
@@ -284,9 +281,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                 ? new SourceBounds(programToken, rightParanToken)
                 : new SourceBounds(programToken, typeDenoter);
 
-            var heading = new Heading(identifier, opts, bounds);
-
-            return heading;
+            return new Heading(identifier, opts, bounds);
         }
 
         /// <summary>
