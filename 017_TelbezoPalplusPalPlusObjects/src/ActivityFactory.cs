@@ -73,7 +73,7 @@ namespace Telbezo.Palplus.PalPlusObjects
                 // new() gives an empty instance. The description assigned next is what ties it to
                 // the core activity.
                 var result = new TActivity();
-                ((ActivityData)result).ActivityDescription = description;
+                result.ActivityDescription = description;
                 return result;
             }
 
