@@ -782,16 +782,15 @@ namespace Telbezo.Palplus.Scheduler.Remote
             CheckConnected();
             var guid = GetClientId();
             IList<ISampleDescription> sampleList = new List<ISampleDescription>();
-            IList<DescriptionWithPayload> description = new List<DescriptionWithPayload>();
+            IList<DescriptionWithPayload> descriptions = new List<DescriptionWithPayload>();
             var cachedHashes = new List<string>();
             foreach (var sampleDesc in samples)
             {   
-                var curDesc = CreateDescriptionWithPayload(sampleDesc, cachedHashes);  
-                description.Add(curDesc);
+                descriptions.Add(CreateDescriptionWithPayload(sampleDesc, cachedHashes));
                 sampleList.Add(sampleDesc);
             }
 
-            var scripts = XmlObjectFactory.CreateScriptArray(description, palPlusRemoteService.Features.IsActive(ProtocolFeatures.V41PayloadOptimization));
+            var scripts = XmlObjectFactory.CreateScriptArray(descriptions, palPlusRemoteService.Features.IsActive(ProtocolFeatures.V41PayloadOptimization));
 
             Call(() => ClientProxy.CalculateSchedule2(guid.ToString(), scripts, fittingResolutionInTicks));
         }

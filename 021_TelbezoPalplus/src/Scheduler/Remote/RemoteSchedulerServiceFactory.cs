@@ -26,24 +26,23 @@ namespace Telbezo.Palplus.Scheduler.Remote
             // factory does not register itself is still resolved through it.
             RegisterFactory(innerFactory);
 
-            var factory = innerFactory;
-            var remoteService = factory.GetService<IMachineRemoteService>();
-            var machineData = factory.GetService<IMachineDataService>();
-            var machineControl = factory.GetService<IMachineControlService>();
-            var machineStatus = factory.GetService<IMachineStatusService>();
-            var machineExecution = factory.GetService<IMachineExecutionService>();
+            var remoteService = innerFactory.GetService<IMachineRemoteService>();
+            var machineData = innerFactory.GetService<IMachineDataService>();
+            var machineControl = innerFactory.GetService<IMachineControlService>();
+            var machineStatus = innerFactory.GetService<IMachineStatusService>();
+            var machineExecution = innerFactory.GetService<IMachineExecutionService>();
             // One scheduler instance backs three interfaces below, so sample execution, testing
             // and administration share the same state and machine services.
-            var storageService = new RemoteSchedulerService(
+            var schedulerService = new RemoteSchedulerService(
                 remoteService, 
                 machineData,
                 machineControl,
                 machineExecution,
                 machineStatus);
 
-            RegisterService(typeof(ISampleExecutionService), storageService);
-            RegisterService(typeof(ISchedulerTestingService), storageService);
-            RegisterService(typeof(ISchedulerAdministrationService), storageService);
+            RegisterService(typeof(ISampleExecutionService), schedulerService);
+            RegisterService(typeof(ISchedulerTestingService), schedulerService);
+            RegisterService(typeof(ISchedulerAdministrationService), schedulerService);
 
             // The script storage service gets only the remote service; it opens its own proxy when
             // that service reports a connection.
