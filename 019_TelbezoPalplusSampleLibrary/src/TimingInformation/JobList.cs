@@ -527,13 +527,13 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
                 return false;
             }
 
-            var secondActioinStartTime = secondRobotActionBlock.AssociatedJob.StartTime + secondRobotActionBlock.StartTime;
-            var firstActioinStartTime = firstRobotActionBlock.AssociatedJob.StartTime + firstRobotActionBlock.EndTime;
+            var secondActionStartTime = secondRobotActionBlock.AssociatedJob.StartTime + secondRobotActionBlock.StartTime;
+            var firstActionEndTime = firstRobotActionBlock.AssociatedJob.StartTime + firstRobotActionBlock.EndTime;
 
             // check whether the first robot actionblock of the second job overlaps with the
             // last robot actionblock of the first job. If "Yes", return true
 
-            return secondActioinStartTime >= firstActioinStartTime && secondActioinStartTime < first.EndTime;
+            return secondActionStartTime >= firstActionEndTime && secondActionStartTime < first.EndTime;
 
         }
 
@@ -565,15 +565,15 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
                 return false;
             }
 
-            var secondActioinStartTime = secondRobotActionBlock.AssociatedJob.StartTime + secondRobotActionBlock.StartTime;
-            var secondActioinEndTime = secondRobotActionBlock.AssociatedJob.StartTime + secondRobotActionBlock.EndTime;
+            var secondActionStartTime = secondRobotActionBlock.AssociatedJob.StartTime + secondRobotActionBlock.StartTime;
+            var secondActionEndTime = secondRobotActionBlock.AssociatedJob.StartTime + secondRobotActionBlock.EndTime;
 
             var firstActionEndTime = firstRobotActionBlock.AssociatedJob.StartTime + firstRobotActionBlock.EndTime;
-            var lastActioinStartTime = lastRobotActionBlock.AssociatedJob.StartTime + lastRobotActionBlock.StartTime;
+            var lastActionStartTime = lastRobotActionBlock.AssociatedJob.StartTime + lastRobotActionBlock.StartTime;
             
             // check whether the first and lastrobot actionblocks of the first job nest the first
             // robot actionblock of the second job. If "yes", return true
-            return secondActioinStartTime >= firstActionEndTime && (secondActioinEndTime <= lastActioinStartTime);
+            return secondActionStartTime >= firstActionEndTime && (secondActionEndTime <= lastActionStartTime);
 
         }
 
