@@ -260,14 +260,14 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
 
             var job = jobDescription as JobDescription
                 ?? new JobDescription(jobDescription.JobName, jobDescription.MethodName, jobDescription.SampleParameters, jobDescription.SampleParameterDescriptions);
-            var text = new StringBuilder();
-            using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            var jobXml = new StringBuilder();
+            using (XmlWriter writer = XmlWriter.Create(jobXml, new XmlWriterSettings { OmitXmlDeclaration = true }))
             {
                 writer.WriteStartElement("Job", ApiNamespace);
                 job.WriteXml(writer);
                 writer.WriteEndElement();
             }
-            jobs.Save(job.JobName, text.ToString());
+            jobs.Save(job.JobName, jobXml.ToString());
             WriteJobQueue(GetJobQueue());
         }
 

@@ -79,7 +79,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
 
             // Set before the try so the out value is the empty string whenever reading fails.
             xmlText = string.Empty;
-            bool returnvalue = false;
+            bool fileRead = false;
 
             try
             {
@@ -93,7 +93,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
                     }
                 }
 
-                returnvalue = true;
+                fileRead = true;
             }
             catch (IOException exception)
             {
@@ -106,7 +106,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
                 logger.WarnException(message, exception);
             }
 
-            return returnvalue;
+            return fileRead;
         }
 
 
