@@ -243,17 +243,17 @@ namespace Telbezo.Palplus.SchedulerInterface.Interface.DtoImplementation
                             {
                                 SampleTimingInformation sampleTimingInfo = SampleTimingInformation.FromXml(reader);
 
-                                foreach (IActionBlockTimingInformation x in sampleTimingInfo.ActionBlocks)
+                                foreach (IActionBlockTimingInformation actionBlock in sampleTimingInfo.ActionBlocks)
                                 {
                                     // The cast assumes SampleTimingInformation.FromXml yields only
                                     // reference blocks; any other type throws
                                     // InvalidCastException.
-                                    var block = (ActionBlockTimingInformationReference)x;
+                                    var block = (ActionBlockTimingInformationReference)actionBlock;
                                     // An unmatched ReferenceId gives null, which is passed on to
                                     // SetReference. If ActionBlocks was missing or empty,
                                     // ActionBlockTimings may still be null and this throws.
-                                    IActionBlockTimingInformation item = ActionBlockTimings.FirstOrDefault(a => a.Id == block.ReferenceId); 
-                                    block.SetReference(item);
+                                    IActionBlockTimingInformation referencedBlock = ActionBlockTimings.FirstOrDefault(a => a.Id == block.ReferenceId); 
+                                    block.SetReference(referencedBlock);
                                 }
 
                                 _sampleTimings.Add(sampleTimingInfo);

@@ -139,10 +139,10 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
             writer.WriteStartElement("JitteringActionBlocks");
             if (JitteringActionBlocks != null)
             {
-                foreach (var sample in JitteringActionBlocks)
+                foreach (var actionBlockId in JitteringActionBlocks)
                 {
                     writer.WriteStartElement("Id");
-                    writer.WriteValue(sample);
+                    writer.WriteValue(actionBlockId);
                     writer.WriteEndElement();
                 }
             }

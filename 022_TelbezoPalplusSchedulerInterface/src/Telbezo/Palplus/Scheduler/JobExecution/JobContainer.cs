@@ -298,11 +298,11 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
             // gets the incoming value copied in; its instance is not replaced.
             CheckParameter(parameter.Name);
 
-            var parameterIndex = _sampleParameters.Find(p => StringComparer.InvariantCultureIgnoreCase.Compare(p.Name, parameter.Name) == 0);
-            if (parameterIndex != null)
+            var existingParameter = _sampleParameters.Find(p => StringComparer.InvariantCultureIgnoreCase.Compare(p.Name, parameter.Name) == 0);
+            if (existingParameter != null)
             {
                 // set value in existing parameter
-                parameterIndex.Value = parameter.Value;
+                existingParameter.Value = parameter.Value;
             }
             else
             {
