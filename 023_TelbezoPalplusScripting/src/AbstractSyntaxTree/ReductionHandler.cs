@@ -1466,14 +1466,14 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
             var statementList = Get<ListNode<Statement>>(1);  //StatementListOpt
             // Specific handlers come before the common handler at the end. Position 2 may hold a
             // single handler or a list of them.
-            var exceptionHandloop = Get<Node>(2);  //ExceptionHandlerLoop
+            var exceptionHandlerLoop = Get<Node>(2);  //ExceptionHandlerLoop
             var exceptionHandler = Get<ExceptionHandler>(3);     //ExceptionHandler
             var endToken = Get<Token>(4);    //End
 
             //Create / Initialize new syntax tree instance with position reference (1st param.)
             return new BlockStatement(
                 statementList,                              //set StatementList child node
-                exceptionHandloop,                          //set exception handlers child node
+                exceptionHandlerLoop,                          //set exception handlers child node
                 exceptionHandler,                           //set common exception handler child node
                 new SourceBounds(doToken, endToken));                //set source position
         }

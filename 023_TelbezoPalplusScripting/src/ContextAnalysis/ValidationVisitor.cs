@@ -373,16 +373,16 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 
                 // Can be null, for example when the initializer has no constant value. The range
                 // check below is then skipped rather than failing.
-                object stuff = NodeUtils.ValueFrom( declaration.OptionalInitializer, _dataRegistry );
+                object defaultValue = NodeUtils.ValueFrom( declaration.OptionalInitializer, _dataRegistry );
 
                 // Range values exist only when VisitRange got past both bound checks, which is why
                 // an Error range is excluded here.
                 if ( range != null && _dataTypeRegistry.GetDataType( range ) != "Error" )
                 {
                     RangeValues rangeValues = _dataRegistry.GetRangeValues( range );
-                    if ( stuff != null && !rangeValues.IsInRange( stuff, SystemDataProvider ) )
+                    if ( defaultValue != null && !rangeValues.IsInRange( defaultValue, SystemDataProvider ) )
                     {
-                        _environment.ErrorLogger.AddDefaultValueOutOfRangeError( declaration.OptionalInitializer.Bounds, stuff,
+                        _environment.ErrorLogger.AddDefaultValueOutOfRangeError( declaration.OptionalInitializer.Bounds, defaultValue,
                                                                                 rangeValues.LowValue, rangeValues.HighValue );
                         _dataTypeRegistry.SetDataType( declaration, "Error" );
                     }
@@ -394,7 +394,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
                 if ( declaration.OptionalSet != null && declaration.OptionalInitializer != null &&
                      !NodeUtils.GetSetElementsMatchingExpression( declaration.OptionalSet, declaration.OptionalInitializer, _dataRegistry ).Any() )
                 {
-                    _environment.ErrorLogger.AddValueNotInSetError( declaration.OptionalInitializer.Bounds, stuff, SetToString( declaration.OptionalSet.Elements.List ) );
+                    _environment.ErrorLogger.AddValueNotInSetError( declaration.OptionalInitializer.Bounds, defaultValue, SetToString( declaration.OptionalSet.Elements.List ) );
                     _dataTypeRegistry.SetDataType( declaration, "Error" );
                 }
             }

@@ -84,10 +84,10 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
             Func<ParameterBase, IDictionary<string, object>> convertToDict = container => 
             {
                 var dict = new Dictionary<string, object>();
-                foreach (var form in container.ParameterDescriptions)
+                foreach (var parameterDescription in container.ParameterDescriptions)
                 {
-                    string name = form.Name;
-                    dict.Add(name, !form.HasUnit ? container.GetValue(name) ?? MachineObjectPath.None : container.GetQuantity(name));
+                    string name = parameterDescription.Name;
+                    dict.Add(name, !parameterDescription.HasUnit ? container.GetValue(name) ?? MachineObjectPath.None : container.GetQuantity(name));
                 }
                 return dict;
             };

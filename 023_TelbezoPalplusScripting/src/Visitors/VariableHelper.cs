@@ -158,10 +158,10 @@ namespace Telbezo.Palplus.Scripting.Visitors
                 // reported as not implemented.
                 if (declaration.TypeDenoter.Denoter.List.Count == 1)
                 {
-                    var data = Scripting.AbstractSyntaxTree.Type.ToDotNetType(declaration.TypeDenoter.Denoter.List[0].Token.String, SystemDataProvider);
-                    if (data is CapabilityDescriptionData)
+                    var typeDescription = Scripting.AbstractSyntaxTree.Type.ToDotNetType(declaration.TypeDenoter.Denoter.List[0].Token.String, SystemDataProvider);
+                    if (typeDescription is CapabilityDescriptionData)
                     {
-                        MachineObjectReference moRef = ((CapabilityDescriptionData)data).GetReference();
+                        MachineObjectReference moRef = ((CapabilityDescriptionData)typeDescription).GetReference();
                         IScriptParameterDescription parameterDescriptionCapability = CreateVariableDescription(declaration, moRef);
                         if (parameterDescriptionCapability != null)
                         {
@@ -171,9 +171,9 @@ namespace Telbezo.Palplus.Scripting.Visitors
                             _environment.AddOrUpdateVariableDescription(parameterDescriptionCapability);
                         }
                     }
-                    else if (data is MachineObjectDescriptionData)
+                    else if (typeDescription is MachineObjectDescriptionData)
                     {
-                        MachineObjectReference moRef = ((MachineObjectDescriptionData)data).GetReference();
+                        MachineObjectReference moRef = ((MachineObjectDescriptionData)typeDescription).GetReference();
                         IScriptParameterDescription parameterDescriptionMO = CreateVariableDescription(declaration, moRef);
                         if (parameterDescriptionMO != null)
                         {
@@ -312,14 +312,14 @@ namespace Telbezo.Palplus.Scripting.Visitors
                     {
                         if (setElement.IsType)
                         {
-                            var data = Scripting.AbstractSyntaxTree.Type.ToDotNetType(setElement.Type.String, SystemDataProvider);
-                            if (data is CapabilityDescriptionData)
+                            var typeDescription = Scripting.AbstractSyntaxTree.Type.ToDotNetType(setElement.Type.String, SystemDataProvider);
+                            if (typeDescription is CapabilityDescriptionData)
                             {
-                                objectReferences.Add(MachineObjectReference.FromCapability(((CapabilityDescriptionData)data).Name));
+                                objectReferences.Add(MachineObjectReference.FromCapability(((CapabilityDescriptionData)typeDescription).Name));
                             }
-                            else if (data is MachineObjectDescriptionData)
+                            else if (typeDescription is MachineObjectDescriptionData)
                             {
-                                objectReferences.Add(MachineObjectReference.FromDescription(((MachineObjectDescriptionData)data).Name));
+                                objectReferences.Add(MachineObjectReference.FromDescription(((MachineObjectDescriptionData)typeDescription).Name));
                             }
                             else
                             {
@@ -339,8 +339,8 @@ namespace Telbezo.Palplus.Scripting.Visitors
                 }
                 else
                 {
-                    var data = Scripting.AbstractSyntaxTree.Type.ToDotNetType(declaration.TypeDenoter.Denoter.List[0].Token.String, SystemDataProvider);
-                    parameterFactory.Accept(data.GetReference());
+                    var typeDescription = Scripting.AbstractSyntaxTree.Type.ToDotNetType(declaration.TypeDenoter.Denoter.List[0].Token.String, SystemDataProvider);
+                    parameterFactory.Accept(typeDescription.GetReference());
                 }
             }
             return parameterFactory.Create(name);
