@@ -47,14 +47,14 @@ namespace Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation {
 				reader.ReadStartElement("item");
 
 				reader.ReadStartElement("key");
-				var k = (TKey)keySerialiser.Deserialize(reader);
+				var key = (TKey)keySerialiser.Deserialize(reader);
 				reader.ReadEndElement();
 
 				reader.ReadStartElement("value");
-				var v = (TValue)valueSerialiser.Deserialize(reader);
+				var value = (TValue)valueSerialiser.Deserialize(reader);
 				// Add throws on a duplicate key, leaving earlier entries already in the
 				// dictionary.
-				Add(k, v);
+				Add(key, value);
 
 				// Closes value and item, then moves to the next item or the closing items tag.
 				reader.ReadEndElement();

@@ -132,17 +132,17 @@ namespace Telbezo.Palplus.PalPlusObjects.ActivityDurationCalculation.DurationCal
         }
         protected virtual void UpdateDurationMeasurement(double measurement) {
             // Measurements are kept below 180 s.
-            double bounded_measurement = Math.Min(measurement, 180.0);
+            double boundedMeasurement = Math.Min(measurement, 180.0);
 
             // Exponential moving average where each new measurement weighs 20%. For example, a
             // duration of 10 s and a measurement of 60 s give 0.8 * 10 + 0.2 * 60 = 20 s.
-            double newdur = 0.8 * duration + 0.2 * bounded_measurement;
+            double newDuration = 0.8 * duration + 0.2 * boundedMeasurement;
             try {
                 // The result is discarded. The conversion only checks that the new value still
                 // rounds into int range, and NaN fails it too. On failure the old duration is
                 // kept.
-                Convert.ToInt32(Math.Round(newdur));
-                duration = newdur;
+                Convert.ToInt32(Math.Round(newDuration));
+                duration = newDuration;
             }
             catch (OverflowException e) {
                 logger.Warn(String.Format("{0} updating duration failed! Measured duration is {1}.", this.ActivityName, measurement), e);

@@ -298,15 +298,15 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
         {
             // The maintenance service is reached by casting the data service. If the instance does
             // not implement it, a warning is logged and no candidates are returned.
-            var ms = this.machineDataService as IMachineMaintenanceService;
+            var maintenanceService = this.machineDataService as IMachineMaintenanceService;
 
-            if (ms == null)
+            if (maintenanceService == null)
             {
                 logger.Warn(string.Format("Cross-cast attempt of '{0}' to '{1}' failed!", typeof(IMachineDataService).Name, typeof(IMachineMaintenanceService).Name));
                 return Enumerable.Empty<MachineObjectReference>();
             }
 
-            return ms.GetCandidatesForNeedleExchange(toolGuid);
+            return maintenanceService.GetCandidatesForNeedleExchange(toolGuid);
         }
 
         /// <summary>
