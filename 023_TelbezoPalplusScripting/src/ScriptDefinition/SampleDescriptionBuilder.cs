@@ -92,21 +92,21 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
                 return dict;
             };
             IDictionary<string, object> methodParams = convertToDict((ParameterBase)(object)this.MethodDefinition);
-            IEnumerable<IScriptParameter> methodParamsApproachFinishedRight;
-            IEnumerable<IScriptParameter> methodScriptParams;
+            IEnumerable<IScriptParameter> leftMethodScriptParams;
+            IEnumerable<IScriptParameter> rightMethodScriptParams;
             string signatureHashSource;            
             // An empty right-head definition means a single-head job: method values keep the
             // default assignment and no right-head parameters are added. Otherwise the main method
             // values go to the left head and the right definition's values to the right head.
             if (((IParameterContainer)this.MethodDefinitionRight).Parameters.Count() == 0)
             {
-                methodParamsApproachFinishedRight = ParameterConverters.ConvertToScriptParameters(methodParams, HeadAssignment.Shared);
-                methodScriptParams = Enumerable.Empty<IScriptParameter>();
+                leftMethodScriptParams = ParameterConverters.ConvertToScriptParameters(methodParams, HeadAssignment.Shared);
+                rightMethodScriptParams = Enumerable.Empty<IScriptParameter>();
             }
             else
             {
-                methodParamsApproachFinishedRight = ParameterConverters.ConvertToScriptParameters(methodParams, HeadAssignment.LeftOnly);
-                methodScriptParams = ParameterConverters.ConvertToScriptParameters(convertToDict((ParameterBase)(object)this.MethodDefinitionRight), HeadAssignment.RightOnly);
+                leftMethodScriptParams = ParameterConverters.ConvertToScriptParameters(methodParams, HeadAssignment.LeftOnly);
+                rightMethodScriptParams = ParameterConverters.ConvertToScriptParameters(convertToDict((ParameterBase)(object)this.MethodDefinitionRight), HeadAssignment.RightOnly);
             }
 
 
@@ -126,7 +126,7 @@ namespace Telbezo.Palplus.Scripting.ScriptDefinition
                 signatureHashSource,
                 this.MethodDefinition.MethodName,
                 this.ScriptDefinition.ScriptSource,
-                methodParamsApproachFinishedRight.Concat(methodScriptParams),
+                leftMethodScriptParams.Concat(rightMethodScriptParams),
                 sampleParams,
                 this.ScriptDefinition.ReturnValue == null ? ScriptReturnValueType.None : ScriptReturnValueType.Create(this.ScriptDefinition.ReturnValue.BaseType),
                 this.ScriptDefinition.ProcessingInstruction.HasFlag(JobProcessingInstruction.HasToWaitForChromatographBeforeStart),
