@@ -84,8 +84,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
             //Create / Initialize new syntax tree instance with position reference (1st param.)
             var sourceBounds = new SourceBounds(identifier, rightParenthesisToken);
 
-            var call = new Call(identifier, argument, sourceBounds);
-            return call;
+            return new Call(identifier, argument, sourceBounds);
         }
 
         /// <summary>
@@ -241,9 +240,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
 
             var bounds = new SourceBounds(head, body);
 
-            var program = new Program(head, section, body, bounds);
-
-            return program;
+            return new Program(head, section, body, bounds);
         }
 
         /// <summary>
@@ -284,9 +281,7 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                 ? new SourceBounds(programToken, rightParanToken)
                 : new SourceBounds(programToken, typeDenoter);
 
-            var heading = new Heading(identifier, opts, bounds);
-
-            return heading;
+            return new Heading(identifier, opts, bounds);
         }
 
         /// <summary>
@@ -784,9 +779,9 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                 <FormalParameterListOpt> ::=
                     <FormalParameterListOpt> 'Comma' <FormalParameterDeclaration> */
             var listOrElement = Get<Node>(0);
-            var elememtet = Get<FormalParameterDeclaration>(2);
+            var element = Get<FormalParameterDeclaration>(2);
 
-            return CreateOrUpdateList<FormalParameterDeclaration>(listOrElement, elememtet);
+            return CreateOrUpdateList<FormalParameterDeclaration>(listOrElement, element);
         }
 
         /// <summary>
@@ -1471,14 +1466,14 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
             var statementList = Get<ListNode<Statement>>(1);  //StatementListOpt
             // Specific handlers come before the common handler at the end. Position 2 may hold a
             // single handler or a list of them.
-            var exceptionHandloop = Get<Node>(2);  //ExceptionHandlerLoop
+            var exceptionHandlerLoop = Get<Node>(2);  //ExceptionHandlerLoop
             var exceptionHandler = Get<ExceptionHandler>(3);     //ExceptionHandler
             var endToken = Get<Token>(4);    //End
 
             //Create / Initialize new syntax tree instance with position reference (1st param.)
             return new BlockStatement(
                 statementList,                              //set StatementList child node
-                exceptionHandloop,                          //set exception handlers child node
+                exceptionHandlerLoop,                          //set exception handlers child node
                 exceptionHandler,                           //set common exception handler child node
                 new SourceBounds(doToken, endToken));                //set source position
         }
@@ -2342,9 +2337,9 @@ namespace Telbezo.Palplus.Scripting.AbstractSyntaxTree
                         <NumericLiteral> ::= 'IntegerLiteral'
             */
 
-            var toke = Get<Token>(0);
+            var token = Get<Token>(0);
 
-            return new IntegerLiteralExpression(toke);
+            return new IntegerLiteralExpression(token);
         }
 
         /// <summary>

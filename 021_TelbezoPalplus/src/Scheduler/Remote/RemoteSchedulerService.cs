@@ -782,16 +782,15 @@ namespace Telbezo.Palplus.Scheduler.Remote
             CheckConnected();
             var guid = GetClientId();
             IList<ISampleDescription> sampleList = new List<ISampleDescription>();
-            IList<DescriptionWithPayload> description = new List<DescriptionWithPayload>();
+            IList<DescriptionWithPayload> descriptions = new List<DescriptionWithPayload>();
             var cachedHashes = new List<string>();
             foreach (var sampleDesc in samples)
             {   
-                var curDesc = CreateDescriptionWithPayload(sampleDesc, cachedHashes);  
-                description.Add(curDesc);
+                descriptions.Add(CreateDescriptionWithPayload(sampleDesc, cachedHashes));
                 sampleList.Add(sampleDesc);
             }
 
-            var scripts = XmlObjectFactory.CreateScriptArray(description, palPlusRemoteService.Features.IsActive(ProtocolFeatures.V41PayloadOptimization));
+            var scripts = XmlObjectFactory.CreateScriptArray(descriptions, palPlusRemoteService.Features.IsActive(ProtocolFeatures.V41PayloadOptimization));
 
             Call(() => ClientProxy.CalculateSchedule2(guid.ToString(), scripts, fittingResolutionInTicks));
         }
@@ -1168,8 +1167,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
             {
                 var result = this.Call(() => this.ClientProxy.CurrentlyRunningSample(clientId));
 
-                var output = new SampleExecutionInformation(result.clientId, result.sampleId, result.Value);
-                return output;
+                return new SampleExecutionInformation(result.clientId, result.sampleId, result.Value);
             }
             catch (CommunicationException communicationException)
             {
@@ -1378,14 +1376,14 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     logger.Error("Error occurred while parsing enum {0}", content.eventType);
                     return;
                 }
-                var args2 = new ScheduleEventArgs(eventType,
+                var scheduleEventArgs = new ScheduleEventArgs(eventType,
                                                   content.actionblockId,
                                                   content.guid != null ? new Guid(content.guid) : Guid.Empty,
                                                   content.timestamp,
                                                   content.startTime,
                                                   content.duration,
                                                   (ActionBlockState) Enum.ToObject(typeof(ActionBlockState), content.state));
-                this.ScheduleExecutionEvent(this, args2);
+                this.ScheduleExecutionEvent(this, scheduleEventArgs);
             }
         }
 
