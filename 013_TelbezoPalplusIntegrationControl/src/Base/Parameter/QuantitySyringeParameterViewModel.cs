@@ -35,7 +35,7 @@ namespace Telbezo.Palplus.Integration.Controls.Base.Parameter
 		{
 			// The value must be a Quantity and is shown in its display unit, rounded to 2
 			// decimals, e.g. 12.345 becomes 12.35.
-			double val = Math.Round((double) ((Quantity) value).ValueUnit, 2);
+			double val = Math.Round(((Quantity) value).ValueUnit, 2);
 
 			this.ParameterValue = val;
 		}

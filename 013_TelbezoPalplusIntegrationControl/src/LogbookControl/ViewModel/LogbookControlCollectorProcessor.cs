@@ -33,7 +33,7 @@ namespace Telbezo.Palplus.Integration.Controls.LogbookControl.ViewModel
 
             // Only rows whose Data equals "NewLogbookEntry" and whose Key is an object dictionary
             // are handled. All other rows are ignored.
-            if (key != null && ((object)dataCollectorRow.Data).Equals("NewLogbookEntry"))
+            if (key != null && dataCollectorRow.Data.Equals("NewLogbookEntry"))
             {
                 object msg;
                 key.TryGetValue("Message", out msg);             

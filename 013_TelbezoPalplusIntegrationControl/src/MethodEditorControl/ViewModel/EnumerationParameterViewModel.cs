@@ -180,7 +180,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             if (this.HasUnit)
             {
                 // HasUnit is always false here, so this branch never runs.
-                return new Quantity((double)(object)this.parameterDescription.EnumValues.GetValueByOptionName((string)this.paramValue), this.parameterDescription.Unit);
+                return new Quantity((double)this.parameterDescription.EnumValues.GetValueByOptionName((string)this.paramValue), this.parameterDescription.Unit);
             }
 
             return this.parameterDescription.EnumValues.GetValueByOptionName((string)this.paramValue);
@@ -196,7 +196,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
 
             if (this.HasUnit)
             {
-                return new Quantity((double)(object)this.parameterDescription.EnumValues.GetValueByOptionName((string)this.paramRightValue), this.parameterDescription.Unit);
+                return new Quantity((double)this.parameterDescription.EnumValues.GetValueByOptionName((string)this.paramRightValue), this.parameterDescription.Unit);
             }
 
             return this.parameterDescription.EnumValues.GetValueByOptionName((string)this.paramRightValue);

@@ -97,7 +97,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             {
                 // Setting the same delegate again is ignored, so MethodHead is not reassigned and
                 // no change notification is raised.
-                if (object.Equals((object)(Action<string, object, object>)value, (object)this._onParameterValueChanged))
+                if (object.Equals(value, this._onParameterValueChanged))
                     return;
                 this._onParameterValueChanged = value;
                 // MethodHead gets the same delegate so that parameter edits reach the caller. This
@@ -115,7 +115,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             set
             {
-                if (object.Equals((object)(Action<bool>)value, (object)this._onFinishInput))
+                if (object.Equals(value, this._onFinishInput))
                     return;
                 this._onFinishInput = value;
                 // Passed on to MethodHead as well, so completion can be reported from there, not
@@ -243,7 +243,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             set
             {
-                if (object.Equals((object)(Brush)value, (object)this._alternationBrushEven))
+                if (object.Equals(value, this._alternationBrushEven))
                     return;
                 this._alternationBrushEven = value;
                 this.MethodHead.AlternationBrushEven = value;
@@ -259,7 +259,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             set
             {
-                if (object.Equals((object)(Brush)value, (object)this._alternationBrushOdd))
+                if (object.Equals(value, this._alternationBrushOdd))
                     return;
                 this._alternationBrushOdd = value;
                 this.MethodHead.AlternationBrushOdd = value;
@@ -309,7 +309,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             set
             {
-                if (object.Equals((object)(Brush)value, (object)this._parameterFontBrushEven))
+                if (object.Equals(value, this._parameterFontBrushEven))
                     return;
                 this._parameterFontBrushEven = value;
                 this.MethodHead.ParameterFontBrushEven = value;
@@ -325,7 +325,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             set
             {
-                if (object.Equals((object)(Brush)value, (object)this._parameterFontBrushOdd))
+                if (object.Equals(value, this._parameterFontBrushOdd))
                     return;
                 this._parameterFontBrushOdd = value;
                 this.MethodHead.ParameterFontBrushOdd = value;
@@ -373,7 +373,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             set
             {
-                if (object.Equals((object)(Brush)value, (object)this._groupingFontBrush))
+                if (object.Equals(value, this._groupingFontBrush))
                     return;
                 this._groupingFontBrush = value;
                 this.MethodHead.GroupingFontBrush = value;
@@ -455,7 +455,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             {
                 // Boxed comparison gives the same result as value.Equals for a double. It is kept
                 // equivalent to the other size setters.
-                if (object.Equals((object)value, (object)this._groupHeaderFontSizeV2))
+                if (object.Equals(value, this._groupHeaderFontSizeV2))
                     return;
                 this._groupHeaderFontSizeV2 = value;
                 this.MethodHead.GroupHeaderFontSizeV2 = value;
@@ -471,7 +471,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             }
             set
             {
-                if (object.Equals((object)(Brush)value, (object)this._groupHeaderBrushV2))
+                if (object.Equals(value, this._groupHeaderBrushV2))
                     return;
                 this._groupHeaderBrushV2 = value;
                 this.MethodHead.GroupHeaderBrushV2 = value;
