@@ -201,7 +201,7 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                     // gives the port centre on the canvas. Example: port (30, 0), StartPoint (100,
                     // 200) and PortRadius 5 give (135, 205).
                     var selectorTransformStartPoint = new Point(selectorStartPoint.X + latestSelectorVD.StartPoint.X + latestSelectorVD.PortRadius, selectorStartPoint.Y + latestSelectorVD.StartPoint.Y + latestSelectorVD.PortRadius);
-                    var specialPoint = valveDriveViewModels.ToList().First(x => x.ParentName.Equals(valveDriveConnection.StartParentObject)).PortList.Where(x => x.PortNumber == 99).Select(x => x.Point).FirstOrDefault();
+                    var specialPoint = valveDriveViewModels.ToList().First(x => x.ParentName.Equals(valveDriveConnection.StartParentObject)).PortList.Where(x => x.PortNumber == ValveDriveViewModelBase.CenterPortNumber).Select(x => x.Point).FirstOrDefault();
                     var selectorTransformSpecialPoint = new Point(specialPoint.X + latestSelectorVD.StartPoint.X + latestSelectorVD.PortRadius, specialPoint.Y + latestSelectorVD.StartPoint.Y + latestSelectorVD.PortRadius);
                     var line = new Line(valveDriveConnection.Type, valveDriveConnection.ConnectionColor)
                     {
@@ -209,7 +209,7 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                         To = selectorTransformSpecialPoint
                     };
                     lines.Add(line);
-                    valveDriveConnection.StartChildObject = startPortNumber = 99;
+                    valveDriveConnection.StartChildObject = startPortNumber = ValveDriveViewModelBase.CenterPortNumber;
                     var segmentNumber = startValveDriveSegments.GetSegmentNumber(startPortNumber);
 
                     // If port 99 lies in no segment from 1 to 4, toPoint stays (0, 0).
@@ -248,7 +248,7 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                     var latestSelectorVD = valveDriveViewModels.FirstOrDefault(x => x.ParentName.Equals(selectorVD));
                     var selectorEndPoint = valveDriveViewModels.ToList().First(x => x.ParentName.Equals(valveDriveConnection.TargetParentObject)).PortList.Where(x => x.PortNumber == targetPortNumber).Select(x => x.Point).FirstOrDefault();
                     var selectorTransformEndPoint = new Point(selectorEndPoint.X + latestSelectorVD.StartPoint.X + latestSelectorVD.PortRadius, selectorEndPoint.Y + latestSelectorVD.StartPoint.Y + latestSelectorVD.PortRadius);
-                    var specialPoint = valveDriveViewModels.ToList().First(x => x.ParentName.Equals(valveDriveConnection.TargetParentObject)).PortList.Where(x => x.PortNumber == 99).Select(x => x.Point).FirstOrDefault();
+                    var specialPoint = valveDriveViewModels.ToList().First(x => x.ParentName.Equals(valveDriveConnection.TargetParentObject)).PortList.Where(x => x.PortNumber == ValveDriveViewModelBase.CenterPortNumber).Select(x => x.Point).FirstOrDefault();
 
                     var selectorTransformSpecialPoint = new Point(specialPoint.X + latestSelectorVD.StartPoint.X + latestSelectorVD.PortRadius, specialPoint.Y + latestSelectorVD.StartPoint.Y + latestSelectorVD.PortRadius);
                     var line = new Line(valveDriveConnection.Type, valveDriveConnection.ConnectionColor)
@@ -257,7 +257,7 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                         To = selectorTransformSpecialPoint
                     };
                     lines.Add(line);
-                    valveDriveConnection.TargetChildObject = targetPortNumber = 99;
+                    valveDriveConnection.TargetChildObject = targetPortNumber = ValveDriveViewModelBase.CenterPortNumber;
                     var segmentNumber = endValveDriveSegments.GetSegmentNumber(targetPortNumber);
 
                     Point toPoint = new Point();
@@ -2175,14 +2175,14 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
             {
                 if (selectorValveDrives.FirstOrDefault(x => x.ParentName.Equals(valveDriveConnection.StartParentObject)) != null)
                 {
-                    if (valveDriveConnection.StartChildObject == 99)
+                    if (valveDriveConnection.StartChildObject == ValveDriveViewModelBase.CenterPortNumber)
                     {
                         valveDriveConnection.StartChildObject = 0;
                     }
                 }
                 if (selectorValveDrives.FirstOrDefault(x => x.ParentName.Equals(valveDriveConnection.TargetParentObject)) != null)
                 {
-                    if (valveDriveConnection.TargetChildObject == 99)
+                    if (valveDriveConnection.TargetChildObject == ValveDriveViewModelBase.CenterPortNumber)
                     {
                         valveDriveConnection.TargetChildObject = 0;
                     }
@@ -2663,13 +2663,13 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                             // Port 0 or 99 leads to the port set by PortStatus, and that port
                             // leads to 99. Any other port, or a PortStatus of null or 0, makes the
                             // path invalid.
-                            if (selectorPortStatus != null && selectorPortStatus != 0 && (startPort == 99 || startPort == 0))
+                            if (selectorPortStatus != null && selectorPortStatus != 0 && (startPort == ValveDriveViewModelBase.CenterPortNumber || startPort == 0))
                             {
                                 targetPort = selectorPortStatus;
                             }
                             else if (selectorPortStatus != null && selectorPortStatus != 0 && startPort == selectorPortStatus)//If the Port is the same as the status -> in valveDriver the port is any how not important
                             {
-                                targetPort = 99;
+                                targetPort = ValveDriveViewModelBase.CenterPortNumber;
                             }
                             else
                             {
@@ -2696,7 +2696,7 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                             // At an injector, the next connection is the one whose start or target
                             // is this valve's exit port. invertPointConnection says which end of
                             // it leads on: the target end when it was found by its start.
-                            if (currentSelectorValveDrive == null && targetPort != 99) //if its a injector and the target port is not 99
+                            if (currentSelectorValveDrive == null && targetPort != ValveDriveViewModelBase.CenterPortNumber) //if its a injector and the target port is not 99
                             {
                                 currentConnection = valveDriveConnections.Where(x => x.StartParentObject != null).FirstOrDefault(x => x.StartParentObject.Equals(nextParentValueDrive) && x.StartChildObject.Equals(targetPort));
                                 invertPointConnection = true;
@@ -2766,7 +2766,7 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                             }
                             else
                             {
-                                if (targetPort == 99)
+                                if (targetPort == ValveDriveViewModelBase.CenterPortNumber)
                                 {
                                     invertPointConnection = !invertPointConnection;
                                 }
@@ -2815,9 +2815,9 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                                     {
                                         // 1 Search for valve drive line
                                         currentLine = connection1.Lines.FirstOrDefault(x => (x.Type == "Pump" || x.Type == "Sampler") && !x.StartPointFromInOrOutput.X.Equals(0));
-                                        if (currentLine == null && connection1.StartChildObject == 99)// 2 Search for valve drive connection line which top (99)
+                                        if (currentLine == null && connection1.StartChildObject == ValveDriveViewModelBase.CenterPortNumber)// 2 Search for valve drive connection line which top (99)
                                         {
-                                            currentLine = connection1.Lines.FirstOrDefault(x => x.PortFromTo == 99);
+                                            currentLine = connection1.Lines.FirstOrDefault(x => x.PortFromTo == ValveDriveViewModelBase.CenterPortNumber);
                                         }
                                         if (currentLine == null) //2 Search for valve drive line which has waste/detector/column+detector
                                         {
