@@ -144,8 +144,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             {
                 // A null or unrecognised input selects the "none" entry, which is itself null when
                 // none is not allowed.
-                var moHelper = EnumValues.FirstOrDefault(p => p.MachineObjectReference == null);
-                return moHelper;
+                return EnumValues.FirstOrDefault(p => p.MachineObjectReference == null);
             }
             return null;
         }

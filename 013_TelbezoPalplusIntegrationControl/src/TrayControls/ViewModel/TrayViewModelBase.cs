@@ -372,8 +372,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
             {
                 return null;
             }
-             var searchedPosition = matchingSlot.Positions.FirstOrDefault(p => p.Index == index);
-            return searchedPosition;
+            return matchingSlot.Positions.FirstOrDefault(p => p.Index == index);
 
         }
         /// <summary>
