@@ -361,9 +361,9 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
             int sumSlotSpans = 0;
             for (int i = 0; i < index; i ++)
             {
-                var tst = GetSlot(i);
-                var tst_t = tst.TrayType;
-                sumSlotSpans += (tst_t != null) ? tst_t.SlotSpan : 0;
+                var slot = GetSlot(i);
+                var trayType = slot.TrayType;
+                sumSlotSpans += (trayType != null) ? trayType.SlotSpan : 0;
             }
             return (sumSlotSpans > index);
         }

@@ -28,8 +28,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// </summary>
         public TrayViewModel()
         {
-            var so = new ResourceDictionary();
-            so.Source = new Uri(
+            var trayResources = new ResourceDictionary();
+            trayResources.Source = new Uri(
                 "/Telbezo.Palplus.Integration.Controls;component/Implementation/TrayControls/WPF/TrayResources.xaml",
                 UriKind.RelativeOrAbsolute);
             // The sequence mode is selected at start, so SelectedSelectionMode has a value before

@@ -130,14 +130,14 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                 }
                 if (customRackType != null)
                 {
-                    var rt = new TrayType(customRackType);
+                    var customTrayType = new TrayType(customRackType);
                     foreach (var cavity in this.ControlConfiguration.GetRackCavityDescription(customRackType.Children))
                     {
-                        rt.AddCavity(cavity);
+                        customTrayType.AddCavity(cavity);
                     }
                     // Column and row are assigned only after every cavity has been added.
-                    rt.SetCavitiyColumnAndRow();
-                    this.rackTypes.Add(rt);
+                    customTrayType.SetCavitiyColumnAndRow();
+                    this.rackTypes.Add(customTrayType);
                     continue;
                 }
             }
@@ -154,13 +154,13 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                 }
                 if (customWellplateType != null)
                 {
-                    var rt = new TrayType(customWellplateType);
+                    var customTrayType = new TrayType(customWellplateType);
                     foreach (var cavity in this.ControlConfiguration.GetWellplateCavityDescription(customWellplateType.Children))
                     {
-                        rt.AddCavity(cavity);
+                        customTrayType.AddCavity(cavity);
                     }
-                    rt.SetCavitiyColumnAndRow();
-                    this.rackTypes.Add(rt);
+                    customTrayType.SetCavitiyColumnAndRow();
+                    this.rackTypes.Add(customTrayType);
                     continue;
                 }
             }

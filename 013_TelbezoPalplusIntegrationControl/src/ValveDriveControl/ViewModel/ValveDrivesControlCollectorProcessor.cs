@@ -56,8 +56,8 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.ViewModel
 			if (showLocation != null)
 			{
 				// bool.Parse throws on text other than "true" or "false" in any case.
-				bool b = bool.Parse(showLocation);
-				Model.UpdateShowLocation(guid, b);
+				bool locationShown = bool.Parse(showLocation);
+				Model.UpdateShowLocation(guid, locationShown);
 				return;
 			}
 			Model.UpdateValveDrive(guid, port, status);
