@@ -453,26 +453,26 @@ namespace ChronosCSVImport
 
 		private void btnSampleListSelect_Click(object sender, EventArgs e)
 		{
-			using var ofd = new SaveFileDialog();
+			using var saveDialog = new SaveFileDialog();
 			if (txSampleListFile.Text == "")
-				ofd.InitialDirectory = SamplePath;
+				saveDialog.InitialDirectory = SamplePath;
 			else
 			{
 				if (!string.IsNullOrWhiteSpace(SampleListName))
-					ofd.InitialDirectory = Path.GetDirectoryName(SampleListName);
+					saveDialog.InitialDirectory = Path.GetDirectoryName(SampleListName);
 
-				ofd.FileName = SampleListName;
+				saveDialog.FileName = SampleListName;
 			}
 
-			ofd.DefaultExt = "csl";
-			ofd.Filter = LocalizeCSVImport.frmCSVImportWizard_btnSampleListSelect_Click_Chronos_Sample_List____csl____csl;
+			saveDialog.DefaultExt = "csl";
+			saveDialog.Filter = LocalizeCSVImport.frmCSVImportWizard_btnSampleListSelect_Click_Chronos_Sample_List____csl____csl;
 			// SaveFileDialog confirms before an existing sample list is chosen for overwriting.
-			ofd.OverwritePrompt = true;
+			saveDialog.OverwritePrompt = true;
 
-			if (ofd.ShowDialog(this) == DialogResult.Cancel) //If User cancelled
+			if (saveDialog.ShowDialog(this) == DialogResult.Cancel) //If User cancelled
 				return;
 
-			txSampleListFile.Text = ofd.FileName;
+			txSampleListFile.Text = saveDialog.FileName;
 			SampleListName = txSampleListFile.Text;
 		}
 

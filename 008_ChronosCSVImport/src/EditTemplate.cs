@@ -169,8 +169,8 @@ namespace ChronosCSVImport
 
                 // Read template XML
                 dataSet1 = new System.Data.DataSet();
-                TextReader exittmp = new StringReader(TemplateXML);
-                dataSet1.ReadXml(exittmp, XmlReadMode.Auto);
+                TextReader templateReader = new StringReader(TemplateXML);
+                dataSet1.ReadXml(templateReader, XmlReadMode.Auto);
 
                 if (Separator == '\t')
                 {
@@ -321,10 +321,10 @@ namespace ChronosCSVImport
             if (NewList.Any())
             {
                 XElement element = tmpdoc.Descendants("Columns").FirstOrDefault();
-                foreach (string str in NewList)
+                foreach (string columnName in NewList)
                 {
                     // Added columns start unused and mapped to CSV column 1.
-                    element?.Add(new XElement("column", new XAttribute("use", "False"), new XAttribute("name", str), new XAttribute("no", "1")));
+                    element?.Add(new XElement("column", new XAttribute("use", "False"), new XAttribute("name", columnName), new XAttribute("no", "1")));
                 }
             }
 
@@ -480,47 +480,47 @@ namespace ChronosCSVImport
                     XDocument linqdoc = XDocument.Parse(dataSet1.GetXml());
                     XDeclaration toppart = new XDeclaration("1.0", "UTF-8", null);
                     linqdoc.Declaration = toppart;
-                    XElement hasheaderx = linqdoc.Root.Descendants(TagHasHeaderRow).FirstOrDefault();
-                    if (hasheaderx == null)
+                    XElement hasHeaderElement = linqdoc.Root.Descendants(TagHasHeaderRow).FirstOrDefault();
+                    if (hasHeaderElement == null)
                     {
-                        hasheaderx = new XElement(TagHasHeaderRow);
-                        linqdoc.Root.Add(hasheaderx);
+                        hasHeaderElement = new XElement(TagHasHeaderRow);
+                        linqdoc.Root.Add(hasHeaderElement);
                     }
-                    hasheaderx.Value = HasHeader.ToString();
+                    hasHeaderElement.Value = HasHeader.ToString();
 
-                    XElement sepx = linqdoc.Root.Descendants(TagCSVSeparator).FirstOrDefault();
-                    if (sepx == null)
+                    XElement separatorElement = linqdoc.Root.Descendants(TagCSVSeparator).FirstOrDefault();
+                    if (separatorElement == null)
                     {
-                        sepx = new XElement(TagCSVSeparator);
-                        linqdoc.Root.Add(sepx);
+                        separatorElement = new XElement(TagCSVSeparator);
+                        linqdoc.Root.Add(separatorElement);
                     }
                     // The tab is written as the text \t, mirroring txSeparator_TextChanged and
                     // ReadCSV.
                     if (Separator == '\t')
                     {
-                        sepx.Value = "\\t";
+                        separatorElement.Value = "\\t";
 
                     }
                     else
                     {
-                        sepx.Value = Separator.ToString();
+                        separatorElement.Value = Separator.ToString();
                     }
 
-                    XElement starttx = linqdoc.Root.Descendants(TagStartingRow).FirstOrDefault();
-                    if (starttx == null)
+                    XElement startingRowElement = linqdoc.Root.Descendants(TagStartingRow).FirstOrDefault();
+                    if (startingRowElement == null)
                     {
-                        starttx = new XElement(TagStartingRow);
-                        linqdoc.Root.Add(starttx);
+                        startingRowElement = new XElement(TagStartingRow);
+                        linqdoc.Root.Add(startingRowElement);
                     }
-                    starttx.Value = FirstRow.ToString();
+                    startingRowElement.Value = FirstRow.ToString();
 
-                    XElement pcx = linqdoc.Root.Descendants(TagPossibleColumns).FirstOrDefault();
-                    if (pcx == null)
+                    XElement possibleColumnsElement = linqdoc.Root.Descendants(TagPossibleColumns).FirstOrDefault();
+                    if (possibleColumnsElement == null)
                     {
-                        pcx = new XElement(TagPossibleColumns);
-                        linqdoc.Root.Add(pcx);
+                        possibleColumnsElement = new XElement(TagPossibleColumns);
+                        linqdoc.Root.Add(possibleColumnsElement);
                     }
-                    pcx.Value = PossibleColumns.ToString();
+                    possibleColumnsElement.Value = PossibleColumns.ToString();
 
                     linqdoc.Save(Template);
 
