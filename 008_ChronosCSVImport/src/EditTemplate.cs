@@ -139,8 +139,7 @@ namespace ChronosCSVImport
                 // The first ckHeaderRow_CheckedChanged after this point only clears the flag and
                 // returns.
                 mStartup = true;
-                string srvalue = startrow.Value;
-                FirstRow = int.Parse(srvalue);
+                FirstRow = int.Parse(startrow.Value);
                 numStartingRow.Value = FirstRow;
             }
             else
@@ -155,8 +154,7 @@ namespace ChronosCSVImport
             mStartup = true;
 
             // Separator must be set before ReadCSV, because GetCSVColumns splits the line with it.
-            char l = CSVWizard.GetSeparatorFromDoc(templatedoc);
-            Separator = l;
+            Separator = CSVWizard.GetSeparatorFromDoc(templatedoc);
 
             ReadCSV();
         }
@@ -478,8 +476,7 @@ namespace ChronosCSVImport
                     // GetXml produces no declaration, and any of the four setting elements it
                     // lacks are appended at the end of the root.
                     XDocument linqdoc = XDocument.Parse(dataSet1.GetXml());
-                    XDeclaration toppart = new XDeclaration("1.0", "UTF-8", null);
-                    linqdoc.Declaration = toppart;
+                    linqdoc.Declaration = new XDeclaration("1.0", "UTF-8", null);
                     XElement hasHeaderElement = linqdoc.Root.Descendants(TagHasHeaderRow).FirstOrDefault();
                     if (hasHeaderElement == null)
                     {
