@@ -68,12 +68,12 @@ namespace JaldaVo.Chronos.Plugins.WriteToPDF
         public WriteToPDF()
         {
             var fontListAttribute = new FontListAttribute();
-            IEnumerator i = fontListAttribute.GetEnumerator();
+            IEnumerator fontFamilies = fontListAttribute.GetEnumerator();
             // If no system font families exist, FontFamily stays null and the renderer's default
             // font is used.
-            if (i.MoveNext())
+            if (fontFamilies.MoveNext())
             {
-                FontFamily = i.Current.ToString(); // default to first possible member of System.Windows.Media.Fonts.SystemFontFamilies (!= Fonts.SystemFontFamilies ...)
+                FontFamily = fontFamilies.Current.ToString(); // default to first possible member of System.Windows.Media.Fonts.SystemFontFamilies (!= Fonts.SystemFontFamilies ...)
             }
             Author = String.Format(@"{0}\{1}", System.Environment.UserDomainName,
                                                System.Environment.UserName);
