@@ -103,8 +103,7 @@ namespace JaldaVo.Chronos.Plugins.WriteToPDF
                 System.IO.File.Delete(File);
             }
             StringBuilder input = GetTextToAdd();
-            string filename = File;
-            DumpTextToPdf(input, filename);
+            DumpTextToPdf(input, File);
             // Only a textfile input has a source file; for Verbatim, Input is the text itself and
             // must never be deleted.
             if (DeleteSourceFileAfterPDFCreation && InputType == InputTypes.Textfile)
