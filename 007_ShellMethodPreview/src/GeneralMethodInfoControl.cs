@@ -94,10 +94,10 @@ namespace ShellMethodPreview
                 Size maxSize = new Size(label.Width - label.Padding.Horizontal, int.MaxValue);
                 maxSize = TextRenderer.MeasureText(label.Text, label.Font, maxSize,
                                 TextFormatFlags.TextBoxControl | TextFormatFlags.WordBreak | TextFormatFlags.LeftAndRightPadding);
-                var emHeight = label.Font.FontFamily;
+                var fontFamily = label.Font.FontFamily;
                 // Adds one line's spacing as slack. Example: line spacing 2355 and em height 2048
                 // at size 9 give 2355 * 9 / 2048 ≈ 10.35, truncated to 10.
-                label.Height = maxSize.Height + label.Padding.Vertical + (int)(emHeight.GetLineSpacing(label.Font.Style) * label.Font.Size / emHeight.GetEmHeight(label.Font.Style));
+                label.Height = maxSize.Height + label.Padding.Vertical + (int)(fontFamily.GetLineSpacing(label.Font.Style) * label.Font.Size / fontFamily.GetEmHeight(label.Font.Style));
             }
             finally
             {

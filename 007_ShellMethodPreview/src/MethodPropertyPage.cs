@@ -67,15 +67,15 @@ namespace ShellMethodPreview
         /// </summary>
         internal void CheckSize()
         {
-            var somePtr = Handle;
+            var windowHandle = Handle;
 
             do
             {
-                somePtr = GeneralMethodInfoControl.GetParent(somePtr);
-            } while (somePtr != System.IntPtr.Zero && WindowsAPI.GetWindowText(somePtr) != "Property Page");
-            if (somePtr != System.IntPtr.Zero)
+                windowHandle = GeneralMethodInfoControl.GetParent(windowHandle);
+            } while (windowHandle != System.IntPtr.Zero && WindowsAPI.GetWindowText(windowHandle) != "Property Page");
+            if (windowHandle != System.IntPtr.Zero)
             {
-                var newSize = GeneralMethodInfoControl.GetSizeFromHandle(somePtr);
+                var newSize = GeneralMethodInfoControl.GetSizeFromHandle(windowHandle);
                 Size = newSize;
                 // The content takes the client area so it fills the page inside its borders.
                 mContent.Size = ClientSize;
