@@ -75,8 +75,7 @@ namespace ShellMethodPreview
             } while (windowHandle != System.IntPtr.Zero && WindowsAPI.GetWindowText(windowHandle) != "Property Page");
             if (windowHandle != System.IntPtr.Zero)
             {
-                var newSize = GeneralMethodInfoControl.GetSizeFromHandle(windowHandle);
-                Size = newSize;
+                Size = GeneralMethodInfoControl.GetSizeFromHandle(windowHandle);
                 // The content takes the client area so it fills the page inside its borders.
                 mContent.Size = ClientSize;
             }
