@@ -153,11 +153,11 @@ namespace JaldaVo.ChemstationControl
                   if ((type.Name.ToLowerInvariant().Contains("parameter")) && type.IsClass && typeof(Form).IsAssignableFrom(type))
                   {
                      searchLog.Add("Candidate type " + type.Name);
-                     var ctr = type.GetConstructor(Type.EmptyTypes);
+                     var constructor = type.GetConstructor(Type.EmptyTypes);
 
-                     if (ctr != null)
+                     if (constructor != null)
                      {
-                        using (var myDlg = ctr.Invoke(new object[] {}) as Form)
+                        using (var myDlg = constructor.Invoke(new object[] {}) as Form)
                         {
                            // The four text boxes are required because DoTheMigration fills them; a
                            // candidate missing any of them aborts the whole search with an
@@ -218,8 +218,8 @@ namespace JaldaVo.ChemstationControl
 
       private void DoTheMigration(CmdEventArgs evarg)
       {
-         var ctr = mDlgType.GetConstructor(Type.EmptyTypes);
-         using (var myDlg = ctr.Invoke(new object[] { }) as Form)
+         var constructor = mDlgType.GetConstructor(Type.EmptyTypes);
+         using (var myDlg = constructor.Invoke(new object[] { }) as Form)
          {
             // Parameters arrive in the order registered in Install: sequence, methods, data,
             // container.
@@ -247,7 +247,7 @@ namespace JaldaVo.ChemstationControl
             SetTextBox(myDlg, "tbSequence", seqText);
             SetTextBox(myDlg, "tbMethod", methodsPath);
             SetTextBox(myDlg, "tbSource", dataPath);
-            var dtBox = SetTextBox(myDlg, "tbDestination", containerPath);
+            var destinationBox = SetTextBox(myDlg, "tbDestination", containerPath);
 
             var btStart = FindControl<Button>(myDlg, "btStart");
 
@@ -278,7 +278,7 @@ namespace JaldaVo.ChemstationControl
             // Success is judged by the destination box being empty afterwards; a non-empty
             // tbDestination after the start action is treated as a failed migration, so the user
             // gets the dialog's tbResult text and then the dialog itself.
-            if ((dtBox != null) && (!string.IsNullOrEmpty(dtBox.Text)))
+            if ((destinationBox != null) && (!string.IsNullOrEmpty(destinationBox.Text)))
             {
                var errMsg = string.Format("Something went wrong during migration:\r\n\"{0}\"", GetErrMsg(myDlg));
                MessageBox.Show(errMsg, "Sequence Container Migration", MessageBoxButtons.OK, MessageBoxIcon.Warning);
