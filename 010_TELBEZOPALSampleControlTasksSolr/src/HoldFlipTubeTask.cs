@@ -295,7 +295,7 @@ namespace TELBEZO.PALSampleControl.Tasks.SolriLin
 
             // The value is in millimetres: it becomes the plunger movement of 40 mm in the press
             // step.
-            var pressTime = 40;
+            var plungerTravel = 40;
 
             // ChangeTool runs only when a tool is supplied. With null, the tool already on the
             // head is kept and checked below.
@@ -362,7 +362,7 @@ namespace TELBEZO.PALSampleControl.Tasks.SolriLin
 			// stops on contact instead of forcing the full distance.
 			MoveTorqueMode(3, q(10, "mm"), q(0.3, "A"));
 			// The plunger moves 40 mm at 50 mm/s. With a 40 mm move this takes about 0.8 s.
-			MovePlunger(q(pressTime, "mm"), q(50, "mm/s"));
+			MovePlunger(q(plungerTravel, "mm"), q(50, "mm/s"));
 			// A relative Z move of -120 mm lifts the held tube clear before the move to the
 			// destination. The final true asks for a direct movement.
 			MoveRelative(null, null, null, q(-120, "mm"), null, null, true);
