@@ -42,13 +42,13 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         void ITask.Execute()
         {
             // The activity name string must match the device script.
-            IActivity _Act = _host.CreateActivity("PTGCTime");
+            IActivity activity = _host.CreateActivity("PTGCTime");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

@@ -46,15 +46,15 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         
         void ITask.Execute()
         {
-            IActivity _Act = _host.CreateActivity("PTGasISTD");
+            IActivity activity = _host.CreateActivity("PTGasISTD");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
              // The bool is passed as is under the key "isISTDGasPortOpen".
-             _Act["isISTDGasPortOpen"] = this.IsISTDGasPortOpen;
+             activity["isISTDGasPortOpen"] = this.IsISTDGasPortOpen;
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

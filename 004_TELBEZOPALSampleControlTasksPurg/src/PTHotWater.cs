@@ -43,16 +43,16 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         
         void ITask.Execute()
         {
-            IActivity _Act = _host.CreateActivity("PTHotWater");
+            IActivity activity = _host.CreateActivity("PTHotWater");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
              // Both temperature and the flag are always sent, even when heating is disabled.
-             _Act["temperature"] = this.Temperature;
-             _Act["isEnabled"] = this.IsEnabled;
+             activity["temperature"] = this.Temperature;
+             activity["isEnabled"] = this.IsEnabled;
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

@@ -45,17 +45,17 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         
         void ITask.Execute()
         {
-            IActivity _Act = _host.CreateActivity("PTInsertISTD");
+            IActivity activity = _host.CreateActivity("PTInsertISTD");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
              // The input keys are lower camel case and must match the activity's parameter names,
              // or the script will not see them.
-             _Act["reservoirNo"] = this.ReservoirNo;
-             _Act["loadingTime"] = this.LoadingTime;
+             activity["reservoirNo"] = this.ReservoirNo;
+             activity["loadingTime"] = this.LoadingTime;
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

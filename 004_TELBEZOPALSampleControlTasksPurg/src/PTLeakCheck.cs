@@ -46,20 +46,20 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         
         void ITask.Execute()
         {
-            IActivity _Act = _host.CreateActivity("PTLeakCheck");
+            IActivity activity = _host.CreateActivity("PTLeakCheck");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
-             _Act["testTime"] = this.TestTime;
+             activity["target"] = _host.toModule(Target);
+             activity["testTime"] = this.TestTime;
              // The key is spelled "tolereance" to match the property and the activity input;
              // correcting only one side would stop the value from being passed.
-             _Act["tolereance"] = this.Tolereance;
+             activity["tolereance"] = this.Tolereance;
              // If this is false, a failed check may end without an exception, so callers cannot
              // rely on an exception to notice a leak.
-             _Act["throwExceptionWhenFailed"] = this.ThrowExceptionWhenFailed;
+             activity["throwExceptionWhenFailed"] = this.ThrowExceptionWhenFailed;
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

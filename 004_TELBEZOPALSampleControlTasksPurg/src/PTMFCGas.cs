@@ -44,15 +44,15 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         
         void ITask.Execute()
         {
-            IActivity _Act = _host.CreateActivity("PTMFCGas");
+            IActivity activity = _host.CreateActivity("PTMFCGas");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
              // The int is passed unchecked, so an out-of-range value is caught only by the script.
-             _Act["gasType"] = this.GasType;
+             activity["gasType"] = this.GasType;
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

@@ -44,15 +44,15 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         
         void ITask.Execute()
         {
-            IActivity _Act = _host.CreateActivity("PTOFlowDetect");
+            IActivity activity = _host.CreateActivity("PTOFlowDetect");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
              // The flag is always passed, so the false default is also applied to the device.
-             _Act["isEnabled"] = this.IsEnabled;
+             activity["isEnabled"] = this.IsEnabled;
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

@@ -43,13 +43,13 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         {
             // The activity name must match the script; a mismatch fails at run time, not at
             // compile time.
-            IActivity _Act = _host.CreateActivity("PTOFlowState");
+            IActivity activity = _host.CreateActivity("PTOFlowState");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

@@ -46,17 +46,17 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         
         void ITask.Execute()
         {
-            IActivity _Act = _host.CreateActivity("PTPrimeISTD");
+            IActivity activity = _host.CreateActivity("PTPrimeISTD");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
              // ReservoirNo is passed as entered, with no range check here; any bounds are left to
              // the activity.
-             _Act["reservoirNo"] = this.ReservoirNo;
-             _Act["loadingTime"] = this.LoadingTime;
+             activity["reservoirNo"] = this.ReservoirNo;
+             activity["loadingTime"] = this.LoadingTime;
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

@@ -44,13 +44,13 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         {
             // The activity name must match the device script's activity exactly; the only input
             // passed is the target module.
-            IActivity _Act = _host.CreateActivity("PTSetGCReady");
+            IActivity activity = _host.CreateActivity("PTSetGCReady");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {

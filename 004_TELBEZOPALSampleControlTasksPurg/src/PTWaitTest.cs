@@ -44,15 +44,15 @@ namespace TELBEZO.PALSampleControl.Tasks.PurgeAndTrap
         
         void ITask.Execute()
         {
-            IActivity _Act = _host.CreateActivity("PTWaitTest");
+            IActivity activity = _host.CreateActivity("PTWaitTest");
             //Inputs on Activity
-             _Act["target"] = _host.toModule(Target);
+             activity["target"] = _host.toModule(Target);
              // The Quantity is passed with its unit under the key "timeSpan".
-             _Act["timeSpan"] = this.TimeSpan;
+             activity["timeSpan"] = this.TimeSpan;
 
             try
             {
-                _host.ExecuteActivity(_Act);
+                _host.ExecuteActivity(activity);
             }
             catch (CScripting.ScriptException sx)
             {
