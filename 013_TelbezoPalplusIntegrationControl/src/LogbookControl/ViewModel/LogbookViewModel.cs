@@ -195,7 +195,7 @@ namespace Telbezo.Palplus.Integration.Controls.LogbookControl.ViewModel
 				{
 					if (string.IsNullOrEmpty(_filterColumn))
 					{
-						var tmp = _logbookEntries.Where(x =>
+						var filteredEntries = _logbookEntries.Where(x =>
 							x.Message.ToLower().Contains(_filterText.ToLower()) ||
 							x.Type.ToString().ToLower().Contains(_filterText.ToLower()) ||
 							x.DateTimeString.ToString().ToLower().Contains(_filterText.ToLower()));
@@ -208,32 +208,32 @@ namespace Telbezo.Palplus.Integration.Controls.LogbookControl.ViewModel
 							var startDateTime = DateTime.Parse(_startDate);
 							// Both date bounds are exclusive. An entry stamped exactly at the
 							// start or end time is left out.
-							tmp = tmp.Where(x => x.DateTime > startDateTime);
+							filteredEntries = filteredEntries.Where(x => x.DateTime > startDateTime);
 						}
 						//Filter end date
 						if (!string.IsNullOrEmpty(_endDate))
 						{
 							var endDateTime = DateTime.Parse(_endDate);
-							tmp = tmp.Where(x => x.DateTime < endDateTime);
+							filteredEntries = filteredEntries.Where(x => x.DateTime < endDateTime);
 
 						}
 						if (_filterType != TypeEnum.All)
 						{
-							tmp = tmp.Where(x => x.Type == _filterType);
+							filteredEntries = filteredEntries.Where(x => x.Type == _filterType);
 						}
 
-						return new ObservableCollection<LogbookEntry>(tmp);
+						return new ObservableCollection<LogbookEntry>(filteredEntries);
 					}
 				}
 				if (!string.IsNullOrEmpty(_filterColumn) && !string.IsNullOrEmpty(_filterText))
 				{
-					var tmp = _logbookEntries.Where(x =>
+					var filteredEntries = _logbookEntries.Where(x =>
 							x.Type.ToString().ToLower().Contains(_filterText.ToLower()));
 					if (_filterType != TypeEnum.All)
 					{
-						tmp = tmp.Where(x => x.Type == _filterType);
+						filteredEntries = filteredEntries.Where(x => x.Type == _filterType);
 					}
-					return new ObservableCollection<LogbookEntry>(tmp);
+					return new ObservableCollection<LogbookEntry>(filteredEntries);
 				}
 				if (_filterType != TypeEnum.All)
 				{

@@ -589,8 +589,8 @@ namespace Telbezo.Palplus.Integration.Controls.TemperatureChartControl.ViewModel
                     DateTime dt = DateTime.FromOADate(datapoint.GetDataPoint().X);
                     // The temperature is written with one decimal, in whatever unit the stored
                     // points currently hold.
-                    string temp = datapoint.GetDataPoint().Y.ToString("0.0");
-                    sw.WriteLine(dt + "\t" + temp);
+                    string temperature = datapoint.GetDataPoint().Y.ToString("0.0");
+                    sw.WriteLine(dt + "\t" + temperature);
                 }
                 sw.WriteLine("");
             }

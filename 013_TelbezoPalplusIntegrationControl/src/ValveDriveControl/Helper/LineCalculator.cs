@@ -1788,11 +1788,11 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                 }
             }
             //add the new points and remove the old vertical lines
-            foreach (var interPols in intersectionlines)
+            foreach (var intersectionLine in intersectionlines)
             {
                 // Crossed vertical lines are removed here; GetIntersectionLines adds their
                 // replacements.
-                connection.Lines.Remove(interPols.VerticalLine);
+                connection.Lines.Remove(intersectionLine.VerticalLine);
             }
             return intersectionlines;
         }

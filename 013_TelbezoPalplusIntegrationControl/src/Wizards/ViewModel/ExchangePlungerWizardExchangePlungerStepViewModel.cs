@@ -378,9 +378,9 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
                 // The move uses the arm itself, not the tool axis, as the machine object.
                 using (var session = actitityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Next: Wizard Park Tool Step"))
                 {
-                    var moveToTou = actitityExecutor.Create<MoveToEjectPositionUtility>();
-                    moveToTou.MachineObject.Value = this.parent.RobotArm.Arm.GetReference();
-                    session.EndExecuteActivity(session.BeginExecuteActivity(moveToTou));
+                    var moveToEjectPosition = actitityExecutor.Create<MoveToEjectPositionUtility>();
+                    moveToEjectPosition.MachineObject.Value = this.parent.RobotArm.Arm.GetReference();
+                    session.EndExecuteActivity(session.BeginExecuteActivity(moveToEjectPosition));
                 }
             }
             catch (PalException ex)
