@@ -1987,18 +1987,18 @@ namespace Telbezo.Palplus.Integration.Controls.ValveDriveControl.Helper
                 {
                     if (i != intersectionPoints.Count - 1)
                     {
-                        var vl = new Line(type, lineColor);
+                        var verticalLine = new Line(type, lineColor);
                         if (intersectionPoints[i].Y > intersectionPoints[i + 1].Y)
                         {
-                            vl.From = new Point(intersectionPoints[i].X, intersectionPoints[i].Y - this.crossingDistancePoint);
-                            vl.To = new Point(intersectionPoints[i + 1].X, intersectionPoints[i + 1].Y + this.crossingDistancePoint);
+                            verticalLine.From = new Point(intersectionPoints[i].X, intersectionPoints[i].Y - this.crossingDistancePoint);
+                            verticalLine.To = new Point(intersectionPoints[i + 1].X, intersectionPoints[i + 1].Y + this.crossingDistancePoint);
                         }
                         else
                         {
-                            vl.From = new Point(intersectionPoints[i].X, intersectionPoints[i].Y + this.crossingDistancePoint);
-                            vl.To = new Point(intersectionPoints[i + 1].X, intersectionPoints[i + 1].Y - this.crossingDistancePoint);
+                            verticalLine.From = new Point(intersectionPoints[i].X, intersectionPoints[i].Y + this.crossingDistancePoint);
+                            verticalLine.To = new Point(intersectionPoints[i + 1].X, intersectionPoints[i + 1].Y - this.crossingDistancePoint);
                         }
-                        allLines.Add(vl);
+                        allLines.Add(verticalLine);
                     }
                 }
             }

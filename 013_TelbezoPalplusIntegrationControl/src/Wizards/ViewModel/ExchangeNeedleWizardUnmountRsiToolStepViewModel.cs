@@ -85,8 +85,8 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
                     // so Reset starts only after homing has finished.
                     session.EndExecuteActivity(session.BeginExecuteActivity(homeActivty, null));
 
-                    Reset resetActvity = executor.Create<Reset>();
-                    session.EndExecuteActivity(session.BeginExecuteActivity(resetActvity, null));
+                    Reset resetActivity = executor.Create<Reset>();
+                    session.EndExecuteActivity(session.BeginExecuteActivity(resetActivity, null));
                 }
             }
             catch (PalException exception)

@@ -206,16 +206,16 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
         {
             try
             {
-                var actitityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
+                var activityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
 
                 // The session text says Cancel because this method also finishes the step after
                 // Next.
-                using (var session = actitityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Cancel: Wizard Exchange Plunger Step"))
+                using (var session = activityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Cancel: Wizard Exchange Plunger Step"))
                 {
                     Reset resetActivity;
                     if (this.isRsi)
                     {
-                        var homeToolActivity = actitityExecutor.Create<HomeAxisUtility>();
+                        var homeToolActivity = activityExecutor.Create<HomeAxisUtility>();
                         // The tool axis is the first arm child whose description name starts with
                         // "DriveW". If there is none, the activity gets a null machine object.
                         homeToolActivity.MachineObject.Value = this.parent.RobotArm.Arm.Children.FirstOrDefault(c => c.DescriptionName.StartsWith("DriveW"));
@@ -224,7 +224,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
                     // Reset always runs after the optional tool homing, inside the same session,
                     // so both steps share one begin and end.
-                    resetActivity = actitityExecutor.Create<Reset>();
+                    resetActivity = activityExecutor.Create<Reset>();
                     session.EndExecuteActivity(session.BeginExecuteActivity(resetActivity));
                 }
             }
@@ -275,11 +275,11 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
             try
             {
-                var actitityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
+                var activityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
 
-                using (var session = actitityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Cancel: Wizard Exchange Plunger Step"))
+                using (var session = activityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Cancel: Wizard Exchange Plunger Step"))
                 {
-                    var changeToolActivity = actitityExecutor.Create<ChangeTool>();
+                    var changeToolActivity = activityExecutor.Create<ChangeTool>();
                     // This relies on IsToolInParkstation having set updatedCurrentTool to a
                     // non-null tool just before. Deactivate checks it first for that reason.
                     changeToolActivity.Tool.Value = this.updatedCurrentTool.GetReference();
@@ -373,12 +373,12 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
             try
             {
-                var actitityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
+                var activityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
 
                 // The move uses the arm itself, not the tool axis, as the machine object.
-                using (var session = actitityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Next: Wizard Park Tool Step"))
+                using (var session = activityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Next: Wizard Park Tool Step"))
                 {
-                    var moveToEjectPosition = actitityExecutor.Create<MoveToEjectPositionUtility>();
+                    var moveToEjectPosition = activityExecutor.Create<MoveToEjectPositionUtility>();
                     moveToEjectPosition.MachineObject.Value = this.parent.RobotArm.Arm.GetReference();
                     session.EndExecuteActivity(session.BeginExecuteActivity(moveToEjectPosition));
                 }
@@ -407,11 +407,11 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
             try
             {
-                var actitityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
+                var activityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
 
-                using (var session = actitityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Next: Wizard Exchange Plunger Step"))
+                using (var session = activityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Next: Wizard Exchange Plunger Step"))
                 {
-                    var homeToolActivity = actitityExecutor.Create<HomeAxisUtility>();
+                    var homeToolActivity = activityExecutor.Create<HomeAxisUtility>();
                     // Mounting an RSI tool means homing the tool axis only. No change tool
                     // activity is issued.
                     homeToolActivity.MachineObject.Value = this.parent.RobotArm.Arm.Children.FirstOrDefault(c => c.DescriptionName.StartsWith("DriveW"));

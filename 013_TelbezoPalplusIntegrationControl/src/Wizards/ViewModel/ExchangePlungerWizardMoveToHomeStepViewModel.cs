@@ -112,16 +112,16 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
             try
             {
-                var actitityExecutor = new ActivityExecutorHelper(this._parent.DataSource.GetServices());
+                var activityExecutor = new ActivityExecutorHelper(this._parent.DataSource.GetServices());
 
-                using (var session = actitityExecutor.BeginSession(this._parent.RobotArm.Orientation, "Next: Wizard Move to Home Step"))
+                using (var session = activityExecutor.BeginSession(this._parent.RobotArm.Orientation, "Next: Wizard Move to Home Step"))
                 {
                     // The tool axis is homed before the arm moves home, both within one session.
-                    var homeToolActivity = actitityExecutor.Create<HomeAxisUtility>();
+                    var homeToolActivity = activityExecutor.Create<HomeAxisUtility>();
                     homeToolActivity.MachineObject.Value = this._parent.RobotArm.Arm.Children.FirstOrDefault(c => c.DescriptionName.StartsWith("DriveW"));
                     session.EndExecuteActivity(session.BeginExecuteActivity(homeToolActivity));
 
-                    var homeActivity = actitityExecutor.Create<MoveToHomeUtility>();
+                    var homeActivity = activityExecutor.Create<MoveToHomeUtility>();
                     homeActivity.MachineObject.Value = this._parent.RobotArm.Arm.GetReference();
                     session.EndExecuteActivity(session.BeginExecuteActivity(homeActivity));
                 }
@@ -152,12 +152,12 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
             try
             {
-                var actitityExecutor = new ActivityExecutorHelper(this._parent.DataSource.GetServices());
+                var activityExecutor = new ActivityExecutorHelper(this._parent.DataSource.GetServices());
 
                 // The session text names a different step but the activity is only a reset.
-                using (var session = actitityExecutor.BeginSession(this._parent.RobotArm.Orientation, "Cancel: Wizard Set Needle Type Step"))
+                using (var session = activityExecutor.BeginSession(this._parent.RobotArm.Orientation, "Cancel: Wizard Set Needle Type Step"))
                 {
-                    var resetActivity = actitityExecutor.Create<Reset>();
+                    var resetActivity = activityExecutor.Create<Reset>();
                     session.EndExecuteActivity(session.BeginExecuteActivity(resetActivity));
                 }
             }

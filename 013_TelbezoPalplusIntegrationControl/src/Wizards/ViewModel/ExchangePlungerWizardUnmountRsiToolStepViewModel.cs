@@ -129,17 +129,17 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
 
             try
             {
-                var actitityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
+                var activityExecutor = new ActivityExecutorHelper(this.parent.DataSource.GetServices());
 
-                using (var session = actitityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Cancel: Wizard Move to Exchange Position Step"))
+                using (var session = activityExecutor.BeginSession(this.parent.RobotArm.Orientation, "Cancel: Wizard Move to Exchange Position Step"))
                 {
-                    var homeToolActivity = actitityExecutor.Create<HomeAxisUtility>();
+                    var homeToolActivity = activityExecutor.Create<HomeAxisUtility>();
                     // The tool axis, found by the "DriveW" prefix, is homed before the reset, in
                     // the same order as the exchange step's cancel path.
                     homeToolActivity.MachineObject.Value = this.parent.RobotArm.Arm.Children.FirstOrDefault(c => c.DescriptionName.StartsWith("DriveW"));
                     session.EndExecuteActivity(session.BeginExecuteActivity(homeToolActivity));
 
-                    var resetActivity = actitityExecutor.Create<Reset>();
+                    var resetActivity = activityExecutor.Create<Reset>();
                     session.EndExecuteActivity(session.BeginExecuteActivity(resetActivity));
                 }
             }
