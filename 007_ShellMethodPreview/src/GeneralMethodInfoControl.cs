@@ -33,26 +33,26 @@ namespace ShellMethodPreview
         {
             try
             {
-                var someXmlFile = System.Xml.Linq.XDocument.Load(selectedFilePath);
+                var methodDocument = System.Xml.Linq.XDocument.Load(selectedFilePath);
                 // Element names carry no namespace, so Name or Description inside an XML namespace
                 // are not found and the placeholder shows.
-                var someName = someXmlFile.Root?.Element("Name");
-                var someDescription = someXmlFile.Root?.Element("Description");
+                var nameElement = methodDocument.Root?.Element("Name");
+                var descriptionElement = methodDocument.Root?.Element("Description");
 
                 // Value joins the text of all descendants; a missing or empty element gets the
                 // placeholder string.
-                if (!string.IsNullOrEmpty(someName?.Value))
+                if (!string.IsNullOrEmpty(nameElement?.Value))
                 {
-                    lblMethodName.Text = someName.Value;
+                    lblMethodName.Text = nameElement.Value;
                 }
                 else
                 {
                     lblMethodName.Text = LocalizeShellMethodPreview.ChronosMethodPreviewControl_DoPreview__method_name_not_set_;
                 }
 
-                if (!string.IsNullOrEmpty(someDescription?.Value))
+                if (!string.IsNullOrEmpty(descriptionElement?.Value))
                 {
-                    lblDescription.Text = someDescription.Value;
+                    lblDescription.Text = descriptionElement.Value;
                 }
                 else
                 {

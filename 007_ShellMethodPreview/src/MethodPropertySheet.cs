@@ -38,20 +38,20 @@ namespace ShellMethodPreview
         /// </summary>
         protected override IEnumerable<SharpPropertyPage> CreatePages()
         {
-            var someMethodPages = new List<MethodPropertyPage>();
-            foreach (string someFilePath in mFilesToShow)
+            var methodPages = new List<MethodPropertyPage>();
+            foreach (string filePath in mFilesToShow)
             {
-                var somePage = new MethodPropertyPage();
+                var page = new MethodPropertyPage();
                 try
                 {
-                    someMethodPages.Add(somePage);
+                    methodPages.Add(page);
                 }
                     // ReSharper disable once EmptyGeneralCatchClause
                 catch
                 {
                 }
             }
-            return someMethodPages;
+            return methodPages;
         }
 
         #endregion
