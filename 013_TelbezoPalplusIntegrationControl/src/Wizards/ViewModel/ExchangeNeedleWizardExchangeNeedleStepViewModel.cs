@@ -306,9 +306,9 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
             {
                 foreach (IMachineObjectData parkstation in parkstations)
                 {
-                    MachineObjectReference tempParentExced = parkstation.Children.FirstOrDefault(x => x.ObjectId.Equals(this.updatedCurrentTool.Parent.ObjectId));
+                    MachineObjectReference toolParentSlot = parkstation.Children.FirstOrDefault(x => x.ObjectId.Equals(this.updatedCurrentTool.Parent.ObjectId));
 
-                    if (tempParentExced != null)
+                    if (toolParentSlot != null)
                     {
                         // The last format argument is a line break placed inside the localized
                         // text.
@@ -316,7 +316,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wizards.ViewModel
                             CultureInfo.CurrentCulture,
                             ControlsResources.ChangeNeedleTypeWizard_InfoText_RemoveNeedle,
                             this.parent.ControlConfiguration.ToolData.Name,
-                            tempParentExced.ObjectName,
+                            toolParentSlot.ObjectName,
                             parkstation.Name,
                             "\n");
 
