@@ -68,12 +68,12 @@ namespace JaldaVo.Chronos.Plugins.WriteToPDF
         public WriteToPDF()
         {
             var fontListAttribute = new FontListAttribute();
-            IEnumerator i = fontListAttribute.GetEnumerator();
+            IEnumerator fontFamilies = fontListAttribute.GetEnumerator();
             // If no system font families exist, FontFamily stays null and the renderer's default
             // font is used.
-            if (i.MoveNext())
+            if (fontFamilies.MoveNext())
             {
-                FontFamily = i.Current.ToString(); // default to first possible member of System.Windows.Media.Fonts.SystemFontFamilies (!= Fonts.SystemFontFamilies ...)
+                FontFamily = fontFamilies.Current.ToString(); // default to first possible member of System.Windows.Media.Fonts.SystemFontFamilies (!= Fonts.SystemFontFamilies ...)
             }
             Author = String.Format(@"{0}\{1}", System.Environment.UserDomainName,
                                                System.Environment.UserName);
@@ -103,8 +103,7 @@ namespace JaldaVo.Chronos.Plugins.WriteToPDF
                 System.IO.File.Delete(File);
             }
             StringBuilder input = GetTextToAdd();
-            string filename = File;
-            DumpTextToPdf(input, filename);
+            DumpTextToPdf(input, File);
             // Only a textfile input has a source file; for Verbatim, Input is the text itself and
             // must never be deleted.
             if (DeleteSourceFileAfterPDFCreation && InputType == InputTypes.Textfile)

@@ -33,26 +33,26 @@ namespace ShellMethodPreview
         {
             try
             {
-                var someXmlFile = System.Xml.Linq.XDocument.Load(selectedFilePath);
+                var methodDocument = System.Xml.Linq.XDocument.Load(selectedFilePath);
                 // Element names carry no namespace, so Name or Description inside an XML namespace
                 // are not found and the placeholder shows.
-                var someName = someXmlFile.Root?.Element("Name");
-                var someDescription = someXmlFile.Root?.Element("Description");
+                var nameElement = methodDocument.Root?.Element("Name");
+                var descriptionElement = methodDocument.Root?.Element("Description");
 
                 // Value joins the text of all descendants; a missing or empty element gets the
                 // placeholder string.
-                if (!string.IsNullOrEmpty(someName?.Value))
+                if (!string.IsNullOrEmpty(nameElement?.Value))
                 {
-                    lblMethodName.Text = someName.Value;
+                    lblMethodName.Text = nameElement.Value;
                 }
                 else
                 {
                     lblMethodName.Text = LocalizeShellMethodPreview.ChronosMethodPreviewControl_DoPreview__method_name_not_set_;
                 }
 
-                if (!string.IsNullOrEmpty(someDescription?.Value))
+                if (!string.IsNullOrEmpty(descriptionElement?.Value))
                 {
-                    lblDescription.Text = someDescription.Value;
+                    lblDescription.Text = descriptionElement.Value;
                 }
                 else
                 {
@@ -94,10 +94,10 @@ namespace ShellMethodPreview
                 Size maxSize = new Size(label.Width - label.Padding.Horizontal, int.MaxValue);
                 maxSize = TextRenderer.MeasureText(label.Text, label.Font, maxSize,
                                 TextFormatFlags.TextBoxControl | TextFormatFlags.WordBreak | TextFormatFlags.LeftAndRightPadding);
-                var emHeight = label.Font.FontFamily;
+                var fontFamily = label.Font.FontFamily;
                 // Adds one line's spacing as slack. Example: line spacing 2355 and em height 2048
                 // at size 9 give 2355 * 9 / 2048 ≈ 10.35, truncated to 10.
-                label.Height = maxSize.Height + label.Padding.Vertical + (int)(emHeight.GetLineSpacing(label.Font.Style) * label.Font.Size / emHeight.GetEmHeight(label.Font.Style));
+                label.Height = maxSize.Height + label.Padding.Vertical + (int)(fontFamily.GetLineSpacing(label.Font.Style) * label.Font.Size / fontFamily.GetEmHeight(label.Font.Style));
             }
             finally
             {
