@@ -41,8 +41,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceError", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceError", out value) ? new int?(value) : null);
             }
         }
 
@@ -50,8 +50,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("DeviceErrorName", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("DeviceErrorName", out value) ? value : null);
             }
         }
 
@@ -72,8 +72,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceState", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceState", out value) ? new int?(value) : null);
             }
         }
 
@@ -81,8 +81,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceWriteMapId", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceWriteMapId", out value) ? new int?(value) : null);
             }
         }
 

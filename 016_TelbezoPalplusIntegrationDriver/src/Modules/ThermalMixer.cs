@@ -63,8 +63,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                bool flag;
-                return (base.TryGetValue<bool>("StandbyTempControl", out flag) ? new bool?(flag) : null);
+                bool value;
+                return (base.TryGetValue<bool>("StandbyTempControl", out value) ? new bool?(value) : null);
             }
         }
     }

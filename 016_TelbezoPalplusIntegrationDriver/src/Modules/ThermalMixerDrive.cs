@@ -36,8 +36,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceError", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceError", out value) ? new int?(value) : null);
             }
         }
 
@@ -45,8 +45,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("DeviceErrorName", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("DeviceErrorName", out value) ? value : null);
             }
         }
 
@@ -66,8 +66,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceState", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceState", out value) ? new int?(value) : null);
             }
         }
 
@@ -75,8 +75,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceWriteMapId", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceWriteMapId", out value) ? new int?(value) : null);
             }
         }
 
@@ -141,8 +141,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                double num;
-                return (base.TryGetValue<double>("GearTransmissionRatio", out num) ? new double?(num) : null);
+                double value;
+                return (base.TryGetValue<double>("GearTransmissionRatio", out value) ? new double?(value) : null);
             }
         }
 
@@ -150,8 +150,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                double num;
-                return (base.TryGetValue<double>("LengthConversionFactor", out num) ? new double?(num) : null);
+                double value;
+                return (base.TryGetValue<double>("LengthConversionFactor", out value) ? new double?(value) : null);
             }
         }
 
@@ -159,8 +159,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                double num;
-                return (base.TryGetValue<double>("AccelerationConversionFactor", out num) ? new double?(num) : null);
+                double value;
+                return (base.TryGetValue<double>("AccelerationConversionFactor", out value) ? new double?(value) : null);
             }
         }
 
@@ -168,8 +168,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                double num;
-                return (base.TryGetValue<double>("JerkConversionFactor", out num) ? new double?(num) : null);
+                double value;
+                return (base.TryGetValue<double>("JerkConversionFactor", out value) ? new double?(value) : null);
             }
         }
 
@@ -177,8 +177,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                double num;
-                return (base.TryGetValue<double>("VelocityConversionFactor", out num) ? new double?(num) : null);
+                double value;
+                return (base.TryGetValue<double>("VelocityConversionFactor", out value) ? new double?(value) : null);
             }
         }
 

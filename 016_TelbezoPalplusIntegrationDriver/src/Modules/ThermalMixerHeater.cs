@@ -73,8 +73,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                bool flag;
-                return (base.TryGetValue<bool>("StandbyTempControl", out flag) ? new bool?(flag) : null);
+                bool value;
+                return (base.TryGetValue<bool>("StandbyTempControl", out value) ? new bool?(value) : null);
             }
         }
 
@@ -91,8 +91,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceError", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceError", out value) ? new int?(value) : null);
             }
         }
 
@@ -100,8 +100,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("DeviceErrorName", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("DeviceErrorName", out value) ? value : null);
             }
         }
 
@@ -121,8 +121,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceState", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceState", out value) ? new int?(value) : null);
             }
         }
 
@@ -130,8 +130,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("DeviceWriteMapId", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("DeviceWriteMapId", out value) ? new int?(value) : null);
             }
         }
 
@@ -174,8 +174,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                double num;
-                return (base.TryGetValue<double>("TemperatureSensorGain", out num) ? new double?(num) : null);
+                double value;
+                return (base.TryGetValue<double>("TemperatureSensorGain", out value) ? new double?(value) : null);
             }
         }
 

@@ -48,8 +48,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("Type", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("Type", out value) ? value : null);
             }
         }
 
@@ -57,8 +57,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("Location", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("Location", out value) ? value : null);
             }
         }
 
@@ -97,8 +97,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("ReferencePointIdLeftHead", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("ReferencePointIdLeftHead", out value) ? new int?(value) : null);
             }
         }
 
@@ -106,8 +106,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("ReferencePointIdRightHead", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("ReferencePointIdRightHead", out value) ? new int?(value) : null);
             }
         }
 
@@ -115,8 +115,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("DisplayLocation", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("DisplayLocation", out value) ? value : null);
             }
         }
 
@@ -133,8 +133,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("ToolMapId", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("ToolMapId", out value) ? new int?(value) : null);
             }
         }
 
@@ -142,8 +142,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("CouplingCount", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("CouplingCount", out value) ? new int?(value) : null);
             }
         }
 
@@ -151,8 +151,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("ReservedParkSlot", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("ReservedParkSlot", out value) ? value : null);
             }
         }
 
@@ -160,8 +160,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("Gauge", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("Gauge", out value) ? value : null);
             }
         }
 
@@ -169,8 +169,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("PointStyle", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("PointStyle", out value) ? value : null);
             }
         }
 
@@ -199,8 +199,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("NeedleGuideType", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("NeedleGuideType", out value) ? new int?(value) : null);
             }
         }
 
@@ -208,8 +208,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("ProductNumber", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("ProductNumber", out value) ? value : null);
             }
         }
 
@@ -229,8 +229,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("SyringeStatus", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("SyringeStatus", out value) ? new int?(value) : null);
             }
         }
 
@@ -238,8 +238,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("PlungerTip", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("PlungerTip", out value) ? value : null);
             }
         }
 
@@ -259,8 +259,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("BodyType", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("BodyType", out value) ? new int?(value) : null);
             }
         }
 
@@ -272,8 +272,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("StrokesCount", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("StrokesCount", out value) ? new int?(value) : null);
             }
         }
 
@@ -281,8 +281,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("MaximumStrokesCount", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("MaximumStrokesCount", out value) ? new int?(value) : null);
             }
         }
 
@@ -290,8 +290,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("RemainingStrokes", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("RemainingStrokes", out value) ? new int?(value) : null);
             }
         }
 
@@ -299,8 +299,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                int num;
-                return (base.TryGetValue<int>("StrokesAboveMaximum", out num) ? new int?(num) : null);
+                int value;
+                return (base.TryGetValue<int>("StrokesAboveMaximum", out value) ? new int?(value) : null);
             }
         }
 
@@ -348,8 +348,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("UserDescription1", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("UserDescription1", out value) ? value : null);
             }
         }
 
@@ -357,8 +357,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                string str;
-                return (base.TryGetValue<string>("UserDescription2", out str) ? str : null);
+                string value;
+                return (base.TryGetValue<string>("UserDescription2", out value) ? value : null);
             }
         }
 
@@ -366,8 +366,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                bool flag;
-                return (base.TryGetValue<bool>("IsNeedleExchangeable", out flag) ? new bool?(flag) : null);
+                bool value;
+                return (base.TryGetValue<bool>("IsNeedleExchangeable", out value) ? new bool?(value) : null);
             }
         }
 
