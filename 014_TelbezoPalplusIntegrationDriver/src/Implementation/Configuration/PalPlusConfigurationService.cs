@@ -647,11 +647,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// </summary>
         private bool StartMaintenanceMode()
         {
-            var b = false;
+            var started = false;
             try
             {
-                b = this._machineControlService.LockResource(this.Driver.ClientId, RobotResources.Maintenance);
-                if (b)
+                started = this._machineControlService.LockResource(this.Driver.ClientId, RobotResources.Maintenance);
+                if (started)
                 {
                     // Make sure we have exclusive access
                     var state = this._machineControlService.GetStateDescription();
@@ -664,26 +664,26 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 
                     this._machineControlService.EnterActivityExecutionMode(this.Driver.ClientId);
 
-                    b = true;
+                    started = true;
                 }
             }
             catch (PalAccessDeniedException pex)
             {
                 logger.Error(CultureInfo.InvariantCulture, "StartMaintenanceMode:Access denied: " + pex.Message);
-                b = false;
+                started = false;
             }
             catch (PalOperationFailedException pex)
             {
                 logger.Error(CultureInfo.InvariantCulture, "StartMaintenanceMode:Operation failed: " + pex.Message);
-                b = false;
+                started = false;
             }
             catch (PalInvalidOperationException pex)
             {
                 logger.Error(CultureInfo.InvariantCulture, "StartMaintenanceMode:Invalid operation: " + pex.Message);
-                b = false;
+                started = false;
             }
 
-            return b;
+            return started;
         }
 
         /// <summary>
@@ -692,7 +692,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
         /// </summary>
         private bool EndMaintenanceMode()
         {
-            var b = false;
+            var unlocked = false;
             try
             {
                 try
@@ -707,26 +707,26 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 }
                 finally
                 {
-                    b = this._machineControlService.UnlockResource(this.Driver.ClientId, RobotResources.Maintenance);
+                    unlocked = this._machineControlService.UnlockResource(this.Driver.ClientId, RobotResources.Maintenance);
                 }
             }
             catch (PalAccessDeniedException pex)
             {
                 logger.Error(CultureInfo.InvariantCulture, "EndMaintenanceMode:Access denied: " + pex.Message);
-                b = false;
+                unlocked = false;
             }
             catch (PalOperationFailedException pex)
             {
                 logger.Error(CultureInfo.InvariantCulture, "EndMaintenanceMode:Operation failed: " + pex.Message);
-                b = false;
+                unlocked = false;
             }
             catch (PalInvalidOperationException pex)
             {
                 logger.Error(CultureInfo.InvariantCulture, "EndMaintenanceMode:Invalid operation: " + pex.Message);
-                b = false;
+                unlocked = false;
             }
 
-            return b;
+            return unlocked;
         }
     }
 }

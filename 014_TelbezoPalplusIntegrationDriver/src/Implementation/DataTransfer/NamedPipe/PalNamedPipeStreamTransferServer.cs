@@ -104,9 +104,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.NamedPi
 
                 if (_currentReadOperation.AsyncWaitHandle.WaitOne(timeout))
                 {
-                    var num = _server.EndRead(_currentReadOperation);
+                    var bytesRead = _server.EndRead(_currentReadOperation);
                     _currentReadOperation = null;
-                    return num;
+                    return bytesRead;
                 }
             }
             catch (Exception ex)

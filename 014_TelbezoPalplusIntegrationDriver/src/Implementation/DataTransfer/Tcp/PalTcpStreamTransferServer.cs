@@ -76,9 +76,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer.Tcp
                     _currentReadOperation =  _networkStream.BeginRead(buffer, 0, buffer.Length, null, null);
                 if (_currentReadOperation.AsyncWaitHandle.WaitOne(timeout))
                 {
-                    var num = _networkStream.EndRead(_currentReadOperation);
+                    var bytesRead = _networkStream.EndRead(_currentReadOperation);
                     _currentReadOperation = null;
-                    return num;
+                    return bytesRead;
                 }
             }
             catch (Exception ex)
