@@ -105,16 +105,16 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer
                                 int datum = stream.ReadByte();
                                 if (datum == -1)
                                 {
-                                    _buffer[i] = 0XFF;
+                                    _buffer[i] = DelimiterParameters.End;
                                     loop = false;
                                     i++;
                                     break;
                                 }
 
                                 var data = (byte)datum;
-                                if (data == 0XF1 || data == 0XFF)
+                                if (data == DelimiterParameters.Escape || data == DelimiterParameters.End)
                                 {
-                                    _buffer[i] = 0XF1;
+                                    _buffer[i] = DelimiterParameters.Escape;
                                     if (++i >= _buffer.Length)
                                     {
                                         lastByte = data;

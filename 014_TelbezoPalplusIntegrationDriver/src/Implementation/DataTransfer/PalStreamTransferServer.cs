@@ -98,8 +98,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.DataTransfer
                             }
                             else
                             {
-                                valueBeginning = c == 241;
-                                if ((c == 255) && (!valueBeginning))
+                                valueBeginning = c == DelimiterParameters.Escape;
+                                if ((c == DelimiterParameters.End) && (!valueBeginning))
                                 {
                                     // A terminator with nothing before it, for example 255 255,
                                     // produces no message.
