@@ -29,7 +29,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         {
             // Agitators are recognized by their definition name, not by a capability as the other
             // updateables are; any other module throws.
-            if (!((DriverObject)module).Definition.Name.Equals("AgitatorDescription"))
+            if (!module.Definition.Name.Equals("AgitatorDescription"))
             {
                 throw new ArgumentException("Is not an Agitator");
             }
@@ -100,7 +100,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         {
             // MaxIndex is read from the module each time it is accessed; the slot list is built
             // only once, during initialization.
-            get { return ((DriverObject)module).Parameters.GetValue<int>("MaxIndex"); }
+            get { return module.Parameters.GetValue<int>("MaxIndex"); }
         }
 
         string GetVialTypeParameterName(int i)

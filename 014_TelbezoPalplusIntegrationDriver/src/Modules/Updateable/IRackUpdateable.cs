@@ -19,7 +19,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
 
         protected override void ValidateAndInitializeParameters()
         {
-            if (!((DriverObject)module).Definition.HasCapability("IRack"))
+            if (!module.Definition.HasCapability("IRack"))
             {
                 throw new ArgumentException("Not an IRack");
             }

@@ -13,7 +13,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         protected override void ValidateAndInitializeParameters()
         {
             // The module must have the ITemperatureControl capability; otherwise this throws.
-            if (!((DriverObject)module).Definition.HasCapability("ITemperatureControl"))
+            if (!module.Definition.HasCapability("ITemperatureControl"))
             {
                 throw new ArgumentException("Not an ITemperatureControl");
             }
@@ -21,7 +21,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
             RegisterWritableParameter("StandbyTemperature");
             // StandbyTempControl is registered only when the definition has it; reading the
             // property when it is not registered depends on how the indexer handles unknown names.
-            if (((DriverObject)module).Definition.HasParameter("StandbyTempControl"))
+            if (module.Definition.HasParameter("StandbyTempControl"))
             {
                 RegisterWritableParameter("StandbyTempControl");
             }

@@ -18,83 +18,83 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         {
             // The module must have the ITool capability. After that check, each parameter is
             // registered only if the module definition has it.
-            if (!((DriverObject)module).Definition.HasCapability("ITool"))
+            if (!module.Definition.HasCapability("ITool"))
             {
                 throw new ArgumentException("Not an ITool");
             }
 
-            if (((DriverObject)module).Definition.HasParameter("NeedleType"))
+            if (module.Definition.HasParameter("NeedleType"))
             {
                 RegisterWritableParameter("NeedleType");
             }
 
-            if (((DriverObject)module).Definition.HasParameter("SyringeType"))
+            if (module.Definition.HasParameter("SyringeType"))
             {
                 RegisterWritableParameter("SyringeType");
             }
 
             // Pipette tools expose NeedleGuideTypeFacade, and all other tools expose
             // NeedleGuideType.
-            if (!((DriverObject)module).Definition.HasCapability("IToolPipette"))
+            if (!module.Definition.HasCapability("IToolPipette"))
             {
-                if (((DriverObject)module).Definition.HasParameter("NeedleGuideType"))
+                if (module.Definition.HasParameter("NeedleGuideType"))
                 {
                     RegisterWritableParameter("NeedleGuideType");
                 }
             }
             else
             {
-                if (((DriverObject)module).Definition.HasParameter("NeedleGuideTypeFacade"))
+                if (module.Definition.HasParameter("NeedleGuideTypeFacade"))
                 {
                     RegisterWritableParameter("NeedleGuideTypeFacade");
                 }
             }
 
-            if (((DriverObject)module).Definition.HasParameter("AdapterType"))
+            if (module.Definition.HasParameter("AdapterType"))
             {
                 RegisterWritableParameter("AdapterType");
             }
 
 
-            if (((DriverObject)module).Definition.HasParameter("XAxisLowerBoundary"))
+            if (module.Definition.HasParameter("XAxisLowerBoundary"))
             {
                 RegisterWritableParameter("XAxisLowerBoundary");
             }
 
-            if (((DriverObject)module).Definition.HasParameter("XAxisUpperBoundary"))
+            if (module.Definition.HasParameter("XAxisUpperBoundary"))
             {
                 RegisterWritableParameter("XAxisUpperBoundary");
             }
 
-            if (((DriverObject)module).Definition.HasParameter("TransferTubeVolume"))
+            if (module.Definition.HasParameter("TransferTubeVolume"))
             {
                 RegisterWritableParameter("TransferTubeVolume");
             }
             
             
-            if (((DriverObject)module).Definition.HasParameter("Dilutor"))
+            if (module.Definition.HasParameter("Dilutor"))
             {
                 RegisterWritableParameter("Dilutor");
             }
-            if (((DriverObject)module).Definition.HasParameter("GenericToolType"))
+            if (module.Definition.HasParameter("GenericToolType"))
             {
                 RegisterWritableParameter("GenericToolType");
             }
 
             // NeedleType is checked a second time here; it may already have been registered above.
-            if (((DriverObject)module).Definition.HasParameter("NeedleType"))
+            if (module.Definition.HasParameter("NeedleType"))
             {
                 RegisterWritableParameter("NeedleType");
             }
-            if (((DriverObject)module).Definition.HasParameter("NeedleMode"))
+            if (module.Definition.HasParameter("NeedleMode"))
             {
                 RegisterWritableParameter("NeedleMode");
             }
-            if (((DriverObject)module).Definition.HasParameter("LeftNeedleType"))
+            if (module.Definition.HasParameter("LeftNeedleType"))
             {
                 RegisterWritableParameter("LeftNeedleType");
             }
-            if (((DriverObject)module).Definition.HasParameter("RightNeedleType"))
+            if (module.Definition.HasParameter("RightNeedleType"))
             {
                 RegisterWritableParameter("RightNeedleType");
             }

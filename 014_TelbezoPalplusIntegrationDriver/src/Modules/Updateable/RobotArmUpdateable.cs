@@ -13,7 +13,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         protected override void ValidateAndInitializeParameters()
         {
             // The module must have the IRobotArm capability; otherwise this throws.
-            if (!((DriverObject)module).Definition.HasCapability("IRobotArm"))
+            if (!module.Definition.HasCapability("IRobotArm"))
             {
                 throw new ArgumentException("Not an IRobotArm");
             }

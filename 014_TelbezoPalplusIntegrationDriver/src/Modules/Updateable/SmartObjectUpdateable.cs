@@ -21,22 +21,22 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
                     RegisterWritableParameter("ExpiryDuration");
                 }
 
-                if (((DriverObject)module).Definition.HasParameter("MaximumStrokesCount"))
+                if (module.Definition.HasParameter("MaximumStrokesCount"))
                 {
                     RegisterWritableParameter("MaximumStrokesCount");
                 }
 
-                if (((DriverObject)module).Definition.HasParameter("UserDescription1"))
+                if (module.Definition.HasParameter("UserDescription1"))
                 {
                     RegisterWritableParameter("UserDescription1");
                 }
 
-                if (((DriverObject)module).Definition.HasParameter("UserDescription2"))
+                if (module.Definition.HasParameter("UserDescription2"))
                 {
                     RegisterWritableParameter("UserDescription2");
                 }
 
-                if (((DriverObject)module).Definition.HasParameter("SyringeStatus"))
+                if (module.Definition.HasParameter("SyringeStatus"))
                 {
                     // SyringeStatus is registered in the base class for both smart types, and the
                     // derived syringe class registers it again.
@@ -95,7 +95,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
             // SPME type.
             if (module.ModuleTypeName.Equals(SmartSpme.TypeName))
             {
-                if (((DriverObject)module).Definition.HasParameter("SpmeStatus"))
+                if (module.Definition.HasParameter("SpmeStatus"))
                 {
                     RegisterWritableParameter("SpmeStatus");
                 }
@@ -135,7 +135,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
             // registered it.
             if (module.ModuleTypeName.Equals(SmartSyringe.TypeName))
             {
-                if (((DriverObject)module).Definition.HasParameter("SyringeStatus"))
+                if (module.Definition.HasParameter("SyringeStatus"))
                 {
                     RegisterWritableParameter("SyringeStatus");
                 }
