@@ -111,7 +111,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
       // is looked up again by name so that the local description replaces the one carried in the
       // package.
       MachineObjectData moData = (MachineObjectData)machineObjectData;
-      moData.MachineObjectDescription = ((IMachineObjectDescriptionDataService)_machineDataService).GetMachineObjectDescription(moData.DescriptionName);
+      moData.MachineObjectDescription = _machineDataService.GetMachineObjectDescription(moData.DescriptionName);
     }
 
     /// <summary>

@@ -2630,7 +2630,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             {
                 //  moduleType is a descriptor name?
                 var descriptor = 
-                    ((IMachineObjectDescriptionDataService)MachineDataService).GetMachineObjectDescription(
+                    MachineDataService.GetMachineObjectDescription(
                         moduleType);
                 // The string is first looked up as a description name. When none exists it is used
                 // as a capability name.

@@ -192,7 +192,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
             {
                 return false;
             }
-            return object.Equals((object)ObjectId, (object)((IModuleReference)vialReference).ObjectId);
+            return object.Equals(ObjectId, vialReference.ObjectId);
         }
 
         public override int GetHashCode()

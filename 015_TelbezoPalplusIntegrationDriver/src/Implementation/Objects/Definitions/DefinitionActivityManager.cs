@@ -29,7 +29,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
         {
             // Activities with the IInternal or IUtilityActivity capability are skipped, so no
             // definitions are built for them.
-            foreach (var activity in ((IActivityDataService)this.machineDataService).GetActivityDescriptions(true))
+            foreach (var activity in this.machineDataService.GetActivityDescriptions(true))
             {
                 if (!activity.HasCapability("IInternal") && !activity.HasCapability("IUtilityActivity"))
                 {

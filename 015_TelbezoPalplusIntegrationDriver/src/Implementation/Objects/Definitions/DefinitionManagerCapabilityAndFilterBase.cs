@@ -156,7 +156,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
 
         protected override IEnumerable<IParameterDescriptionContainer> ProvideDescriptionContainers()
         {
-            return ((ICapabilityDataService)this.machineDataService).GetCapabilityDescriptions();
+            return this.machineDataService.GetCapabilityDescriptions();
         }
 
         protected override IEnumerable<string> ProvideCapabilities(IParameterDescriptionContainer container)
@@ -207,7 +207,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
 
         protected override IEnumerable<IParameterDescriptionContainer> ProvideDescriptionContainers()
         {
-            return ((IMachineObjectDescriptionDataService)this.machineDataService).GetMachineObjectDescriptions();
+            return this.machineDataService.GetMachineObjectDescriptions();
         }
 
         protected override IEnumerable<string> ProvideCapabilities(IParameterDescriptionContainer container)
