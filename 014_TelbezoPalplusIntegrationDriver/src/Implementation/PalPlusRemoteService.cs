@@ -327,8 +327,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
             using (var dataStream = new System.IO.MemoryStream(clientConfiguration.MachineData))
             {
-                var preconnected = PreConnect(dataStream);
-                return preconnected;
+                return PreConnect(dataStream);
             }
         }
 

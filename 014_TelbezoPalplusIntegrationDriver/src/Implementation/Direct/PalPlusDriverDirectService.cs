@@ -183,15 +183,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
         static internal RobotResources ToRobotResources(PalPlusResourceType resources)
         {
             // Direct translation
-            RobotResources rsc = (RobotResources)((int)resources & (int)(RobotResources.LeftHead | RobotResources.RightHead));
-            return rsc;
+            return (RobotResources)((int)resources & (int)(RobotResources.LeftHead | RobotResources.RightHead));
         }
 
         static internal RobotResources ToRobotResources(PalPlusResourceLockType lockResources)
         {
             // Direct translation
-            RobotResources res = (RobotResources)lockResources;
-            return res;
+            return (RobotResources)lockResources;
         }
 
         /// <summary>
