@@ -1332,11 +1332,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             // machine.
             using (var stream = new MemoryStream(trayConfiguration.MachineData))
                 OfflineControlConfiguration.LoadMachineDataFromStream(offlineService, stream);
-            var tsys
+            var traySystem
                 = TraySystem.Create(offlineServiceFactory.GetService<IMachineDataService>());
 
             // Upload all object data and parameters to the real machine
-            tsys.Store(MachineDataService);
+            traySystem.Store(MachineDataService);
 
             // TrayConfiguration has to be reloaded 
             // because the DataHandles got updated during the Store
@@ -2207,11 +2207,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 var currentTraySlot = trayContainer.GetSlot(samplePosition.SlotIndex);
                 if (currentTraySlot != null)
                 {
-                    var list = TrayConfiguration.TraySystem.GetSlotsWithTrays().ToList();
-                    var y = list.IndexOf(currentTraySlot);
-                    if (y + 1 >= list.Count)
+                    var slotsWithTrays = TrayConfiguration.TraySystem.GetSlotsWithTrays().ToList();
+                    var currentIndex = slotsWithTrays.IndexOf(currentTraySlot);
+                    if (currentIndex + 1 >= slotsWithTrays.Count)
                         return null;
-                    return list[y + 1];
+                    return slotsWithTrays[currentIndex + 1];
                 }
             }
             return null;
@@ -2674,18 +2674,18 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 return new Module[] { };
             try
             {
-                var list = new List<IModule>();
+                var modules = new List<IModule>();
 
                 foreach (var option in parameterDefinition.ParameterOptions)
                 {
                     if (option.Value != null)
                     {
-                        var mobj = MachineObjectReference.FromAddress((Uri)option.Value);
-                        list.AddRange(_moduleManager.QueryModulesInternal(mobj, PrefetchParametersDefault, ModuleFilter.None));
+                        var optionReference = MachineObjectReference.FromAddress((Uri)option.Value);
+                        modules.AddRange(_moduleManager.QueryModulesInternal(optionReference, PrefetchParametersDefault, ModuleFilter.None));
                     }
                 }
 
-                return list.Distinct();
+                return modules.Distinct();
             }
             catch (FormatException fe)
             {
@@ -3021,9 +3021,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 default:
                     throw new ArgumentException("Invalid Robot Arm!", "arm");
             }
-            foreach (var eucl in _moduleManager.GetTeachPoints(m, ra))
+            foreach (var teachPoint in _moduleManager.GetTeachPoints(m, ra))
             {
-                yield return eucl;
+                yield return teachPoint;
             }
         }
 
