@@ -366,7 +366,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                                     // at the end is raised. The cast assumes the value is a boxed
                                     // int; any other type throws InvalidCastException while the
                                     // lock is held.
-                                    if ((toolHandling == ToolHandlingTypes.ToolMountingState) && ((int)parameterValue != 3))
+                                    if ((toolHandling == ToolHandlingTypes.ToolMountingState) && ((int)parameterValue != (int)ToolMountingState.MountingSucceeded))
                                     {
                                         return;
                                     }
