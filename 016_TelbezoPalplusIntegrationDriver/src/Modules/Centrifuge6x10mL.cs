@@ -36,7 +36,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("MaxIndex", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -63,7 +63,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("ActualGForce", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -102,7 +102,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("RotorCentrifugationCycleCount", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -129,7 +129,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("BeltCentrifugationCycleCount", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -156,7 +156,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("TotalRotorRevolutionCount", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -168,7 +168,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("TotalCentrifugationCycleCount", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -192,7 +192,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Boolean value;
                 if (this.TryGetValue("CheckVialGeometry", out value))
-                    return (Boolean) value;
+                    return value;
                 else
                     return null;
             }

@@ -36,7 +36,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceError", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -83,7 +83,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceState", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -95,7 +95,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceWriteMapId", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -122,7 +122,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Boolean value;
                 if (this.TryGetValue("IsCalibrated", out value))
-                    return (Boolean) value;
+                    return value;
                 else
                     return null;
             }
@@ -137,7 +137,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Boolean value;
                 if (this.TryGetValue("IsHomed", out value))
-                    return (Boolean) value;
+                    return value;
                 else
                     return null;
             }

@@ -47,7 +47,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("MaxIndex", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -74,7 +74,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("ActualGForce", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -113,7 +113,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("RotorCentrifugationCycleCount", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -140,7 +140,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("BeltCentrifugationCycleCount", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -167,7 +167,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("TotalRotorRevolutionCount", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -179,7 +179,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("TotalCentrifugationCycleCount", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -203,7 +203,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Boolean value;
                 if (this.TryGetValue("CheckVialGeometry", out value))
-                    return (Boolean) value;
+                    return value;
                 else
                     return null;
             }

@@ -36,7 +36,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceError", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -84,7 +84,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceState", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -96,7 +96,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceWriteMapId", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }

@@ -37,7 +37,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceError", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -86,7 +86,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceState", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -98,7 +98,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceWriteMapId", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }

@@ -37,7 +37,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceError", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -86,7 +86,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceState", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -98,7 +98,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Int32 value;
                 if (this.TryGetValue("DeviceWriteMapId", out value))
-                    return (Int32) value;
+                    return value;
                 else
                     return null;
             }
@@ -125,7 +125,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Boolean value;
                 if (this.TryGetValue("IsCalibrated", out value))
-                    return (Boolean) value;
+                    return value;
                 else
                     return null;
             }
@@ -140,7 +140,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 Boolean value;
                 if (this.TryGetValue("IsHomed", out value))
-                    return (Boolean) value;
+                    return value;
                 else
                     return null;
             }
