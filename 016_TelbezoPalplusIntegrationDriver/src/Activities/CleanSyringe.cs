@@ -76,7 +76,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WashSource");
+                return Definition.GetParameterDefinition("WashSource");
             }
         }
 
@@ -107,7 +107,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WashIndex");
+                return Definition.GetParameterDefinition("WashIndex");
             }
         }
 
@@ -138,7 +138,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WashPenetrationDepth");
+                return Definition.GetParameterDefinition("WashPenetrationDepth");
             }
         }
 
@@ -170,7 +170,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("AspirateFlowRate");
+                return Definition.GetParameterDefinition("AspirateFlowRate");
             }
         }
 
@@ -201,7 +201,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("PullupDelay");
+                return Definition.GetParameterDefinition("PullupDelay");
             }
         }
 
@@ -233,7 +233,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WasteTarget");
+                return Definition.GetParameterDefinition("WasteTarget");
             }
         }
 
@@ -263,7 +263,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WasteIndex");
+                return Definition.GetParameterDefinition("WasteIndex");
             }
         }
 
@@ -293,7 +293,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WastePenetrationDepth");
+                return Definition.GetParameterDefinition("WastePenetrationDepth");
             }
         }
 
@@ -323,7 +323,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("DispenseFlowRate");
+                return Definition.GetParameterDefinition("DispenseFlowRate");
             }
         }
 
@@ -354,7 +354,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WashVolume");
+                return Definition.GetParameterDefinition("WashVolume");
             }
         }
 
@@ -384,7 +384,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WashAirGapVolume");
+                return Definition.GetParameterDefinition("WashAirGapVolume");
             }
         }
 
@@ -417,7 +417,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             get
             {
                 // Throws NullReferenceException when Definition is not a parameter container.
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Cycles");
+                return Definition.GetParameterDefinition("Cycles");
             }
         }
 

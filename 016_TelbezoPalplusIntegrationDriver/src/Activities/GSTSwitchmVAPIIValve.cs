@@ -72,7 +72,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Target");
+                return Definition.GetParameterDefinition("Target");
             }
         }
 
@@ -107,7 +107,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             {
                 // Each of the six valves has its own parameter key and definition; the numbering
                 // in the names is their only link.
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Valve1State");
+                return Definition.GetParameterDefinition("Valve1State");
             }
         }
 
@@ -137,7 +137,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Valve2State");
+                return Definition.GetParameterDefinition("Valve2State");
             }
         }
 
@@ -167,7 +167,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Valve3State");
+                return Definition.GetParameterDefinition("Valve3State");
             }
         }
 
@@ -198,7 +198,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Valve4State");
+                return Definition.GetParameterDefinition("Valve4State");
             }
         }
 
@@ -228,7 +228,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Valve5State");
+                return Definition.GetParameterDefinition("Valve5State");
             }
         }
 
@@ -260,7 +260,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             get
             {
                 // Throws NullReferenceException when Definition is not a parameter container.
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Valve6State");
+                return Definition.GetParameterDefinition("Valve6State");
             }
         }
 

@@ -75,7 +75,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
 		public IParameterDefinition Target_Definition
 		{
 			// The key "Target" must match the one used by the Target property.
-			get { return ((IParameterDefinitionContainer)Definition).GetParameterDefinition("Target"); }
+			get { return Definition.GetParameterDefinition("Target"); }
 		}
 
 		/// <summary>
@@ -103,7 +103,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
 		public IParameterDefinition WeightStable_Definition
 		{
 			// The key "WeightStable" must match the one used by the WeightStable property.
-			get { return ((IParameterDefinitionContainer)Definition).GetParameterDefinition("WeightStable"); }
+			get { return Definition.GetParameterDefinition("WeightStable"); }
 		}
 
 	}

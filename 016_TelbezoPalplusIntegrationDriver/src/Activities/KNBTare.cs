@@ -78,7 +78,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
 		{
 			// Throws an invalid cast if Definition does not implement
 			// IParameterDefinitionContainer.
-			get { return ((IParameterDefinitionContainer)Definition).GetParameterDefinition("Target"); }
+			get { return Definition.GetParameterDefinition("Target"); }
 		}
 
 	}

@@ -85,7 +85,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             {
                 // The "as" cast yields null when Definition is not a parameter container, so this
                 // line then throws NullReferenceException.
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Target");
+                return Definition.GetParameterDefinition("Target");
             }
         }
 
@@ -133,7 +133,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Position");
+                return Definition.GetParameterDefinition("Position");
             }
         }
 
@@ -163,7 +163,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("InjectedSignal1");
+                return Definition.GetParameterDefinition("InjectedSignal1");
             }
         }
 
@@ -193,7 +193,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("InjectedSignal2");
+                return Definition.GetParameterDefinition("InjectedSignal2");
             }
         }
 

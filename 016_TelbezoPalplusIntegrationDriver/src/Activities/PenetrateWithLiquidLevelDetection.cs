@@ -71,7 +71,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Target");
+                return Definition.GetParameterDefinition("Target");
             }
         }
 
@@ -103,7 +103,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Index");
+                return Definition.GetParameterDefinition("Index");
             }
         }
 
@@ -135,7 +135,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("BlowOutRate");
+                return Definition.GetParameterDefinition("BlowOutRate");
             }
         }
 
@@ -169,7 +169,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             get
             {
                 // Throws NullReferenceException when Definition is not a parameter container.
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("RetractionAfterDetection");
+                return Definition.GetParameterDefinition("RetractionAfterDetection");
             }
         }
 

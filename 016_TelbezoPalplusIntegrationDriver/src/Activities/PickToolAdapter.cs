@@ -77,7 +77,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             get
             {
                 // Throws NullReferenceException when Definition is not a parameter container.
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("ToolAdapter");
+                return Definition.GetParameterDefinition("ToolAdapter");
             }
         }
 

@@ -70,7 +70,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("Target");
+                return Definition.GetParameterDefinition("Target");
             }
         }
 
@@ -102,7 +102,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("WashSource");
+                return Definition.GetParameterDefinition("WashSource");
             }
         }
 
@@ -147,7 +147,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             get
             {
                 // Throws NullReferenceException when Definition is not a parameter container.
-                return (Definition as IParameterDefinitionContainer).GetParameterDefinition("LcPosition");
+                return Definition.GetParameterDefinition("LcPosition");
             }
         }
 
