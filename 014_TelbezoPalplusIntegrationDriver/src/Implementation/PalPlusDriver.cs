@@ -737,7 +737,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     // it can be disposed.
                     if (this.Remote != null)
                     {
-                        ((IDisposable)this.Remote).Dispose();
+                        this.Remote.Dispose();
                     }
 
                     var msi = this.MachineStatusService as RemotePalPlusMachineService;

@@ -321,14 +321,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Gantry
         /// </summary>
         public double ActualValueDimLight {
             get {
-                IParameterContainer ctr = (IParameterContainer)_machineDataService.GetMachineObject(_lightStripModule.GetReference());
+                IParameterContainer ctr = _machineDataService.GetMachineObject(_lightStripModule.GetReference());
                 return (double)ctr.GetParameter("Brightness").Value;
             }
         }
 
         public Color FirstLightColor {
             get {
-                IParameterContainer ctr = (IParameterContainer)_machineDataService.GetMachineObject(_lightStripModule.GetReference());
+                IParameterContainer ctr = _machineDataService.GetMachineObject(_lightStripModule.GetReference());
                 var hexValue = (string)ctr.GetParameter("FirstColor").Value;
                 var rgb = RGBWColor.FromHexStringRepresentation(hexValue);
                 // Alpha is forced to 255, because the stored string carries only colour channels.
@@ -338,7 +338,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Gantry
 
         public Color SecondLightColor {
             get {
-                IParameterContainer ctr = (IParameterContainer)_machineDataService.GetMachineObject(_lightStripModule.GetReference());
+                IParameterContainer ctr = _machineDataService.GetMachineObject(_lightStripModule.GetReference());
                 var hexValue = (string)ctr.GetParameter("SecondColor").Value;
                 var rgb = RGBWColor.FromHexStringRepresentation(hexValue);
                 return Color.FromArgb(255, rgb.Red, rgb.Green, rgb.Blue);
@@ -347,14 +347,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Gantry
 
         public double ToggleIntervalInS {
             get {
-                IParameterContainer ctr = (IParameterContainer)_machineDataService.GetMachineObject(_lightStripModule.GetReference());
+                IParameterContainer ctr = _machineDataService.GetMachineObject(_lightStripModule.GetReference());
                 return (double)ctr.GetParameter("ToggleInterval").Value;
             }
         }
 
         public LightOperatingMode LightOperatingMode {
             get {
-                IParameterContainer ctr = (IParameterContainer)_machineDataService.GetMachineObject(_lightStripModule.GetReference());
+                IParameterContainer ctr = _machineDataService.GetMachineObject(_lightStripModule.GetReference());
                 return (LightOperatingMode)ctr.GetParameter("OperatingMode").Value;
             }
         }

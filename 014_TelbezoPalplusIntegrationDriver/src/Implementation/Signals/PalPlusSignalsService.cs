@@ -122,7 +122,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Signals
 			// The machine signal is set first and the cached SignalOn parameter only afterwards,
 			// so an exception from the machine leaves the module's cached state unchanged.
 			_machineDataService.SetSignal(signalRef, state);
-			((IModule)inputSignal).Parameters.SetValue("SignalOn", state);
+			inputSignal.Parameters.SetValue("SignalOn", state);
 		}
 
 		[Obsolete("Use the overload WaitForSignalResult WaitForSignal(ISignal signal, TimeSpan timeout)")]

@@ -48,10 +48,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
                 var reservedPropertyName = GetReservedParameterName(i);
                 RegisterWritableParameter(reservedPropertyName);
                 
-                var vialTypeParameter = ((IParameterContainer)module.DataObject).GetParameter<MachineObjectReference>(vialTypePropertyName);
+                var vialTypeParameter = module.DataObject.GetParameter<MachineObjectReference>(vialTypePropertyName);
                 // Slots are added in position order, so the indexer can use position - 1. A vial
                 // type with no reference value gives a slot without a vial type.
-                slots.Add(new AgitatorUpdateableSlot(i, ((IParameterContainer)module.DataObject).GetParameter<bool>(reservedPropertyName).Value, vialTypeParameter.Value == null ? null : ModuleReference.FromAddress(vialTypeParameter.Value.Address)));
+                slots.Add(new AgitatorUpdateableSlot(i, module.DataObject.GetParameter<bool>(reservedPropertyName).Value, vialTypeParameter.Value == null ? null : ModuleReference.FromAddress(vialTypeParameter.Value.Address)));
             }
         }
 

@@ -365,7 +365,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Helpers
                         value.Count++;
                         if (value.Type != paramType)
                         {
-                            explicite.Add((IParameterDefinitionContainer)cap);
+                            explicite.Add(cap);
                         }
                     }
                 }

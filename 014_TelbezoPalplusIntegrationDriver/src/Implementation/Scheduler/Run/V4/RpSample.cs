@@ -23,12 +23,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
 
         public RpSample( RpSampleBatch batch, ImmutableSampleData sampleData )
         {
-            if ( (object)batch == null )
+            if ( batch == null )
             {
                 throw new ArgumentNullException( nameof( batch ) );
             }
 
-            if ( (object)sampleData == null )
+            if ( sampleData == null )
             {
                 throw new ArgumentNullException( nameof( sampleData ) );
             }
@@ -49,7 +49,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
         /// </summary>
         internal void Update(ImmutableSampleData sampleData)
         {
-            if ( (object)sampleData == null )
+            if ( sampleData == null )
             {
                 throw new ArgumentNullException( nameof( sampleData ) );
             }

@@ -35,7 +35,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler.Run.V4
         internal void UpdateImmutableActionBlockData( ImmutableActionBlockData actionBlockData )
         {
             _actionBlockData = actionBlockData;
-            if ( (object)_actionBlockData == null )
+            if ( _actionBlockData == null )
             {
                 throw new ArgumentNullException( nameof( actionBlockData ) );
             }
