@@ -172,11 +172,11 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         {
             get
             {
-                var s = (EntityQuantity)this["XAxisLowerBoundary"];
+                var stored = (EntityQuantity)this["XAxisLowerBoundary"];
                 // The value is returned in SI units, while the setter passes the value in the
                 // caller's own unit. For example, setting 5 in "mm" comes back as 0.005 in the SI
                 // unit.
-                return new Quantity(s.ValueSI, s.UnitSI);
+                return new Quantity(stored.ValueSI, stored.UnitSI);
             }
             set { this["XAxisLowerBoundary"] = new EntityQuantity(new Quantity(value.ValueUnit, value.Unit)); }
         }
@@ -188,8 +188,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         {
             get
             {
-                var s = (EntityQuantity)this["XAxisUpperBoundary"];
-                return new Quantity(s.ValueSI, s.UnitSI);
+                var stored = (EntityQuantity)this["XAxisUpperBoundary"];
+                return new Quantity(stored.ValueSI, stored.UnitSI);
             }
             set { this["XAxisUpperBoundary"] = new EntityQuantity(new Quantity(value.ValueUnit, value.Unit)); }
         }
@@ -201,9 +201,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         {
             get
             {
-                var s = (EntityQuantity)this["TransferTubeVolume"];
+                var stored = (EntityQuantity)this["TransferTubeVolume"];
                 // The indexer is read twice here; both reads return the same parameter.
-                return new Quantity(((EntityQuantity)this["TransferTubeVolume"]).ValueSI, s.UnitSI);
+                return new Quantity(((EntityQuantity)this["TransferTubeVolume"]).ValueSI, stored.UnitSI);
             }
             set { this["TransferTubeVolume"] = new EntityQuantity(new Quantity(value.ValueUnit, value.Unit)); }
         }

@@ -111,12 +111,12 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
         /// </returns>
         public override string ToString()
         {
-            var str = new StringBuilder();
+            var stringBuilder = new StringBuilder();
             // Shows only the Type, not the number of rows.
-            str.AppendFormat("<ControlCollectorDataPackage {0} ", Type);
-            str.Append(">");
+            stringBuilder.AppendFormat("<ControlCollectorDataPackage {0} ", Type);
+            stringBuilder.Append(">");
 
-            return str.ToString();
+            return stringBuilder.ToString();
         }
 
     }
