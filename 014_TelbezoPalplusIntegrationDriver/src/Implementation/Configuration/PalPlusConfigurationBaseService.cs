@@ -393,12 +393,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 
                 if (needletypes != null)
                 {
-                    var nl = needletypes.ToList();
-                    needleTypeExchangeConfiguration.NeedleTypeCandidates = nl;
+                    var candidates = needletypes.ToList();
+                    needleTypeExchangeConfiguration.NeedleTypeCandidates = candidates;
                     needleTypeExchangeConfiguration.NeedleTypeCandidatesData
                         = new List<IMachineObjectData>();
 
-                    foreach (var needletype in nl)
+                    foreach (var needletype in candidates)
                     {
                         needleTypeExchangeConfiguration.NeedleTypeCandidatesData.Add(
                             MachineDataService.GetMachineObject(needletype));
@@ -409,7 +409,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     // '-' onward, otherwise on its whole name. Example: a candidate named "X-26S"
                     // matches any product number containing "-26S". When several children match,
                     // the last one wins.
-                    if (nl.Any())
+                    if (candidates.Any())
                     {
 
                         foreach (var child in toolData.Children)
@@ -422,7 +422,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                                 if(productNumber.Contains("-"))
                                 {
                                     needleTypeExchangeConfiguration.SelectedNeedleType =
-                                        nl.FirstOrDefault(candidate => candidate.ObjectName.Contains("-") ? productNumber.Contains(candidate.ObjectName.Substring(candidate.ObjectName.IndexOf("-", StringComparison.Ordinal))) : productNumber.Contains(candidate.ObjectName));
+                                        candidates.FirstOrDefault(candidate => candidate.ObjectName.Contains("-") ? productNumber.Contains(candidate.ObjectName.Substring(candidate.ObjectName.IndexOf("-", StringComparison.Ordinal))) : productNumber.Contains(candidate.ObjectName));
                                 }
                             }
                         }

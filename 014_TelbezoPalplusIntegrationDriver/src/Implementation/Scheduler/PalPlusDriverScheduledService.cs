@@ -487,11 +487,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                 // null.
                 if (xmlNodeList.Count > 0)
                 {
-                    var nl = doc.GetElementsByTagName("PAL3Method");
+                    var pal3MethodNodes = doc.GetElementsByTagName("PAL3Method");
 
                     var methodInfo = new MethodInfo
                         {
-                            Type = nl.Count > 0
+                            Type = pal3MethodNodes.Count > 0
                                        ? MethodType.PalPlusMethod
                                        : MethodType.Script
                         };
