@@ -393,12 +393,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
 
                 if (needletypes != null)
                 {
-                    var nl = needletypes.ToList();
-                    needleTypeExchangeConfiguration.NeedleTypeCandidates = nl;
+                    var candidates = needletypes.ToList();
+                    needleTypeExchangeConfiguration.NeedleTypeCandidates = candidates;
                     needleTypeExchangeConfiguration.NeedleTypeCandidatesData
                         = new List<IMachineObjectData>();
 
-                    foreach (var needletype in nl)
+                    foreach (var needletype in candidates)
                     {
                         needleTypeExchangeConfiguration.NeedleTypeCandidatesData.Add(
                             MachineDataService.GetMachineObject(needletype));
@@ -409,7 +409,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                     // '-' onward, otherwise on its whole name. Example: a candidate named "X-26S"
                     // matches any product number containing "-26S". When several children match,
                     // the last one wins.
-                    if (nl.Any())
+                    if (candidates.Any())
                     {
 
                         foreach (var child in toolData.Children)
@@ -422,7 +422,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                                 if(productNumber.Contains("-"))
                                 {
                                     needleTypeExchangeConfiguration.SelectedNeedleType =
-                                        nl.FirstOrDefault(candidate => candidate.ObjectName.Contains("-") ? productNumber.Contains(candidate.ObjectName.Substring(candidate.ObjectName.IndexOf("-", StringComparison.Ordinal))) : productNumber.Contains(candidate.ObjectName));
+                                        candidates.FirstOrDefault(candidate => candidate.ObjectName.Contains("-") ? productNumber.Contains(candidate.ObjectName.Substring(candidate.ObjectName.IndexOf("-", StringComparison.Ordinal))) : productNumber.Contains(candidate.ObjectName));
                                 }
                             }
                         }
@@ -1332,11 +1332,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             // machine.
             using (var stream = new MemoryStream(trayConfiguration.MachineData))
                 OfflineControlConfiguration.LoadMachineDataFromStream(offlineService, stream);
-            var tsys
+            var traySystem
                 = TraySystem.Create(offlineServiceFactory.GetService<IMachineDataService>());
 
             // Upload all object data and parameters to the real machine
-            tsys.Store(MachineDataService);
+            traySystem.Store(MachineDataService);
 
             // TrayConfiguration has to be reloaded 
             // because the DataHandles got updated during the Store
@@ -2207,11 +2207,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 var currentTraySlot = trayContainer.GetSlot(samplePosition.SlotIndex);
                 if (currentTraySlot != null)
                 {
-                    var list = TrayConfiguration.TraySystem.GetSlotsWithTrays().ToList();
-                    var y = list.IndexOf(currentTraySlot);
-                    if (y + 1 >= list.Count)
+                    var slotsWithTrays = TrayConfiguration.TraySystem.GetSlotsWithTrays().ToList();
+                    var currentIndex = slotsWithTrays.IndexOf(currentTraySlot);
+                    if (currentIndex + 1 >= slotsWithTrays.Count)
                         return null;
-                    return list[y + 1];
+                    return slotsWithTrays[currentIndex + 1];
                 }
             }
             return null;
@@ -2630,7 +2630,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
             {
                 //  moduleType is a descriptor name?
                 var descriptor = 
-                    ((IMachineObjectDescriptionDataService)MachineDataService).GetMachineObjectDescription(
+                    MachineDataService.GetMachineObjectDescription(
                         moduleType);
                 // The string is first looked up as a description name. When none exists it is used
                 // as a capability name.
@@ -2674,18 +2674,18 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 return new Module[] { };
             try
             {
-                var list = new List<IModule>();
+                var modules = new List<IModule>();
 
                 foreach (var option in parameterDefinition.ParameterOptions)
                 {
                     if (option.Value != null)
                     {
-                        var mobj = MachineObjectReference.FromAddress((Uri)option.Value);
-                        list.AddRange(_moduleManager.QueryModulesInternal(mobj, PrefetchParametersDefault, ModuleFilter.None));
+                        var optionReference = MachineObjectReference.FromAddress((Uri)option.Value);
+                        modules.AddRange(_moduleManager.QueryModulesInternal(optionReference, PrefetchParametersDefault, ModuleFilter.None));
                     }
                 }
 
-                return list.Distinct();
+                return modules.Distinct();
             }
             catch (FormatException fe)
             {
@@ -3021,9 +3021,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Configuration
                 default:
                     throw new ArgumentException("Invalid Robot Arm!", "arm");
             }
-            foreach (var eucl in _moduleManager.GetTeachPoints(m, ra))
+            foreach (var teachPoint in _moduleManager.GetTeachPoints(m, ra))
             {
-                yield return eucl;
+                yield return teachPoint;
             }
         }
 

@@ -29,7 +29,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         {
             // Agitators are recognized by their definition name, not by a capability as the other
             // updateables are; any other module throws.
-            if (!((DriverObject)module).Definition.Name.Equals("AgitatorDescription"))
+            if (!module.Definition.Name.Equals("AgitatorDescription"))
             {
                 throw new ArgumentException("Is not an Agitator");
             }
@@ -48,10 +48,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
                 var reservedPropertyName = GetReservedParameterName(i);
                 RegisterWritableParameter(reservedPropertyName);
                 
-                var vialTypeParameter = ((IParameterContainer)module.DataObject).GetParameter<MachineObjectReference>(vialTypePropertyName);
+                var vialTypeParameter = module.DataObject.GetParameter<MachineObjectReference>(vialTypePropertyName);
                 // Slots are added in position order, so the indexer can use position - 1. A vial
                 // type with no reference value gives a slot without a vial type.
-                slots.Add(new AgitatorUpdateableSlot(i, ((IParameterContainer)module.DataObject).GetParameter<bool>(reservedPropertyName).Value, vialTypeParameter.Value == null ? null : ModuleReference.FromAddress(vialTypeParameter.Value.Address)));
+                slots.Add(new AgitatorUpdateableSlot(i, module.DataObject.GetParameter<bool>(reservedPropertyName).Value, vialTypeParameter.Value == null ? null : ModuleReference.FromAddress(vialTypeParameter.Value.Address)));
             }
         }
 
@@ -100,7 +100,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
         {
             // MaxIndex is read from the module each time it is accessed; the slot list is built
             // only once, during initialization.
-            get { return ((DriverObject)module).Parameters.GetValue<int>("MaxIndex"); }
+            get { return module.Parameters.GetValue<int>("MaxIndex"); }
         }
 
         string GetVialTypeParameterName(int i)
