@@ -76,8 +76,6 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
 		/// </summary> 
 		public IParameterDefinition Target_Definition
 		{
-			// Throws an invalid cast if Definition does not implement
-			// IParameterDefinitionContainer.
 			get { return Definition.GetParameterDefinition("Target"); }
 		}
 

@@ -83,8 +83,6 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                // The "as" cast yields null when Definition is not a parameter container, so this
-                // line then throws NullReferenceException.
                 return Definition.GetParameterDefinition("Target");
             }
         }

@@ -70,8 +70,6 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Extensions
                 Logger.Debug(CultureInfo.InvariantCulture, "Needle not exchangeable. No menu option extension is added.");
                 return null;
             }
-            // The cast assumes every module machine object is an IParameterContainer; any other
-            // type throws InvalidCastException before a menu item is decided.
             string moduleName = moduleScreenModel.MachineObject.Name;
             // A module counts as supporting smart syringes only if some child has the description
             // name exactly "SmartSyringeDescription"; the comparison is ordinal and
