@@ -46,7 +46,7 @@ namespace Telbezo.Palplus.LocalTerminal.CustomControls
                 case Content.TitleAndText:
                     measuredSize = g.MeasureString(title, _titleFont);
                     // The title gets padding above and below. The text gets it only below, because
-                    // the gap between them is added on line 65. Example: heights 14.2 and 12.6
+                    // the gap between them is added where the heights are summed. Example: heights 14.2 and 12.6
                     // give 15+8=23 and 13+4=17, so 23+4+17=44.
                     Int32 titleHeight = (Int32)Math.Ceiling(measuredSize.Height) + Padding + Padding;
                     Int32 titleWidth = (Int32)Math.Ceiling(measuredSize.Width) + Padding + Padding;
