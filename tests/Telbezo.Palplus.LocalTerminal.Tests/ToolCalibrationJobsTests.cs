@@ -33,6 +33,20 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
             Assert.Empty(dialogs);
         }
 
+        /// <summary>Drives, left before calibrating: going home ends the terminal operation the workflow began.</summary>
+        [Fact]
+        public void LeavingTheDrivesCalibrationUnstartedEndsTheTerminalOperation()
+        {
+            OpenModule("RobotArmLeft");
+            Run(TerminalResources.Task_CalibrateDrives);
+            var control = Controller.MachineServices.ControlService;
+            var isTerminalOperation = control.GetType().GetProperty("IsTerminalOperation");
+            Assert.True((bool)isTerminalOperation.GetValue(control));
+            Screen.HandleHomeButtonPressed();
+            Pump();
+            Assert.False((bool)isTerminalOperation.GetValue(control));
+        }
+
         /// <summary>Check tool calibration (Maintenance menu): the mounted tool is checked at the reference point.</summary>
         [Fact]
         public void ChecksTheCalibrationOfTheMountedToolFromTheMaintenanceMenu()

@@ -111,9 +111,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main
             {
                 _activitySession.Dispose();
                 Logger.Info("Activity Session disposed. ScopeName: {0}", _scopeName);
-                _machineServices.ControlService.IsTerminalOperation = false;
                 _activitySession = null;
             }
+            _machineServices.ControlService.IsTerminalOperation = false;
         }
 
         /// <summary>
