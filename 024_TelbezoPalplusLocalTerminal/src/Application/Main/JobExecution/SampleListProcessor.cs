@@ -30,7 +30,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
         public SampleListProcessor()
         {
             this.sampleStates = new Dictionary<string, SampleState>();
-            this.clientId = new Guid().ToString();
+            this.clientId = Guid.NewGuid().ToString();
         }
 
         #endregion
@@ -192,7 +192,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Main.JobExecution
                 if (e.NewState == SampleState.Aborted
                     || e.NewState == SampleState.Done
                     || e.NewState == SampleState.Error
-                    || e.NewState == SampleState.Error)
+                    || e.NewState == SampleState.Refused)
                 {
                     sampleStates.Remove(e.SampleId);
 
