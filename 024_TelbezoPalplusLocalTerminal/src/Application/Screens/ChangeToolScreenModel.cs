@@ -242,6 +242,7 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens {
                         }
                         else if (HasChangeStation) {
                             PickToolUtility activity = ActivityFactory.Create<PickToolUtility>();
+                            activity.MachineObject.Value = tool.GetReference();
                             activity.RobotArm.Value = this.RobotArmModel.GetRobotArm().GetReference();
                             activityData = activity;
                         }
