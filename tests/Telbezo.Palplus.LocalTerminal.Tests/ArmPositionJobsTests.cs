@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Telbezo.Palplus.Base;
@@ -10,6 +11,7 @@ using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.LocalTerminal.Application.Main;
 using Telbezo.Palplus.LocalTerminal.Application.Screens;
 using Telbezo.Palplus.LocalTerminal.Application.Utilities;
+using Telbezo.Palplus.LocalTerminal.CustomControls;
 using Telbezo.Palplus.LocalTerminal.UIFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Resources;
@@ -49,6 +51,35 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 terminal.GuideArmTo(new Vector(402, 19, 60, "mm"));
                 terminal.Act(TerminalResources.MenuItem_StopAndSaveTeaching);
                 Assert.Equal(new Vector(402, 19, 60, "mm"), terminal.Machine("ParkSlot1").GetValue("DockingPositionLeftHead"));
+            }
+        }
+
+        /// <summary>
+        /// After the slot is taught and its rows opened for editing (as a finished utility activity
+        /// opens them), its X is stepped up on the list (Enter, Up, Enter); the edit ends and the
+        /// edited docking position is stored.
+        /// </summary>
+        [Fact]
+        public void ParkStationSlotEditedOnTheListIsStored()
+        {
+            using (var terminal = new ArmTerminal())
+            {
+                terminal.UseRole(AccessLevels.LaboratorySupervisor);
+                terminal.OpenModule("ParkStation", "ParkStation1");
+                terminal.Act(TerminalResources.MenuItem_TeachModule);
+                terminal.GuideArmTo(new Vector(402, 19, 60, "mm"));
+                terminal.Act(TerminalResources.MenuItem_StopAndSaveTeaching);
+
+                ((ParkstationTeachScreenModel)terminal.Screen).CanBeEdited = true;
+                var rows = ((Control)terminal.Shell.ContentControl).Controls.OfType<FormattedListView>().Single();
+                foreach (var key in new[] { Keys.Return, Keys.Up, Keys.Return })
+                {
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rows, new object[] { new KeyEventArgs(key) });
+                    terminal.Pump();
+                }
+
+                var stored = (Vector)terminal.Machine("ParkSlot1").GetValue("DockingPositionLeftHead");
+                Assert.Equal(0.4021, stored.QuantityX.ValueSI, 6);
             }
         }
 

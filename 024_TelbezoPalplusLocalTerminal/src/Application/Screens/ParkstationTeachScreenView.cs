@@ -377,14 +377,14 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                     {
                         ParkstationTeachModel.InEditingPositionAxis = RobotAxis.Z;
                     }
-                }
 
-                ParkstationTeachModel.StartEditingPosition();
-            }
-            else
-            {
-                // The flag is true for every reason except CancelEdit.
-                ParkstationTeachModel.EndEditingPosition(e.Reason != EditModeChangeReason.CancelEdit);
+                    ParkstationTeachModel.StartEditingPosition();
+                }
+                else
+                {
+                    // The flag is true for every reason except CancelEdit.
+                    ParkstationTeachModel.EndEditingPosition(e.Reason != EditModeChangeReason.CancelEdit);
+                }
             }
         }
 
