@@ -176,7 +176,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
                     return SamplePositionHistory.Create(VialStates.Paused, batchId, info.JobId);
 
                 // Normal completion and both abort states share one branch, so an aborted job is
-                // shown as processed unless the result check below applies.
+                // shown as processed unless an error or the result check below applies.
                 case PalPlusSampleState.Processed:
                 case PalPlusSampleState.PostProcessed:
                 case PalPlusSampleState.Aborting:
@@ -193,17 +193,17 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
                     }
                     
                     // Processing and validation errors are appended without a separator between
-                    // them, and the colour stays processed.
+                    // them, and either one makes the colour failed.
                     if (!String.IsNullOrEmpty(info.ProcessingError))
                     {
                         errorLog.AppendFormat("Processing:{0}", info.ProcessingError);
-                        resultColor = VialStates.Processed;
+                        resultColor = VialStates.Failed;
                     }
 
                     if (!String.IsNullOrEmpty(info.ValidationError))
                     {
                         errorLog.AppendFormat("Validation:{0}", info.ValidationError);
-                        resultColor = VialStates.Processed;
+                        resultColor = VialStates.Failed;
                     }
                     
                     // Only a fully processed job with a result other than Ok gets the target
