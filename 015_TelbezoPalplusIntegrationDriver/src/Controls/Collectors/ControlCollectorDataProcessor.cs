@@ -86,10 +86,11 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
 
                     lock (_rowsToProcess)
                     {
-                        // An empty queue ends the worker. The flag is cleared below, so a later
-                        // Process call starts a new task.
+                        // An empty queue ends the worker. The flag is cleared under the same lock,
+                        // so a Process call that enqueues after this check starts a new task.
                         if (_rowsToProcess.Count == 0)
                         {
+                            _isProcessing = false;
                             break;
                         }
                         dataRow = _rowsToProcess.Dequeue();
@@ -114,11 +115,6 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.Collectors
                 }
 
                 logger.Trace("Finished processing data rows");
-
-                lock (_rowsToProcess)
-                {
-                    _isProcessing = false;
-                }
             });
 
 
