@@ -131,6 +131,35 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
             }
         }
 
+        private const string RinseMethod =
+            "<Cycle xmlns=\"http://telbezo.ch/pal3/integration/v1/\" name=\"Rinse\" version=\"1.0.0\" entryPoint=\"Rinse\">" +
+            "<MethodParameters><ReferenceParameterDescription name=\"rinseTray\" /></MethodParameters>" +
+            "<Script>module Rinse procedure Rinse(rinseTray: Reference) begin end end</Script></Cycle>";
+
+        [Fact]
+        public void RunsAMethodWithAModuleParameterSetToTheIdOfATray()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var scheduler = driver.Services.GetSchedulerService();
+                Load(scheduler, RinseMethod);
+                var configuration = driver.Services.GetConfigurationService();
+                var parameters = scheduler.GetMethodParameters("Rinse");
+                parameters.SetValue("rinseTray", (object)configuration.GetTraysForContainerName("TrayHolder1").First().ObjectId);
+                scheduler.SetMethodParameters("Rinse", parameters);
+                parameters.SetLocation(configuration.GetVial("TrayHolder1:Slot1:1"));
+
+                var completed = new ManualResetEventSlim();
+                scheduler.JobBatchCompleted += (sender, e) => completed.Set();
+                Assert.True(scheduler.Lock(PalPlusLockType.Operation));
+                var jobId = scheduler.QueueForRun("Rinse", parameters);
+                scheduler.StartRun();
+
+                Assert.True(completed.Wait(TimeSpan.FromSeconds(60)));
+                Assert.Equal(PalPlusSampleResult.Success, scheduler.GetJobInfo(jobId).JobResult);
+            }
+        }
+
         [Fact]
         public void MethodWithoutACycleIsRefused()
         {

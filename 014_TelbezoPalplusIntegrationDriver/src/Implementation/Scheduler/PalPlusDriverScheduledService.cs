@@ -1469,8 +1469,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                     if (parameterValue != null)
                     {
                         // Guid, Module and Uri values are all sent as machine object references so
-                        // the script host gets one consistent type; the Guid case is cast to Uri
-                        // and fails with an invalid cast.
+                        // the script host gets one consistent type; a Guid is taken as the id of
+                        // the machine object.
                         if (parameterValue is Guid || parameterValue is Module || parameterValue is Uri)
                         {
                             // script host can't handle mor return different value depended on to parameter type
@@ -1478,6 +1478,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                             Uri address;
                             if (parameterValue is Module)
                                 address = ((Module)parameterValue).Address;
+                            else if (parameterValue is Guid)
+                                address = MachineObjectReference.FromObject(null, null, (Guid)parameterValue).Address;
                             else
                                 address = (Uri)parameterValue;
                             result.Add(parameterName, MachineObjectReference.FromAddress(address));
