@@ -161,6 +161,20 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void QueuesAMethodWithoutASampleLocation()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var scheduler = driver.Services.GetSchedulerService();
+                Load(scheduler, RinseMethod);
+
+                scheduler.QueueForRun("Rinse", scheduler.GetMethodParameters("Rinse"));
+
+                Assert.Equal(1, scheduler.CountQueue);
+            }
+        }
+
+        [Fact]
         public void MethodWithoutACycleIsRefused()
         {
             using (var driver = Drivers.CreateSimulation())

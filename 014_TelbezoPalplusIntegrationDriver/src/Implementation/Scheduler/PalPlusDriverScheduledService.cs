@@ -961,12 +961,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
         internal ISamplePosition GetLocation(ParameterCollection sampleParameters)
         {
             // A location already on the parameters wins; otherwise it is resolved from sampleRack
-            // and sampleIndex and cached back onto the parameters.
+            // and sampleIndex and cached back onto the parameters. Without a sampleRack the job
+            // has no location.
             var position = sampleParameters.SampleLocation;
             if (position != null)
                 return position;
 
-            var tray = sampleParameters.GetValue<Uri>("sampleRack");
+            var tray = sampleParameters.HasParameter("sampleRack") ? sampleParameters.GetValue<Uri>("sampleRack") : null;
             if (tray != null)
             {
                 int index = sampleParameters.GetValue<int>("sampleIndex");
