@@ -38,6 +38,18 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void AStackWithNoStoredDeviceStateReportsStartup()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var stack = driver.Services.GetConfigurationService().QueryModules<Stack6DW>().Single();
+
+                Assert.Null(stack.DeviceState);
+                Assert.Equal(Stack6DW.DeviceStateOptions.Startup, stack.DeviceState_Enum);
+            }
+        }
+
+        [Fact]
         public void NetworkInformationAnswersOnTheFirstCall()
         {
             using (var driver = Drivers.CreateSimulation())

@@ -67,14 +67,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         /// <summary>
-        /// Throws when DeviceState is absent. A number outside 0 to 3 does not throw and instead
-        /// yields an enum value with no name.
+        /// Startup when DeviceState is absent, not yet read from the device. A number outside 0 to 3
+        /// does not throw and instead yields an enum value with no name.
         /// </summary>
         public Centrifuge6x10mLBoard.DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (Centrifuge6x10mLBoard.DeviceStateOptions)Enum.Parse(typeof(Centrifuge6x10mLBoard.DeviceStateOptions), this.DeviceState.ToString());
+                return this.DeviceState.HasValue ? (Centrifuge6x10mLBoard.DeviceStateOptions)Enum.Parse(typeof(Centrifuge6x10mLBoard.DeviceStateOptions), this.DeviceState.ToString()) : Centrifuge6x10mLBoard.DeviceStateOptions.Startup;
             }
         }
 

@@ -66,14 +66,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         /// <summary>
-        /// Throws if DeviceState is missing, because Enum.Parse rejects the text of a null
-        /// nullable. Out-of-range numbers such as 9 parse into unnamed values.
+        /// Startup if DeviceState is missing, not yet read from the device. Out-of-range numbers
+        /// such as 9 parse into unnamed values.
         /// </summary>
         public Centrifuge6x10mLDrive.DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (Centrifuge6x10mLDrive.DeviceStateOptions)Enum.Parse(typeof(Centrifuge6x10mLDrive.DeviceStateOptions), this.DeviceState.ToString());
+                return this.DeviceState.HasValue ? (Centrifuge6x10mLDrive.DeviceStateOptions)Enum.Parse(typeof(Centrifuge6x10mLDrive.DeviceStateOptions), this.DeviceState.ToString()) : Centrifuge6x10mLDrive.DeviceStateOptions.Startup;
             }
         }
 

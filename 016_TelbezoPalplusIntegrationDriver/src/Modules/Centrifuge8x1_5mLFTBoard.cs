@@ -67,14 +67,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         /// <summary>
-        /// Throws when DeviceState is absent. Numbers outside 0 to 3 parse without error into
-        /// unnamed enum values.
+        /// Startup when DeviceState is absent, not yet read from the device. Numbers outside 0 to 3
+        /// parse without error into unnamed enum values.
         /// </summary>
         public Centrifuge8x1_5mLFTBoard.DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (Centrifuge8x1_5mLFTBoard.DeviceStateOptions)Enum.Parse(typeof(Centrifuge8x1_5mLFTBoard.DeviceStateOptions), this.DeviceState.ToString());
+                return this.DeviceState.HasValue ? (Centrifuge8x1_5mLFTBoard.DeviceStateOptions)Enum.Parse(typeof(Centrifuge8x1_5mLFTBoard.DeviceStateOptions), this.DeviceState.ToString()) : Centrifuge8x1_5mLFTBoard.DeviceStateOptions.Startup;
             }
         }
 

@@ -36,11 +36,11 @@ class Centrifuge8x1_5mLFTDrive : DynamicModule
     public string? DeviceErrorName => TryGetValue<string>("DeviceErrorName", out var value) ? value : null;
 
     /// <summary>
-    /// Requires DeviceState to be present; a null turns into an empty string, which Enum.Parse
-    /// rejects with an exception. A numeric string outside the enum, such as "7", still parses and
-    /// yields an undefined DeviceStateOptions value.
+    /// A missing DeviceState, not yet read from the device, is reported as Startup. A numeric
+    /// string outside the enum, such as "7", still parses and yields an undefined
+    /// DeviceStateOptions value.
     /// </summary>
-    public DeviceStateOptions DeviceState_Enum => (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()!);
+    public DeviceStateOptions DeviceState_Enum => DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()!) : DeviceStateOptions.Startup;
 
     public int? DeviceState => TryGetValue<int>("DeviceState", out var value) ? value : null;
 

@@ -68,15 +68,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         /// <summary>
-        /// Throws when DeviceState is absent, because the null nullable formats as text that
-        /// Enum.Parse rejects. A reported number outside 0 to 3, such as 7, still parses and yields
-        /// an unnamed enum value.
+        /// Startup when DeviceState is absent, not yet read from the device. A reported number
+        /// outside 0 to 3, such as 7, still parses and yields an unnamed enum value.
         /// </summary>
         public CentrifugeCombiBoard.DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (CentrifugeCombiBoard.DeviceStateOptions)Enum.Parse(typeof(CentrifugeCombiBoard.DeviceStateOptions), this.DeviceState.ToString());
+                return this.DeviceState.HasValue ? (CentrifugeCombiBoard.DeviceStateOptions)Enum.Parse(typeof(CentrifugeCombiBoard.DeviceStateOptions), this.DeviceState.ToString()) : CentrifugeCombiBoard.DeviceStateOptions.Startup;
             }
         }
 

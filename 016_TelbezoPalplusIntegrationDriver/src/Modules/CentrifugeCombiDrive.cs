@@ -68,15 +68,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         /// <summary>
-        /// Throws if DeviceState is absent, because Enum.Parse cannot parse the text of a null
-        /// nullable. Numbers outside 0 to 3 parse without error into unnamed values, so check
-        /// Enum.IsDefined where that matters.
+        /// Startup if DeviceState is absent, not yet read from the device. Numbers outside 0 to 3
+        /// parse without error into unnamed values, so check Enum.IsDefined where that matters.
         /// </summary>
         public CentrifugeCombiDrive.DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (CentrifugeCombiDrive.DeviceStateOptions)Enum.Parse(typeof(CentrifugeCombiDrive.DeviceStateOptions), this.DeviceState.ToString());
+                return this.DeviceState.HasValue ? (CentrifugeCombiDrive.DeviceStateOptions)Enum.Parse(typeof(CentrifugeCombiDrive.DeviceStateOptions), this.DeviceState.ToString()) : CentrifugeCombiDrive.DeviceStateOptions.Startup;
             }
         }
 

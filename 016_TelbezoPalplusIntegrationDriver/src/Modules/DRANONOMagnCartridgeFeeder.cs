@@ -120,14 +120,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         public string DeviceErrorName { get { string value_; if (TryGetValue("DeviceErrorName", out value_)) return value_; else return null; } }
 
         /// <summary>
-        /// Check DeviceState first. When it is null, the parse throws. Undefined integers still
+        /// Startup when DeviceState is null, not yet read from the device. Undefined integers still
         /// parse to unnamed values.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+                return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

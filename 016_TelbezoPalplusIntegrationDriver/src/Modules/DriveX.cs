@@ -86,14 +86,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		}
 
 		/// <summary>
-		/// Parsed again on every read from DeviceState's text. Use only when DeviceState is
-		/// present; with no value, Enum.Parse has no number to read and throws.
+		/// Parsed again on every read from DeviceState's text; with no value, not yet read from
+		/// the device, this is Startup.
 		/// </summary>
 		public DriveX.DeviceStateOptions DeviceState_Enum
 		{
 			get
 			{
-				return ((DriveX.DeviceStateOptions)Enum.Parse(typeof(DriveX.DeviceStateOptions), this.DeviceState.ToString()));
+				return this.DeviceState.HasValue ? ((DriveX.DeviceStateOptions)Enum.Parse(typeof(DriveX.DeviceStateOptions), this.DeviceState.ToString())) : DriveX.DeviceStateOptions.Startup;
 			}
 		}
 

@@ -84,14 +84,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		}
 
 		/// <summary>
-		/// Re-parsed from DeviceState's text on each read. Call only when DeviceState is present;
-		/// with no value, Enum.Parse has no number to read and throws.
+		/// Re-parsed from DeviceState's text on each read; with no value, not yet read from the
+		/// device, this is Startup.
 		/// </summary>
 		public DriveXGantry.DeviceStateOptions DeviceState_Enum
 		{
 			get
 			{
-				return ((DriveXGantry.DeviceStateOptions)Enum.Parse(typeof(DriveXGantry.DeviceStateOptions), this.DeviceState.ToString()));
+				return this.DeviceState.HasValue ? ((DriveXGantry.DeviceStateOptions)Enum.Parse(typeof(DriveXGantry.DeviceStateOptions), this.DeviceState.ToString())) : DriveXGantry.DeviceStateOptions.Startup;
 			}
 		}
 

@@ -85,14 +85,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		}
 
 		/// <summary>
-		/// Parsed from DeviceState's text on each read. Only valid while DeviceState is present;
-		/// with no value, Enum.Parse has no number to read and throws.
+		/// Parsed from DeviceState's text on each read; with no value, not yet read from the
+		/// device, this is Startup.
 		/// </summary>
 		public DriveY.DeviceStateOptions DeviceState_Enum
 		{
 			get
 			{
-				return ((DriveY.DeviceStateOptions)Enum.Parse(typeof(DriveY.DeviceStateOptions), this.DeviceState.ToString()));
+				return this.DeviceState.HasValue ? ((DriveY.DeviceStateOptions)Enum.Parse(typeof(DriveY.DeviceStateOptions), this.DeviceState.ToString())) : DriveY.DeviceStateOptions.Startup;
 			}
 		}
 

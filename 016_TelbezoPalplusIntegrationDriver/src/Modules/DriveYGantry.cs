@@ -108,9 +108,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 // The number is converted to text and parsed back. A value of 2 becomes "2" and
                 // then Enabled. A number outside 0 to 3 still parses, but to an unnamed member
-                // rather than failing. When DeviceState is absent, Enum.Parse throws instead of
-                // returning a default.
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+                // rather than failing. When DeviceState is absent, not yet read from the device,
+                // this is Startup.
+                return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

@@ -108,8 +108,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             {
                 // The number is converted to text and parsed back. A value of 3 becomes "3" and
                 // then Error. A number outside 0 to 3 still parses, but to an unnamed member. When
-                // DeviceState is absent, Enum.Parse throws instead of returning a default.
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+                // DeviceState is absent, not yet read from the device, this is Startup.
+                return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

@@ -56,8 +56,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         public string DeviceErrorName { get { string value_; if (TryGetValue("DeviceErrorName", out value_)) return value_; else return null; } }
 
         /// <summary>
-        /// Check DeviceState first. When it is null, its string form names no member and Enum.Parse
-        /// throws ArgumentException instead of returning a value.
+        /// A null DeviceState, not yet read from the device, is reported as Startup.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
         {
@@ -66,7 +65,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
                 // Parsing goes through the number's text. An integer with no named member, such as
                 // 7, still parses and yields an unnamed DeviceStateOptions value rather than an
                 // exception.
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+                return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

@@ -189,10 +189,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
         {
-            // A null DeviceState turns into an empty string, and Enum.Parse throws on that. A
+            // A null DeviceState, not yet read from the device, is reported as Startup. A
             // number outside 0..3 still parses and gives an undefined enum value rather than an
             // error.
-            get { return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()); }
+            get { return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup; }
         }
 
         /// <summary>

@@ -96,9 +96,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
         {
-            // A null DeviceState gives an empty string, and Enum.Parse throws on that. Numbers
+            // A null DeviceState, not yet read from the device, is reported as Startup. Numbers
             // outside 0..3 parse to undefined enum values without error.
-            get { return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()); }
+            get { return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup; }
         }
 
         /// <summary>

@@ -63,14 +63,13 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
         }
         
         /// <summary>
-        /// Converts the code through its decimal text. When DeviceState is absent, ToString gives
-        /// an empty string and Enum.Parse throws, so check DeviceState for null first. A code
-        /// outside 0..3, for example 7, parses without error into an unnamed value
-        /// (DeviceStateOptions)7.
+        /// Converts the code through its decimal text. When DeviceState is absent, not yet read
+        /// from the device, this is Startup. A code outside 0..3, for example 7, parses without
+        /// error into an unnamed value (DeviceStateOptions)7.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum {
             get {
-                return ((DeviceStateOptions)(System.Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString())));
+                return this.DeviceState.HasValue ? ((DeviceStateOptions)(System.Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString()))) : DeviceStateOptions.Startup;
             }
         }
         
@@ -114,8 +113,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
         }
         
         /// <summary>
-        /// Same conversion as DeviceState_Enum. An absent TTL1Direction throws, and any code other
-        /// than 0 or 1 yields an unnamed value.
+        /// Same text conversion as DeviceState_Enum, but an absent TTL1Direction throws, and any
+        /// code other than 0 or 1 yields an unnamed value.
         /// </summary>
         public TTL1DirectionOptions TTL1Direction_Enum {
             get {

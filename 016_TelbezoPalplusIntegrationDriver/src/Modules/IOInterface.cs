@@ -56,12 +56,11 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
         }
         
         /// <summary>
-        /// Throws when DeviceState is absent, because the empty string from a null value cannot be
-        /// parsed.
+        /// Startup when DeviceState is absent, not yet read from the device.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum {
             get {
-                return ((DeviceStateOptions)(System.Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString())));
+                return this.DeviceState.HasValue ? ((DeviceStateOptions)(System.Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString()))) : DeviceStateOptions.Startup;
             }
         }
         

@@ -81,13 +81,13 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
         }
         
         /// <summary>
-        /// The device code is turned into text and parsed. A null DeviceState becomes an empty
-        /// string and Enum.Parse throws, while an out-of-range code such as 9 returns an unnamed
-        /// enum value instead of failing.
+        /// The device code is turned into text and parsed. A null DeviceState, not yet read from
+        /// the device, is reported as Startup, while an out-of-range code such as 9 returns an
+        /// unnamed enum value instead of failing.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum {
             get {
-                return ((DeviceStateOptions)(System.Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString())));
+                return this.DeviceState.HasValue ? ((DeviceStateOptions)(System.Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString()))) : DeviceStateOptions.Startup;
             }
         }
         

@@ -509,11 +509,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       {
          get
          {
-            // The value is parsed as the member name or number. Absent DeviceState gives an empty
-            // string and Enum.Parse throws ArgumentException, so check DeviceState for null first.
-            // A number outside the enum, such as 7, still parses and yields an undefined
-            // DeviceStateOptions value.
-            return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+            // The value is parsed as the member name or number. Absent DeviceState, not yet read
+            // from the device, is reported as Startup. A number outside the enum, such as 7, still
+            // parses and yields an undefined DeviceStateOptions value.
+            return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
          }
       }
       /// <summary>
@@ -524,7 +523,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
          get
          {
             int val;
-            // DeviceState_Enum is built on this value and throws when this returns null.
+            // DeviceState_Enum is built on this value and reports Startup when this returns null.
             if(base.TryGetValue<int>("DeviceState", out val))
                return val;
             return null;

@@ -76,10 +76,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		{
 			get
 			{
-				// Throws when DeviceState is absent, since null becomes an empty string for
-				// Enum.Parse; numbers outside 0 to 3 give an unnamed enum value instead of
-				// throwing.
-				return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+				// Startup when DeviceState is absent, not yet read from the device; numbers
+				// outside 0 to 3 give an unnamed enum value instead of throwing.
+				return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
 			}
 		}
 

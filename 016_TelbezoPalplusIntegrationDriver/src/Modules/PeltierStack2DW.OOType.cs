@@ -220,9 +220,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
           get
           {
             // DeviceState.ToString() gives the digits, so "2" parses to Enabled. A digit outside 0
-            // to 3 still parses, without error, to an unnamed enum value. A missing DeviceState
-            // gives an empty string, and Enum.Parse then throws.
-            return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+            // to 3 still parses, without error, to an unnamed enum value. A missing DeviceState,
+            // not yet read from the device, is reported as Startup.
+            return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
           }
         }
 

@@ -213,9 +213,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
           get
           {
             // Parses the digits of DeviceState, so 3 becomes Error. Values beyond 3 give an
-            // unnamed enum value, and a missing state gives an empty string that makes Enum.Parse
-            // throw.
-            return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+            // unnamed enum value, and a missing state, not yet read from the device, is reported
+            // as Startup.
+            return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
           }
         }
 

@@ -212,8 +212,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
           get
           {
             // Maps by the digits of DeviceState. An out-of-range code yields an unnamed enum
-            // value, and a null state gives an empty string that makes Enum.Parse throw.
-            return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+            // value, and a null state, not yet read from the device, is reported as Startup.
+            return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
           }
         }
 

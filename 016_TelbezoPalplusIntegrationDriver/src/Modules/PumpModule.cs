@@ -56,15 +56,15 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         /// <summary>
-        /// An absent DeviceState reaches Enum.Parse with no name, so Parse throws ArgumentException
-        /// instead of returning a default. A number outside 0..3 is accepted and returned as an
-        /// unnamed value, for example 7 gives (DeviceStateOptions)7.
+        /// An absent DeviceState, not yet read from the device, is reported as Startup. A number
+        /// outside 0..3 is accepted and returned as an unnamed value, for example 7 gives
+        /// (DeviceStateOptions)7.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString());
+                return this.DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

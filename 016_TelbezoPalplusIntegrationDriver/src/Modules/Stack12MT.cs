@@ -105,9 +105,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// </summary>
     public DeviceStateOptions DeviceState_Enum
     {
-      // Throws ArgumentException when DeviceState is absent, because the null int? formats as an
-      // empty string. A code outside 0 to 3 parses to an undefined DeviceStateOptions value.
-      get { return (DeviceStateOptions)System.Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString()); }
+      // Startup when DeviceState is absent, not yet read from the device. A code outside 0 to 3
+      // parses to an undefined DeviceStateOptions value.
+      get { return this.DeviceState.HasValue ? (DeviceStateOptions)System.Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString()) : DeviceStateOptions.Startup; }
     }
 
     /// <summary>

@@ -89,9 +89,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         /// </summary>
         public ObstacleAvoidanceMapTypeOptions ObstacleAvoidanceMapType_Enum
         {
-            // A null ObstacleAvoidanceMapType gives an empty string, and Enum.Parse throws on
-            // that. A value other than 1 or 2 parses to an undefined enum value without error.
-            get { return (ObstacleAvoidanceMapTypeOptions)Enum.Parse(typeof(ObstacleAvoidanceMapTypeOptions), ObstacleAvoidanceMapType.ToString()); }
+            // A null ObstacleAvoidanceMapType is read as Regular, the first map type. A value other
+            // than 1 or 2 parses to an undefined enum value without error.
+            get { return (ObstacleAvoidanceMapTypeOptions)Enum.Parse(typeof(ObstacleAvoidanceMapTypeOptions), (ObstacleAvoidanceMapType ?? (int)ObstacleAvoidanceMapTypeOptions.Regular).ToString()); }
         }
 
         /// <summary>

@@ -51,14 +51,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         /// <summary>
-        /// Throws ArgumentException when DeviceState is absent, because Parse gets no name. Codes
-        /// outside 0..3 are returned as unnamed enum values rather than rejected.
+        /// Startup when DeviceState is absent, not yet read from the device. Codes outside 0..3
+        /// are returned as unnamed enum values rather than rejected.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString());
+                return this.DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

@@ -106,14 +106,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         /// <summary>
-        /// Throws ArgumentException when DeviceState is absent. Values outside 0..3 are returned as
-        /// unnamed enum values.
+        /// Startup when DeviceState is absent, not yet read from the device. Values outside 0..3
+        /// are returned as unnamed enum values.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
         {
             get
             {
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString());
+                return this.DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), this.DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

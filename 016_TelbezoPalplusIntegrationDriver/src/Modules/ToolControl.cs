@@ -231,9 +231,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             get
             {
                 // This is the same string round-trip as ToolMountingState_Enum. A missing
-                // DeviceState throws ArgumentException, and an integer outside 0 to 3 passes
-                // through as an undefined enum value.
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+                // DeviceState, not yet read from the device, is reported as Startup, and an
+                // integer outside 0 to 3 passes through as an undefined enum value.
+                return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

@@ -229,9 +229,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                // This throws ArgumentException when DeviceState is null and passes integers
-                // outside 0 to 3 through unchecked.
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+                // This reports Startup when DeviceState is null, not yet read from the device, and
+                // passes integers outside 0 to 3 through unchecked.
+                return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

@@ -227,9 +227,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                // A missing DeviceState throws ArgumentException here. An out-of-range integer is
-                // returned as an undefined enum value rather than rejected.
-                return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+                // A missing DeviceState, not yet read from the device, is reported as Startup. An
+                // out-of-range integer is returned as an undefined enum value rather than rejected.
+                return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
             }
         }
 

@@ -465,11 +465,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		/// </summary>
 		public DeviceStateOptions DeviceState_Enum
 		{
-			// DeviceState is turned into a string and parsed. When DeviceState is null, ToString
-			// gives an empty string and Enum.Parse throws ArgumentException. An integer with no
-			// member, for example 7, parses without error to an undefined value
-			// (DeviceStateOptions)7.
-			get { return (LightStrip.DeviceStateOptions)Enum.Parse(typeof(LightStrip.DeviceStateOptions), this.DeviceState.ToString()); }
+			// DeviceState is turned into a string and parsed. When DeviceState is null, not yet
+			// read from the device, this is Startup. An integer with no member, for example 7,
+			// parses without error to an undefined value (DeviceStateOptions)7.
+			get { return this.DeviceState.HasValue ? (LightStrip.DeviceStateOptions)Enum.Parse(typeof(LightStrip.DeviceStateOptions), this.DeviceState.ToString()) : LightStrip.DeviceStateOptions.Startup; }
 		}
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         /// Available from version 2.0.
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
-        { get { return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()); } }
+        { get { return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup; } }
 
         /// <summary>Backing field for DeviceState property.
         /// </summary>

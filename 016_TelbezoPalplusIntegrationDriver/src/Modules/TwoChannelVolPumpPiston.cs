@@ -32,11 +32,10 @@ public class TwoChannelVolPumpPiston : DynamicModule
     public string? DeviceErrorName => TryGetValue<string>("DeviceErrorName", out var value) ? value : null;
 
     /// <summary>
-    /// Throws when DeviceState is absent, because a null becomes an empty string and Enum.Parse
-    /// rejects it. Out-of-range integers such as "9" parse to an undefined DeviceStateOptions value
-    /// without error.
+    /// Startup when DeviceState is absent, not yet read from the device. Out-of-range integers
+    /// such as "9" parse to an undefined DeviceStateOptions value without error.
     /// </summary>
-    public DeviceStateOptions DeviceState_Enum => (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()!);
+    public DeviceStateOptions DeviceState_Enum => DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()!) : DeviceStateOptions.Startup;
 
     public int? DeviceState => TryGetValue<int>("DeviceState", out var value) ? value : null;
 
