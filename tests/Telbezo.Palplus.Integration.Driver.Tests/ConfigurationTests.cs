@@ -38,6 +38,18 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void LooksUpNeedleTypesAndGuidesAmongAModulesChildren()
+        {
+            using (var driver = Drivers.CreateSimulation())
+            {
+                var arm = driver.Services.GetConfigurationService().QueryModules().Single(m => m.Name == "RobotArmLeft");
+
+                Assert.Empty(arm.GetChildObjects<NeedleType_120>());
+                Assert.Empty(arm.GetChildObjects<NeedleGuideTypeMagnMw40mL>());
+            }
+        }
+
+        [Fact]
         public void AStackWithNoStoredDeviceStateReportsStartup()
         {
             using (var driver = Drivers.CreateSimulation())

@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// Also a TrayContainer, so SlotCount and the slot configs describe which tray slots sit in
     /// this holder.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "DRANONOTrayHolderGBDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "DRANONOTrayHolderGBDescription")]
     public class DRANONOTrayHolderGB : DynamicModule, ITeachTarget, IModule, IModuleReference, ICapability, TrayContainer
     {
         internal DRANONOTrayHolderGB() {}

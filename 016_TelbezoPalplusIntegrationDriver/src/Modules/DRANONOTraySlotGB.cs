@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// A slot inside a tray holder; its position is only meaningful relative to that holder.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "DRANONOTraySlotGBDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "DRANONOTraySlotGBDescription")]
     public class DRANONOTraySlotGB : DynamicModule, ITraySlot, IModule, IModuleReference, ICapability
     {
         internal DRANONOTraySlotGB() {}

@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Rack with no configured values of its own beyond its type name and interfaces.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "ELVORIASepsityperKitRackDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ELVORIASepsityperKitRackDescription")]
     public class ELVORIASepsityperKitRack : DynamicModule, ITeachTarget, IModule, IModuleReference, ICapability
     {
         internal ELVORIASepsityperKitRack() {}

@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// Container rack that creates its items; MaxIndex gives the capacity and RackItemType the item
     /// module.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "ELVORIASepsityperKitRackFlipTubeDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ELVORIASepsityperKitRackFlipTubeDescription")]
     public class ELVORIASepsityperKitRackFlipTube : DynamicModule, IVolatileObjectFactory, IModule, IModuleReference, ICapability, IObjectContainer, IMoveTarget
     {
         internal ELVORIASepsityperKitRackFlipTube() {}

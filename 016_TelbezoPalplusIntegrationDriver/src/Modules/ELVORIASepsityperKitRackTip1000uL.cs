@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Same shape as the 200 uL tip rack, including CurrentIndex, under its own type name.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "ELVORIASepsityperKitRackTip1000uLDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ELVORIASepsityperKitRackTip1000uLDescription")]
     public class ELVORIASepsityperKitRackTip1000uL : DynamicModule, IVolatileObjectFactory, IModule, IModuleReference, ICapability, IObjectContainer, IMoveTarget
     {
         internal ELVORIASepsityperKitRackTip1000uL() {}

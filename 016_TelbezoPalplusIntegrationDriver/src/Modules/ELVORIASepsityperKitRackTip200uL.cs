@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// Tip rack that, unlike the flip tube and vial racks, also exposes CurrentIndex for the next
     /// position.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "ELVORIASepsityperKitRackTip200uLDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ELVORIASepsityperKitRackTip200uLDescription")]
     public class ELVORIASepsityperKitRackTip200uL : DynamicModule, IVolatileObjectFactory, IModule, IModuleReference, ICapability, IObjectContainer, IMoveTarget
     {
         internal ELVORIASepsityperKitRackTip200uL() {}

@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Vial rack with capacity and item type but no CurrentIndex.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "ELVORIASepsityperKitRackVialDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ELVORIASepsityperKitRackVialDescription")]
     public class ELVORIASepsityperKitRackVial : DynamicModule, IVolatileObjectFactory, IModule, IModuleReference, ICapability, IObjectContainer, IMoveTarget
     {
         internal ELVORIASepsityperKitRackVial() {}

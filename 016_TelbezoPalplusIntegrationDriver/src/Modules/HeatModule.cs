@@ -11,7 +11,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Odtwarza część <see cref="DynamicObject"/> modułu odpowiedzialnego za sterowanie powierzchnią grzejną.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "HeatModuleDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "HeatModuleDescription")]
     public class HeatModule : DynamicModule, ITemperatureControl
     {
 

@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Odtwarza część <see cref="DynamicObject"/> modułu Stirrera.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "HeatexStirrerDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "HeatexStirrerDescription")]
     public class HeatexStirrer : DynamicModule, ITeachTarget, IVolatileObjectFactory, IObjectContainer, IMoveTarget, IStirrer, IRotator
     {
 

@@ -9,7 +9,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Odtwarza obiekt <see cref="DynamicModule"/> modułu odpowiedzialnego za sterowanie mieszadłem.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "HeatexStirrerDriveDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "HeatexStirrerDriveDescription")]
     internal class HeatexStirrerDrive : DynamicModule
     {
         #region Pola statyczne

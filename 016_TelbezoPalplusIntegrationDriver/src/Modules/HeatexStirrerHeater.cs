@@ -9,7 +9,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Odtwarza obiekt <see cref="DynamicModule"/> modułu odpowiedzialnego za sterowanie grzałką.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "HeatexStirrerHeaterDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "HeatexStirrerHeaterDescription")]
     internal class HeatexStirrerHeater : DynamicModule, ITemperatureControl
     {
         #region Pola statyczne

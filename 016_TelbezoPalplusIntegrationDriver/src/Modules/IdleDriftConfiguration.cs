@@ -9,7 +9,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Odtwarza obiekt <see cref="DynamicModule"/> przechowujący ustawienia wykrywania nie używanych ramion robota. 
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "IdleDriftConfigurationDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "IdleDriftConfigurationDescription")]
     public class IdleDriftConfiguration : DynamicModule
     {
         #region Statics

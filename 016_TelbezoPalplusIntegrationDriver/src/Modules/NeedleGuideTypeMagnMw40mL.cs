@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Needle guide description exposing only an Id and an Offset.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "NeedleGuideTypeMagnMw40mLDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "NeedleGuideTypeMagnMw40mLDescription")]
     public class NeedleGuideTypeMagnMw40mL : DynamicModule
     {
         internal NeedleGuideTypeMagnMw40mL() {}

@@ -9,7 +9,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// Typed view over a dynamic module: every value is looked up by key name at read time, so the
     /// key strings below must match the configuration keys exactly or the property reads as null.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "NeedleType_120Description")]
+    [DriverModelObject(DriverModelObjectType.Module, "NeedleType_120Description")]
     public class NeedleType_120 : DynamicModule
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// Tool park station that reports device state and error values and the memory map ids to
     /// write.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "ParkStation2SlotsGantryDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ParkStation2SlotsGantryDescription")]
     public class ParkStation2SlotsGantry : DynamicModule, IParkStation, IModule, IModuleReference, ICapability
     {
         internal ParkStation2SlotsGantry() {}

@@ -9,7 +9,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Odtwarza obiekt <see cref="DynamicModule"/> zawierajacy podstawowe ustawienia systemu, globalne dla calego systemu.  
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "SystemConfigurationDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "SystemConfigurationDescription")]
     internal class SystemConfiguration : DynamicModule
     {
         #region Statics
