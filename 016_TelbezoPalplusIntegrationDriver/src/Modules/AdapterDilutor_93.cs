@@ -11,7 +11,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// The description name here must match TypeName below, because both identify this object in
     /// the instrument model.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Tool, "AdapterDilutor_93Description")]
+    [DriverModelObject(DriverModelObjectType.Module, "AdapterDilutor_93Description")]
     public class AdapterDilutor_93 : DynamicModule, IToolDilutor
     {
         internal AdapterDilutor_93() : base()

@@ -11,7 +11,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// The description name here must match TypeName below, because both identify this object in
     /// the instrument model.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Tool, "AdapterLiquidD7_57Description")]
+    [DriverModelObject(DriverModelObjectType.Module, "AdapterLiquidD7_57Description")]
     public class AdapterLiquidD7_57 : DynamicModule, IToolLiquid
     {
         internal AdapterLiquidD7_57() : base()

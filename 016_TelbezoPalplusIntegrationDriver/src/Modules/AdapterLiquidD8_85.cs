@@ -11,7 +11,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// The description name here must match TypeName below, because both identify this object in
     /// the instrument model.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Tool, "AdapterLiquidD8_85Description")]
+    [DriverModelObject(DriverModelObjectType.Module, "AdapterLiquidD8_85Description")]
     public class AdapterLiquidD8_85 : DynamicModule, IToolLiquid
     {
         internal AdapterLiquidD8_85() : base()

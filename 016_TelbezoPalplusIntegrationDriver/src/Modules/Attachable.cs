@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// The description name here must match TypeName below, because both identify this object in
     /// the instrument model.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Tool, "AttachableDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "AttachableDescription")]
     public class Attachable : DynamicModule, IAttachable
     {
         internal Attachable() : base()

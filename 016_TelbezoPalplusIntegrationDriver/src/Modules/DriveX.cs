@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 	/// Read-only view over a dynamic module described by DriveXDescription. Every getter looks its
 	/// key up again on each read, so this class keeps no copy of the values and never writes them.
 	/// </summary>
-	[Implementation.Objects.Definitions.DriverModelObject(Implementation.Objects.Definitions.DriverModelObjectType.Device, "DriveXDescription")]
+	[Implementation.Objects.Definitions.DriverModelObject(Implementation.Objects.Definitions.DriverModelObjectType.Module, "DriveXDescription")]
 	internal class DriveX : Implementation.Objects.Modules.DynamicModule
 	{
 		/// <summary>

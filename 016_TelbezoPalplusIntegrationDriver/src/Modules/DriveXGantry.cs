@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 	/// Read-only view over a dynamic module described by DriveXGantryDescription. Values are
 	/// fetched by key on every read; nothing is stored or written back by this class.
 	/// </summary>
-	[Implementation.Objects.Definitions.DriverModelObject(Implementation.Objects.Definitions.DriverModelObjectType.Device, "DriveXGantryDescription")]
+	[Implementation.Objects.Definitions.DriverModelObject(Implementation.Objects.Definitions.DriverModelObjectType.Module, "DriveXGantryDescription")]
 	internal class DriveXGantry : Implementation.Objects.Modules.DynamicModule
 	{
 		/// <summary>

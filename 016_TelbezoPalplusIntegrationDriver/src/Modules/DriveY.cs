@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 	/// Read-only view over a dynamic module described by DriveYDescription. Each getter queries its
 	/// key on every read, so no values are kept or written here.
 	/// </summary>
-	[Implementation.Objects.Definitions.DriverModelObject(Implementation.Objects.Definitions.DriverModelObjectType.Device, "DriveYDescription")]
+	[Implementation.Objects.Definitions.DriverModelObject(Implementation.Objects.Definitions.DriverModelObjectType.Module, "DriveYDescription")]
 	internal class DriveY : Implementation.Objects.Modules.DynamicModule
 	{
 		/// <summary>

@@ -5,7 +5,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 /// <summary>
    /// [RMC] TrayAdapterTypeCustomDescription.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "TrayAdapterTypeCustomDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "TrayAdapterTypeCustomDescription")]
    public class TrayAdapterTypeCustom : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule
    {
       /// <summary>
@@ -127,7 +127,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// <summary>
    /// [RMC] TrayAdapterCustomDescription.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "TrayAdapterCustomDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "TrayAdapterCustomDescription")]
    public class TrayAdapterCustom : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, TrayContainer
    {
       /// <summary>
@@ -189,7 +189,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
    /// BRUNMRTrayHolder : Provides a tray holder this defines the Nmr positions.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "BRUNMRTrayHolderDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "BRUNMRTrayHolderDescription")]
    public class BRUNMRTrayHolder : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, ITeachTarget, TrayContainer, I3SlotTrayHolder
    {
       /// <summary>
@@ -278,7 +278,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// <summary>
    /// BRUNMRTraySlot : A slot of the NMR tray holder.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "BRUNMRTraySlotDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "BRUNMRTraySlotDescription")]
    public class BRUNMRTraySlot : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, ITraySlot
    {
       /// <summary>
@@ -352,7 +352,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
    /// BRUNMRHeater : Provides support of a ELVORIA Heater system.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "BRUNMRHeaterDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "BRUNMRHeaterDescription")]
    public class BRUNMRHeater : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IAgitator, IRotator, IObjectContainer, IMoveTarget, ITeachTarget, ITemperatureControl, IVolatileObjectFactory
    {
       /// <summary>
@@ -746,7 +746,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
    /// BRUNMRRack : Provides details of a ELVORIA NMR Rack.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "BRUNMRRackDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "BRUNMRRackDescription")]
    public class BRUNMRRack : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IRack, ITray, ITeachTarget, IMoveTarget, IVolatileObjectFactory, IObjectContainer, IWasteContainer, IVialContainer
    {
       /// <summary>
@@ -1033,7 +1033,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// <summary>
    /// ELVORIAFourier80ReferenceRack : An IItemContainer describes the positions in a (virtual) rack where the movable objects can be stored. The rack data of the PalPlus9 client stores information about the "contents" of racks, i.e., the vessels, containers, tubes, devices, etc. stored in the rack. The ITray module of the rack describes the type of tray on the vector of tray positions. Racks that are not instances of ITray cannot be handled by the Java client. Typically, the IItemContainer of a rack attaches to the virtual rack to hold the movable objects in their current rack position.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "ELVORIAFourier80ReferenceRackDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "ELVORIAFourier80ReferenceRackDescription")]
    public class ELVORIAFourier80ReferenceRack : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IRack, ITray, ITeachTarget, IMoveTarget, IVolatileObjectFactory, IObjectContainer
    {
       /// <summary>
@@ -1253,7 +1253,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// <summary>
    /// ELVORIAFourier80ReferenceRackRecovery : An IItemContainer describes the positions in a (virtual) rack where the movable objects can be stored. The rack data of the PalPlus9 client stores information about the "contents" of racks, i.e., the vessels, containers, tubes, devices, etc. stored in the rack. The ITray module of the rack describes the type of tray on the vector of tray positions. Racks that are not instances of ITray cannot be handled by the Java client. Typically, the IItemContainer of a rack attaches to the virtual rack to hold the movable objects in their current rack position.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "ELVORIAFourier80ReferenceRackRecoveryDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "ELVORIAFourier80ReferenceRackRecoveryDescription")]
    public class ELVORIAFourier80ReferenceRackRecovery : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IVolatileObjectFactory, IObjectContainer, IMoveTarget
    {
       /// <summary>
@@ -1302,7 +1302,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
    /// <summary>
    /// ELVORIAFourier80ReferenceRackBumper : An IItemContainer describes the positions in a (virtual) rack where the movable objects can be stored. The rack data of the PalPlus9 client stores information about the "contents" of racks, i.e., the vessels, containers, tubes, devices, etc. stored in the rack. The ITray module of the rack describes the type of tray on the vector of tray positions. Racks that are not instances of ITray cannot be handled by the Java client. Typically, the IItemContainer of a rack attaches to the virtual rack to hold the movable objects in their current rack position.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "ELVORIAFourier80ReferenceRackBumperDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "ELVORIAFourier80ReferenceRackBumperDescription")]
    public class ELVORIAFourier80ReferenceRackBumper : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, IMoveTarget
    {
       /// <summary>
@@ -1351,7 +1351,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
       /// <summary>
    /// BRUmicroESRPosition : micro ESR position provides a container for a ELVORIA ESR tube stand.
    /// </summary>
-   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ReferenceModel, "BRUmicroESRPositionDescription")]
+   [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.Module, "BRUmicroESRPositionDescription")]
    public class BRUmicroESRPosition : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, ITeachTarget, IVolatileObjectFactory, IObjectContainer, IMoveTarget
    {
       /// <summary>

@@ -17,7 +17,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Description of the Harvard type 57 liquid syringe, module: HarvardD7Liquids.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Type, "SyringeTypeLiquidD7_57Description")]
+    [DriverModelObject(DriverModelObjectType.Module, "SyringeTypeLiquidD7_57Description")]
     public class SyringeTypeLiquidD7_57 : DynamicModule
     {
         /// <summary>

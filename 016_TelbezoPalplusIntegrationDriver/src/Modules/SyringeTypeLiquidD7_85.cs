@@ -17,7 +17,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Description of the Harvard type 85 liquid syringe, module: HarvardD7Liquids.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Type, "SyringeTypeLiquidD7_85Description")]
+    [DriverModelObject(DriverModelObjectType.Module, "SyringeTypeLiquidD7_85Description")]
     public class SyringeTypeLiquidD7_85 : DynamicModule
     {
         /// <summary>

@@ -6,10 +6,10 @@ using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {
     /// <summary>
-    /// Registers this class as the physical driver object for the "ToolPipette1000Description"
+    /// Registers this class as the driver module for the "ToolPipette1000Description"
     /// type. TypeName below must carry the same string.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Physical, "ToolPipette1000Description")]
+    [DriverModelObject(DriverModelObjectType.Module, "ToolPipette1000Description")]
     public class ToolPipette1000 : DynamicModule,IToolPipette
     {
         /// <summary>

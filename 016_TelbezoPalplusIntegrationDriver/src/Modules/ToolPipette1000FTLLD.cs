@@ -17,7 +17,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Wraps BSG 1000 µl pipette head with LLD hardware and FT tip adapter.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Type, "ToolPipette1000FTLLDDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ToolPipette1000FTLLDDescription")]
     public class ToolPipette1000FTLLD : DynamicModule, global::Telbezo.Palplus.Integration.Driver.Modules.IToolFlipTube
     {
         /// <summary>

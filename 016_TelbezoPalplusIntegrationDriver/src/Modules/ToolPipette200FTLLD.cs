@@ -6,10 +6,10 @@ using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {
     /// <summary>
-    /// Registers this class as the physical driver object for "ToolPipette200FTLLDDescription".
+    /// Registers this class as the driver module for "ToolPipette200FTLLDDescription".
     /// Like the 20 uL tool, it implements both IToolPipette and IToolFlipTube.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Physical, "ToolPipette200FTLLDDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ToolPipette200FTLLDDescription")]
     public class ToolPipette200FTLLD : DynamicModule,IToolPipette,IToolFlipTube
     {
         /// <summary>

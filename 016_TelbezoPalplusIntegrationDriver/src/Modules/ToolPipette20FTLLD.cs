@@ -6,10 +6,10 @@ using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {
     /// <summary>
-    /// Registers this class as the physical driver object for "ToolPipette20FTLLDDescription". It
+    /// Registers this class as the driver module for "ToolPipette20FTLLDDescription". It
     /// also implements IToolFlipTube, so it gets the extra valve, extension and settling options.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Physical, "ToolPipette20FTLLDDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ToolPipette20FTLLDDescription")]
     public class ToolPipette20FTLLD : DynamicModule,IToolPipette,IToolFlipTube
     {
         /// <summary>
