@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 	/// Read-only view over a dynamic module described by DriveXDescription. Every getter looks its
 	/// key up again on each read, so this class keeps no copy of the values and never writes them.
 	/// </summary>
-	[Implementation.Objects.Definitions.DriverModelObject(Implementation.Objects.Definitions.DriverModelObjectType.Device, "DriveXDescription")]
+	[Implementation.Objects.Definitions.DriverModelObject(Implementation.Objects.Definitions.DriverModelObjectType.Module, "DriveXDescription")]
 	internal class DriveX : Implementation.Objects.Modules.DynamicModule
 	{
 		/// <summary>
@@ -86,14 +86,14 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		}
 
 		/// <summary>
-		/// Parsed again on every read from DeviceState's text. Use only when DeviceState is
-		/// present; with no value, Enum.Parse has no number to read and throws.
+		/// Parsed again on every read from DeviceState's text; with no value, not yet read from
+		/// the device, this is Startup.
 		/// </summary>
 		public DriveX.DeviceStateOptions DeviceState_Enum
 		{
 			get
 			{
-				return ((DriveX.DeviceStateOptions)Enum.Parse(typeof(DriveX.DeviceStateOptions), this.DeviceState.ToString()));
+				return this.DeviceState.HasValue ? ((DriveX.DeviceStateOptions)Enum.Parse(typeof(DriveX.DeviceStateOptions), this.DeviceState.ToString())) : DriveX.DeviceStateOptions.Startup;
 			}
 		}
 

@@ -11,7 +11,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// <summary>
     /// Odtwarza część <see cref="DynamicObject"/> modułu odpowiedzialnego za sterowanie powierzchnią grzejną.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "HeatModuleDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "HeatModuleDescription")]
     public class HeatModule : DynamicModule, ITemperatureControl
     {
 
@@ -189,10 +189,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         /// </summary>
         public DeviceStateOptions DeviceState_Enum
         {
-            // A null DeviceState turns into an empty string, and Enum.Parse throws on that. A
+            // A null DeviceState, not yet read from the device, is reported as Startup. A
             // number outside 0..3 still parses and gives an undefined enum value rather than an
             // error.
-            get { return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()); }
+            get { return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup; }
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// Tool park station that reports device state and error values and the memory map ids to
     /// write.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.ModuleDescription, "ParkStation2SlotsGantryDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "ParkStation2SlotsGantryDescription")]
     public class ParkStation2SlotsGantry : DynamicModule, IParkStation, IModule, IModuleReference, ICapability
     {
         internal ParkStation2SlotsGantry() {}
@@ -76,10 +76,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		{
 			get
 			{
-				// Throws when DeviceState is absent, since null becomes an empty string for
-				// Enum.Parse; numbers outside 0 to 3 give an unnamed enum value instead of
-				// throwing.
-				return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+				// Startup when DeviceState is absent, not yet read from the device; numbers
+				// outside 0 to 3 give an unnamed enum value instead of throwing.
+				return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.Startup;
 			}
 		}
 
