@@ -107,5 +107,14 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
                 Assert.Equal(new object[] { 10, 20 }, ((System.Collections.IList)read["Volumes"]).Cast<object>());
             }
         }
+
+        [Fact]
+        public void DataContractSerializerRefusesAContractNodeOfATypeWithoutDataContract()
+        {
+            var xml = "<PalPlusDataContractSerializer><Contract Type=\"System.Text.StringBuilder\" /></PalPlusDataContractSerializer>";
+            var serializer = new Telbezo.Palplus.PalPlusApi.Serialization.PalPlusDataContractSerializer();
+
+            Assert.Throws<XmlException>(() => serializer.ReadObject(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))));
+        }
     }
 }

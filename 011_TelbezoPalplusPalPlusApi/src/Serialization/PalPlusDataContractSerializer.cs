@@ -185,7 +185,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                     return null;
 
                 case DATACONTRACT:
-                    if (baseType == null)
+                    if (baseType == null || !baseType.IsDefined(typeof(DataContractAttribute), true))
                         throw new XmlException(string.Format("Cannot find Datacontract Type [{0}] !", typeValue));
 
                     object dObject = CreateDataContractObject(baseType);
@@ -272,7 +272,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 
                     if (typeValue == null)
                         throw new XmlException("Value Type Attribute missing");
-                    if (baseType == null)
+                    if (baseType == null || !typeof(IXmlSerializable).IsAssignableFrom(baseType))
                         throw new XmlException("Cannot find Type " + typeValue);
 
                     int startDepth = reader.Depth;
