@@ -57,6 +57,13 @@ namespace Telbezo.Palplus.Base.Tests
         }
 
         [Fact]
+        public void TemperatureSlopeConvertsWithoutOffsets()
+        {
+            Assert.Equal(1, new Quantity(1, "°C/s").ValueSI, 9);
+            Assert.Equal(5, new Quantity(9, "°F/s").ConvertTo("K/s").ValueUnit, 9);
+        }
+
+        [Fact]
         public void DifferenceOfTwoTemperaturesIsATemperatureDifference()
         {
             var rise = new Quantity(30, "°C") - new Quantity(20, "°C");

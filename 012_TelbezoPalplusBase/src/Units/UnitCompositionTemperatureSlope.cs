@@ -20,9 +20,7 @@ namespace Telbezo.Palplus.Base.Units
 
 		protected override double[] Offsets
 		{
-			// Celsius and Fahrenheit entries carry non-zero offsets, unlike the kelvin entries.
-			// Offsets stay index-aligned with Symbols and Factors.
-			get { return new[] { 0, 0, 273.15, 273.15, 255.3722222222222, 255.3722222222222 }; }
+			get { return new double[6]; }
 		}
 
 		protected override List<Unit> DefaultMultiplierUnits
