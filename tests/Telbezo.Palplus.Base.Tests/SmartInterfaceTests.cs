@@ -30,6 +30,14 @@ namespace Telbezo.Palplus.Base.Tests
         }
 
         [Fact]
+        public void BinaryFieldDefaultIsWrittenAsItsBytes()
+        {
+            var field = new SmartSpmeMemoryMapFieldHwVersion2 { Type = SmartInterfaceMemoryMapFieldType.Binary, Size = 2, DefaultValueString = "AB" };
+
+            Assert.Equal(new byte[] { 0x41, 0x42 }, field.ToBytes(field.DefaultValue));
+        }
+
+        [Fact]
         public void SyringeMapHasItsOwnHardwareVersionAndUnknownVersionsAreRefused()
         {
             var provider = new SmartInterfaceMemoryMapProvider();

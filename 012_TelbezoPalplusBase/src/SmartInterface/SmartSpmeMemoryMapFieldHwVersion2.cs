@@ -101,9 +101,8 @@ namespace Telbezo.Palplus.Base.SmartInterface
                         value = valueString;
                         break;
                     case SmartInterfaceMemoryMapFieldType.Binary:
-                        // Binary defaults come back as a char array of the attribute text, not as
-                        // a byte array.
-                        value = valueString.ToCharArray();
+                        // Binary defaults are the ASCII bytes of the attribute text.
+                        value = System.Text.Encoding.ASCII.GetBytes(valueString);
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
