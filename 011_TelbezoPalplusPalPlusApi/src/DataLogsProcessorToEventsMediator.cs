@@ -229,18 +229,21 @@ namespace Telbezo.Palplus.PalPlusApi
                             }
                         }
 
-                        if (!this._updateableObject.TryGetValue(packet.ObjectId, out mobject))
+                        lock (this._updateableObject)
                         {
-                            // Load all the State and Tool parameters
-                            mobject = this._dataService.GetMachineObject(packet.ObjectId, ParameterFragment.HardwareRead);
+                            if (!this._updateableObject.TryGetValue(packet.ObjectId, out mobject))
+                            {
+                                // Load all the State and Tool parameters
+                                mobject = this._dataService.GetMachineObject(packet.ObjectId, ParameterFragment.HardwareRead);
 
-                            if (this._updateableObject.ContainsKey(packet.ObjectId))
-                            {
-                                this._updateableObject[packet.ObjectId] = mobject;
-                            }
-                            else
-                            {
-                                this._updateableObject.Add(packet.ObjectId, mobject);
+                                if (this._updateableObject.ContainsKey(packet.ObjectId))
+                                {
+                                    this._updateableObject[packet.ObjectId] = mobject;
+                                }
+                                else
+                                {
+                                    this._updateableObject.Add(packet.ObjectId, mobject);
+                                }
                             }
                         }
 
