@@ -32,7 +32,7 @@ namespace Telbezo.Palplus.Base.Tests
         [Fact]
         public void BinaryFieldDefaultIsWrittenAsItsBytes()
         {
-            var field = new SmartSpmeMemoryMapFieldHwVersion2 { Type = SmartInterfaceMemoryMapFieldType.Binary, Size = 2, DefaultValueString = "AB" };
+            var field = new SmartSpmeMemoryMapFieldHwVersion2 { Type = SmartInterfaceMemoryMapFieldType.Binary, Size = 2, DefaultValue = new byte[] { 0x41, 0x42 } };
 
             Assert.Equal(new byte[] { 0x41, 0x42 }, field.ToBytes(field.DefaultValue));
         }

@@ -120,9 +120,9 @@ namespace Telbezo.Palplus.Base.SmartInterface
                 }
                 return value;
             }
-            // Stores the value's invariant-culture text, which the getter parses again. A
-            // Quantity or DateTime stored here must parse back as the field's raw type.
-            set { DefaultValueString = value != null ? Convert.ToString(value, CultureInfo.InvariantCulture) : string.Empty; }
+            // Stores the value's invariant-culture text (a byte array's ASCII text), which the getter
+            // parses again. A Quantity or DateTime stored here must parse back as the field's raw type.
+            set { DefaultValueString = value is byte[] ? System.Text.Encoding.ASCII.GetString((byte[])value) : value != null ? Convert.ToString(value, CultureInfo.InvariantCulture) : string.Empty; }
         }
 
         [XmlAttribute(AttributeName = "tag")]
