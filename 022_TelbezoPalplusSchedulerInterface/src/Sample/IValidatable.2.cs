@@ -4,7 +4,7 @@ namespace Telbezo.Palplus.SchedulerInterface.Sample
     /// <summary>
     /// Interface for an object which can be validated
     /// </summary>
-    public interface IValidatable
+    public partial interface IValidatable
         : IParsable
     {
         /// <summary>

@@ -3,7 +3,7 @@ namespace Telbezo.Palplus.SchedulerInterface.Sample
     /// <summary>
     /// Interface of a Validatable Script.
     /// </summary>
-    public interface IValidatable
+    public partial interface IValidatable
     {
         /// <summary>
         /// Validates the script against the actual context.

@@ -67,6 +67,11 @@ namespace Telbezo.Palplus.Scripting.Script
         public string InvalidReason { get; set; }
 
         /// <summary>
+        /// Gets or sets the context the script is validated against.
+        /// </summary>
+        public IStaticContext Context { get; set; }
+
+        /// <summary>
         /// Returns script engine specific return value type.
         /// </summary>
         public IScriptReturnValueType ReturnValueType { get; }
