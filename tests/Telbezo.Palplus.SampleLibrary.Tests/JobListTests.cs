@@ -68,5 +68,22 @@ namespace Telbezo.Palplus.SampleLibrary.Tests
             Assert.Throws<PalSchedulerException>(() => jobs.AddOverlapped(colliding, incubation));
             Assert.Equal(1, jobs.Count);
         }
+
+        [Fact]
+        public void RemoveRange_DropsTheRemovedJobsBlocksAndRaisesTheChange()
+        {
+            var jobs = new JobList();
+            jobs.AddSubsequent(CreateJob("Incubator1"));
+            var second = CreateJob("Incubator2");
+            jobs.AddSubsequent(second);
+            var changes = 0;
+            jobs.JobListChanged += (sender, args) => changes++;
+
+            jobs.RemoveRange(0, 1);
+
+            Assert.Equal(1, changes);
+            Assert.Equal(3, jobs.ActionBlocks.Count());
+            Assert.All(jobs.ActionBlocks, ab => Assert.Same(second, ab.AssociatedJob));
+        }
     }
 }

@@ -354,7 +354,13 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
             // you should never depend on the calling objects to do the proper locking for you
             lock (this.syncObject)
             {
+                this.jobs.GetRange(startIndex, count).ForEach(job => this.UpdateActionBlocks(job, CollectionChangeAction.Remove));
                 this.jobs.RemoveRange(startIndex, count);
+            }
+
+            if (count > 0)
+            {
+                this.NotifyJobListChanged();
             }
         }
 
