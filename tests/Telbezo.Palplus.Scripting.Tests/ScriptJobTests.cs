@@ -148,6 +148,18 @@ namespace Telbezo.Palplus.Scripting.Tests
             Assert.True(run.Script.Validate(run.Context), run.Logger.ToString());
         }
 
+        [Fact]
+        public void Validate_ChecksAnEnumerationArgumentAgainstTheNamesOfTheParametersSet()
+        {
+            const string Script = "program Levels()\n  procedure Fill(level: Integer { 1 = #low#, 2 = #high# })\n  begin\n  end\nbegin\n  Fill(level = #high#)\nend";
+            var run = new ScriptRun(Script);
+            Assert.True(run.Script.Validate(run.Context), run.Logger.ToString());
+
+            run = new ScriptRun(Script.Replace("level = #high#", "level = #full#"));
+            Assert.False(run.Script.Validate(run.Context));
+            Assert.Equal(6, run.Errors.First().SelectionStartScriptLine);
+        }
+
         private static StaticSystemDataProvider ShippedSystem()
         {
             var machine = PalPlusMachineServiceFactory.CreateSimulatedOffline();

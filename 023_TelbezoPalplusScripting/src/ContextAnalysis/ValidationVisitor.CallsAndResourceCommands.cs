@@ -511,7 +511,7 @@ namespace Telbezo.Palplus.Scripting.ContextAnalysis
 
                                 if (dataType == "Enumeration" && formalParameter.OptionalSet != null)
                                 {
-                                    if (formalParameter.OptionalSet.Elements.List.Find(e => e.Type.Token.String == argument.ParameterName.String) == null)
+                                    if (formalParameter.OptionalSet.Elements.List.Find(e => (string)e.OptionalName?.ValueFrom(_dataRegistry) == (string)argumentExpressionValue) == null)
                                     {
                                         // Error
                                         _environment.ErrorLogger.AddIncompatibleTypesError(argument.ArgumentExpression.Bounds, parameterDataType, dataType);
