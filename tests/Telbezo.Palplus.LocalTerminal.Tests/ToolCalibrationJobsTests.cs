@@ -113,10 +113,10 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         public void MovesTheMagnetPlatesOfTheStack()
         {
             OpenModule("Stack1");
-            Run(TerminalResources.MenuItem_SetStackMagnetPlateLocationToRight);
+            Run(TerminalResources.MenuItem_SetStackMagnetPlateLocationToLeft);
             var drawers = Data.GetMachineObjects(MachineObjectReference.FromDescription("StackDrawerDescription"));
             Assert.All(drawers, drawer => Assert.Equal(1, drawer.GetValue<int>("MagnetPlateLocation")));
-            Assert.Contains(Screen.UserActions, action => action.Text == TerminalResources.MenuItem_SetStackMagnetPlateLocationToLeft);
+            Assert.Contains(Screen.UserActions, action => action.Text == TerminalResources.MenuItem_SetStackMagnetPlateLocationToRight);
         }
 
         /// <summary>

@@ -52,9 +52,9 @@ namespace Telbezo.Palplus.LocalTerminal.Application.UserActions
         {
             get
             {
-                // The label names the side the plate will move to: anything other than Left is
-                // offered as moving right, and Left is offered as moving left.
-                if (this.stackModel.MagnetLocation != StackDrawerMagnetPlateLocation.LeftHandSide)
+                // The label names the side the plate will move to: Left is offered as moving
+                // right, and anything other than Left is offered as moving left.
+                if (this.stackModel.MagnetLocation == StackDrawerMagnetPlateLocation.LeftHandSide)
                 {
                     return TerminalResources.MenuItem_SetStackMagnetPlateLocationToRight;
                 }
