@@ -180,12 +180,15 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
                 File.Delete(file);
                 terminal.Choose(TerminalResources.MenuItem_PrepareForDowngradeToSeries1, TerminalResources.MenuItem_Service);
                 var screen = Assert.IsType<PrepareForDowngradeToSeries1ScreenModel>(terminal.Screen);
+                List<IUserAction> actionsWhenRunEnds = null;
+                screen.ActionsChanged += (sender, e) => actionsWhenRunEnds = actionsWhenRunEnds ?? (screen.IsDowngradeRunning ? null : screen.UserActions.ToList());
                 screen.Downgrade();
                 terminal.Pump(() => File.Exists(file) && AppEnvironment.RequestedTermination == TerminateState.Terminate);
 
                 Assert.True(File.Exists(file));
                 Assert.Equal(TerminateState.Terminate, AppEnvironment.RequestedTermination);
                 AppEnvironment.RequestedTermination = TerminateState.None;
+                Assert.Equal(new[] { screen.DowngradeAction }, actionsWhenRunEnds);
             }
         }
 

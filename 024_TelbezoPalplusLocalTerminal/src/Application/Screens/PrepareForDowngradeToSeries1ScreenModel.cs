@@ -179,11 +179,11 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 },
                 OnSucceed = t =>
                 {
-                    IsDowngradeRunning = false;
                     // After success, Start is the only listed action and there is no default
                     // action. Exit is no longer offered.
                     userActions = new List<IUserAction> { DowngradeAction };
                     DefaultUserAction = null;
+                    IsDowngradeRunning = false;
 
                     // On Windows CE the terminal keeps running. Elsewhere the controller is
                     // deactivated, termination is requested and all services are stopped.
