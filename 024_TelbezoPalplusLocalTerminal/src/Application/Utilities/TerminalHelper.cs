@@ -268,8 +268,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Utilities
             {
                 sw.Reset();
                 sw.Start();
-                // The wait grows by 100 ms on every pass and is never reset while measuring.
-                timeout += 100;
+                // The wait is 100 ms on every pass, so a stop is noticed within one pass.
+                timeout = 100;
 
                 WheelData wheelData = hardwareAccess.WaitForKnobReading(timeout);
                 sw.Stop();
