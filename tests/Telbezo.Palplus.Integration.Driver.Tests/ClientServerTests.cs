@@ -29,6 +29,26 @@ namespace Telbezo.Palplus.Integration.Driver.Tests
         }
 
         [Fact]
+        public void ClientLearnsOfAModuleTheServerRemoved()
+        {
+            using (var server = Drivers.CreateSimulation())
+            {
+                var exchange = server.Services.GetServerExchangeService();
+                using (var client = ScriptingFactory.CreateClientDriver(exchange.GetClientConfiguration()))
+                {
+                    var collector = exchange.GetServerUpdatesCollectorForClient(true);
+                    var configuration = server.Services.GetConfigurationService();
+                    Assert.NotNull(client.Services.GetConfigurationService().GetModuleByName("Tray1"));
+
+                    configuration.SetRackTypeOnTrayContainerSlot(configuration.GetTraysForContainerName("TrayHolder1").Single(), null, null);
+                    client.Services.GetClientExchangeService().UpdateClientFromServer(collector.PackAndClear());
+
+                    Assert.Null(client.Services.GetConfigurationService().GetModuleByName("Tray1"));
+                }
+            }
+        }
+
+        [Fact]
         public void ClientDriverIsRefusedForAPackageWithoutAReadableConfiguration()
         {
             var package = ExchangeDataPackage.FromByteArray(new byte[] { 1, 2, 3, 4 });

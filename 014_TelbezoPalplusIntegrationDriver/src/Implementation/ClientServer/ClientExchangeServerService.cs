@@ -415,6 +415,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
       {
         case MachineObjectChangedType.MachineObjectCreated:
         case MachineObjectChangedType.MachineObjectModified:
+        case MachineObjectChangedType.MachineObjectDeleted:
           Add(machineObjArgs.ChangedType, new ClientUpdateInfo(machineObjArgs.ModifiedMachineObject));
           return;
         case MachineObjectChangedType.DataLog:
@@ -422,8 +423,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
           // against its own machine data.
           Add(machineObjArgs.ChangedType, new ClientUpdateInfo(machineObjArgs.ModifiedMachineObject.GetReference()));
           return;
-        // Removed and any other change types are not forwarded. They throw, which surfaces in the
-        // raising service.
+        // Any other change type is not forwarded. It throws, which surfaces in the raising
+        // service.
         default:
           throw new ArgumentOutOfRangeException();
       }
