@@ -436,6 +436,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.ClientServer
       {
         case MachineObjectChangedType.MachineObjectCreated:
         case MachineObjectChangedType.MachineObjectModified:
+        case MachineObjectChangedType.MachineObjectDeleted:
           // With tool handling, the changed object, the tool and the tool's smart syringe or SPME
           // child are each sent whole as Modified. The parameter row is added last, so the client
           // has those objects when it applies the parameter.
