@@ -103,6 +103,71 @@ namespace Telbezo.Palplus.LocalTerminal.Tests
         }
 
         /// <summary>
+        /// After the reference is taught with the liquid tool, its position is edited on the list
+        /// and confirmed unchanged (Enter, Enter); the tool stays linked to the arm's reference.
+        /// </summary>
+        [Fact]
+        public void ReferenceToolEditConfirmedUnchangedKeepsTheToolCompensation()
+        {
+            using (var terminal = new ArmTerminal())
+            {
+                TeachReferenceWithLiquidTool(terminal);
+
+                var rows = ((Control)terminal.Shell.ContentControl).Controls.OfType<FormattedListView>().Single();
+                foreach (var key in new[] { Keys.Return, Keys.Return })
+                {
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rows, new object[] { new KeyEventArgs(key) });
+                    terminal.Pump();
+                }
+
+                Assert.Equal(terminal.Machine("IOInterface1").GetValue("ReferencePointId"), terminal.Machine("LS1").GetValue("ReferencePointIdLeftHead"));
+            }
+        }
+
+        /// <summary>
+        /// An edited reference point beyond the Z limit is refused on confirming: the taught point
+        /// and the tool's link to the reference stay as they were.
+        /// </summary>
+        [Fact]
+        public void ReferenceToolEditOutOfTheAxisLimitsIsRefused()
+        {
+            using (var terminal = new ArmTerminal())
+            {
+                TeachReferenceWithLiquidTool(terminal);
+
+                var screen = (ReferenceToolScreenModel)terminal.Screen;
+                screen.StartEditingPosition();
+                screen.TeachPoint = new Vector(0.25, 0.15, screen.RobotArmModel.GetUpperAxisLimit(RobotAxis.Z).ValueSI + 0.01, "m");
+                screen.MoveRobotArm();
+                screen.EndEditingPosition(true);
+                Assert.Contains(terminal.Shell.Messages, message => message.Contains(ModelTranslations.FormatMessage(MessagesKeys.MessageReferencePointOutOfTolerance, new object[0])));
+                Assert.Equal(new Vector(250, 150, 40, "mm"), screen.TeachPoint);
+                Assert.Equal(terminal.Machine("IOInterface1").GetValue("ReferencePointId"), terminal.Machine("LS1").GetValue("ReferencePointIdLeftHead"));
+            }
+        }
+
+        /// <summary>
+        /// The mounted liquid tool LS1 is sensed in the taught park slot, so the reference tool task
+        /// keeps it as the reference tool; the reference is taught with it at 250/150/40 mm.
+        /// </summary>
+        private static void TeachReferenceWithLiquidTool(ArmTerminal terminal)
+        {
+            terminal.UseRole(AccessLevels.LaboratorySupervisor);
+            terminal.OpenModule("ParkStation", "ParkStation1");
+            terminal.Act(TerminalResources.MenuItem_TeachModule);
+            terminal.GuideArmTo(new Vector(402, 19, 60, "mm"));
+            terminal.Act(TerminalResources.MenuItem_StopAndSaveTeaching);
+            terminal.ActivateHome();
+            terminal.UseRole(AccessLevels.ServiceTechnician);
+            terminal.Choose(TerminalResources.MenuItem_Installation, TerminalResources.MenuItem_Service);
+            terminal.Pick(TerminalResources.Task_ReferenceTool);
+            terminal.WalkTo<ReferenceToolScreenModel>();
+            Assert.Equal("LS1", ((ReferenceToolScreenModel)terminal.Screen).RobotArmModel.MountedTool.Name);
+            terminal.GuideArmTo(new Vector(250, 150, 40, "mm"));
+            terminal.Act(terminal.Screen.DefaultUserAction.Text);
+        }
+
+        /// <summary>
         /// On the tray's screen the laboratory supervisor checks the needle penetration at the
         /// depth entered; the depth is saved on the tray.
         /// </summary>

@@ -388,22 +388,20 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                         MoveRobotArm();
                     }
 
-                    // Exact equality is used here, so even a small edit triggers validation; the
-                    // result of validation is ignored and the state still becomes Finished.
-                    if (!TeachPoint.Equals(RestoreTeachPoint))
+                    // Exact equality is used here, so even a small edit triggers validation; an
+                    // unchanged or rejected point is undone as on cancel, which also restores the
+                    // compensation cleared in StartEditingPosition.
+                    if (!TeachPoint.Equals(RestoreTeachPoint)
+                        && (robotArmModel.IsLeftArm ? ValidateAndSaveChangedTeachPointLeftHead() : ValidateChangedTeachPoint()))
                     {
-                        if (robotArmModel.IsLeftArm)
-                        {
-                            ValidateAndSaveChangedTeachPointLeftHead();
-                        }
-                        else
-                        {
-                            ValidateChangedTeachPoint();
-                        }
-
                         // After a changed point is accepted, a later restore uses zero
                         // compensation instead of the old value.
                         _toolCompensationVector = new Vector(0, 0, 0, "m");
+                    }
+                    else
+                    {
+                        RestoreToolCompensation();
+                        TeachPoint = RestoreTeachPoint;
                     }
                 }
                 else
