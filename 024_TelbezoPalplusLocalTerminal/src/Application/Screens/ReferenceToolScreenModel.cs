@@ -249,14 +249,15 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 // it.
                 ClearToolCompensation();
 
-                // If the robot refuses teaching mode, the whole workflow is aborted and the teach
-                // state stays unchanged, so the compensation cleared above is not restored here.
+                // If the robot refuses teaching mode, the compensation cleared above is restored
+                // and the whole workflow is aborted; the teach state stays unchanged.
                 if (!EnterTeachingMode(TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference()))
                 {
                     ScreenHelper.ShowWarningDialog(
                         Controller.TerminalShell,
                         Controller.DefaultDialogTitle,
                         ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
+                    RestoreToolCompensation();
                     Controller.AbortWorkflow();
                     return;
                 }
@@ -579,7 +580,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         }
         
         /// <summary>
-        /// Restores the tool comp when cancel editing the reference point.
+        /// Restores the tool comp when editing the reference point is cancelled, left unchanged or
+        /// rejected, or when the robot refuses teaching mode.
         /// </summary>
         private void RestoreToolCompensation()
         {
