@@ -249,14 +249,15 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                 // it.
                 ClearToolCompensation();
 
-                // If the robot refuses teaching mode, the whole workflow is aborted and the teach
-                // state stays unchanged, so the compensation cleared above is not restored here.
+                // If the robot refuses teaching mode, the compensation cleared above is restored
+                // and the whole workflow is aborted; the teach state stays unchanged.
                 if (!EnterTeachingMode(TeachingMode.Axes, RobotArmModel.GetRobotArm().GetReference()))
                 {
                     ScreenHelper.ShowWarningDialog(
                         Controller.TerminalShell,
                         Controller.DefaultDialogTitle,
                         ModelTranslations.FormatMessage(MessagesKeys.MessageRobotBusy));
+                    RestoreToolCompensation();
                     Controller.AbortWorkflow();
                     return;
                 }
@@ -388,22 +389,20 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
                         MoveRobotArm();
                     }
 
-                    // Exact equality is used here, so even a small edit triggers validation; the
-                    // result of validation is ignored and the state still becomes Finished.
-                    if (!TeachPoint.Equals(RestoreTeachPoint))
+                    // Exact equality is used here, so even a small edit triggers validation; an
+                    // unchanged or rejected point is undone as on cancel, which also restores the
+                    // compensation cleared in StartEditingPosition.
+                    if (!TeachPoint.Equals(RestoreTeachPoint)
+                        && (robotArmModel.IsLeftArm ? ValidateAndSaveChangedTeachPointLeftHead() : ValidateChangedTeachPoint()))
                     {
-                        if (robotArmModel.IsLeftArm)
-                        {
-                            ValidateAndSaveChangedTeachPointLeftHead();
-                        }
-                        else
-                        {
-                            ValidateChangedTeachPoint();
-                        }
-
                         // After a changed point is accepted, a later restore uses zero
                         // compensation instead of the old value.
                         _toolCompensationVector = new Vector(0, 0, 0, "m");
+                    }
+                    else
+                    {
+                        RestoreToolCompensation();
+                        TeachPoint = RestoreTeachPoint;
                     }
                 }
                 else
@@ -581,7 +580,8 @@ namespace Telbezo.Palplus.LocalTerminal.Application.Screens
         }
         
         /// <summary>
-        /// Restores the tool comp when cancel editing the reference point.
+        /// Restores the tool comp when editing the reference point is cancelled, left unchanged or
+        /// rejected, or when the robot refuses teaching mode.
         /// </summary>
         private void RestoreToolCompensation()
         {
